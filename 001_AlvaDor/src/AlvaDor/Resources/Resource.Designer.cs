@@ -1,0 +1,18 @@
+namespace AlvaDor
+{
+	[System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Android.Build.Tasks", "13.2.2.120")]
+	public partial class Resource
+	{
+		public partial class Style
+		{
+			static Style ()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues ();
+			}
+			
+			private Style ()
+			{
+			}
+		}
+	}
+}

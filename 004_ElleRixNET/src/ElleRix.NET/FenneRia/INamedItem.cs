@@ -1,0 +1,7 @@
+namespace LorleVel
+{
+	public interface INamedItem
+	{
+		string Name { get; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace LorleVel
+{
+	public interface ISelectable
+	{
+		 object GetKey();
+		 
+		 object GetName();
+	}
+}

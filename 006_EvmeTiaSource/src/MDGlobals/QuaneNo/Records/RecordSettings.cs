@@ -1,0 +1,193 @@
+using System;
+using LorleVel;
+using RalbeDor;
+
+namespace QuaneNo.Records
+{
+    [Serializable]
+    public class RecordSettings : BaseSettings, IRecordSettings
+    {
+        private bool alleMitarbeiter;
+        private bool anzahlKehrgaengeAnzeigen;
+        private string ausfuehrender;
+        private bool fangStattStk;
+        private bool kehrbuchtextVerwenden;
+        private bool kehrschemaInErsterZeile;
+        private int listentyp;
+        private string mitarbeiter;
+        private object poolId;
+        private string smsText;
+        private string exklusiveTermintypen = "";
+        private EnumSortLeistung sortierungLeistung;
+        private string tarifkategorie;
+        private bool textInArbeitsliste;
+        private string username;
+        private EnumZusatzLeistung zusatzLeistung1;
+        private EnumZusatzLeistung zusatzLeistung2;
+
+        public bool Nachholkehrung { get; set; }
+        public bool LeerObjekteLaden { get; set; }
+        public bool NachDatumVorsortieren { get; set; }
+        public SortOption Sortierung { get; set; }
+        public bool LeereObjekte { get; set; }
+        public bool NichtFaelligeObjekte { get; set; }
+        public bool ErledigteTermine { get; set; }
+        public bool LeistungenZweizeilig { get; set; }
+        public bool NichtFaelligeLeistungenAusblenden { get; set; }
+
+        public bool TextInArbeitsliste
+        {
+            get { return textInArbeitsliste; }
+            set { textInArbeitsliste = value; }
+        }
+
+        public bool AnzahlKehrgaengeAnzeigen
+        {
+            get { return anzahlKehrgaengeAnzeigen; }
+            set { anzahlKehrgaengeAnzeigen = value; }
+        }
+
+        public EnumSortLeistung SortierungLeistung
+        {
+            get { return sortierungLeistung; }
+            set { sortierungLeistung = value; }
+        }
+
+        public EnumZusatzLeistung ZusatzLeistung1
+        {
+            get { return zusatzLeistung1; }
+            set { zusatzLeistung1 = value; }
+        }
+
+        public EnumZusatzLeistung ZusatzLeistung2
+        {
+            get { return zusatzLeistung2; }
+            set { zusatzLeistung2 = value; }
+        }
+
+        public bool KehrschemaInErsterZeile
+        {
+            get { return kehrschemaInErsterZeile; }
+            set { kehrschemaInErsterZeile = value; }
+        }
+
+        #region IRecordSettings Member
+
+        public string Mitarbeiter
+        {
+            get { return mitarbeiter; }
+            set { mitarbeiter = value; }
+        }
+
+        public string Ausfuehrender
+        {
+            get { return ausfuehrender; }
+            set { ausfuehrender = value; }
+        }
+
+        public string ExklusiveTermintypen
+        {
+            get { return exklusiveTermintypen; }
+            set { exklusiveTermintypen = value; }
+        }
+
+        public string Username
+        {
+            get { return username; }
+            set { username = value; }
+        }
+
+        public bool KehrbuchtextVerwenden
+        {
+            get { return kehrbuchtextVerwenden; }
+            set { kehrbuchtextVerwenden = value; }
+        }
+
+        public bool FangStattStk
+        {
+            get { return fangStattStk; }
+            set { fangStattStk = value; }
+        }
+
+        public object PoolId
+        {
+            get { return poolId; }
+            set { poolId = value; }
+        }
+
+        public int VorgabeTermintyp { get; set; }
+        public string VorgabeUeberprText { get; set; }
+
+        public bool AlleMitarbeiter
+        {
+            get { return alleMitarbeiter; }
+            set { alleMitarbeiter = value; }
+        }
+
+        public int Listentyp
+        {
+            get { return listentyp; }
+            set { listentyp = value; }
+        }
+
+        public string SmsText
+        {
+            get { return smsText; }
+            set { smsText = value; }
+        }
+
+        public string Tarifkategorie
+        {
+            get { return tarifkategorie; }
+            set { tarifkategorie = value; }
+        }
+
+        public bool SuchcodeAnzeigen { get; set; }
+        public bool UnterschriftUnterLeistungen { get; set; }
+        public bool UnterschriftQuer { get; set; }
+        public bool DreiUnterschriften { get; set; }
+        public int BildQualitaet { get; set; }
+        public bool KehrbuchNr { get; set; } = false;
+        public bool SwapKbNr { get; set; }
+        public bool PreiseBrutto { get; set; }
+        public bool ArbeitszeitAnzeigen { get; set; }
+        public bool ShowPreise { get; set; }
+        public bool NurLieferscheine { get; set; }
+        public bool Barinkasso { get; set; }
+        public bool EditPreise { get; set; }
+        public bool EditAdresse { get; set; }
+        public bool EditLeistung { get; set; }
+        public bool HidePlanleistung { get; set; }
+        public string FilterNrTarife { get; set; }
+        public bool BerechtigungenExternGesetzt { get; set; }
+        public bool UnterschriftEingrenzen { get; set; }
+        public bool WarnungPflichtfelder { get; set; }
+        public short VerhaltenPflichtfelder { get; set; }
+        public bool FormulareImHochformat { get; set; }
+        public bool FormulareAutomatischOeffnen { get; set; }
+
+        public string MaskeMessung { get; set; }
+        public string MaskeFeuerstaette { get; set; }
+        public string MaskeRauchfang { get; set; }
+        public short FaelligkeitstypSonderarbeiten { get; set; }
+        public short AuswahlMessdatum { get; set; }
+        public bool AltanlagenAnzeigen { get; set; }
+        public bool MaengelMitBeanstandung { get; set; }
+        public short? Farbanzeige { get; set; }
+        public bool QuittierteNotizen { get; set; }
+
+
+        string IRecordSettings.XmlFileName
+        {
+            get { return XmlFileName; }
+            set { XmlFileName = value; }
+        }
+
+        public IRecordSettings Copy()
+        {
+            return (IRecordSettings) MemberwiseClone();
+        }
+
+        #endregion
+    }
+}

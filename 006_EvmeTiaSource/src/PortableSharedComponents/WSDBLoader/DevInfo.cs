@@ -1,0 +1,13 @@
+using LorleVel;
+using MeldaVex.DBConnection;
+
+namespace MeldaVex.DBLoader
+{
+    public interface IDevInfo
+    {
+        IDbConfiguration Config { get; }
+        IDbLoaderAnwender DbLoader { get; }
+        bool IsServer { get; }
+        void LoadConfiguration(IDbConnectionModul dbConn);
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using MeldaVex;
+using MeldaVex.DBConnection;
+namespace ValreVio
+{
+public class DiMangel : DiId
+{
+   [DbProperty]
+   public int? Datensatz { get; set; }
+   [DbProperty]
+   public string Objekt { get; set; }
+   [DbProperty]
+   public DateTime? Erstelldatum { get; set; }
+   [DbProperty]
+   public DateTime? Warndatum { get; set; }
+   [DbProperty]
+   public DateTime? Behebungsdatum { get; set; }
+   [DbProperty(DataBaseTypes.SQLite)]
+   public bool Beanstandung { get; set; }
+   [DbProperty]
+   public int? Tabelle { get; set; }
+   [DbProperty]
+   public string Zusatz { get; set; }
+   [DbProperty]
+   public string Nummer { get; set; }
+   [DbProperty]
+   public string Text { get; set; }
+   [DbProperty(DataBaseTypes.SQLite)]
+   public bool Lebensgefahr { get; set; }
+   [DbProperty]
+   public int? Terminid { get; set; }
+   [DbProperty]
+   public int? Parteiid { get; set; }
+   [DbProperty]
+   public int? Lastchangeid { get; set; }
+   [DbProperty]
+   public string Stringfeld { get; set; }
+   [DbProperty]
+   public short? Lfdnr { get; set; }
+   [DbProperty]
+   public int? Mangelid { get; set; }
+   [DbProperty]
+   public int? Erledigtid { get; set; }
+   [DbProperty]
+   public short? Erfassung { get; set; }
+   [DbProperty]
+   public short? Status { get; set; }
+}
+}

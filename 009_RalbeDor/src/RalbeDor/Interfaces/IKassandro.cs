@@ -1,0 +1,16 @@
+namespace RalbeDor
+{
+	public interface IKassandro
+	{
+		KassandroStatus Status { get; }
+		string Json { get; }
+		double? Barbetrag { get; }
+	}
+
+	public enum KassandroStatus
+	{
+		KeineAktion,
+		Positiv,
+		Negativ
+	}
+}

@@ -1,0 +1,25 @@
+using BraneRa;
+using System;
+using System.Collections.Generic;
+using LorleVel;
+using MeldaVex.DBLoader;
+
+namespace JALVORO.Controller
+{
+    public class ControllerMobileBase : DbController
+    {
+
+        public ControllerMobileBase(IDbPlattformAdapter pfAdapter, ViewGeneratorBase viewGen)
+            : base(pfAdapter,viewGen)
+        {
+        }
+
+        protected override bool InternalHandleException(Exception exception)
+        {
+            BellaNex ML = SingletonProvider<BellaNex>.Instance;
+            ML.Add(exception, DalnoNor.MessageStatus.SERVER_ERROR, (Dictionary<string, string>)null);
+
+            return false;
+        }
+    }
+}

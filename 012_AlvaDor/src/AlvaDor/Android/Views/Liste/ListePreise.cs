@@ -1,0 +1,35 @@
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using FSPackage;
+using BriteDor;
+using LorleVel;
+using LorleVel.UnitTypeDefs;
+using QuaneNo.Records;
+using MeldaVex.DBLoader;
+
+namespace AlvaDor.Views
+{
+	public class ListePreise : ListeBase<RecordArbeit>
+	{
+		public static ListePreise NewInstance()
+		{
+			var args = new Bundle();
+			ListePreise fragment = new ListePreise { Arguments = args, IsDetailFragment = true };
+			return fragment;
+		}
+
+		protected override int GetViewId()
+		{
+			return (int)FrmViewId.LiPreise;
+		}
+
+		protected override IAdapterBase<RecordArbeit> GetAdapter()
+		{
+			return new AdapterPreise(GetHostInfo(), Ctrl.Dm.DmObjekt.DtPreise, (Ctrl.DevInfo.Config as IAndroidConfiguration).AndroidSettings.PreiseBrutto);
+		}
+	}
+}

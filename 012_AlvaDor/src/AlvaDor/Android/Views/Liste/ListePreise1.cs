@@ -1,0 +1,21 @@
+using Android.Content;
+using Android.Runtime;
+using FSPackage;
+using BriteDor;
+using LorleVel;
+using QuaneNo.Records;
+using LorleVel.UnitTypeDefs;
+using Android.OS;
+
+namespace AlvaDor.Views
+{
+	public class ListePreise1 : ListePreise
+	{
+
+		protected override AdapterHostInfo GetHostInfo()
+		{
+			return new AdapterHostInfo(Activity, GetViewId(), true);
+		}
+
+	}
+}

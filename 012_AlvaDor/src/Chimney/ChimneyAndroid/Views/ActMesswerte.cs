@@ -1,0 +1,18 @@
+using Android.App;
+using LorleVel;
+
+namespace AlvaDor.Views
+{
+	[Activity(Label = "Messwerte", Icon = "@drawable/icon")]
+    public class ActMesswerte : ActivityDetailBase
+	{
+		public override int GetViewId()
+		{
+			return 70;
+		}
+		protected override void LoadContentView()
+		{
+			SetContentView(Resource.Layout.ActMesswerte);
+		}
+	}
+}

@@ -1,0 +1,97 @@
+using System;
+using Android.App;
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using AlvaDor.Engine;
+using JALVORO.Engine;
+using LorleVel;
+using LorleVel.EventArguments;
+using LorleVel.UnitTypeDefs;
+using QuaneNo.Records;
+using JALVORO.Base;
+using Resource = PRILETIA.MobileView.Resource;
+
+namespace AlvaDor.Views
+{
+	public class FragmentBankeinzug : FragmentBase
+	{
+		private AlvaDor.Engine.DataModulObjekt dm;
+		private View vw;
+
+		public override void OnActivityCreated(Bundle savedInstanceState)
+		{
+			base.OnActivityCreated(savedInstanceState);
+			Ctrl.OnDataRequest += ctrl_OnDataRequest;
+			dm = Ctrl.Dm.DmObjekt;
+		}
+
+		public override void OnDetach()
+		{
+			Ctrl.OnDataRequest -= ctrl_OnDataRequest;
+			base.OnDetach();
+		}
+
+		private void ctrl_OnDataRequest(object sender, ControllerBase.DataRequestEventArgs e)
+		{
+			if (e.ChangeId != (int)EDiaTypeID.dlgBankeinzug) return;
+
+			var iban = ((TextView)vw.FindViewById<EditText>(Resource.Id.tvIban)).Text.ToUpper();
+			e.Ok = IbanChecker.CheckIban(iban);
+			if (!e.Ok)
+			{
+				e.Message = "IBAN ist nicht korrekt!";
+				return;
+			}
+
+			var bic = ((TextView)vw.FindViewById<EditText>(Resource.Id.tvBic)).Text.ToUpper();
+			e.Ok = IbanChecker.CheckBic(bic);
+			if (!e.Ok)
+			{
+				e.Message = "BIC ist nicht korrekt!";
+				return;
+			}
+
+			var email = ((TextView)vw.FindViewById<EditText>(Resource.Id.tvEmail)).Text;
+			e.Ok = IbanChecker.CheckEmail(email);
+			if (!e.Ok)
+			{
+				e.Message = "Email ist nicht korrekt!";
+				return;
+			}
+
+			dm.DtKunde.Kunde[0].Iban = iban;
+			dm.DtKunde.Kunde[0].Bic = bic;
+			this.dm.DtKunde.Kunde[0].Email = email;
+			
+			int temp = (int)(dm.DtKunde.Kunde[0].Emailpermission ?? 0);
+			if (((CheckBox)vw.FindViewById<CheckBox>(Resource.Id.cbEmailrechnung)).Checked)
+				temp |= 129;
+			else
+				temp &= ~129;
+			this.dm.DtKunde.Kunde[0].Emailpermission = temp != 0 ? (short?)temp : null;
+		}
+
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		{
+			base.OnCreateView(inflater, container, savedInstanceState);
+			if (dm == null)
+				dm = Ctrl.Dm.DmObjekt;
+			dm.DtKunde.LoadFirma(dm.DtObjekt.Objekt[0].Firma);
+			this.vw = inflater.Inflate(Resource.Layout.FragBankeinzug, container, true);
+			this.vw.FindViewById<TextView>(Resource.Id.tvFirmaName).Text = this.dm.DtKunde.Firma.Titelname;
+			this.vw.FindViewById<TextView>(Resource.Id.tvFirmaName2).Text = this.dm.DtKunde.Firma.Name2;
+			this.vw.FindViewById<TextView>(Resource.Id.tvFirmaAdresse).Text = $"{this.dm.DtKunde.Firma.StrAdresse}, {this.dm.DtKunde.Firma.Plz} {this.dm.DtKunde.Firma.Ort}";
+			this.vw.FindViewById<TextView>(Resource.Id.tvCreditorId).Text = this.dm.DtKunde.Firma.CreditorId;
+			this.vw.FindViewById<TextView>(Resource.Id.tvMandatId).Text = this.dm.DtKunde.Kunde[0].Kunde;
+			((TextView)vw.FindViewById<EditText>(Resource.Id.tvIban)).Text = this.dm.DtKunde.Kunde[0].Iban;
+			((TextView)vw.FindViewById<EditText>(Resource.Id.tvBic)).Text = this.dm.DtKunde.Kunde[0].Bic;
+			((TextView)vw.FindViewById<EditText>(Resource.Id.tvEmail)).Text = this.dm.DtKunde.Kunde[0].Email;
+			((CheckBox) vw.FindViewById<CheckBox>(Resource.Id.cbEmailrechnung)).Checked = this.dm.DtKunde.Kunde[0].Emailpermission.HasValue
+			                                                                              && (this.dm.DtKunde.Kunde[0].Emailpermission.Value & 129) > 0;
+			return vw;
+		}
+	}
+}

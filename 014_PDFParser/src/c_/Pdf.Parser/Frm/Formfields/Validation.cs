@@ -1,0 +1,10 @@
+namespace PDF.Parser.Frm
+{
+  public enum Validationtype
+  {
+    NONE,
+    NUMBER,
+    DATE,
+    TIME
+  }
+}

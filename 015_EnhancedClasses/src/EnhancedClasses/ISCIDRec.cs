@@ -1,0 +1,13 @@
+using LorleVel;
+using ValreVio;
+using MeldaVex.DBConnection;
+
+namespace PDF.Records.EntityEnhanced
+{
+  public interface ISCIDRec {    
+    int? SCID { get; }
+    void SetSCID(int? scid);
+    int? GetSCID();
+    bool IsInserted();
+  }
+}

@@ -1,0 +1,80 @@
+#pragma warning disable 1591
+
+namespace MDPlattformAdapter {
+	// Aapt generated file, DO NOT EDIT MANUALLY
+	
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
+	public class Resource {
+		static Resource() {
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+		
+		public class Id {
+			
+			// aapt resource value: 0x7f010000
+			public static int edBezeichnung = 2130771968;
+			
+			// aapt resource value: 0x7f010001
+			public static int edNotiz = 2130771969;
+			
+			// aapt resource value: 0x7f010002
+			public static int textView1 = 2130771970;
+			
+			// aapt resource value: 0x7f010003
+			public static int textView2 = 2130771971;
+			
+			static Id() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id() {
+			}
+		}
+		
+		public class Layout {
+			
+			// aapt resource value: 0x7f020000
+			public static int FotoSaveAlertDialog = 2130837504;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
+
+		public class String {
+			
+			// aapt resource value: 0x7f030000
+			public static int ApplicationName = 2130903040;
+			
+			// aapt resource value: 0x7f030001
+			public static int Hello = 2130903041;
+			
+			// aapt resource value: 0x7f030002
+			public static int app_name = 2130903042;
+			
+			// aapt resource value: 0x7f030003
+			public static int hello = 2130903043;
+			
+			static String() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private String() {
+			}
+		}
+		
+		public class Attribute {
+			
+			static Attribute() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Attribute() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591

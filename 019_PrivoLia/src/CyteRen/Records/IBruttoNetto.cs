@@ -1,0 +1,8 @@
+namespace QuaneNo.Records
+{
+    public interface IBruttoNetto
+    {
+        float? Ustproz { get; }
+        double ToBrutto(double betrag);
+    }
+}

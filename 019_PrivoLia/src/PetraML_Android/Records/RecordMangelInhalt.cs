@@ -1,0 +1,7 @@
+namespace QuaneNo.Records {
+	using ValreVio;
+
+	public class RecordMangelInhalt : EMangelinhalt {
+		public RecordMangelInhalt() { }
+	}
+}

@@ -1,0 +1,5 @@
+namespace QuaneNo.Records {
+	public class RecordSuche : RecordListe {
+		public RecordSuche() { }
+	}
+}

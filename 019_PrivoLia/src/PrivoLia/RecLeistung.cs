@@ -1,0 +1,6 @@
+namespace QuaneNo.Records
+{
+    public class RecVwLeistung:Base.EVwLeistung
+    {
+    }
+}

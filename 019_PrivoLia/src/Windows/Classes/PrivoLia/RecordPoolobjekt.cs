@@ -1,0 +1,10 @@
+using LorleVel;
+
+
+namespace QuaneNo.Records
+{
+    public class RecordPoolobjekt: ValreVio.EPoolobjekt
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using LorleVel;
+using ValreVio;
+
+
+namespace QuaneNo.Records
+{
+    public class RecordTermin : RecTermin
+    {
+
+    }
+}

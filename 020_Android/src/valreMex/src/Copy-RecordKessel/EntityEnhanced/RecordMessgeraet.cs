@@ -1,0 +1,10 @@
+namespace QuaneNo.Records.Anlage.EntityEnhanced {
+    using System.Data.SqlTypes;
+    using LorleVel;
+    using MeldaVex.DBConnection;
+    using Base;
+
+    public class RecordMessgeraet : EMessgeraet {
+
+    }
+}

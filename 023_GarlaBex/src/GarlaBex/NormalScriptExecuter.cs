@@ -1,0 +1,9 @@
+namespace ScriptEngine
+{
+    using ScriptEngine.FunctionHandlers;
+
+    public enum ConditionType
+    {
+        None, If, Else, While
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using BraneRa;
+using LorleVel;
+using LorleVel.MVC;
+using RalbeDor;
+using MeldaVex.DBLoader;
+using SyncServiceStarter = JALVORO.Engine.SyncServiceStarter;
+
+namespace JALVORO.Controller
+{
+    public enum ControllerTyp
+    {
+        Server = 0,
+        Client = 1
+    }
+
+    public class ControllerService : ControllerMobileBase
+    {
+        private JALVORO.Engine.SyncServiceBase syncServiceBase;
+
+        public ControllerService(IDbPlattformAdapter pfAdapter, ViewGeneratorBase viewGen)
+            : base(pfAdapter, viewGen)
+        {
+        }
+
+        public virtual ControllerTyp ControllerTyp => ControllerTyp.Server;
+
+        public SyncServiceStarter SyncService => syncServiceBase as SyncServiceStarter;
+
+        protected JALVORO.Engine.SyncServiceBase SyncServiceBase => syncServiceBase;
+
+        public void RunApplication()
+        {
+            CultureInfo cultureInfo = new CultureInfo("de-DE");
+            Thread.CurrentThread.CurrentCulture = cultureInfo;
+            Thread.CurrentThread.CurrentUICulture = cultureInfo;
+            syncServiceBase = CreateSyncService();
+
+            ViewGenerator?.RunApplication(SyncService);
+        }
+
+        protected virtual JALVORO.Engine.SyncServiceBase CreateSyncService()
+        {
+            return new SyncServiceStarter(this);
+        }
+
+        protected override bool InternalHandleAction(int actionId, object actionParam, ref HandleActionResult actionResult)
+        {
+            if (SyncService == null)
+            {
+                return false;
+            }
+
+            try
+            {
+                switch (actionId)
+                {
+                    case 311:
+                        SyncService.AddSyncTask(new SyncTask(51));
+                        return true;
+                    case 521:
+                        SyncService.AddSyncTask(new SyncTask(62, actionParam as int?));
+                        return true;
+                    case 316:
+                        SyncService.AddSyncTask(new SyncTask(54, actionParam as string));
+                        return true;
+                    case 312:
+                    case 360:
+                    case 365:
+                        if (actionParam != null)
+                        {
+                            if ((int) actionParam == 315)
+                            {
+                                SyncService.Stop();
+                                return true;
+                            }
+
+                            if ((int) actionParam == 318)
+                            {
+                                if (!IsInDemo)
+                                {
+                                    SyncService.AddSyncTask(new SyncTask(50));
+                                }
+                            }
+
+                            SyncService.Start((int) actionParam == 314);
+                        }
+                        else
+                        {
+                            SyncService.Start(false);
+                        }
+
+                        return true;
+                }
+            }
+            catch (Exception exception)
+            {
+                BellaNex logger = SingletonProvider<BellaNex>.Instance;
+                logger.Add(exception, DalnoNor.MessageStatus.Fatal, null);
+            }
+            
+            return false;
+        }
+    }
+}

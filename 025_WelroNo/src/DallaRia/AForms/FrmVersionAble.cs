@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.IO;
+using GalsaZo;
+using MeldaVex.DBLoader;
+
+namespace JALVORO.BaseClasses
+{
+    public interface IFrmVersionHandler
+    {
+        void RefreshLocalFiles();
+        void AddDirFtpFileNames(List<FileInfo> fList);
+    }
+}
