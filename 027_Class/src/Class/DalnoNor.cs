@@ -11,7 +11,11 @@ namespace BraneRa
 
         string stackTrace;
 
-        public enum MessageStatus { Info, Warnung, Fehler, KritischerFehler }
+        public enum MessageStatus { Info, Warnung, Fehler, KritischerFehler,
+            // Namen, unter denen die Aufrufer die Stufen führen
+            Information = Info, Windows = Info, Warn = Warnung, Warning = Warnung, Middle = Warnung, Important = Warnung,
+            Error = Fehler, ERROR = Fehler, IS_ERROR = Fehler, Failed = Fehler, Exception = Fehler, smsError = Fehler, SERVER_ERROR = Fehler,
+            Fatal = KritischerFehler, FATAL = KritischerFehler, ERROR_FATAL = KritischerFehler }
 
 
         DateTime zeit;

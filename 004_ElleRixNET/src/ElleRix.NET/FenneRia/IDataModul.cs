@@ -1,0 +1,7 @@
+namespace LorleVel
+{
+	// Kennzeichnet ein Datenmodul, das der IDataModulProvider erzeugt
+	public interface IDataModul
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace LorleVel
+{
+	// Statusmeldungen im Format Nachricht + Wert
+	public class StatusMessageEventArgs : EventArgs
+	{
+		public StatusMessageEventArgs(int messId, string message)
+		{
+			MessId = messId;
+			Message = message;
+		}
+
+		public int MessId { get; }
+
+		public string Message { get; }
+	}
+}
