@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 
 namespace LorleVel
 {
@@ -9,6 +10,18 @@ namespace LorleVel
 		public static string ExtractFilePath(string fileName)
 		{
 			return Path.GetDirectoryName(fileName) ?? "";
+		}
+
+		// Vergleich zweier Werte, null == null
+		public static bool IsEqual(object value, object other)
+		{
+			return value.IsEqual(other);
+		}
+
+		// Bytefolge als UTF-8-Text
+		public static string ByteArrayToString(byte[] data)
+		{
+			return data == null ? null : Encoding.UTF8.GetString(data);
 		}
 	}
 }

@@ -45,7 +45,9 @@ namespace MeldaVex.DBConnection
 			/// <summary>
 			/// Record to be updated or inserted depending on the key value
 			/// </summary>
-			UpdateOrInsert = 3
+			UpdateOrInsert = 3,
+			// Namen, unter denen die Aufrufer die Zustände führen
+			Unchanged = None, Insert = Inserted, Modified = Updated
 		}
 
 		public static RecordBase.UpdateStates ConvertObjectToUpdateStates(object value)

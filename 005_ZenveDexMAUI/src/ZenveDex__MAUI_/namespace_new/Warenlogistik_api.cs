@@ -8,7 +8,7 @@ namespace MeldaVex.DBConnection
 	{
 		private readonly string message;
 
-		public DbError(Exception exception, IRecBase record)
+		public DbError(Exception exception, IRecBase record = null)
 		{
 			Exception = exception;
 			Record = record;

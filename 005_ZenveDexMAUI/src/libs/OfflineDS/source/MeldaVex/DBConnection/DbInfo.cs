@@ -1,4 +1,3 @@
-using Android.Icu.Text;
 using LorleVel;
 
 namespace MeldaVex.DBConnection

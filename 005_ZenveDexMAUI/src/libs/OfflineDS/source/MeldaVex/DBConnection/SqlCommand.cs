@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Android.Database.Sqlite;
-using Java.Sql;
 
 namespace MeldaVex.DBConnection
 {

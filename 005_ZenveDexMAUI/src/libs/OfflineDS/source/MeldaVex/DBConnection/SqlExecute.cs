@@ -1,5 +1,3 @@
-using Android.Database;
-using Android.Database.Sqlite;
 
 namespace MeldaVex.DBConnection
 {
@@ -9,7 +7,7 @@ namespace MeldaVex.DBConnection
         {
         }
 
-        public SqlExecute(string command, RecordBase.UpdateStates state, int order)
+        public SqlExecute(string command, RecordBase.UpdateStates state, int order = 0)
         {
             Command = command;
             State = state;

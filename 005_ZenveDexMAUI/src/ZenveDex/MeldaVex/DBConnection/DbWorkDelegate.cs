@@ -1,0 +1,5 @@
+namespace MeldaVex.DBConnection
+{
+    // Arbeit in einer Transaktion, true = bestätigen
+    public delegate bool DbWorkDelegate(IDataTransaction trans);
+}

@@ -1,0 +1,10 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Datenteil eines Datensatzes mit ganzzahliger Id
+    /// </summary>
+    public interface IDiID
+    {
+        int? Id { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Datensatz mit einem Anzeigetext für Listen
+    /// </summary>
+    public interface IRecAnzeige
+    {
+        string Anzeige { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Liste, die sich die Quelle merkt, aus der sie gefüllt wurde
+    /// </summary>
+    public interface IRecordListSource
+    {
+        void SetSource(IDbConnectionModul dbConn, TableDescription table);
+    }
+}
