@@ -1,3 +1,4 @@
+using System;
 using MeldaVex.DBConnection;
 
 namespace MeldaVex.DBLoader;

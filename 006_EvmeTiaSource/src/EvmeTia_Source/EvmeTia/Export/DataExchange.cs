@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System;
 using System.Xml;
 using BraneRa;
 using Newtonsoft.Json;

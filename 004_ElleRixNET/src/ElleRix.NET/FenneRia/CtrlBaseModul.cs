@@ -1,0 +1,13 @@
+namespace LorleVel
+{
+	// Modul, das für einen Controller arbeitet
+	public class CtrlBaseModul
+	{
+		public CtrlBaseModul(ControllerBase cont)
+		{
+			Ctrl = cont;
+		}
+
+		public ControllerBase Ctrl { get; }
+	}
+}
