@@ -1,8 +1,6 @@
 using MeldaVex;
 using LorleVel;
 using MeldaVex.DBLoader;
-using MeldaVex.Utilities;
-using MeldaVex.Defines;
 
 namespace JALVORO.Controller
 {

@@ -4,7 +4,7 @@ namespace MeldaVex.DBConnection
 {
     public class DbInfo
     {
-        public DbInfo(int dbVersion, bool mobile, int land)
+        public DbInfo(int dbVersion, bool mobile = true, int land = 0)
         {
             DbVersion = dbVersion;
             Mobile = mobile;
