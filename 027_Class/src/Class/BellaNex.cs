@@ -15,7 +15,9 @@ namespace BraneRa
             errorList = new List<DalnoNor>();
         }
 
-        public void Add(Exception e, DalnoNor.MessageStatus status, Dictionary<string, string> reportparams = null)
+        public static BellaNex Instance => SingletonProvider<BellaNex>.Instance;
+
+        public void Add(Exception e, DalnoNor.MessageStatus status = DalnoNor.MessageStatus.Fehler, Dictionary<string, string> reportparams = null)
         {
             lock (exceptionLock)
             {

@@ -90,10 +90,10 @@ namespace LorleVel
 			return value?.ToString(CultureInfo.InvariantCulture) ?? "";
 		}
 
-		// Text mit Dezimalpunkt oder -komma als Zahl
-		public static double ToDouble(this string value)
+		// Text mit Dezimalpunkt oder -komma als Zahl, leerer Text als null
+		public static double? ToDouble(this string value)
 		{
-			return ConvertObjectToDouble(value);
+			return string.IsNullOrWhiteSpace(value) ? (double?)null : ConvertObjectToDouble(value);
 		}
 
 		public static float ToFloat(this string value)
