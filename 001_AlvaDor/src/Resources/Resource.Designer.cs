@@ -6,7 +6,6 @@ namespace AlvaDor {
 	/// <summary>
 	///  Contiene recursos de visualización diseñados previamente en el último momento de la ejecución para su uso en el identificador del recurso
 	/// </summary>
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource {
 		
 		

@@ -1,7 +1,7 @@
 using System.IO;
 using Android.App;
 using Android.Widget;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 
 namespace MeldaVex.PlattformExtensions;
 

@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using String = System.String;
 
 namespace MeldaVex.PlattformExtensions;

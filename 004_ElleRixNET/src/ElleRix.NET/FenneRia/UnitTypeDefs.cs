@@ -249,6 +249,7 @@ namespace LorleVel
         public enum DlgResult
         {
             Ok,
+            DialogResultOK = Ok, // Name, unter dem MHWinExtensions das Ok führt
             Cancel,
             Yes,
             No,

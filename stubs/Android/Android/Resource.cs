@@ -1,0 +1,18 @@
+// Stand-in for the Android platform (Android.Resource): no Android runs here; the platform's own resource ids, with
+// their values on Android.
+namespace Android
+{
+    public sealed class Resource
+    {
+        public sealed class Id
+        {
+            public const int Button1 = 16908313;
+            public const int Button2 = 16908314;
+            public const int Button3 = 16908315;
+            public const int Content = 16908290;
+            public const int Custom = 16908331;
+            public const int Message = 16908299;
+            public const int Title = 16908310;
+        }
+    }
+}

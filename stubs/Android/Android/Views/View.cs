@@ -1,0 +1,84 @@
+// Stand-in for the Android platform (Android.Views.View): no Android runs here; a view keeps its state, raises the
+// events its code subscribes to, and is found by its id. No layout pass runs here: a view has the size that its layout
+// parameters fix, and 0 where they leave it to the layout (match_parent, wrap_content).
+using System;
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Views
+{
+    public class View : Java.Lang.Object
+    {
+        public const int NoId = -1;
+
+        public View(Context context) : this(context, null)
+        {
+        }
+
+        // a view inflated from a layout takes its id from android:id
+        public View(Context context, IAttributeSet attrs)
+        {
+            Context = context;
+            var id = XmlAttributeSet.Android(attrs, "id");
+            if (id != null) Id = ResourceIdManager.ResolveId(id);
+        }
+
+        public Context Context { get; }
+
+        public int Id { get; set; } = NoId;
+
+        public ViewStates Visibility { get; set; } = ViewStates.Visible;
+
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
+
+        public Drawable Background { get; set; }
+
+        public int Width => Math.Max(LayoutParameters?.Width ?? 0, 0);
+
+        public int Height => Math.Max(LayoutParameters?.Height ?? 0, 0);
+
+        public int PaddingLeft { get; private set; }
+
+        public int PaddingTop { get; private set; }
+
+        public int PaddingRight { get; private set; }
+
+        public int PaddingBottom { get; private set; }
+
+        // the view group that holds this view
+        internal ViewGroup ParentGroup { get; set; }
+
+        public event EventHandler Click;
+
+        public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
+
+        public void SetPadding(int left, int top, int right, int bottom)
+        {
+            PaddingLeft = left;
+            PaddingTop = top;
+            PaddingRight = right;
+            PaddingBottom = bottom;
+        }
+
+        // a click, as a tap on the view makes it: true when a handler took it
+        public bool PerformClick()
+        {
+            var handler = Click;
+            if (handler == null) return false;
+            handler(this, EventArgs.Empty);
+            return true;
+        }
+
+        public T FindViewById<T>(int id) where T : View => (T)FindViewTraversal(id);
+
+        internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
+
+        public interface IOnClickListener
+        {
+            void OnClick(View v);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Android platform (Android.Views.ViewStates): no Android runs here.
+namespace Android.Views
+{
+    public enum ViewStates
+    {
+        Visible = 0,
+        Gone = 8
+    }
+}

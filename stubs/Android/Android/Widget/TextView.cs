@@ -1,0 +1,30 @@
+// Stand-in for the Android platform (Android.Widget.TextView): no Android runs here; it keeps its text, colour and
+// size (in pixels; this screen is mdpi at font scale 1, so a dp or sp is a pixel).
+using Android.Content;
+using Android.Graphics;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class TextView : View
+    {
+        public TextView(Context context) : this(context, null)
+        {
+        }
+
+        public TextView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public string Text { get; set; } = "";
+
+        public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
+
+        public float TextSize { get; private set; } = 14;
+
+        public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
+
+        public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
+    }
+}
