@@ -5,7 +5,7 @@ using MeldaVex.DBConnection;
 
 namespace ValreVio
 {
-    public class TableFactory
+    public partial class TableFactory
     {
 public static TableDescription GetTableJahresobjekteFix()
         {

@@ -1,7 +1,7 @@
 using LorleVel;
 using MeldaVex.DBConnection;
 
-namespace QuaneNo.Base
+namespace ValreVio
 {
     public interface IRecPerson : IRecAnschrift, IRecBase, IRec
     {

@@ -1,6 +1,7 @@
 using LorleVel;
 using ValreVio;
 using MeldaVex.DBConnection;
+using QuaneNo.Base;
 
 namespace PDF.Records.EntityEnhanced
 {

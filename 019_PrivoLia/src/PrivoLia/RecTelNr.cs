@@ -1,6 +1,5 @@
 using System;
 using LorleVel;
-using WNEntity.Services;
 using ValreVio;
 using MeldaVex.DBConnection;
 

@@ -805,6 +805,30 @@ namespace MeldaVex.DBConnection
 			return oldValue;
 		}
 
+		// ohne changeState: die Änderung wird vermerkt; führt auf die typisierte Überladung
+		protected T SetPropValue<T>(string propName, T oldValue, T newValue)
+		{
+			object o = oldValue, n = newValue;
+			var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+			if (type == typeof(string)) return (T)(object)SetPropValue(propName, (string)o, (string)n, true);
+			if (type == typeof(byte[])) return (T)(object)SetPropValue(propName, (byte[])o, (byte[])n, true);
+			if (typeof(T) == typeof(short?)) return (T)(object)SetPropValue(propName, (short?)o, (short?)n, true);
+			if (typeof(T) == typeof(short)) return (T)(object)SetPropValue(propName, (short)o, (short)n, true);
+			if (typeof(T) == typeof(int?)) return (T)(object)SetPropValue(propName, (int?)o, (int?)n, true);
+			if (typeof(T) == typeof(int)) return (T)(object)SetPropValue(propName, (int)o, (int)n, true);
+			if (typeof(T) == typeof(float?)) return (T)(object)SetPropValue(propName, (float?)o, (float?)n, true);
+			if (typeof(T) == typeof(float)) return (T)(object)SetPropValue(propName, (float)o, (float)n, true);
+			if (typeof(T) == typeof(double?)) return (T)(object)SetPropValue(propName, (double?)o, (double?)n, true);
+			if (typeof(T) == typeof(double)) return (T)(object)SetPropValue(propName, (double)o, (double)n, true);
+			if (typeof(T) == typeof(DateTime?)) return (T)(object)SetPropValue(propName, (DateTime?)o, (DateTime?)n, true);
+			if (typeof(T) == typeof(DateTime)) return (T)(object)SetPropValue(propName, (DateTime)o, (DateTime)n, true);
+			if (typeof(T) == typeof(bool)) return (T)(object)SetPropValue(propName, (bool)o, (bool)n, true);
+			if (typeof(T) == typeof(byte)) return (T)(object)SetPropValue(propName, (byte)o, (byte)n, true);
+			if (o.IsEqual(n))
+				return oldValue;
+			return Changed(propName, n, DbType.Object, true) ? newValue : oldValue;
+		}
+
 		protected bool Changed(string propName, object propValue, DbType dbtype, bool changeState)
 		{
 			// Tritt auch bei changeState==false auf!!!!
@@ -820,6 +844,30 @@ namespace MeldaVex.DBConnection
 				return true;
 			}
 			return false;
+		}
+
+		protected bool Changed(string propName, object propValue, DbType dbtype)
+		{
+			return Changed(propName, propValue, dbtype, true);
+		}
+
+		// DbType nach dem Typ des Werts
+		protected bool Changed(string propName, object propValue)
+		{
+			DbType dbtype;
+			switch (propValue)
+			{
+				case string _: dbtype = DbType.String; break;
+				case short _: dbtype = DbType.Int16; break;
+				case int _: dbtype = DbType.Int32; break;
+				case float _: dbtype = DbType.Single; break;
+				case double _: dbtype = DbType.Double; break;
+				case bool _: dbtype = DbType.Boolean; break;
+				case DateTime _: dbtype = DbType.DateTime; break;
+				case byte[] _: dbtype = DbType.Binary; break;
+				default: dbtype = DbType.Object; break;
+			}
+			return Changed(propName, propValue, dbtype, true);
 		}
 
 		protected virtual Boolean OnRecordChanged(string propName, object propValue)

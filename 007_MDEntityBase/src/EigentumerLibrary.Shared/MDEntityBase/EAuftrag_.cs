@@ -6,6 +6,7 @@ namespace ValreVio
 
   using MeldaVex.DBConnection;
   using LorleVel;
+  using QuaneNo.Base;
 
   public class EAuftrag : RecordId
   {

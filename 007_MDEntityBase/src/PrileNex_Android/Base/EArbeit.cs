@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using MeldaVex.DBConnection;
 using LorleVel;
+using ValreVio;
 
 namespace QuaneNo.Base
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using MeldaVex.DBConnection;
-using ValreVio.TablesEnhanced;
+using QuaneNo.Base.TablesEnhanced;
 
 namespace ValreVio
 {

@@ -1,6 +1,6 @@
 #pragma warning disable CS0162, CS0219
 
-namespace QuaneNo.Base
+namespace ValreVio
 {
     using System;
     using MeldaVex.DBConnection;

@@ -4,24 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 
 using LorleVel;
-using LorleVel.Formulas;
-using LorleVel.Messages;
-using LorleVel.Generators;
-using LorleVel.Identities;
-using LorleVel.ErrorManagment;
-using LorleVel.StringConventer;
-using LorleVel.PropertyEditors;
-using LorleVel.PropertyEditors.EHerstellerClasses;
-using LorleVel.PropertyEditors.ERauchfangGroupClasses;
-using LorleVel.PropertyEditors.EBrennstoffClasses;
-using LorleVel.PropertyEditors.EAbgangClasses;
-using LorleVel.PropertyEditors.ERauchfangClasses;
 
-using LorleVel.PropertyInfos;
-using WNBase.Entities;
 using MeldaVex.DBConnection;
 
-using MDDBFieldInfo;
 
 namespace ValreVio
 {

@@ -3,6 +3,7 @@ using System.Data;
 
 using MeldaVex.DBConnection;
 using LorleVel;
+using ValreVio;
 
 namespace QuaneNo.Base
 {

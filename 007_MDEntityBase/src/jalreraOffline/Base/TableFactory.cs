@@ -3,7 +3,7 @@ using MeldaVex.DBConnection;
 
 namespace QuaneNo.Base
 {
-    public class TableFactory
+    public partial class TableFactory
     {
         public static DsTable GetDsTableVwLeistung()
         {

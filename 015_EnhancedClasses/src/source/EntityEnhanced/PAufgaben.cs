@@ -2,6 +2,7 @@ using System;
 using LorleVel;
 using MeldaVex.DBConnection;
 using ValreVio;
+using QuaneNo.Base;
 
 namespace PDF.Records.EntityEnhanced
 {

@@ -6,6 +6,7 @@ using MeldaVex.DBConnection;
 using LorleVel;
 using RalbeDor;
 using ValreVio;
+using QuaneNo.Base;
 
 namespace QuaneNo
 {

@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ZenveDex.DBConnection;
 using LorleVel;
-using WNEntity.Enums;
 using MeldaVex.DBConnection;
 using PDF.Records.EntityEnhanced;
 using SCRecords.EntityEnhanced;
-using ValreVio.TablesEnhanced;
-using WNEntityScanChim;
-using WNEntityScanChim.DtComSc;
-using WNEntityScanChiminfo;
-using WNEntityScanChiminfo.RecordsSc;
+using QuaneNo.Base.TablesEnhanced;
 using QuaneNo.Records;
 
 

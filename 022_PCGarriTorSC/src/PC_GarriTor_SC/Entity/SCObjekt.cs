@@ -1,5 +1,4 @@
 using System.Data;
-using MDClassLibrary;
 using LorleVel;
 using MeldaVex.DBConnection;
 

@@ -1,13 +1,7 @@
-using MDClassLibrary;
-using ZenveDex.DBConnection;
 using ValreVio;
 using LorleVel;
 using PDF.Records.EntityEnhanced;
 using SCRecords.EntityEnhanced;
-using WNEntityScanChim;
-using WNEntityScanChim.DtComSc;
-using WNEntityScanChiminfo;
-using WNEntityScanChiminfo.RecordsSc;
 
 namespace SCRecords.EntityEnhanced
 {

@@ -3,10 +3,10 @@ namespace MeldaVex.DBConnection
     /// <summary>
     /// Eintrag des KESA-Katalogs
     /// </summary>
-    public interface IKesa
+    public interface IKesa : IRecAnzeige
     {
-        int? Id { get; set; }
-        string Bezeichnung { get; set; }
-        string Kurzbezeichnung { get; set; }
+        int? Id { get; }
+        string Bezeichnung { get; }
+        int? Herstellerid { get; }
     }
 }

@@ -1,10 +1,12 @@
 namespace MeldaVex.DBConnection
 {
     /// <summary>
-    /// KESA-Eintrag, der einem Hersteller zugeordnet ist
+    /// Hersteller aus dem KESA-Katalog
     /// </summary>
-    public interface IKesaHersteller
+    public interface IKesaHersteller : IRecAnzeige
     {
-        int? Herstellerid { get; set; }
+        int? Id { get; }
+        int? Herstellerid { get; }
+        string Kurzbezeichnung { get; }
     }
 }

@@ -1,6 +1,4 @@
 using Android.Content;
-using Android.Graphics.Drawables;
-using FenneRia;
 using System;
 using System.Data;
 using System.Linq;

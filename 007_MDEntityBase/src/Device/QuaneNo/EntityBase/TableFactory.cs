@@ -1,8 +1,7 @@
 using System;
 using System.Data;
 using MeldaVex.DBConnection;
-using ValreVio.TablesEnhanced;
-using MeldaVex.Base.Logging;
+using QuaneNo.Base.TablesEnhanced;
 
 namespace ValreVio
 {

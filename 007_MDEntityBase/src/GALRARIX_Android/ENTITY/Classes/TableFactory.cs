@@ -6,7 +6,7 @@ using MeldaVex.DBConnection;
 
 namespace ValreVio
 {
-    public class TableFactory
+    public partial class TableFactory
     {
         #region Feuerstätte_fix
         public static TableDescription GetTableFeuerstaetteFix()

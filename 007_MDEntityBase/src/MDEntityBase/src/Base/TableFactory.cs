@@ -5,7 +5,7 @@ using MeldaVex;
 
 namespace ValreVio
     {
-    public class TableFactory
+    public partial class TableFactory
         {
 
 

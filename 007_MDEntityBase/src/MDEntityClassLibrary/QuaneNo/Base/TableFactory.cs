@@ -10,7 +10,7 @@ namespace ValreVio
 
       public static TableDescription GetTableFirmaFix(DbInfo dbVersion)
       {
-         return ValreVio.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTableFirma());
+         return QuaneNo.Base.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTableFirma());
       }
 
       public static TableDescription GetTableFirmaFix()
@@ -124,7 +124,7 @@ namespace ValreVio
       public static TableDescription GetTableGebaeude(DbInfo dbVersion)
       {
          TableDescription td = new TableDescription("Gebaeude");
-         td.SqlGenerator = ValreVio.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableGebaeude());
+         td.SqlGenerator = QuaneNo.Base.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableGebaeude());
          td.AutoGenerateChangeSql = true;
          return td;
       }
@@ -138,7 +138,7 @@ namespace ValreVio
       }
       public static TableDescription GetTableGebaeudeFix(DbInfo dbVersion)
       {
-         return ValreVio.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTableGebaeude());
+         return QuaneNo.Base.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTableGebaeude());
       }
 
       public static TableDescription GetTableGebaeudeFix()
@@ -178,7 +178,7 @@ namespace ValreVio
       public static TableDescription GetTableJahresobjekte(DbInfo dbVersion)
       {
          TableDescription td = new TableDescription("Jahresobjekte");
-         td.SqlGenerator = ValreVio.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableJahresobjekte());
+         td.SqlGenerator = QuaneNo.Base.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableJahresobjekte());
          td.AutoGenerateChangeSql = true;
          return td;
       }
@@ -192,7 +192,7 @@ namespace ValreVio
       }
       public static TableDescription GetTableJahresobjekteFix(DbInfo dbVersion)
       {
-         return ValreVio.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTableJahresobjekte());
+         return QuaneNo.Base.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetTableJahresobjekte());
       }
       #endregion
 	}

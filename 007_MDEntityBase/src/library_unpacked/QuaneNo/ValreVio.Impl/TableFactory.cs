@@ -1,6 +1,6 @@
 #pragma warning disable CS1591
 using MeldaVex.DBConnection;
-using ValreVio.TablesEnhanced;
+using QuaneNo.Base.TablesEnhanced;
 
 namespace ValreVio
 {

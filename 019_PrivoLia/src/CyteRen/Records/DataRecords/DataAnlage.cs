@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QuaneNo.Base;
 using QuaneNo.Records.EntityEnhanced;
+using ValreVio;
 
 namespace QuaneNo.Records.DataRecords
 {

@@ -3,6 +3,7 @@ using LorleVel;
 using QuaneNo.Base;
 using QuaneNo.Records.DataRecords;
 using MeldaVex.DBConnection;
+using ValreVio;
 
 namespace QuaneNo.Records.EntityEnhanced
 {

@@ -36,10 +36,7 @@ namespace QuaneNo.Records
 
         public DateTime? Letztedurchfuehrung { get; set; }
 
-        void IRecTermin.set_Objekt(string value)
-        {
-            Objekt = value;
-        }
+        string IRecTermin.Objekt { get { return Objekt; } set { Objekt = value; } }
 
         String IRecTermin.Mitarbeiter { get { return Mitarbeiter; } set { Mitarbeiter = value; } }
         String IRecTermin.Bezeichnung { get { return Bezeichnung; } set { Bezeichnung = value; } }

@@ -1,5 +1,6 @@
 using LorleVel;
 using ValreVio;
+using MeldaVex.DBConnection;
 
 
 namespace QuaneNo.Records

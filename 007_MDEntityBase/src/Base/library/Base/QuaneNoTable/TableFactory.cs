@@ -2,7 +2,7 @@ using System;
 using MeldaVex.DBConnection;
 
 namespace QuaneNo.Base {
-	public class TableFactory {
+	public partial class TableFactory {
 		/// <summary>
 		/// Erstelle eine TableDescription für die Klasse Objekt.
 		/// </summary>

@@ -1,5 +1,6 @@
 using MeldaVex.DBConnection;
 using LorleVel;
+using QuaneNo.Base;
 
 
 namespace ValreVio

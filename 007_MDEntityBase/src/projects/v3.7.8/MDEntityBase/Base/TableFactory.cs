@@ -1,6 +1,6 @@
 using System;
 using MeldaVex.DBConnection;
-using ValreVio.TablesEnhanced;
+using QuaneNo.Base.TablesEnhanced;
 
 namespace ValreVio
 {

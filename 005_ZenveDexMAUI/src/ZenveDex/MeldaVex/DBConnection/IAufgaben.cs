@@ -1,0 +1,9 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Datensatz einer Aufgabe
+    /// </summary>
+    public interface IAufgaben : IRecId, IRecBase
+    {
+    }
+}

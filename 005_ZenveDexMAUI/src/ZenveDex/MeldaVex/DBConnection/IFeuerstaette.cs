@@ -1,0 +1,9 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Datensatz einer Feuerstätte
+    /// </summary>
+    public interface IFeuerstaette : IRecId, IRecBase
+    {
+    }
+}

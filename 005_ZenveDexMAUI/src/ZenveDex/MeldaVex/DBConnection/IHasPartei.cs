@@ -1,0 +1,10 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Datensatz, der einer Partei zugeordnet sein kann
+    /// </summary>
+    public interface IHasPartei
+    {
+        int? Parteiid { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Datensatz einer Partei
+    /// </summary>
+    public interface IPartei : IRecId, IRecBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Datensatz eines Rauchfangs
+    /// </summary>
+    public interface IRauchfang : IRecId, IRecBase
+    {
+    }
+}

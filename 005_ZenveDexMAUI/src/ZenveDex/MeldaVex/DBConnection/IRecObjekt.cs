@@ -1,0 +1,10 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// Datensatz, der zu einem Objekt gehört und zur Auswahl angezeigt wird
+    /// </summary>
+    public interface IRecObjekt : IRecId, IRecAnzeige, IRecBase
+    {
+        string Objekt { get; }
+    }
+}
