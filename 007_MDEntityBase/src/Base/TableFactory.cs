@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using MeldaVex.DBConnection;
+using TablesEnhanced = QuaneNo.Base.TablesEnhanced;
 
 namespace ValreVio
 {

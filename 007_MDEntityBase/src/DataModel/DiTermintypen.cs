@@ -1,4 +1,5 @@
 using MeldaVex.DBConnection;
+using LorleVel;
 
 namespace ValreVio
 {

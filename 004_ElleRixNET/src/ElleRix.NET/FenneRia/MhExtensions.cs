@@ -114,5 +114,21 @@ namespace LorleVel
 				return value;
 			return value.Substring(0, 1).ToUpper() + value.Substring(1).ToLower();
 		}
+
+		// Datum im Format, null als leerer Text
+		public static string ToFormatString(this DateTime? value, string format)
+		{
+			return value?.ToString(format, CultureInfo.InvariantCulture) ?? "";
+		}
+
+		// Form einer E-Mail-Adresse: Name@Domäne.Endung
+		public static bool IsValidEmail(this string value)
+		{
+			if (string.IsNullOrWhiteSpace(value))
+				return false;
+			var at = value.IndexOf('@');
+			return at > 0 && at == value.LastIndexOf('@') && value.IndexOf('.', at) > at + 1
+				&& !value.EndsWith(".") && !value.Trim().Contains(" ");
+		}
 	}
 }

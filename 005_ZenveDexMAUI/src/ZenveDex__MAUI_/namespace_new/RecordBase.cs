@@ -47,7 +47,7 @@ namespace MeldaVex.DBConnection
 			/// </summary>
 			UpdateOrInsert = 3,
 			// Namen, unter denen die Aufrufer die Zustände führen
-			Unchanged = None, Insert = Inserted, Modified = Updated
+			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, Update = Updated, Changed = Updated
 		}
 
 		public static RecordBase.UpdateStates ConvertObjectToUpdateStates(object value)
@@ -805,28 +805,28 @@ namespace MeldaVex.DBConnection
 			return oldValue;
 		}
 
-		// ohne changeState: die Änderung wird vermerkt; führt auf die typisierte Überladung
-		protected T SetPropValue<T>(string propName, T oldValue, T newValue)
+		// führt auf die Überladung des Typs; ohne changeState wird die Änderung vermerkt
+		protected T SetPropValue<T>(string propName, T oldValue, T newValue, bool changeState = true)
 		{
 			object o = oldValue, n = newValue;
 			var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
-			if (type == typeof(string)) return (T)(object)SetPropValue(propName, (string)o, (string)n, true);
-			if (type == typeof(byte[])) return (T)(object)SetPropValue(propName, (byte[])o, (byte[])n, true);
-			if (typeof(T) == typeof(short?)) return (T)(object)SetPropValue(propName, (short?)o, (short?)n, true);
-			if (typeof(T) == typeof(short)) return (T)(object)SetPropValue(propName, (short)o, (short)n, true);
-			if (typeof(T) == typeof(int?)) return (T)(object)SetPropValue(propName, (int?)o, (int?)n, true);
-			if (typeof(T) == typeof(int)) return (T)(object)SetPropValue(propName, (int)o, (int)n, true);
-			if (typeof(T) == typeof(float?)) return (T)(object)SetPropValue(propName, (float?)o, (float?)n, true);
-			if (typeof(T) == typeof(float)) return (T)(object)SetPropValue(propName, (float)o, (float)n, true);
-			if (typeof(T) == typeof(double?)) return (T)(object)SetPropValue(propName, (double?)o, (double?)n, true);
-			if (typeof(T) == typeof(double)) return (T)(object)SetPropValue(propName, (double)o, (double)n, true);
-			if (typeof(T) == typeof(DateTime?)) return (T)(object)SetPropValue(propName, (DateTime?)o, (DateTime?)n, true);
-			if (typeof(T) == typeof(DateTime)) return (T)(object)SetPropValue(propName, (DateTime)o, (DateTime)n, true);
-			if (typeof(T) == typeof(bool)) return (T)(object)SetPropValue(propName, (bool)o, (bool)n, true);
-			if (typeof(T) == typeof(byte)) return (T)(object)SetPropValue(propName, (byte)o, (byte)n, true);
+			if (type == typeof(string)) return (T)(object)SetPropValue(propName, (string)o, (string)n, changeState);
+			if (type == typeof(byte[])) return (T)(object)SetPropValue(propName, (byte[])o, (byte[])n, changeState);
+			if (typeof(T) == typeof(short?)) return (T)(object)SetPropValue(propName, (short?)o, (short?)n, changeState);
+			if (typeof(T) == typeof(short)) return (T)(object)SetPropValue(propName, (short)o, (short)n, changeState);
+			if (typeof(T) == typeof(int?)) return (T)(object)SetPropValue(propName, (int?)o, (int?)n, changeState);
+			if (typeof(T) == typeof(int)) return (T)(object)SetPropValue(propName, (int)o, (int)n, changeState);
+			if (typeof(T) == typeof(float?)) return (T)(object)SetPropValue(propName, (float?)o, (float?)n, changeState);
+			if (typeof(T) == typeof(float)) return (T)(object)SetPropValue(propName, (float)o, (float)n, changeState);
+			if (typeof(T) == typeof(double?)) return (T)(object)SetPropValue(propName, (double?)o, (double?)n, changeState);
+			if (typeof(T) == typeof(double)) return (T)(object)SetPropValue(propName, (double)o, (double)n, changeState);
+			if (typeof(T) == typeof(DateTime?)) return (T)(object)SetPropValue(propName, (DateTime?)o, (DateTime?)n, changeState);
+			if (typeof(T) == typeof(DateTime)) return (T)(object)SetPropValue(propName, (DateTime)o, (DateTime)n, changeState);
+			if (typeof(T) == typeof(bool)) return (T)(object)SetPropValue(propName, (bool)o, (bool)n, changeState);
+			if (typeof(T) == typeof(byte)) return (T)(object)SetPropValue(propName, (byte)o, (byte)n, changeState);
 			if (o.IsEqual(n))
 				return oldValue;
-			return Changed(propName, n, DbType.Object, true) ? newValue : oldValue;
+			return Changed(propName, n, DbType.Object, changeState) ? newValue : oldValue;
 		}
 
 		protected bool Changed(string propName, object propValue, DbType dbtype, bool changeState)

@@ -272,7 +272,7 @@ namespace ValreVio
 		{
             return new TableDescription("Daten")
 			{
-				SqlGenerator = TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableDaten()),
+				SqlGenerator = TableFactoryLegacy.ConvertTable(dbVersion, QuaneNo.Base.TableFactory.GetDsTableDaten()),
 				AutoGenerateChangeSql = true
 			};
         }
@@ -280,7 +280,7 @@ namespace ValreVio
 		{
 			return new TableDescription("Daten")
 			{
-				SqlGenerator = GetDsTableDaten(),
+				SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableDaten(),
 				AutoGenerateChangeSql = true
 			};
 		}

@@ -97,7 +97,7 @@ namespace ValreVio
                 RecordType = typeof(SCObjekt),
                 FirstFieldIndex = 0,
                 DbInfo = dbInfo,
-                SqlGenerator = TableFactory.GetDsTableObjekt()
+                SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableObjekt()
             };
             table.Parameters.Add(new SqlParameterData("@NUMMER", DbType.String));
             return table;
@@ -113,7 +113,7 @@ namespace ValreVio
                 RecordType = typeof (EOptions),
                 FirstFieldIndex = 0,
                 DbInfo = null,
-                SqlGenerator = TableFactory.GetDsTableOptions()
+                SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableOptions()
             };
             table.Parameters.Add(new SqlParameterData("@NAME", DbType.String, name));
             return table;
@@ -149,7 +149,7 @@ namespace ValreVio
                 RecordType = typeof (RecordPartei),
                 FirstFieldIndex = 0,
                 DbInfo = dbInfo,
-                SqlGenerator = TableFactory.GetDsTablePartei()
+                SqlGenerator = QuaneNo.Base.TableFactory.GetDsTablePartei()
             };
             table.Parameters.Add(new SqlParameterData("@OBJEKTNR", DbType.String));
             return table;
@@ -167,7 +167,7 @@ namespace ValreVio
                 RecordType = typeof (PRauchfanggruppe),
                 FirstFieldIndex = 0,
                 DbInfo = dbInfo,
-                SqlGenerator = TableFactory.GetDsTableRauchfanggruppe()
+                SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableRauchfanggruppe()
             };
             table.Parameters.Add(new SqlParameterData("@OBJEKTNR", DbType.String));
             return table;
@@ -185,7 +185,7 @@ namespace ValreVio
                 RecordType = typeof (PStockwerk),
                 FirstFieldIndex = 0,
                 DbInfo = dbInfo,
-                SqlGenerator = TableFactory.GetDsTableStockwerk()
+                SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableStockwerk()
             };
             table.Parameters.Add(new SqlParameterData("@OBJEKTNR", DbType.String));
             return table;
@@ -221,7 +221,7 @@ namespace ValreVio
                 RecordType = typeof (PSketch),
                 FirstFieldIndex = 0,
                 DbInfo = dbInfo,
-                SqlGenerator = TableFactory.GetDsTableSketch()
+                SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableSketch()
             };
             table.Parameters.Add(new SqlParameterData("@OBJEKTNR", DbType.String));
             return table;
@@ -268,7 +268,7 @@ namespace ValreVio
                 RecordType = typeof (RecordFang),
                 FirstFieldIndex = 0,
                 DbInfo = dbInfo,
-                SqlGenerator = TableFactory.GetDsTableRauchfang()
+                SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableRauchfang()
             };
             table.Parameters.Add(new SqlParameterData("@OBJEKT", DbType.String));
             return table;

@@ -23,6 +23,12 @@ namespace MeldaVex.DBConnection
             EntityTypeName = FbToDataType() + (CanBeNull() ? "?" : "");
         }
 
+        public RecordProperty(string sqlFieldName, string sqlDataType, int size, string domainName = null,
+            bool isPrimaryKey = false, bool allowNull = true, bool isReadOnly = false)
+            : this(sqlFieldName, sqlDataType, size, domainName, isPrimaryKey, allowNull, isReadOnly, null)
+        {
+        }
+
         public string SqlDataTypeName { get; }
         public string SqlFieldName { get; set; }
         public int Size { get; set; }

@@ -113,7 +113,7 @@ namespace ValreVio
 
 		public override bool DoBeforePost(IWorkingDataTransaction trans)
 		{
-			if (UpdateState == UpdateStates.inserted && string.IsNullOrEmpty(Staat))
+			if (UpdateState == UpdateStates.Inserted && string.IsNullOrEmpty(Staat))
 			{
 				Staat = "A";
 			}

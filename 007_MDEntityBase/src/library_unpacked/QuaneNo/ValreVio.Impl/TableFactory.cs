@@ -1,6 +1,7 @@
 #pragma warning disable CS1591
 using MeldaVex.DBConnection;
 using QuaneNo.Base.TablesEnhanced;
+using TablesEnhanced = QuaneNo.Base.TablesEnhanced;
 
 namespace ValreVio
 {
@@ -213,7 +214,7 @@ namespace ValreVio
         public static TableDescription GetTableKesafanghersteller(DbInfo dbVersion)
         {
             var tab = new TableDescription("Kesafanghersteller");
-            tab.SqlGenerator = TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableKesafanghersteller());
+            tab.SqlGenerator = TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, QuaneNo.Base.TableFactory.GetDsTableKesafanghersteller());
             tab.AutoGenerateChangeSql = true;
             return tab;
         }
@@ -221,7 +222,7 @@ namespace ValreVio
 		public static TableDescription GetTableKesafanghersteller()
 		{
 			var tab = new TableDescription("Kesafanghersteller");
-			tab.SqlGenerator = GetDsTableKesafanghersteller();
+			tab.SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableKesafanghersteller();
             tab.AutoGenerateChangeSql = true;
             return tab;
 		}

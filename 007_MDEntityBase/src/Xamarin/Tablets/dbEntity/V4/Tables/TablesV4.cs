@@ -171,7 +171,7 @@ namespace QuaneNo.Base {
     static public TableDescription GetTableEmission(DbInfo dbVersion) {
       TableDescription result =
         new TableDescription("Emission") {
-          SqlGenerator = TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableEmission()),
+          SqlGenerator = TableFactoryLegacy.ConvertTable(dbVersion, ValreVio.TableFactory.GetDsTableEmission()),
           AutoGenerateChangeSql = true
         };
       return result;
@@ -185,7 +185,7 @@ namespace QuaneNo.Base {
     static public TableDescription GetTableEmission() {
       TableDescription result =
         new TableDescription("Emission") {
-          SqlGenerator = GetDsTableEmission(),
+          SqlGenerator = ValreVio.TableFactory.GetDsTableEmission(),
           AutoGenerateChangeSql = true
         };
       return result;

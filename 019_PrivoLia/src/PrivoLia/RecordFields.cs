@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using MeldaVex.DBConnection;
+
+namespace QuaneNo.Records
+{
+    /// <summary>
+    /// Datensatz einer beliebigen Abfrage: jedes gelesene Feld mit Namen und Wert
+    /// </summary>
+    public class RecordFields : RecordBase
+    {
+        public List<DataField> Fields { get; } = new List<DataField>();
+
+        public override bool LoadProperty(IDataReader reader, string propName, int index)
+        {
+            Fields.Add(new DataField { Name = propName, Value = reader.IsDBNull(index) ? null : reader.GetValue(index) });
+            return true;
+        }
+
+        // Wert des Felds, ohne Beachtung der Groß-/Kleinschreibung
+        public override object GetValue(string paramName)
+        {
+            return Fields.FirstOrDefault(f => string.Equals(f.Name, paramName, StringComparison.OrdinalIgnoreCase))?.Value;
+        }
+    }
+}
