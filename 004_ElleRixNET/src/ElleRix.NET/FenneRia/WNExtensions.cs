@@ -67,7 +67,15 @@ namespace LorleVel
 		{
 			if (reader.IsDBNull(index))
 				return null;
-			var value = reader.GetValue(index);
+			object value;
+			try
+			{
+				value = reader.GetValue(index);
+			}
+			catch (FormatException)
+			{
+				return null;
+			}
 			if (value is DateTime dt)
 				return dt;
 			if (DateTime.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
