@@ -47,7 +47,7 @@ namespace MeldaVex.DBConnection
 			/// </summary>
 			UpdateOrInsert = 3,
 			// Namen, unter denen die Aufrufer die Zustände führen
-			Unchanged = None, Insert = Inserted, Modified = Updated
+			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, Update = Updated, Changed = Updated
 		}
 
 		public static RecordBase.UpdateStates ConvertObjectToUpdateStates(object value)
@@ -805,6 +805,30 @@ namespace MeldaVex.DBConnection
 			return oldValue;
 		}
 
+		// führt auf die Überladung des Typs; ohne changeState wird die Änderung vermerkt
+		protected T SetPropValue<T>(string propName, T oldValue, T newValue, bool changeState = true)
+		{
+			object o = oldValue, n = newValue;
+			var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+			if (type == typeof(string)) return (T)(object)SetPropValue(propName, (string)o, (string)n, changeState);
+			if (type == typeof(byte[])) return (T)(object)SetPropValue(propName, (byte[])o, (byte[])n, changeState);
+			if (typeof(T) == typeof(short?)) return (T)(object)SetPropValue(propName, (short?)o, (short?)n, changeState);
+			if (typeof(T) == typeof(short)) return (T)(object)SetPropValue(propName, (short)o, (short)n, changeState);
+			if (typeof(T) == typeof(int?)) return (T)(object)SetPropValue(propName, (int?)o, (int?)n, changeState);
+			if (typeof(T) == typeof(int)) return (T)(object)SetPropValue(propName, (int)o, (int)n, changeState);
+			if (typeof(T) == typeof(float?)) return (T)(object)SetPropValue(propName, (float?)o, (float?)n, changeState);
+			if (typeof(T) == typeof(float)) return (T)(object)SetPropValue(propName, (float)o, (float)n, changeState);
+			if (typeof(T) == typeof(double?)) return (T)(object)SetPropValue(propName, (double?)o, (double?)n, changeState);
+			if (typeof(T) == typeof(double)) return (T)(object)SetPropValue(propName, (double)o, (double)n, changeState);
+			if (typeof(T) == typeof(DateTime?)) return (T)(object)SetPropValue(propName, (DateTime?)o, (DateTime?)n, changeState);
+			if (typeof(T) == typeof(DateTime)) return (T)(object)SetPropValue(propName, (DateTime)o, (DateTime)n, changeState);
+			if (typeof(T) == typeof(bool)) return (T)(object)SetPropValue(propName, (bool)o, (bool)n, changeState);
+			if (typeof(T) == typeof(byte)) return (T)(object)SetPropValue(propName, (byte)o, (byte)n, changeState);
+			if (o.IsEqual(n))
+				return oldValue;
+			return Changed(propName, n, DbType.Object, changeState) ? newValue : oldValue;
+		}
+
 		protected bool Changed(string propName, object propValue, DbType dbtype, bool changeState)
 		{
 			// Tritt auch bei changeState==false auf!!!!
@@ -820,6 +844,30 @@ namespace MeldaVex.DBConnection
 				return true;
 			}
 			return false;
+		}
+
+		protected bool Changed(string propName, object propValue, DbType dbtype)
+		{
+			return Changed(propName, propValue, dbtype, true);
+		}
+
+		// DbType nach dem Typ des Werts
+		protected bool Changed(string propName, object propValue)
+		{
+			DbType dbtype;
+			switch (propValue)
+			{
+				case string _: dbtype = DbType.String; break;
+				case short _: dbtype = DbType.Int16; break;
+				case int _: dbtype = DbType.Int32; break;
+				case float _: dbtype = DbType.Single; break;
+				case double _: dbtype = DbType.Double; break;
+				case bool _: dbtype = DbType.Boolean; break;
+				case DateTime _: dbtype = DbType.DateTime; break;
+				case byte[] _: dbtype = DbType.Binary; break;
+				default: dbtype = DbType.Object; break;
+			}
+			return Changed(propName, propValue, dbtype, true);
 		}
 
 		protected virtual Boolean OnRecordChanged(string propName, object propValue)

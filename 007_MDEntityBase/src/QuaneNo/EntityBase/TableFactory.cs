@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using MeldaVex.DBConnection;
-using ValreVio.TablesEnhanced;
+using QuaneNo.Base.TablesEnhanced;
 
 namespace ValreVio
 {
@@ -272,7 +272,7 @@ namespace ValreVio
 		{
             return new TableDescription("Daten")
 			{
-				SqlGenerator = TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableDaten()),
+				SqlGenerator = TableFactoryLegacy.ConvertTable(dbVersion, QuaneNo.Base.TableFactory.GetDsTableDaten()),
 				AutoGenerateChangeSql = true
 			};
         }
@@ -280,7 +280,7 @@ namespace ValreVio
 		{
 			return new TableDescription("Daten")
 			{
-				SqlGenerator = GetDsTableDaten(),
+				SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableDaten(),
 				AutoGenerateChangeSql = true
 			};
 		}
