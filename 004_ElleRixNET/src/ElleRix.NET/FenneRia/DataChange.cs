@@ -34,7 +34,8 @@ namespace LorleVel
 		Progresss,//Wertänderungen metric
 		ApplicationInfo,
 		Notification,
-		Error
+		Error,
+		ServiceStart
 	}
 	#endregion
 

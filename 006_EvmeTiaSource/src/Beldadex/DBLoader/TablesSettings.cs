@@ -15,7 +15,7 @@ namespace MeldaVex.DBLoader
 
         private void ChangeTo22305()
         {
-            foreach (var tabledesc in Items)
+            foreach (TableDescription tabledesc in Items)
             {
                 if (tabledesc.Name.Equals("LOG_TABLES"))
                 {

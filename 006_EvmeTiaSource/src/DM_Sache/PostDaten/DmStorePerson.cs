@@ -2,6 +2,7 @@ using System;
 using ValreVio;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
+using TableFactory = QuaneNo.Base.TableFactory;
 
 namespace PDF.Engine.DMHelper
 {

@@ -15,6 +15,11 @@ namespace MeldaVex.DBConnection
             get { return this.FirstOrDefault(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase)); }
         }
 
+        public T GetItemByName(string name)
+        {
+            return this[name];
+        }
+
         public bool Contains(string name)
         {
             return this.Any(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase));

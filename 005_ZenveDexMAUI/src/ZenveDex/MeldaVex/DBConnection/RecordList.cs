@@ -49,6 +49,11 @@ namespace MeldaVex.DBConnection
             return DbConn.QuickFill(Table, this);
         }
 
+        public bool Load(IDataTransaction trans)
+        {
+            return trans.Fill(Table, this);
+        }
+
         public virtual void DoBeforeLoad(IRecordList recList, IDataTransaction trans)
         {
             Clear();
