@@ -7,7 +7,7 @@ using System.Text;
 namespace LorleVel
 {
 	// Erweiterungsmethoden für Vergleiche, Typumwandlungen und Reflection
-	public static class MhExtensions
+	public static partial class MhExtensions
 	{
 		// Vergleich zweier Werte, null == null
 		public static bool IsEqual(this object value, object other)

@@ -4,7 +4,7 @@ using System.Text;
 namespace LorleVel
 {
 	// Allgemeine Hilfsfunktionen
-	public static class MhFunctions
+	public static partial class MhFunctions
 	{
 		// Ordneranteil eines Dateipfads
 		public static string ExtractFilePath(string fileName)
