@@ -129,7 +129,7 @@ namespace AlvaDor.Engine
                 return hauptAuswahl.Listentitel + "+" + nebenAuswahl.Listentitel;
         }
 
-        private ListenParameter GetHauptAuswahl()
+        internal ListenParameter GetHauptAuswahl()
         {
             var s = this.ListenAuswahl.FirstOrDefault(p => p.Typ == UnitTypeDefs.ListenTyp.Ausserhalb && p.Checked);
 
@@ -144,7 +144,7 @@ namespace AlvaDor.Engine
             return s;
         }
 
-        private ListenParameter GetNebenAuswahl(ListenParameter hauptAuswahl)
+        internal ListenParameter GetNebenAuswahl(ListenParameter hauptAuswahl)
         {
             var nebenAuswahl =
                 ListenAuswahl.FirstOrDefault(p =>

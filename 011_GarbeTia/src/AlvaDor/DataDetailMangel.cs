@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using LorleVel;
 using QuaneNo.Base;
+using ValreVio;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;

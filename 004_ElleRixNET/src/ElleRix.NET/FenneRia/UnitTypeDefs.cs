@@ -261,7 +261,9 @@ namespace LorleVel
             Error,
             Warning,
             Info,
-            Question
+            Question,
+            // Namen, unter denen der Controller die Arten führt
+            Medium = Warning, Exclamation = Warning
         }
 
         public enum Doctype
@@ -284,7 +286,11 @@ namespace LorleVel
             Befund,
             Evidenz,
             Formular,
-            Notiz
+            Notiz,
+            // Namen, unter denen der Controller die Bearbeitung führt (Ansicht, in der sie abgeschlossen wird)
+            KehrungAufDemBuero = Kehren, UeberpruefungAufDemBuero = Ueberpruefen, MessungAufDemBuero = Messen,
+            KaminueberpruefungAufDemBuero = Mangel, AuftragFotos = Sepa, Messung2Buero = Evidenz, Ueberpruefung2Buero = Formular,
+            KundendatenEditierenUnerledigt = Notiz, Gasinspektion = Fotos, MGruppen = Befund
         }
 
         public enum UnterschriftAdapterIndices
@@ -307,7 +313,13 @@ namespace LorleVel
             Nachkehrtermin,
             Abschliessen,
             Verweigerung,
-            Unbekannt
+            Unbekannt,
+            // Namen, unter denen Controller und Datenmodule die Stufen führen
+            ErledigtMitAnwesendem = Unterschrift, Erledigt = Unterschrift, ErledigtAberKeinerDa = Kehrversuch,
+            NachkehrPlanen = KehrversuchMitNachtermin, KehrversuchUndNaechstenTerminVereinbart = KehrversuchMitNachtermin,
+            KehrversuchNachtermin = KehrversuchMitNachtermin, NachkehrEintragen = Nachkehrtermin, NaechsterTerminVereinbart = Nachkehrtermin,
+            Vollstaendig = Nachkehrtermin, Unerledigt = Abschliessen, KehrversuchUndKundeNichtErreicht = Abschliessen,
+            WegenKehrverweigerung = Verweigerung, KunsdeHatKehrungVerweigert = Verweigerung, Undetected = Unbekannt
         }
 
         public enum ListenTyp
@@ -322,14 +334,21 @@ namespace LorleVel
             Objektauswahl,
             Suche,
             Reste,
-            Erledigt
+            Erledigt,
+            // Namen, unter denen die Datenmodule die Listen führen
+            Zeit = Termin, Rueckstaende = Termin, Resttag = Tagesarbeit, Ausserhalb = Tagesarbeit, Objekte = ObjektNr,
+            FacilityPool = Objektpool, PoolObjekte = Objektpool, MGruppen = Objektpool, LT_Pool = Objektpool, Nullverbrauch = Strasse,
+            Auswahl = Objektauswahl, Kante = Objektauswahl, Suchen = Suche, ResteWY = Reste, Rueckstandsliste = Reste,
+            AktivWY = Erledigt, Erledigte = Erledigt
         }
 
         public enum ObjektStatus
         {
             NichtBearbeitet,
             TerminErledigt,
-            TerminNichtErledigt
+            TerminNichtErledigt,
+            // Namen, unter denen das Objektmodul den Stand führt
+            Undetected = NichtBearbeitet, KehrungErlolgt = TerminErledigt, KehrungNachkehrung = TerminNichtErledigt
         }
 
         public enum LoadNextObjektStatus

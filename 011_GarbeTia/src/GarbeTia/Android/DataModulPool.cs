@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using ValreVio;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;

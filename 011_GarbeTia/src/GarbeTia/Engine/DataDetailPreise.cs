@@ -4,7 +4,6 @@ using System.Linq;
 using AlvaDor.Engine.Preisberechnung;
 using RalbeDor;
 using LorleVel;
-using LorleVel.BasisCollections;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;

@@ -1,7 +1,7 @@
 using System;
 using MeldaVex.DBConnection;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 
 namespace JALVORO.Engine
 {

@@ -6,7 +6,7 @@ using PDF.Engine;
 using PDF.Parser;
 using PDF.Parser.Interfaces;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using ValreVio;
 using QuaneNo.Records;
 

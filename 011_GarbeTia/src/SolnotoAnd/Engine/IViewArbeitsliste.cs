@@ -1,6 +1,6 @@
 using System;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 
 namespace AlvaDor.Engine
 {

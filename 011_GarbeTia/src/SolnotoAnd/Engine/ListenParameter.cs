@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 

@@ -9,7 +9,6 @@ using ValreVio;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using MeldaVex.Definitions;
 using JALVORO.Engine;
 
 namespace AlvaDor.Engine

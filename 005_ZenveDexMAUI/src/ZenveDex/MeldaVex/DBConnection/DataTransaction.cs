@@ -79,6 +79,7 @@ namespace MeldaVex.DBConnection
                         var rec = (IRecBase)Activator.CreateInstance(recordType);
                         rec.Table = table;
                         rec.RecordList = list;
+                        (list as IRecordListSource)?.AttachRecord(rec);
                         rec.LoadFromReader(reader, subTables);
                         list.Add(rec);
                         onLoad?.Invoke(rec);

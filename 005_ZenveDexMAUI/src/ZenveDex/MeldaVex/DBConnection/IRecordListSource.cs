@@ -6,5 +6,8 @@ namespace MeldaVex.DBConnection
     public interface IRecordListSource
     {
         void SetSource(IDbConnectionModul dbConn, TableDescription table);
+
+        // ein Datensatz, der gerade in die Liste geladen wird, fragt die Liste nach externen Werten
+        void AttachRecord(IRecBase rec);
     }
 }

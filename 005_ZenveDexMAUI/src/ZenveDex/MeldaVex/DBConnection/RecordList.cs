@@ -9,7 +9,7 @@ namespace MeldaVex.DBConnection
     /// <summary>
     /// Liste von Datensätzen einer Tabelle, lädt und schreibt über das Datenbankmodul
     /// </summary>
-    public class RecordList<T> : List<T>, IRecordList, IRecordListSource
+    public partial class RecordList<T> : List<T>, IRecordList, IRecordListSource
     {
         #region constructors
         public RecordList()
