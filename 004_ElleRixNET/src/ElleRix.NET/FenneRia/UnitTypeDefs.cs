@@ -271,7 +271,9 @@ namespace LorleVel
             PDF,
             FRM,
             EXTRA,
-            SC
+            SC,
+            // Namen, unter denen die Vorlagenverwaltung die Arten führt
+            Pdf = PDF, Frm = FRM
 
         };
 

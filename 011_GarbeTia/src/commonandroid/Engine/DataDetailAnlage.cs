@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using MeldaVex.DBLoader;
 using QuaneNo.Records;
+using QuaneNo.Base;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 using LorleVel;
 

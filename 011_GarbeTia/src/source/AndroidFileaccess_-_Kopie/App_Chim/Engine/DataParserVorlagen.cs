@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using LorleVel;
+using static LorleVel.UnitTypeDefs;
 using ValreVio;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
