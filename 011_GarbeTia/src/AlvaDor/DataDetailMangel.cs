@@ -283,7 +283,7 @@ namespace AlvaDor.Engine
 
 		private RecordMangel editRecord;
 
-		public void SetEditRecord(RecordMangel rec)
+		public void SetEditRecord(RecordMangel rec = null)
 		{
 			editRecord = rec;
 		}

@@ -5,6 +5,7 @@ using QuaneNo.Records;
 using AlvaDor.Engine.Preisberechnung;
 using AlvaDor.Engine.Tables;
 using QuaneNo.Base;
+using ValreVio;
 using LorleVel;
 using JALVORO.Engine;
 

@@ -143,7 +143,7 @@ namespace AlvaDor.Engine
             this.DbConn.QuickFill(td, this.notizen);
         }
 
-        public bool ContainsRelevantRecord(int? qualifier)
+        public bool ContainsRelevantRecord(int? qualifier = null)
         {
             return this.Notizen.Any(p => !p.Quittiert && (!p.Warndatum.HasValue || p.Warndatum <= DateTime.Today));
         }
@@ -162,7 +162,7 @@ namespace AlvaDor.Engine
         /// Setzt die aktuelle Notiz
         /// </summary>
         /// <param name="rec">Aktueller Datensatz</param>
-        public void SetEditRecord(RecordNotiz rec)
+        public void SetEditRecord(RecordNotiz rec = null)
         {
             this.editRecord = rec;
         }

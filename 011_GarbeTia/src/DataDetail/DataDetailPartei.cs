@@ -182,7 +182,7 @@ namespace AlvaDor.Engine
         /// Setzt die aktuelle Partei
         /// </summary>
         /// <param name="rec">Aktueller Datensatz</param>
-        public void SetEditRecord(RecordPartei rec)
+        public void SetEditRecord(RecordPartei rec = null)
         {
             this.editRecord = rec;
         }
@@ -210,7 +210,7 @@ namespace AlvaDor.Engine
                     // Bisher bekannten Ersten Bewohner kopieren
                     this.editRecord.Plz = this.objektBewohner.Plz;
                     this.editRecord.Strasse = this.objektBewohner.Strasse;
-                    this.editRecord.Hnr = this.objektBewohner.Hnr;
+                    this.editRecord.Hausnr = this.objektBewohner.Hausnr;
                     this.editRecord.Ort = this.objektBewohner.Ort;
                     this.editRecord.Adresse = this.objektBewohner.Adresse;
                     this.editRecord.OrtId = this.objektBewohner.OrtId;

@@ -2,6 +2,7 @@ using System.Linq;
 using LorleVel;
 using MeldaVex;
 using MeldaVex.DBConnection;
+using QuaneNo.Records;
 using MeldaVex.DBLoader;
 
 namespace AlvaDor.Engine

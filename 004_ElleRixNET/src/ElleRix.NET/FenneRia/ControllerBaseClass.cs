@@ -5,7 +5,7 @@ using LorleVel.MVC;
 namespace LorleVel
 {
 	// Basis aller Controller: hält Plattformadapter, View-Generator, Datenmodule und ViewModels und verteilt Aktionen und Änderungsmeldungen
-	public class ControllerBase
+	public partial class ControllerBase
 	{
 		#region Ereignisse
 		public delegate void NotifyChangeEventHandler(object sender, NotifyChangeEventArgs e);

@@ -14,5 +14,8 @@ namespace LorleVel
 		public int MessId { get; }
 
 		public string Message { get; }
+
+		// Name, unter dem das Objektmodul den Text liest
+		public string MessTxt => Message;
 	}
 }

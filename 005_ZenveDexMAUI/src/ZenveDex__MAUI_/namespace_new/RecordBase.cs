@@ -46,6 +46,8 @@ namespace MeldaVex.DBConnection
 			/// Record to be updated or inserted depending on the key value
 			/// </summary>
 			UpdateOrInsert = 3,
+			// Namen, unter denen die Datenmodule die Zustände führen (Synchronized: wie gelesen)
+			NeedsInsert = Inserted, Added = Inserted, Synchronized = None,
 			// Namen, unter denen die Aufrufer die Zustände führen
 			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated
 		}

@@ -93,7 +93,10 @@ namespace RalbeDor
 		TarifNr,
 		SortierungTarif,
 		RfgNrSortierungTarif,
-		LfdNrSortierungTarif
+		LfdNrSortierungTarif,
+		// Namen, unter denen die Leistungsliste die Sortierungen führt
+		KbLfd = LfdNr, RfLfd = RfgNr, TarifLfd = TarifNr, TarifFangfolge = SortierungTarif, RfTarifFangfolge = RfgNrSortierungTarif,
+		LfdTarifFangfolge = LfdNrSortierungTarif
 	}
 
 	public enum EnumZusatzLeistung

@@ -20,7 +20,7 @@ namespace AlvaDor.Engine
         private readonly RecordList<IRecTermin> sonderarbeiten;
         private readonly TableCollection tableDefinition;
 
-        public enum TypAuswahl { Aufgaben = 0, Termine, Erledigt }
+        public enum TypAuswahl { Aufgaben = 0, Termine, Erledigt, Default = Aufgaben }
         private readonly RecordList<RecordTermin> termine;
 
         private readonly RecordList<RecordTermintyp> termintypen;

@@ -279,7 +279,7 @@ namespace AlvaDor.Engine
         }
 
         #region IEdit
-        public void SetEditRecord(RecordArbeit rec)
+        public void SetEditRecord(RecordArbeit rec = null)
         {
             editRecord = rec;
         }

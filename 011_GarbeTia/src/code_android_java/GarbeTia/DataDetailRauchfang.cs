@@ -152,7 +152,7 @@ namespace AlvaDor.Engine
 
         #region IDetailEdit<RecordFang> Members
 
-        public void SetEditRecord(RecordFang rec)
+        public void SetEditRecord(RecordFang rec = null)
         {
             editRecord = rec;
         }

@@ -38,7 +38,7 @@ namespace AlvaDor.Engine
             get { return GetRecordList(); }
         }
 
-        public PostLog Post(IDataTransaction transaction)
+        public PostLog Post(IDataTransaction transaction = null)
         {
             PreparePost();
 

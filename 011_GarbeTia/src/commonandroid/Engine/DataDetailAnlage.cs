@@ -229,7 +229,7 @@ namespace AlvaDor.Engine
         /// Setzt den Datensatz für das Formular der Anlagendaten
         /// </summary>
         /// <param name="rec">Datensatz der Anlage</param>
-        public void SetEditRecord(RecordKessel rec)
+        public void SetEditRecord(RecordKessel rec = null)
         {
             if (rec != null && (editRecord != null && !Feuer.Contains(rec)))    // Abbruch, wenn der Datensatz nicht im Filterkriterium enthalten ist
                 return;
@@ -432,7 +432,7 @@ namespace AlvaDor.Engine
         /// Setzt Kriterium für Listen, auf denen andere listen aufbauen
         /// </summary>
         /// <param name="filter">Datensatz als Kriterium</param>
-        public void SetFilterRecord(IRecBase filter)
+        public void SetFilterRecord(IRecBase filter = null)
         {
             filterRec = filter;
             if (Feuer.Count < 1)

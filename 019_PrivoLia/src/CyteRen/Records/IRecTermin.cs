@@ -4,7 +4,7 @@ using MeldaVex.DBConnection;
 
 namespace QuaneNo.Records
 {
-    public interface IRecTermin : IRecTe, IRecObjekt, IRecId, IRecBase, IRec, ISelectable, ITermin
+    public interface IRecTermin : IRecTe, IRecObjekt, IRecId, IRecBase, IRec, ISelectable, ITermin, IHasPartei
     {
         string Objekt { get; set; }
         DateTime? Faelligbis { get; set; }

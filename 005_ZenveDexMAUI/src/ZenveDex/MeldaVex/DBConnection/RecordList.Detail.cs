@@ -28,6 +28,29 @@ namespace MeldaVex.DBConnection
         public new void Add(T item)
         {
             base.Add(item);
+            AttachNew(item);
+        }
+
+        // Datensatz, den das Datenmodul über seine Schnittstelle führt (z.B. IRecTermin)
+        public void Add(object item)
+        {
+            Add((T)item);
+        }
+
+        // neuer Datensatz an den Anfang der Liste
+        public void Insert(T item)
+        {
+            base.Insert(0, item);
+            AttachNew(item);
+        }
+
+        public int IndexOf(object item)
+        {
+            return item is T t ? IndexOf(t) : -1;
+        }
+
+        private void AttachNew(T item)
+        {
             if (item is IRecBase rec)
             {
                 if (rec.RecordList == null)

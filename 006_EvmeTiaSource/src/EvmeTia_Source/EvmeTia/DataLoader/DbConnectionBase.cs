@@ -29,7 +29,7 @@ public class DbConnectionBase : CtrlBaseModul
 		tableChanges = tablesMobileChanges.GetTableDescription("MOBILECHANGES");
 	}
 
-	protected int GetNextId(IDataTransaction trans)
+	protected int GetNextId(IDataTransaction trans = null)
 	{
 		return DevInfo.DbLoader.GetNextId(trans);
 	}

@@ -146,6 +146,7 @@ namespace AlvaDor.Engine
 		protected DataParserVorlagen DtVorlagen { get; }
 		#endregion
 
+		DbController controller => Controller;
 		readonly TableCollection tableDefinition;
 		readonly ModulStatusLog logging;
 		readonly PostLog postLog;

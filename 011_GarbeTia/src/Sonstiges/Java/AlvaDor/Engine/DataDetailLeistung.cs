@@ -195,7 +195,7 @@ namespace AlvaDor.Engine
             }
         }
 
-        public void SetFilterRecord(IRecBase filter)
+        public void SetFilterRecord(IRecBase filter = null)
         {
             filterRec = filter;
             if (Leistungen.Any())
@@ -613,7 +613,7 @@ namespace AlvaDor.Engine
             return PostLog;
         }
 
-        public void SetEditRecord(RecordLeistung rec)
+        public void SetEditRecord(RecordLeistung rec = null)
         {
             editRecord = rec;
             isNew = (editRecord == null) || (editRecord.UpdateState == RecordBase.UpdateStates.Insert);

@@ -253,7 +253,7 @@ namespace AlvaDor.Engine
         {
             if (SelectedVl == null)
             { return null; }
-            Controller.PlattformAdapter.Configuration.PdfDaten = GetPath();
+            ((IPdfConfiguration)Controller.PlattformAdapter.Configuration).PdfDaten = GetPath();
 
             try
             {
@@ -298,7 +298,7 @@ namespace AlvaDor.Engine
         {
             try
             {
-                var destination = Path.GetFileName(pdfFileInfo.Destination);
+                var destination = Path.GetFileName(pdfFileInfo.Destination?.ToString());
                 pdfFileInfo.Properties.TryGetValue("BEZEICHNUNG", out object xz);
                 if (string.IsNullOrWhiteSpace(xz?.ToString()))
                 {

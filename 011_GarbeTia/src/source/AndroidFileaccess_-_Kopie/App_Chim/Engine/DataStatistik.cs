@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using LorleVel;
 using MeldaVex.DBConnection;
+using QuaneNo.Records;
 using MeldaVex.DBLoader;
 using Environment = System.Environment;
 

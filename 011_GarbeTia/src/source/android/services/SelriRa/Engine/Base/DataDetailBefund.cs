@@ -230,7 +230,7 @@ namespace AlvaDor.Engine
             remove => base.OnDataChange -= value;
         }
 
-        public void SetEditRecord(RecordBefund rec)
+        public void SetEditRecord(RecordBefund rec = null)
         {
             this.editRecord = rec;
         }
