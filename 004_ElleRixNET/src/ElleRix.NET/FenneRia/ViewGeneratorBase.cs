@@ -14,7 +14,7 @@ namespace LorleVel
 		// 1 = die aufgerufene App ist vorhanden
 		public abstract int CheckIntent(object context, int viewId, object uri);
 
-		public abstract void OnResult(object activity, int requestCode, int resultCode, object data);
+		public abstract void OnResult(object activity, int requestCode, object resultCode, object data);
 
 		public abstract void SendBroadcast(object context, IViewBase intent);
 
