@@ -76,6 +76,26 @@ namespace Xfinium.Pdf
 
         internal void Register(PdfField field) => fields[field.Dict.Elements] = field;
 
+        /// <summary>Takes a field out: its widgets off the pages' /Annots, the field off the AcroForm's /Fields or its
+        /// parent's /Kids.</summary>
+        internal void RemoveField(PdfField field)
+        {
+            var widgets = field.WidgetDicts().Select(w => w.Elements).ToList();
+            foreach (var page in Inner.Pages)
+                RemoveFrom(page.Elements.GetArray("/Annots"), item => widgets.Contains(item.Elements));
+            var parent = field.Dict.Elements.GetDictionary("/Parent");
+            var list = parent != null ? parent.Elements.GetArray("/Kids") : AcroForm?.Elements.GetArray("/Fields");
+            RemoveFrom(list, item => item.Elements == field.Dict.Elements);
+            fields.Remove(field.Dict.Elements);
+        }
+
+        static void RemoveFrom(PdfArray array, System.Func<PdfDictionary, bool> match)
+        {
+            for (var i = (array?.Elements.Count ?? 0) - 1; i >= 0; i--)
+                if (PdfAction.Resolve(array.Elements[i]) is PdfDictionary dict && match(dict))
+                    array.Elements.RemoveAt(i);
+        }
+
         void ReadNameTree(PdfDictionary node)
         {
             var names = node.Elements.GetArray("/Names");

@@ -23,7 +23,7 @@ namespace Xfinium.Pdf
         public PdfFieldCollection Fields =>
             fields ??= new PdfFieldCollection(Widgets(Inner).Select(PdfField.Terminal).Where(d => d != null)
                 .Distinct(ReferenceEqualityComparer.Instance).Cast<PdfDictionary>()
-                .Select(d => document != null ? document.FieldFor(d) : new PdfField(d)).ToList());
+                .Select(d => document != null ? document.FieldFor(d) : new PdfField(d)).ToList(), document);
 
         internal double Width => Inner.Width.Point;
 

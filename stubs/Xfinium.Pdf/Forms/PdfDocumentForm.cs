@@ -23,7 +23,7 @@ namespace Xfinium.Pdf.Forms
                     return null;
                 var list = new List<PdfField>();
                 Collect(roots, list);
-                return new PdfFieldCollection(list);
+                return new PdfFieldCollection(list, document);
             }
         }
 

@@ -9,6 +9,7 @@ namespace Xfinium.Pdf.Forms
 {
     public class PdfField
     {
+        const int ReadOnlyFlag = 1;
         const int RadioFlag = 1 << 15;
         const int PushButtonFlag = 1 << 16;
         const string Off = "/Off";
@@ -93,6 +94,13 @@ namespace Xfinium.Pdf.Forms
 
         public List<PdfFieldWidget> Widgets => WidgetDicts().Select(w => new PdfFieldWidget(w)).ToList();
 
+        /// <summary>The read-only flag (bit 1 of /Ff).</summary>
+        public bool ReadOnly
+        {
+            get => (Flags & ReadOnlyFlag) != 0;
+            set => Dict.Elements.SetInteger("/Ff", value ? Flags | ReadOnlyFlag : Flags & ~ReadOnlyFlag);
+        }
+
         string FieldType => (PdfAction.Resolve(Inherited("/FT")) as PdfName)?.Value;
 
         int Flags => (PdfAction.Resolve(Inherited("/Ff")) as PdfInteger)?.Value ?? 0;
@@ -108,7 +116,7 @@ namespace Xfinium.Pdf.Forms
         }
 
         /// <summary>The field itself where field and widget are merged, and its kids that are widgets.</summary>
-        IEnumerable<PdfDictionary> WidgetDicts()
+        internal IEnumerable<PdfDictionary> WidgetDicts()
         {
             if (Dict.Elements.GetName("/Subtype") == "/Widget")
                 yield return Dict;

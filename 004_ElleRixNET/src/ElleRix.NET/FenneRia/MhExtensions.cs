@@ -114,5 +114,20 @@ namespace LorleVel
 				return value;
 			return value.Substring(0, 1).ToUpper() + value.Substring(1).ToLower();
 		}
+
+		// die Ziffern am Anfang eines Textes als Zahl ("123;" -> 123), ohne Ziffern null
+		public static int? ParseLeadingInt(this string value)
+		{
+			var digits = new string((value ?? "").TrimStart().TakeWhile(char.IsDigit).ToArray());
+			return int.TryParse(digits, out var result) ? result : (int?)null;
+		}
+
+		// Teilstück eines Feldes ab index mit length Einträgen
+		public static T[] SubArray<T>(this T[] data, int index, int length)
+		{
+			var result = new T[length];
+			Array.Copy(data, index, result, 0, length);
+			return result;
+		}
 	}
 }

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace LorleVel
 {
@@ -22,6 +24,18 @@ namespace LorleVel
 		public static string ByteArrayToString(byte[] data)
 		{
 			return data == null ? null : Encoding.UTF8.GetString(data);
+		}
+
+		// Zeilen einer Textdatei
+		public static List<string> ReadToList(this FileInfo fileInfo)
+		{
+			return new List<string>(File.ReadAllLines(fileInfo.FullName));
+		}
+
+		// Dateimuster mit * und ? als regulärer Ausdruck für den ganzen Namen
+		public static string WildCardToRegular(string value)
+		{
+			return "^" + Regex.Escape(value).Replace("\\?", ".").Replace("\\*", ".*") + "$";
 		}
 	}
 }

@@ -12,8 +12,7 @@ using Xfinium.Pdf;
 using Xfinium.Pdf.Actions;
 using Xfinium.Pdf.Forms;
 using LorleVel;
-using LorleVel.ConfigHelper;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.GZip;
 using MeldaVex.PlattformExtensions;
 
@@ -395,7 +394,7 @@ namespace PDF.Parser.FunctionHandler
 			var p0 = parameter[0] as byte[];
 			var p1 = parameter[1] as DateTime?;
 			if(p0 == null || !p1.HasValue) return(null);
-			string enc = ClassSignature.GetSignedSignature(p0, p1.Value);
+			var enc = ClassSignature.GetSignedSignature(p0, p1.Value);
 			return(enc);
 		}
 		MemoryStream ImageFunction(object[] parameter)
@@ -406,7 +405,7 @@ namespace PDF.Parser.FunctionHandler
                 if (string.IsNullOrEmpty((val))) return(null);
                 string tpath = ((global::PDF.Parser.Parser.BaseParser)Parser).ConfigFolder;
                 var fi = new FileInfo(Path.Combine(tpath,val));
-                return(fi.GetPngStream());
+                return(BitmapHelpers.GetPngStream(fi));
             }
             catch (Exception ex)
             {
@@ -439,7 +438,7 @@ namespace PDF.Parser.FunctionHandler
 
         protected override Doctype GetDocType()
         {
-            return Doctype.FORM;
+            return Doctype.FRM;
         }
     }
     public class PdfFunctionHandler : DocumentFunctionHandler

@@ -79,7 +79,7 @@ namespace PDF.Parser.Interfaces
     public delegate void ExternCallEventHandler(IList<object> parameter);
 
 
-    public interface IParserControl : IParserField
+    public partial interface IParserControl : IParserField
     {
     }
 

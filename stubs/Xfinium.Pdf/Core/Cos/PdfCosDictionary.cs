@@ -1,4 +1,5 @@
 // Stand-in for the commercial Xfinium.Pdf SDK (Xfinium.Pdf.Core.Cos.PdfCosDictionary): a view on a PdfSharpCore dictionary.
+using System.Collections.Generic;
 using PdfSharpCore.Pdf;
 using Xfinium.Pdf.Actions;
 
@@ -12,6 +13,9 @@ namespace Xfinium.Pdf.Core.Cos
         {
             this.dict = dict;
         }
+
+        /// <summary>The keys, with their slash.</summary>
+        public IEnumerable<string> Keys => dict.Elements.Keys;
 
         /// <summary>The value under a key ("/Title"); null where there is none or it is no string.</summary>
         public PdfCosPrimitive this[string key]

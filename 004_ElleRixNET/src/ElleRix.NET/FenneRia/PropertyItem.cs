@@ -1,0 +1,29 @@
+using System.Xml.Serialization;
+
+namespace LorleVel
+{
+	// Eigenschaft eines Dokuments oder einer Auswahl: Schlüssel ("/VERSION") und Wert als Text
+	public class PropertyItem
+	{
+		public PropertyItem()
+		{
+		}
+
+		public PropertyItem(string key, string value)
+		{
+			Key = key;
+			Value = value;
+		}
+
+		[XmlAttribute]
+		public string Key { get; set; }
+
+		[XmlAttribute]
+		public string Value { get; set; }
+
+		public override string ToString()
+		{
+			return Value;
+		}
+	}
+}

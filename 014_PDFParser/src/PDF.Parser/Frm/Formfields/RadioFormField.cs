@@ -1,0 +1,22 @@
+using System.Xml.Serialization;
+using LorleVel;
+using PDF.Parser.Interfaces;
+
+namespace PDF.Parser.Frm.Formfields
+{
+    /// <summary>
+    /// Optionsfelder zu den Einträgen Values, neben- oder untereinander; mit MultiSelection mehrere wählbar
+    /// </summary>
+    public class RadioFormField : FormField
+    {
+        public PropertyList Values { get; set; } = new PropertyList();
+
+        [XmlAttribute]
+        public Orientation Orientation { get; set; }
+
+        [XmlAttribute]
+        public bool MultiSelection { get; set; }
+
+        public override FieldType FieldType => FieldType.Radiobutton;
+    }
+}
