@@ -52,7 +52,7 @@ namespace PDF.Engine {
         public override ParserFileInfo MoveData(object progresshandler) {
             var globalContentHolder = BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance;
             var result = Parser.MoveData((IProgressHandler)progresshandler, globalContentHolder.RecordsToRefresh);
-            if (result.Success == ParserSucess.OK) {
+            if (result.Success == ParserSucess.MovedBack) {
                 Controller.HandleAction(4, "Formular erstellt: " + result.FormularName);
                 Controller.HandleAction(312, null);
             }

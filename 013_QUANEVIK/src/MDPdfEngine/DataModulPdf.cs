@@ -59,7 +59,7 @@ namespace PDF.Engine {
             var result = ((PdfParser)Parser).MoveData(
                 pdfFile, VorlagenDir, LogDir, (IProgressHandler)progresshandler);
             DoAfterMove?.Invoke(DoAfterMoveParam, result);
-            return result.Success == ParserSucess.OK;
+            return result.Success == ParserSucess.MovedBack;
         }
 
         protected override IParser CreateParser() {
@@ -69,7 +69,7 @@ namespace PDF.Engine {
         public override ParserFileInfo MoveData(object progresshandler) {
             var globalContentHolder = BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance;
             var result = Parser.MoveData((IProgressHandler)progresshandler, globalContentHolder.RecordsToRefresh); 
-            if (result.Success == ParserSucess.OK) {
+            if (result.Success == ParserSucess.MovedBack) {
                 Controller.HandleAction(4, "PDF erstellt: " + result.FormularName);
                 Controller.HandleAction(312, null);
             }

@@ -129,5 +129,11 @@ namespace LorleVel
 			Array.Copy(data, index, result, 0, length);
 			return result;
 		}
+
+		// Teilstück eines Feldes ab index bis zum Ende
+		public static T[] CopyFrom<T>(this T[] data, int index)
+		{
+			return SubArray(data, index, data.Length - index);
+		}
 	}
 }

@@ -269,7 +269,8 @@ namespace LorleVel
             PDF,
             FRM,
             EXTRA,
-            SC
+            SC,
+            Word // Word-Vorlage, die das PDF-Modul befüllt (FormularSelector)
 
         };
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using LorleVel.UnitTypeDefs;
-using WNResources;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.DBLoader;
 using PDF.Parser.Interfaces;
 
@@ -49,12 +48,12 @@ namespace PDF.Engine
       {
         if (fi.Extension.ToLower() == ".frm")
         {
-          this.currentDoctype = Doctype.Frm;
+          this.currentDoctype = Doctype.FRM;
           this.dataParser = this.ChangeDataParser(fi);
         }
         else if (fi.Extension.ToLower() == ".pdf")
         {
-          this.currentDoctype = Doctype.Pdf;
+          this.currentDoctype = Doctype.PDF;
           this.dataParser = this.ChangeDataParser(fi);
         }
       }
@@ -68,7 +67,7 @@ namespace PDF.Engine
       if (doctype != this.CurrentDoctype || this.dataParser == null)
       {
         this.currentDoctype = doctype;
-        if (doctype == Doctype.Frm)
+        if (doctype == Doctype.FRM)
         {
           this.dataParser = this.Ctrl.DataProvider.GetDataModul("DataModulFormular") as IParserModul;
         }
@@ -97,11 +96,11 @@ namespace PDF.Engine
       IParserModul dataParser = null;
       switch (this.currentDoctype)
       {
-        case Doctype.Pdf:
+        case Doctype.PDF:
           dataParser = this.Ctrl.DataProvider.GetDataModul("DataModulPdf") as IParserModul;
           break;
 
-        case Doctype.Frm:
+        case Doctype.FRM:
           dataParser = this.Ctrl.DataProvider.GetDataModul("DataModulFormular") as IParserModul;
           break;
 
