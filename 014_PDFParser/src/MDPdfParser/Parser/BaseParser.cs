@@ -16,8 +16,9 @@ namespace PDF.Parser.Parser {
     /// Skript-Engine mit den Funktionen des Datenmoduls und des Dokuments (CreateFunctionHandler).
     /// Befüllen: Vorlage öffnen, Ziel vorbereiten, Tabellen laden (Haupttabelle, Abfragen), globale Werte berechnen,
     /// Seiten und Felder vorbereiten, Felder befüllen (Script, Ergebnisse in CalculatedValues), speichern.
-    /// Zurückschreiben: je Feld das WritebackScript mit This.VALUE = Wert des Feldes; jedes Ergebnis [TABELLE.FELD]
-    /// kommt in den Datensatz (ParserRecord), außer WRITEBACK ist falsch; dann werden alle Datensätze gespeichert.
+    /// Zurückschreiben: je Feld das WritebackScript mit This.VALUE = Wert des Feldes; jedes Ergebnis TABELLE.FELD
+    /// (TABELLE*P.FELD: der Datensatz der Seite) kommt in den Datensatz (ParserRecord), außer WRITEBACK ist falsch;
+    /// dann werden alle Datensätze gespeichert.
     /// </summary>
     public abstract class BaseParser : IParser {
         private IParserData data;
@@ -335,8 +336,8 @@ namespace PDF.Parser.Parser {
             Executer.Execute(templateField.WritebackScript, templateField, results);
             if (results.TryGetValue("WRITEBACK", out var writeback) && writeback != null && !Convert.ToBoolean(writeback))
                 return;
-            foreach (var result in results.Where(p => p.Key.StartsWith("[") && p.Key.EndsWith("]"))) {
-                var target = new ParserRecord(result.Key.Substring(1, result.Key.Length - 2), page);
+            foreach (var result in results.Where(p => p.Key.Contains('.'))) {
+                var target = new ParserRecord(result.Key, page);
                 Data.GetNewRecord(target)?.SetValueIC(result.Value, target.FieldName);
             }
         }

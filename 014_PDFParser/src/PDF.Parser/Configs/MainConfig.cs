@@ -14,7 +14,7 @@ namespace PDF.Parser.Configs
     /// &lt;MainConfig Version="1"&gt;
     ///   &lt;TemplatePages&gt;&lt;TemplatePage PageNr="0" Name="P0"&gt;&lt;TemplateFields&gt;
     ///     &lt;TemplateField TemplateName="NAME"&gt;&lt;Script&gt;VALUE = [OBJEKT.NAME];&lt;/Script&gt;
-    ///       &lt;WritebackScript&gt;[OBJEKT.NAME] = This.VALUE;&lt;/WritebackScript&gt;&lt;/TemplateField&gt;
+    ///       &lt;WritebackScript&gt;OBJEKT.NAME = This.VALUE;&lt;/WritebackScript&gt;&lt;/TemplateField&gt;
     ///   &lt;/TemplateFields&gt;&lt;/TemplatePage&gt;&lt;/TemplatePages&gt;
     ///   &lt;TemplateGlobals&gt;&lt;TemplateField TemplateName="JAHR"&gt;&lt;Script&gt;VALUE = YEAR(TODAY());&lt;/Script&gt;&lt;/TemplateField&gt;&lt;/TemplateGlobals&gt;
     ///   &lt;ParserTables&gt;&lt;ParserTable TableName="OBJEKT" Master="true"&gt;

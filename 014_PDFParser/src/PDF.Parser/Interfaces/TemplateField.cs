@@ -5,7 +5,7 @@ namespace PDF.Parser.Interfaces
 {
     /// <summary>
     /// Feld der Vorlagenkonfiguration: zum Dokumentfeld TemplateName die Skripte zum Befüllen (Script, Ergebnis VALUE
-    /// und weitere in CalculatedValues), zum Zurückschreiben in die Datenbank (WritebackScript, Ziele [TABELLE.FELD])
+    /// und weitere in CalculatedValues), zum Zurückschreiben in die Datenbank (WritebackScript, Ziele TABELLE.FELD)
     /// und die Dokumentfunktionen (DocScript). Bei Standardwerten einer Tabelle sagt When, wann sie gelten.
     /// </summary>
     public class TemplateField : IParserField
