@@ -71,6 +71,7 @@ namespace AlvaDor.Tests
             Assert.Equal(("W-1234", "15.03.2024", "/Yes"),
                 (fields["NAME"].Elements.GetString("/V"), fields["DATUM"].Elements.GetString("/V"), fields["OK"].Elements.GetName("/V")));
             Assert.Equal("W-1234", doc.Info.Elements.GetString("/OBJEKT"));
+            Assert.Equal((3, null), (doc.Pages[0].Annotations.Count, fields["HINWEIS"]));
         }
 
         [Fact]
@@ -109,19 +110,22 @@ namespace AlvaDor.Tests
             Assert.Equal(("Neu", "J"), (((Objekt)data.Saetze["OBJEKT"]).Name, ((Feuerstaette)data.Saetze["FEUERSTAETTE"]).Geprueft));
         }
 
-        // a template with the text fields NAME and DATUM and the check box OK, filled into DAT/4711.pdf
+        // a template with the text fields NAME and DATUM, the check box OK and the field HINWEIS that is removed on
+        // filling (mapping name REMOVE), filled into DAT/4711.pdf
         private string FillPdf()
         {
             var template = new PdfDocument();
             var page = template.AddPage();
             var fields = new PdfArray(template);
-            foreach (var (name, type) in new[] { ("NAME", "/Tx"), ("DATUM", "/Tx"), ("OK", "/Btn") })
+            foreach (var (name, type) in new[] { ("NAME", "/Tx"), ("DATUM", "/Tx"), ("OK", "/Btn"), ("HINWEIS", "/Tx") })
             {
                 var field = new PdfDictionary(template);
                 field.Elements.SetName("/Type", "/Annot");
                 field.Elements.SetName("/Subtype", "/Widget");
                 field.Elements.SetName("/FT", type);
                 field.Elements.SetString("/T", name);
+                if (name == "HINWEIS")
+                    field.Elements.SetString("/TM", "REMOVE");
                 field.Elements["/Rect"] = new PdfRectangle(new XRect(50, 700 - 40 * fields.Elements.Count, 200, 20));
                 field.Elements.SetReference("/P", page);
                 template.Internals.AddObject(field);
