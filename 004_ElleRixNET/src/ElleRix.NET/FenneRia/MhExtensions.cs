@@ -7,7 +7,7 @@ using System.Text;
 namespace LorleVel
 {
 	// Erweiterungsmethoden für Vergleiche, Typumwandlungen und Reflection
-	public static class MhExtensions
+	public static partial class MhExtensions
 	{
 		// Vergleich zweier Werte, null == null
 		public static bool IsEqual(this object value, object other)
@@ -134,6 +134,22 @@ namespace LorleVel
 		public static T[] CopyFrom<T>(this T[] data, int index)
 		{
 			return SubArray(data, index, data.Length - index);
+		}
+
+		// Datum im Format, null als leerer Text
+		public static string ToFormatString(this DateTime? value, string format)
+		{
+			return value?.ToString(format, CultureInfo.InvariantCulture) ?? "";
+		}
+
+		// Form einer E-Mail-Adresse: Name@Domäne.Endung
+		public static bool IsValidEmail(this string value)
+		{
+			if (string.IsNullOrWhiteSpace(value))
+				return false;
+			var at = value.IndexOf('@');
+			return at > 0 && at == value.LastIndexOf('@') && value.IndexOf('.', at) > at + 1
+				&& !value.EndsWith(".") && !value.Trim().Contains(" ");
 		}
 	}
 }
