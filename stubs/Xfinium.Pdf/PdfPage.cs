@@ -63,6 +63,8 @@ namespace Xfinium.Pdf
             }
             Inner = copy;
             document = target;
+            // the fields are read again, as the target's (the same PdfField objects, now registered there)
+            fields = null;
         }
 
         internal static List<PdfDictionary> Widgets(SharpPage page)
