@@ -5,6 +5,7 @@ namespace LorleVel
 	// Eigenschaft eines Dokuments oder einer Auswahl: Schlüssel ("/VERSION") und Wert als Text
 	public class PropertyItem
 	{
+		// für das Lesen aus XML
 		public PropertyItem()
 		{
 		}

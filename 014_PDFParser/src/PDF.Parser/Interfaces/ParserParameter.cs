@@ -8,6 +8,7 @@ namespace PDF.Parser.Interfaces
     /// </summary>
     public class ParserParameter
     {
+        /// <summary>für das Lesen der Konfiguration (XML)</summary>
         public ParserParameter()
         {
         }

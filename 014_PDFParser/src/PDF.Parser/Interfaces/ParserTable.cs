@@ -14,6 +14,7 @@ namespace PDF.Parser.Interfaces
         private string sqlSelect;
         private string condition;
 
+        /// <summary>für das Lesen der Konfiguration (XML)</summary>
         public ParserTable()
         {
         }

@@ -10,6 +10,7 @@ namespace PDF.Parser.Interfaces
     /// </summary>
     public class TemplateField : IParserField
     {
+        /// <summary>für das Lesen der Konfiguration (XML)</summary>
         public TemplateField()
         {
         }

@@ -11,6 +11,7 @@ namespace PDF.Parser.Interfaces
     /// </summary>
     public class TemplatePage : IParserPage
     {
+        /// <summary>für das Lesen der Konfiguration (XML)</summary>
         public TemplatePage()
         {
         }
