@@ -11,6 +11,8 @@ namespace Android
             public const int Button3 = 16908315;
             public const int Content = 16908290;
             public const int Custom = 16908331;
+            public const int Home = 16908332;
+            public const int List = 16908298;
             public const int Message = 16908299;
             public const int Title = 16908310;
         }

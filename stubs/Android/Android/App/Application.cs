@@ -1,4 +1,5 @@
-// Stand-in for the Android platform (Android.App.Application): no Android runs here; the host creates the app's Application.
+// Stand-in for the Android platform (Android.App.Application): no Android runs here; the host creates the app's
+// Application (ActivityManager.Install) before any of its activities.
 using Android.Content;
 
 namespace Android.App
@@ -13,5 +14,10 @@ namespace Android.App
         }
 
         public static Context Context => context ??= new Context();
+
+        // the app is created: its activities may start from here on
+        public virtual void OnCreate() => Created = true;
+
+        internal bool Created { get; private set; }
     }
 }

@@ -2,6 +2,7 @@
 // data folder that the host is given; the device's services (window manager, content resolver, resources) are one
 // for all contexts.
 using System.IO;
+using Android.App;
 using Android.Content.Res;
 using Android.Views;
 
@@ -26,5 +27,16 @@ namespace Android.Content
 
         // the service of that name; none for a name the device does not know
         public Java.Lang.Object GetSystemService(string name) => name == WindowService ? windowManager : null;
+
+        // starts the activity the intent names, after the code that asks (an implicit intent that no activity handles fails at once)
+        public void StartActivity(Intent intent)
+        {
+            ActivityManager.Resolve(intent);
+            ActivityManager.Post(() => ActivityManager.Launch(intent, this as Activity, -1));
+        }
+
+        // the preferences of that name, a file in the data folder's shared_prefs
+        public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) =>
+            new SharedPreferences(Path.Combine(DataFolder, "shared_prefs", name + ".xml"));
     }
 }

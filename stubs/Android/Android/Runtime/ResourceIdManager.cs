@@ -13,8 +13,20 @@ namespace Android.Runtime
     {
         static bool updated;
         static Type appResource;
+        static Assembly app;
 
-        internal static Type AppResource => appResource ??= AppDomain.CurrentDomain.GetAssemblies()
+        // the installed app's assembly (set by the host), whose Resource class is the app's
+        internal static Assembly App
+        {
+            set
+            {
+                app = value;
+                appResource = null;
+                updated = false;
+            }
+        }
+
+        internal static Type AppResource => appResource ??= (app != null ? new[] { app } : AppDomain.CurrentDomain.GetAssemblies())
             .SelectMany(a => a.GetCustomAttributes<ResourceDesignerAttribute>().Where(d => d.IsApplication).Select(d => a.GetType(d.FullName)))
             .FirstOrDefault(t => t != null);
 
@@ -63,6 +75,16 @@ namespace Android.Runtime
                 return field != null ? (int)field.GetValue(null) : throw new InvalidOperationException($"no platform id {reference}");
             }
             return GetId("Id", reference.Substring(reference.IndexOf('/') + 1));
+        }
+
+        // a text as a resource XML gives it: @string/name from values/strings.xml, else as it stands
+        internal static string ResolveString(string value)
+        {
+            const string reference = "@string/";
+            if (!value.StartsWith(reference)) return value;
+            string name = value.Substring(reference.Length);
+            return LoadXml("values", "strings").Elements("string").FirstOrDefault(e => (string)e.Attribute("name") == name)?.Value
+                ?? throw new InvalidOperationException($"Resource.String.{name} is not among the app's strings");
         }
 
         // the XML file folder/name.xml of the app's resources

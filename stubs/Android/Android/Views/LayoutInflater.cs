@@ -1,6 +1,7 @@
 // Stand-in for the Android platform (Android.Views.LayoutInflater): no Android runs here; reads the app's layout XML
 // (layout/<name>.xml, the name of the id in the app's Resource.Layout) and creates its views by tag: a plain tag is a
-// platform view (Android.Widget, Android.Views), a dotted one the class of that full name (any case).
+// platform view (Android.Widget, Android.Views), a dotted one the class of that full name (any case); a <fragment>
+// tag is the fragment of its android:name (or class), which the activity's fragment manager makes and adds.
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -26,7 +27,7 @@ namespace Android.Views
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
             var top = ResourceIdManager.LoadXml("layout", ResourceIdManager.GetName("Layout", resource));
-            var view = CreateViewTree(top);
+            var view = CreateViewTree(top, root);
             if (root == null) return view;
             var @params = root.GenerateLayoutParams(new XmlAttributeSet(top));
             if (!attachToRoot)
@@ -38,18 +39,25 @@ namespace Android.Views
             return root;
         }
 
-        View CreateViewTree(XElement element)
+        View CreateViewTree(XElement element, ViewGroup parent)
         {
-            var view = CreateView(element.Name.LocalName, new XmlAttributeSet(element));
+            var attrs = new XmlAttributeSet(element);
+            if (element.Name.LocalName == "fragment")
+            {
+                var activity = context as AndroidX.Fragment.App.FragmentActivity ?? throw new InvalidOperationException("a <fragment> is only inflated in a FragmentActivity");
+                return activity.SupportFragmentManager.InflateFragment(parent, attrs);
+            }
+            var view = CreateView(context, element.Name.LocalName, attrs);
             foreach (var child in element.Elements())
             {
                 var group = view as ViewGroup ?? throw new InvalidOperationException($"<{element.Name.LocalName}> holds no views");
-                group.AddView(CreateViewTree(child), group.GenerateLayoutParams(new XmlAttributeSet(child)));
+                group.AddView(CreateViewTree(child, group), group.GenerateLayoutParams(new XmlAttributeSet(child)));
             }
             return view;
         }
 
-        View CreateView(string tag, IAttributeSet attrs)
+        // the view of the tag's class, made as the inflater makes it (attrs null: as code makes it)
+        internal static View CreateView(Context context, string tag, IAttributeSet attrs)
         {
             var type = tag.Contains('.')
                 ? AppDomain.CurrentDomain.GetAssemblies().SelectMany(LoadableTypes).FirstOrDefault(t => string.Equals(t.FullName, tag, StringComparison.OrdinalIgnoreCase) && typeof(View).IsAssignableFrom(t))

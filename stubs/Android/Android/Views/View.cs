@@ -18,12 +18,22 @@ namespace Android.Views
         {
         }
 
-        // a view inflated from a layout takes its id from android:id
+        // a view inflated from a layout takes its id from android:id, and android:visibility and android:enabled
         public View(Context context, IAttributeSet attrs)
         {
             Context = context;
             var id = XmlAttributeSet.Android(attrs, "id");
             if (id != null) Id = ResourceIdManager.ResolveId(id);
+            switch (XmlAttributeSet.Android(attrs, "visibility"))
+            {
+                case "gone":
+                    Visibility = ViewStates.Gone;
+                    break;
+                case "invisible":
+                    Visibility = ViewStates.Invisible;
+                    break;
+            }
+            Enabled = XmlAttributeSet.Android(attrs, "enabled") != "false";
         }
 
         public Context Context { get; }
@@ -31,6 +41,9 @@ namespace Android.Views
         public int Id { get; set; } = NoId;
 
         public ViewStates Visibility { get; set; } = ViewStates.Visible;
+
+        // a disabled view takes no taps
+        public bool Enabled { get; set; } = true;
 
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
 
@@ -63,6 +76,9 @@ namespace Android.Views
             PaddingBottom = bottom;
         }
 
+        // whether a tap on the view reaches a click handler
+        internal bool HasClickHandler => Click != null;
+
         // a click, as a tap on the view makes it: true when a handler took it
         public bool PerformClick()
         {
@@ -79,6 +95,11 @@ namespace Android.Views
         public interface IOnClickListener
         {
             void OnClick(View v);
+        }
+
+        public interface IOnTouchListener
+        {
+            bool OnTouch(View v, MotionEvent e);
         }
     }
 }

@@ -27,6 +27,11 @@ namespace Android.Views
             children.Add(child);
         }
 
+        public void RemoveView(View view)
+        {
+            if (children.Remove(view)) view.ParentGroup = null;
+        }
+
         public void RemoveAllViews()
         {
             foreach (var child in children) child.ParentGroup = null;

@@ -4,6 +4,7 @@ namespace Android.Views
     public enum ViewStates
     {
         Visible = 0,
+        Invisible = 4,
         Gone = 8
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Android platform (Android.Views.Window): no Android runs here; a window's views (its decor view,
-// holding the content frame with id android:id/content) and its attributes.
+// holding the content frame with id android:id/content) and its attributes. The decor view knows its window, and the
+// window the dialog it belongs to, if any (the host reads them to show the screen).
 using Android.Content;
 using Android.Widget;
 
@@ -13,13 +14,17 @@ namespace Android.Views
 
         public Window(Context context)
         {
-            decor = new FrameLayout(context);
+            decor = new Decor(context, this);
             content = new FrameLayout(context) { Id = Android.Resource.Id.Content };
             decor.AddView(content);
             decor.LayoutParameters = attributes;
         }
 
         public View DecorView => decor;
+
+        internal ViewGroup ContentParent => content;
+
+        internal App.Dialog Dialog { get; set; }
 
         // the window's attributes are its decor view's layout parameters
         public WindowManagerLayoutParams Attributes
@@ -39,5 +44,15 @@ namespace Android.Views
         }
 
         public T FindViewById<T>(int id) where T : View => decor.FindViewById<T>(id);
+
+        internal sealed class Decor : FrameLayout
+        {
+            public Decor(Context context, Window window) : base(context)
+            {
+                Window = window;
+            }
+
+            public Window Window { get; }
+        }
     }
 }

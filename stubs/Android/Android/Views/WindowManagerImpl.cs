@@ -27,5 +27,8 @@ namespace Android.Views
         {
             if (!views.Remove(view)) throw new ArgumentException("View not attached to window manager");
         }
+
+        // the screen is cleared for a new app
+        internal void RemoveAll() => views.Clear();
     }
 }

@@ -1,5 +1,7 @@
 // Stand-in for the Android platform (Android.Widget.AdapterView): no Android runs here; a view whose rows its adapter
-// builds: one row a item, asked of the adapter anew whenever the adapter is set or its data changes.
+// builds: one row a item, asked of the adapter anew whenever the adapter is set or its data changes. A tap on a row
+// is an item click; a change of the selected row is told to ItemSelected after the code that made it (as Android does
+// on its next layout), the first row too once there is one.
 using System;
 using Android.Content;
 using Android.Database;
@@ -12,19 +14,73 @@ namespace Android.Widget
     {
         public const int InvalidPosition = -1;
 
+        int selectedItemPosition = InvalidPosition;
+        int reportedPosition = InvalidPosition;
+        bool selectionPosted;
+
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
-        public int SelectedItemPosition { get; protected set; } = InvalidPosition;
+        public int SelectedItemPosition
+        {
+            get => selectedItemPosition;
+            protected set
+            {
+                selectedItemPosition = value;
+                if (selectionPosted) return;
+                selectionPosted = true;
+                Android.App.ActivityManager.Post(ReportSelection);
+            }
+        }
 
-        internal void BuildRows(IAdapter adapter)
+        public event EventHandler<ItemClickEventArgs> ItemClick;
+
+        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
+
+        public virtual bool PerformItemClick(View view, int position, long id)
+        {
+            var handler = ItemClick;
+            if (handler == null) return false;
+            handler(this, new ItemClickEventArgs(position));
+            return true;
+        }
+
+        void ReportSelection()
+        {
+            selectionPosted = false;
+            if (selectedItemPosition == reportedPosition || selectedItemPosition == InvalidPosition) return;
+            reportedPosition = selectedItemPosition;
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(reportedPosition));
+        }
+
+        internal virtual void BuildRows(IAdapter adapter)
         {
             RemoveAllViews();
             int count = adapter?.Count ?? 0;
             for (int i = 0; i < count; i++)
                 AddView(adapter.GetView(i, null, this) ?? throw new InvalidOperationException($"{adapter.GetType().Name}.GetView returned no view for row {i}"));
             if (SelectedItemPosition >= count) SelectedItemPosition = count - 1;
+        }
+
+        public class ItemClickEventArgs : EventArgs
+        {
+            public ItemClickEventArgs(int position)
+            {
+                Position = position;
+            }
+
+            public int Position { get; }
+        }
+
+        public class ItemSelectedEventArgs : EventArgs
+        {
+            public ItemSelectedEventArgs(int position)
+            {
+                Position = position;
+            }
+
+            public int Position { get; }
         }
     }
 

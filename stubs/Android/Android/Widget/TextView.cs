@@ -2,6 +2,7 @@
 // size (in pixels; this screen is mdpi at font scale 1, so a dp or sp is a pixel).
 using Android.Content;
 using Android.Graphics;
+using Android.Runtime;
 using Android.Util;
 using Android.Views;
 
@@ -13,8 +14,11 @@ namespace Android.Widget
         {
         }
 
+        // the text of android:text (or @string/name)
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            var text = XmlAttributeSet.Android(attrs, "text");
+            if (text != null) Text = ResourceIdManager.ResolveString(text);
         }
 
         public string Text { get; set; } = "";

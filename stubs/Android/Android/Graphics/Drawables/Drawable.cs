@@ -1,8 +1,11 @@
 // Stand-in for the Android platform (Android.Graphics.Drawables.Drawable): no Android runs here; what a view shows as
-// its background.
+// its background or image, with its opacity (0 to 255).
 namespace Android.Graphics.Drawables
 {
     public abstract class Drawable : Java.Lang.Object
     {
+        public int Alpha { get; private set; } = 255;
+
+        public void SetAlpha(int alpha) => Alpha = alpha;
     }
 }

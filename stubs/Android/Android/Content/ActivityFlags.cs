@@ -1,0 +1,13 @@
+// Stand-in for the Android platform (Android.Content.ActivityFlags): no Android runs here; the flags of an intent that
+// the app sets, with their values on Android.
+using System;
+
+namespace Android.Content
+{
+    [Flags]
+    public enum ActivityFlags
+    {
+        SingleTop = 0x20000000,
+        ExcludeFromRecents = 0x00800000
+    }
+}
