@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace Android.Content
@@ -50,7 +52,8 @@ namespace Android.Content
                 _ => new XElement("string", new XAttribute("name", v.Key), v.Value)
             }));
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            new XDocument(new XDeclaration("1.0", "utf-8", "yes"), map).Save(file);
+            using var writer = XmlWriter.Create(file, new XmlWriterSettings { Encoding = new UTF8Encoding(false), Indent = true });
+            new XDocument(new XDeclaration("1.0", "utf-8", "yes"), map).Save(writer);
         }
 
         sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor

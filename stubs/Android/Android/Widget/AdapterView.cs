@@ -54,8 +54,12 @@ namespace Android.Widget
             ItemSelected?.Invoke(this, new ItemSelectedEventArgs(reportedPosition));
         }
 
+        // the adapter the rows were built from
+        internal IAdapter RowsAdapter { get; private set; }
+
         internal virtual void BuildRows(IAdapter adapter)
         {
+            RowsAdapter = adapter;
             RemoveAllViews();
             int count = adapter?.Count ?? 0;
             for (int i = 0; i < count; i++)

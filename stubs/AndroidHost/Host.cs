@@ -1,0 +1,357 @@
+// The Android host's part (a stand-in, with stubs/Android for the platform): no Android runs here. The host installs
+// the app in the Android stand-in (its Application is created), starts its launcher activity, then carries out one
+// command at a time as the user's touches and keys, and prints what the screen shows after each: the top activity and
+// its title, its options menu, every visible view with its id name and its text or state, the rows of lists and
+// spinners, its dialogs, and the toasts that appeared (which then go).
+// Commands: screen · tap ID · type ID TEXT · pick ID N · menu TITLE · dialog TEXT · back · quit
+// (ID: a Resource.Id name, android:NAME for the platform's ids, or the text of a button or menu item).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Android.App;
+using Android.Content;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using AndroidX.AppCompat.Widget;
+
+namespace AndroidHost
+{
+    public sealed class Host
+    {
+        readonly Assembly app;
+        readonly Dictionary<int, string> idNames = new Dictionary<int, string>();
+        readonly Dictionary<string, int> ids = new Dictionary<string, int>();
+
+        // the app of this project
+        public Host() : this(typeof(AlvaDor.Resource).Assembly)
+        {
+        }
+
+        public Host(Assembly app)
+        {
+            this.app = app;
+        }
+
+        // the user has quit
+        public bool Quit { get; private set; }
+
+        // installs the app with its data folder, starts its launcher activity and shows the screen
+        public string Start(string dataFolder)
+        {
+            Context.DataFolder = Path.GetFullPath(dataFolder);
+            Directory.CreateDirectory(Context.DataFolder);
+            var application = ActivityManager.Install(app);
+            LoadIds();
+            application.StartActivity(new Intent(application, ActivityManager.Launcher).SetAction(Intent.ActionMain));
+            ActivityManager.RunMessages();
+            return Screen();
+        }
+
+        // carries out the command and shows the screen; a command that cannot be carried out gives "? why"
+        public string Execute(string command)
+        {
+            var (verb, rest) = Split(command.Trim());
+            try
+            {
+                switch (verb)
+                {
+                    case "screen":
+                        break;
+                    case "tap":
+                        Tap(rest);
+                        break;
+                    case "type":
+                        var (field, text) = Split(rest);
+                        Type(field, text);
+                        break;
+                    case "pick":
+                        var (list, row) = Split(rest);
+                        Pick(list, int.TryParse(row, out int n) ? n : throw new CommandException($"no row number: {row}"));
+                        break;
+                    case "menu":
+                        SelectMenuItem(rest);
+                        break;
+                    case "dialog":
+                        DialogTap(rest);
+                        break;
+                    case "back":
+                        Back();
+                        break;
+                    case "quit":
+                        Quit = true;
+                        return "";
+                    default:
+                        throw new CommandException($"unknown command: {verb} (screen, tap ID, type ID TEXT, pick ID N, menu TITLE, dialog TEXT, back, quit)");
+                }
+            }
+            catch (CommandException e)
+            {
+                return "? " + e.Message + "\n";
+            }
+            ActivityManager.RunMessages();
+            return Screen();
+        }
+
+        static (string, string) Split(string text)
+        {
+            int space = text.IndexOf(' ');
+            return space < 0 ? (text, "") : (text.Substring(0, space), text.Substring(space + 1).Trim());
+        }
+
+        #region Commands
+
+        static Activity Top => ActivityManager.Top ?? throw new CommandException("no activity: the app has ended");
+
+        void Tap(string target)
+        {
+            var view = FindView(TopWindow, target) ?? Find(TopWindow, v => v is TextView t && t.Text == target);
+            if (view != null)
+            {
+                Click(view, target);
+                return;
+            }
+            var item = Top.OptionsMenu?.Items.FirstOrDefault(i => i.IsVisible && i.Title == target)
+                ?? throw new CommandException($"nothing to tap: {target}");
+            Select(item);
+        }
+
+        // the tap goes to the view, or to the nearest of its parents that takes taps: one with a click handler, a list's row
+        static void Click(View view, string target)
+        {
+            for (var v = view; v != null; v = v.ParentGroup)
+            {
+                if (!v.Enabled) throw new CommandException($"{target} is disabled");
+                if (v.HasClickHandler)
+                {
+                    v.PerformClick();
+                    return;
+                }
+                if (v.ParentGroup is AdapterView list)
+                {
+                    int position = list.Children.ToList().IndexOf(v);
+                    list.PerformItemClick(v, position, list.RowsAdapter.GetItemId(position));
+                    return;
+                }
+            }
+            throw new CommandException($"{target} takes no tap");
+        }
+
+        void Type(string target, string text)
+        {
+            var view = FindView(TopWindow, target)
+                ?? Top.OptionsMenu?.Items.FirstOrDefault(i => i.ActionView != null && IdName(i.ItemId) == target)?.ActionView
+                ?? throw new CommandException($"no view {target}");
+            if (!view.Enabled) throw new CommandException($"{target} is disabled");
+            switch (view)
+            {
+                case SearchView search:
+                    search.SetQuery(text, false);
+                    break;
+                case EditText edit:
+                    edit.Text = text;
+                    break;
+                default:
+                    throw new CommandException($"{target} takes no typing");
+            }
+        }
+
+        void Pick(string target, int position)
+        {
+            var view = FindView(TopWindow, target) as AdapterView ?? throw new CommandException($"no list {target}");
+            if (!view.Enabled) throw new CommandException($"{target} is disabled");
+            if (position < 0 || position >= view.Children.Count) throw new CommandException($"{target} has no row {position}");
+            switch (view)
+            {
+                case Spinner spinner:
+                    spinner.SetSelection(position);
+                    break;
+                default:
+                    var row = view.Children[position];
+                    Click(Find(row, v => v.HasClickHandler) ?? row, $"{target} row {position}");
+                    break;
+            }
+        }
+
+        void SelectMenuItem(string title)
+        {
+            var menu = Top.OptionsMenu ?? throw new CommandException("no options menu");
+            Select(menu.Items.FirstOrDefault(i => i.IsVisible && i.Title == title) ?? throw new CommandException($"no menu item {title}"));
+        }
+
+        static void Select(MenuItemImpl item)
+        {
+            if (!item.IsEnabled) throw new CommandException($"menu item {item.Title} is disabled");
+            Top.MenuItemSelected(item);
+        }
+
+        void DialogTap(string text)
+        {
+            var dialog = Dialogs.LastOrDefault() ?? throw new CommandException("no dialog");
+            var view = Find(dialog.Window.DecorView, v => v is TextView t && t.Text == text && v.HasClickHandler)
+                ?? Find(dialog.Window.DecorView, v => v.ParentGroup is AdapterView && RowText(v) == text)
+                ?? throw new CommandException($"the dialog has no {text}");
+            Click(view, text);
+        }
+
+        static void Back()
+        {
+            var dialog = Dialogs.LastOrDefault();
+            if (dialog != null) dialog.OnBackPressed();
+            else Top.OnBackPressed();
+        }
+
+        #endregion
+
+        #region Screen
+
+        static WindowManagerImpl WindowManager => (WindowManagerImpl)Application.Context.GetSystemService(Context.WindowService);
+
+        // the dialogs shown over the top activity (or over no activity of their own), bottom one first
+        static IEnumerable<Dialog> Dialogs => WindowManager.Views.OfType<Window.Decor>()
+            .Select(d => d.Window.Dialog)
+            .Where(d => d != null && (d.Context == ActivityManager.Top || !(d.Context is Activity)));
+
+        // the window that takes the touches: the top dialog, else the top activity's
+        static View TopWindow => Dialogs.LastOrDefault()?.Window.DecorView ?? Top.Window.DecorView;
+
+        string Screen()
+        {
+            var text = new StringBuilder();
+            var top = ActivityManager.Top;
+            if (top == null) text.AppendLine("== no activity: the app has ended");
+            else
+            {
+                text.AppendLine($"== {top.GetType().Name} \"{top.Title}\"");
+                var items = top.OptionsMenu?.Items.Where(i => i.IsVisible).ToList();
+                if (items?.Count > 0) text.AppendLine("menu: " + string.Join(", ", items.Select(i => i.Title + (i.IsEnabled ? "" : " (disabled)"))));
+                foreach (var view in top.Window.ContentParent.Children) Print(view, 0, text);
+            }
+            foreach (var dialog in Dialogs.ToList())
+            {
+                text.AppendLine("-- dialog");
+                foreach (var view in dialog.Window.ContentParent.Children) Print(view, 1, text);
+            }
+            foreach (var toast in WindowManager.Views.Where(v => (v.LayoutParameters as WindowManagerLayoutParams)?.Type == WindowManagerTypes.Toast).ToList())
+            {
+                text.AppendLine($"-- toast \"{((TextView)toast).Text}\"");
+                WindowManager.RemoveView(toast);
+            }
+            return text.ToString();
+        }
+
+        void Print(View view, int indent, StringBuilder text)
+        {
+            if (view.Visibility != ViewStates.Visible) return;
+            var line = Describe(view);
+            if (line != null) text.Append(' ', indent * 2).AppendLine(line);
+            int inner = line != null ? indent + 1 : indent;
+            if (view is AdapterView list)
+            {
+                int marked = list is ListView l ? l.CheckedItemPosition : list.SelectedItemPosition;
+                for (int i = 0; i < list.Children.Count; i++)
+                    text.Append(' ', inner * 2).AppendLine($"{(i == marked ? ">" : " ")}{i}: {RowText(list.Children[i])}");
+            }
+            else if (view is ViewGroup group)
+                foreach (var child in group.Children) Print(child, inner, text);
+        }
+
+        // id name, class, text or state; none for a view without id that shows nothing of its own
+        string Describe(View view)
+        {
+            string state = view switch
+            {
+                Toolbar toolbar => Quote(toolbar.Title),
+                SearchView search => Quote(search.Query),
+                TextView textView => textView.Text.Length > 0 || view.Id != View.NoId ? Quote(textView.Text) : null,
+                ImageView image => image.Drawable is ResourceDrawable drawable ? "image " + DrawableName(drawable.ResourceId) : null,
+                _ => null
+            };
+            if (view.Id == View.NoId && state == null) return null;
+            var line = new StringBuilder();
+            if (view.Id != View.NoId) line.Append(IdName(view.Id)).Append(' ');
+            line.Append(view.GetType().Name);
+            if (state != null) line.Append(' ').Append(state);
+            if (!view.Enabled) line.Append(" (disabled)");
+            return line.ToString();
+        }
+
+        // the texts a row shows
+        static string RowText(View row)
+        {
+            var texts = new List<string>();
+            void Collect(View v)
+            {
+                if (v.Visibility != ViewStates.Visible) return;
+                if (v is TextView t && t.Text.Length > 0) texts.Add(t.Text);
+                if (v is ViewGroup g) foreach (var child in g.Children) Collect(child);
+            }
+            Collect(row);
+            return string.Join(" | ", texts);
+        }
+
+        static string Quote(string text) => "\"" + (text ?? "").Replace("\n", "\\n") + "\"";
+
+        static string DrawableName(int id)
+        {
+            var field = ResourceIdManager.AppResource?.GetNestedType("Drawable")?.GetFields(BindingFlags.Public | BindingFlags.Static)
+                .FirstOrDefault(f => f.FieldType == typeof(int) && (int)f.GetValue(null) == id);
+            return field?.Name ?? $"0x{id:x8}";
+        }
+
+        #endregion
+
+        #region Ids
+
+        // the names of the app's Resource.Id values, and of the platform's as android:name
+        void LoadIds()
+        {
+            idNames.Clear();
+            ids.Clear();
+            var fields = (ResourceIdManager.AppResource?.GetNestedType("Id")?.GetFields(BindingFlags.Public | BindingFlags.Static) ?? new FieldInfo[0])
+                .Select(f => (f.Name, f))
+                .Concat(typeof(Android.Resource.Id).GetFields().Select(f => ("android:" + char.ToLowerInvariant(f.Name[0]) + f.Name.Substring(1), f)));
+            foreach (var (name, field) in fields.Where(x => x.f.FieldType == typeof(int)))
+            {
+                int value = (int)field.GetValue(null);
+                idNames.TryAdd(value, name);
+                ids.TryAdd(name, value);
+            }
+        }
+
+        string IdName(int id) => idNames.TryGetValue(id, out var name) ? name : $"0x{id:x8}";
+
+        // the visible view with the id of that name, if it is an id name
+        View FindView(View root, string name)
+        {
+            if (!ids.TryGetValue(name, out int id))
+            {
+                var key = ids.Keys.FirstOrDefault(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
+                if (key == null) return null;
+                id = ids[key];
+            }
+            return Find(root, v => v.Id == id);
+        }
+
+        // the first visible view of the tree that matches
+        static View Find(View view, Func<View, bool> match)
+        {
+            if (view.Visibility != ViewStates.Visible) return null;
+            if (match(view)) return view;
+            return view is ViewGroup group ? group.Children.Select(c => Find(c, match)).FirstOrDefault(v => v != null) : null;
+        }
+
+        #endregion
+
+        sealed class CommandException : Exception
+        {
+            public CommandException(string message) : base(message)
+            {
+            }
+        }
+    }
+}
