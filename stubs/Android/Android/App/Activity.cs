@@ -84,7 +84,8 @@ namespace Android.App
         public void StartActivityForResult(Intent intent, int requestCode)
         {
             ActivityManager.Resolve(intent);
-            ActivityManager.Post(() => ActivityManager.Launch(intent, this, requestCode));
+            var copy = new Intent(intent);
+            ActivityManager.Post(() => ActivityManager.Launch(copy, this, requestCode));
         }
 
         public void SetResult(Result resultCode) => SetResult(resultCode, null);

@@ -28,11 +28,13 @@ namespace Android.Content
         // the service of that name; none for a name the device does not know
         public Java.Lang.Object GetSystemService(string name) => name == WindowService ? windowManager : null;
 
-        // starts the activity the intent names, after the code that asks (an implicit intent that no activity handles fails at once)
+        // starts the activity the intent names, after the code that asks (an implicit intent that no activity handles
+        // fails at once); the activity gets a copy of the intent, as Android passes it on
         public void StartActivity(Intent intent)
         {
             ActivityManager.Resolve(intent);
-            ActivityManager.Post(() => ActivityManager.Launch(intent, this as Activity, -1));
+            var copy = new Intent(intent);
+            ActivityManager.Post(() => ActivityManager.Launch(copy, this as Activity, -1));
         }
 
         // the preferences of that name, a file in the data folder's shared_prefs

@@ -1,7 +1,7 @@
 // Stand-in for the Android platform (the shared preferences behind Android.Content.ISharedPreferences): no Android runs
 // here; a preferences file as Android keeps it (<map> of <boolean>, <int> and <string> entries, shared_prefs/NAME.xml
 // in the data folder). This process is its one writer, so each handle reads the file when it is made. A handle that is
-// disposed (the peer of the Java object let go) can no longer be used, as on Xamarin.Android.
+// disposed (its Java peer let go) can no longer be used.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,7 +16,7 @@ namespace Android.Content
     internal sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences
     {
         readonly string file;
-        Dictionary<string, object> values;
+        readonly Dictionary<string, object> values;
 
         public SharedPreferences(string file)
         {
@@ -34,13 +34,11 @@ namespace Android.Content
             _ => throw new InvalidDataException($"preference entry <{entry.Name.LocalName}> is not read here")
         };
 
-        Dictionary<string, object> Values => values ?? throw new ObjectDisposedException(nameof(SharedPreferences));
+        Dictionary<string, object> Values => Disposed ? throw new ObjectDisposedException(nameof(SharedPreferences)) : values;
 
         public int GetInt(string key, int defValue) => Values.TryGetValue(key, out var value) ? (int)value : defValue;
 
         public ISharedPreferencesEditor Edit() => new Editor(this);
-
-        public void Dispose() => values = null;
 
         void Write(Dictionary<string, object> changes)
         {
@@ -58,7 +56,7 @@ namespace Android.Content
 
         sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor
         {
-            SharedPreferences preferences;
+            readonly SharedPreferences preferences;
             readonly Dictionary<string, object> changes = new Dictionary<string, object>();
 
             public Editor(SharedPreferences preferences)
@@ -66,7 +64,7 @@ namespace Android.Content
                 this.preferences = preferences;
             }
 
-            SharedPreferences Preferences => preferences ?? throw new ObjectDisposedException(nameof(Editor));
+            SharedPreferences Preferences => Disposed ? throw new ObjectDisposedException(nameof(Editor)) : preferences;
 
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
 
@@ -95,8 +93,6 @@ namespace Android.Content
 
             // Android writes the file in the background; here at once
             public void Apply() => Commit();
-
-            public void Dispose() => preferences = null;
         }
     }
 }
