@@ -18,6 +18,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
+using AndroidX.RecyclerView.Widget;
 
 namespace AndroidHost
 {
@@ -126,7 +127,7 @@ namespace AndroidHost
             for (var v = view; v != null; v = v.ParentGroup)
             {
                 if (!v.Enabled) throw new CommandException($"{target} is disabled");
-                if (v.HasClickHandler)
+                if (v.Clickable)
                 {
                     v.PerformClick();
                     return;
@@ -162,18 +163,15 @@ namespace AndroidHost
 
         void Pick(string target, int position)
         {
-            var view = FindView(TopWindow, target) as AdapterView ?? throw new CommandException($"no list {target}");
+            var view = FindView(TopWindow, target) as ViewGroup;
+            if (!(view is AdapterView || view is RecyclerView)) throw new CommandException($"no list {target}");
             if (!view.Enabled) throw new CommandException($"{target} is disabled");
             if (position < 0 || position >= view.Children.Count) throw new CommandException($"{target} has no row {position}");
-            switch (view)
+            if (view is Spinner spinner) spinner.SetSelection(position);
+            else
             {
-                case Spinner spinner:
-                    spinner.SetSelection(position);
-                    break;
-                default:
-                    var row = view.Children[position];
-                    Click(Find(row, v => v.HasClickHandler) ?? row, $"{target} row {position}");
-                    break;
+                var row = view.Children[position];
+                Click(Find(row, v => v.Clickable) ?? row, $"{target} row {position}");
             }
         }
 
@@ -192,7 +190,7 @@ namespace AndroidHost
         void DialogTap(string text)
         {
             var dialog = Dialogs.LastOrDefault() ?? throw new CommandException("no dialog");
-            var view = Find(dialog.Window.DecorView, v => v is TextView t && t.Text == text && v.HasClickHandler)
+            var view = Find(dialog.Window.DecorView, v => v is TextView t && t.Text == text && v.Clickable)
                 ?? Find(dialog.Window.DecorView, v => v.ParentGroup is AdapterView && RowText(v) == text)
                 ?? throw new CommandException($"the dialog has no {text}");
             Click(view, text);
@@ -250,9 +248,10 @@ namespace AndroidHost
             var line = Describe(view);
             if (line != null) text.Append(' ', indent * 2).AppendLine(line);
             int inner = line != null ? indent + 1 : indent;
-            if (view is AdapterView list)
+            if (view is AdapterView || view is RecyclerView)
             {
-                int marked = list is ListView l ? l.CheckedItemPosition : list.SelectedItemPosition;
+                var list = (ViewGroup)view;
+                int marked = list is ListView l ? l.CheckedItemPosition : (list as AdapterView)?.SelectedItemPosition ?? AdapterView.InvalidPosition;
                 for (int i = 0; i < list.Children.Count; i++)
                     text.Append(' ', inner * 2).AppendLine($"{(i == marked ? ">" : " ")}{i}: {RowText(list.Children[i])}");
             }
@@ -267,8 +266,14 @@ namespace AndroidHost
             {
                 Toolbar toolbar => Quote(toolbar.Title),
                 SearchView search => Quote(search.Query),
+                CompoundButton button => (button.Checked ? "[x] " : "[ ] ") + Quote(button.Text),
                 TextView textView => textView.Text.Length > 0 || view.Id != View.NoId ? Quote(textView.Text) : null,
-                ImageView image => image.Drawable is ResourceDrawable drawable ? "image " + DrawableName(drawable.ResourceId) : null,
+                ImageView image => image.Drawable switch
+                {
+                    ResourceDrawable drawable => "image " + DrawableName(drawable.ResourceId),
+                    BitmapDrawable bitmap => $"image {bitmap.Bitmap.Width}x{bitmap.Bitmap.Height}",
+                    _ => null
+                },
                 _ => null
             };
             if (view.Id == View.NoId && state == null) return null;

@@ -14,7 +14,13 @@ namespace Android
             public const int Home = 16908332;
             public const int List = 16908298;
             public const int Message = 16908299;
+            public const int Text1 = 16908308;
             public const int Title = 16908310;
+        }
+
+        public sealed class Layout
+        {
+            public const int SimpleSpinnerDropDownItem = 17367049;
         }
     }
 }

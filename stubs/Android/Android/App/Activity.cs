@@ -51,6 +51,8 @@ namespace Android.App
 
         public MenuInflater MenuInflater => new MenuInflater(this);
 
+        public LayoutInflater LayoutInflater => LayoutInflater.From(this);
+
         internal ActivityState State { get; private set; }
 
         // the options menu as last built, null while none is shown

@@ -64,7 +64,27 @@ namespace Android.Views
         // the view group that holds this view
         internal ViewGroup ParentGroup { get; set; }
 
-        public event EventHandler Click;
+        IOnClickListener onClick;
+
+        // the object the app keeps with the view
+        public Java.Lang.Object Tag { get; set; }
+
+        // as on Xamarin.Android, the Click handlers are the view's one click listener, which SetOnClickListener replaces
+        public event EventHandler Click
+        {
+            add
+            {
+                var handlers = onClick as ClickHandlers ?? new ClickHandlers();
+                handlers.Handler += value;
+                onClick = handlers;
+            }
+            remove
+            {
+                if (onClick is ClickHandlers handlers) handlers.Handler -= value;
+            }
+        }
+
+        public void SetOnClickListener(IOnClickListener l) => onClick = l;
 
         public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
 
@@ -76,16 +96,22 @@ namespace Android.Views
             PaddingBottom = bottom;
         }
 
-        // whether a tap on the view reaches a click handler
-        internal bool HasClickHandler => Click != null;
+        // whether the view takes taps: it has a click listener (or is a button that acts on its own)
+        internal virtual bool Clickable => onClick != null && !(onClick is ClickHandlers { Handler: null });
 
         // a click, as a tap on the view makes it: true when a handler took it
-        public bool PerformClick()
+        public virtual bool PerformClick()
         {
-            var handler = Click;
-            if (handler == null) return false;
-            handler(this, EventArgs.Empty);
+            if (onClick == null) return false;
+            onClick.OnClick(this);
             return true;
+        }
+
+        sealed class ClickHandlers : Java.Lang.Object, IOnClickListener
+        {
+            public EventHandler Handler;
+
+            public void OnClick(View v) => Handler?.Invoke(v, EventArgs.Empty);
         }
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewTraversal(id);

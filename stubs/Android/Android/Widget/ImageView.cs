@@ -1,6 +1,7 @@
 // Stand-in for the Android platform (Android.Widget.ImageView): no Android runs here; a view showing an image, known
 // by the app's drawable resource it was set to.
 using Android.Content;
+using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Util;
 using Android.Views;
@@ -20,5 +21,7 @@ namespace Android.Widget
         public Drawable Drawable { get; private set; }
 
         public void SetImageResource(int resId) => Drawable = new ResourceDrawable(resId);
+
+        public void SetImageBitmap(Bitmap bm) => Drawable = new BitmapDrawable(bm);
     }
 }
