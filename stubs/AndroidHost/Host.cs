@@ -116,7 +116,7 @@ namespace AndroidHost
                 Click(view, target);
                 return;
             }
-            var item = Top.OptionsMenu?.Items.FirstOrDefault(i => i.IsVisible && i.Title == target)
+            var item = (Dialogs.Any() ? null : Top.OptionsMenu?.Items.FirstOrDefault(i => i.IsVisible && i.Title == target))
                 ?? throw new CommandException($"nothing to tap: {target}");
             Select(item);
         }
@@ -177,6 +177,7 @@ namespace AndroidHost
 
         void SelectMenuItem(string title)
         {
+            if (Dialogs.Any()) throw new CommandException("a dialog is open");
             var menu = Top.OptionsMenu ?? throw new CommandException("no options menu");
             Select(menu.Items.FirstOrDefault(i => i.IsVisible && i.Title == title) ?? throw new CommandException($"no menu item {title}"));
         }

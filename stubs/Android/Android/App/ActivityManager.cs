@@ -36,6 +36,7 @@ namespace Android.App
             ResourceIdManager.App = app;
             stack.Clear();
             messages.Clear();
+            PermissionManager.Install();
             ((WindowManagerImpl)Application.Context.GetSystemService(Context.WindowService)).RemoveAll();
             var type = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false)) ?? typeof(Application);
             Application = (Application)Activator.CreateInstance(type);

@@ -1,8 +1,10 @@
 // Stand-in for AndroidX (AndroidX.Core.Content.ContextCompat): no Android runs here; a colour of the app's resources,
-// as values/colors.xml gives it (#RGB, #ARGB, #RRGGBB, #AARRGGBB, or @color/name of another).
+// as values/colors.xml gives it (#RGB, #ARGB, #RRGGBB, #AARRGGBB, or @color/name of another); whether the app holds a
+// permission (see PermissionManager).
 using System;
 using System.Linq;
 using Android.Content;
+using Android.Content.PM;
 using Android.Runtime;
 
 namespace AndroidX.Core.Content
@@ -10,6 +12,8 @@ namespace AndroidX.Core.Content
     public static class ContextCompat
     {
         public static int GetColor(Context context, int id) => ColorValue(ResourceIdManager.GetName("Color", id));
+
+        public static Permission CheckSelfPermission(Context context, string permission) => PermissionManager.Check(permission);
 
         static int ColorValue(string name)
         {
