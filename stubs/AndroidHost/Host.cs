@@ -110,7 +110,9 @@ namespace AndroidHost
 
         void Tap(string target)
         {
-            var view = FindView(TopWindow, target) ?? Find(TopWindow, v => v is TextView t && t.Text == target);
+            var view = FindView(TopWindow, target)
+                ?? Find(TopWindow, v => v is TextView t && t.Text == target && v.Clickable)
+                ?? Find(TopWindow, v => v is TextView t && t.Text == target);
             if (view != null)
             {
                 Click(view, target);

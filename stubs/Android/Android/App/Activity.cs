@@ -175,11 +175,9 @@ namespace Android.App
         internal void BringToFront()
         {
             if (State == ActivityState.Created) PerformStart();
-            foreach (var (requestCode, code, data) in pendingResults.ToArray())
-            {
-                pendingResults.RemoveAt(0);
-                OnActivityResult(requestCode, code, data);
-            }
+            var results = pendingResults.ToArray();
+            pendingResults.Clear();
+            foreach (var (requestCode, code, data) in results) OnActivityResult(requestCode, code, data);
             if (!IsFinishing) PerformResume();
         }
 
@@ -227,8 +225,6 @@ namespace Android.App
 
         internal virtual bool CreatePanelMenu(IMenu menu) => OnCreateOptionsMenu(menu);
 
-        internal virtual bool PreparePanel(IMenu menu) => OnPrepareOptionsMenu(menu);
-
         internal virtual bool MenuItemSelected(IMenuItem item) => OnOptionsItemSelected(item);
 
         // the menu is made anew: created, prepared, and shown when both say so
@@ -238,7 +234,7 @@ namespace Android.App
             if (State == ActivityState.Destroyed) return;
             menuBuilt = true;
             var menu = new MenuBuilder(this);
-            optionsMenu = CreatePanelMenu(menu) && PreparePanel(menu) ? menu : null;
+            optionsMenu = CreatePanelMenu(menu) && OnPrepareOptionsMenu(menu) ? menu : null;
             MenuBuilt?.Invoke(optionsMenu);
         }
 

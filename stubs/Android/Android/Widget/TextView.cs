@@ -21,7 +21,20 @@ namespace Android.Widget
             if (text != null) Text = ResourceIdManager.ResolveString(text);
         }
 
-        public string Text { get; set; } = "";
+        string text = "";
+
+        // set by the code or typed: told to TextChanged, as Android tells its text watchers
+        public string Text
+        {
+            get => text;
+            set
+            {
+                text = value ?? "";
+                TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(new Java.Lang.String(text)));
+            }
+        }
+
+        public event System.EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
 
         public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
 

@@ -28,8 +28,6 @@ namespace AndroidX.Fragment.App
 
         internal IReadOnlyList<Fragment> Fragments => added;
 
-        internal int BackStackEntryCount => backStack.Count;
-
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         // the fragment last added with that id (its container's, or its android:id), null if none
