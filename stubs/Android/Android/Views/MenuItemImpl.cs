@@ -43,7 +43,5 @@ namespace Android.Views
             IsVisible = visible;
             return this;
         }
-
-        public override string ToString() => Title;
     }
 }

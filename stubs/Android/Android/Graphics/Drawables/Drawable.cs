@@ -4,7 +4,7 @@ namespace Android.Graphics.Drawables
 {
     public abstract class Drawable : Java.Lang.Object
     {
-        public int Alpha { get; private set; } = 255;
+        internal int Alpha { get; private set; } = 255;
 
         public void SetAlpha(int alpha) => Alpha = alpha;
     }

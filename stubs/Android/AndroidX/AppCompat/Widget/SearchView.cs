@@ -14,7 +14,7 @@ namespace AndroidX.AppCompat.Widget
         {
         }
 
-        public string Query { get; private set; } = "";
+        internal string Query { get; private set; } = "";
 
         internal bool HasFocus { get; private set; }
 

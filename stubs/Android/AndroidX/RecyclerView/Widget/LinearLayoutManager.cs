@@ -19,8 +19,8 @@ namespace AndroidX.RecyclerView.Widget
             ReverseLayout = reverseLayout;
         }
 
-        public int Orientation { get; }
+        internal int Orientation { get; }
 
-        public bool ReverseLayout { get; }
+        internal bool ReverseLayout { get; }
     }
 }
