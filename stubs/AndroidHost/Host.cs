@@ -118,9 +118,8 @@ namespace AndroidHost
                 Click(view, target);
                 return;
             }
-            var item = (Dialogs.Any() ? null : Top.OptionsMenu?.Items.FirstOrDefault(i => i.IsVisible && i.Title == target))
-                ?? throw new CommandException($"nothing to tap: {target}");
-            Select(item);
+            if (Dialogs.Any() || Top.OptionsMenu?.Items.Any(i => i.IsVisible && i.Title == target) != true) throw new CommandException($"nothing to tap: {target}");
+            SelectMenuItem(target);
         }
 
         // the tap goes to the view, or to the nearest of its parents that takes taps: one with a click handler, a list's row
@@ -177,11 +176,17 @@ namespace AndroidHost
             }
         }
 
+        // an item that is no button on the action bar is chosen from the menu's panel, which is prepared as it opens
         void SelectMenuItem(string title)
         {
             if (Dialogs.Any()) throw new CommandException("a dialog is open");
-            var menu = Top.OptionsMenu ?? throw new CommandException("no options menu");
-            Select(menu.Items.FirstOrDefault(i => i.IsVisible && i.Title == title) ?? throw new CommandException($"no menu item {title}"));
+            var item = Top.OptionsMenu?.Items.FirstOrDefault(i => i.IsVisible && i.Title == title);
+            if (item == null || !item.IsActionButton || (Top as AndroidX.AppCompat.App.AppCompatActivity)?.SupportActionBar == null)
+            {
+                Top.OpenOptionsMenu();
+                item = Top.OptionsMenu?.Items.FirstOrDefault(i => i.IsVisible && i.Title == title);
+            }
+            Select(item ?? throw new CommandException($"no menu item {title}"));
         }
 
         static void Select(MenuItemImpl item)

@@ -227,6 +227,14 @@ namespace Android.App
 
         internal virtual bool MenuItemSelected(IMenuItem item) => OnOptionsItemSelected(item);
 
+        // the menu's panel opens (the overflow, or the menu of an activity without action bar): it is prepared again
+        internal void OpenOptionsMenu()
+        {
+            if (optionsMenu == null) return;
+            if (!OnPrepareOptionsMenu(optionsMenu)) optionsMenu = null;
+            MenuBuilt?.Invoke(optionsMenu);
+        }
+
         // the menu is made anew: created, prepared, and shown when both say so
         void BuildOptionsMenu()
         {
