@@ -11,8 +11,16 @@ namespace Android
             public const int Button3 = 16908315;
             public const int Content = 16908290;
             public const int Custom = 16908331;
+            public const int Home = 16908332;
+            public const int List = 16908298;
             public const int Message = 16908299;
+            public const int Text1 = 16908308;
             public const int Title = 16908310;
+        }
+
+        public sealed class Layout
+        {
+            public const int SimpleSpinnerDropDownItem = 17367049;
         }
     }
 }
