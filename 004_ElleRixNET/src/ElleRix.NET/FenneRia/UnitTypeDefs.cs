@@ -261,7 +261,9 @@ namespace LorleVel
             Error,
             Warning,
             Info,
-            Question
+            Question,
+            // Namen, unter denen die Aufrufer die Arten führen
+            Warnung = Warning
         }
 
         public enum Doctype

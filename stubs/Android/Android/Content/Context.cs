@@ -7,7 +7,7 @@ using Android.Views;
 
 namespace Android.Content
 {
-    public class Context : Java.Lang.Object
+    public partial class Context : Java.Lang.Object
     {
         public const string WindowService = "window";
 

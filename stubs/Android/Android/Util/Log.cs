@@ -4,7 +4,7 @@ using System;
 
 namespace Android.Util
 {
-    public static class Log
+    public static partial class Log
     {
         public static int Debug(string tag, string msg) => Println('D', tag, msg);
 
