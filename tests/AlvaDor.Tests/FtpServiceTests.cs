@@ -14,6 +14,7 @@ using Xunit;
 namespace AlvaDor.Tests
 {
     // The FTP channel's service against a real FTP server (Debian's python3-pyftpdlib) on 127.0.0.1.
+    [Collection("Android data folder")]
     public class FtpServiceTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-ftp-" + Guid.NewGuid().ToString("N"))).FullName;

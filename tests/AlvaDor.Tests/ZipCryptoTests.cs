@@ -8,6 +8,7 @@ using Xunit;
 namespace AlvaDor.Tests
 {
     // The zip and crypto round trips that the sync relies on.
+    [Collection("Android data folder")]
     public class ZipCryptoTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-zip-" + Guid.NewGuid().ToString("N"))).FullName;

@@ -12,7 +12,6 @@ using ZenveDex;
 using BraneRa;
 using Android.OS;
 using Java.Lang;
-using Java.Interop;
 using LorleVel;
 using Android.App;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Util;
+using beldadex.appchim;
 
 namespace MiraVex
 {
@@ -10,7 +10,7 @@ namespace MiraVex
 	/// The app's one connection to the ContentProviderService of AppChim (bound by SharedContentServiceHelpers.StartService):
 	/// requests shared files from it and hands the service's replies to their recipients.
 	/// </summary>
-	public class AndroidContentConnection : Java.Lang.Object, IServiceConnection
+	public class AndroidContentConnection : ContentProviderServiceConnection, IServiceConnection
 	{
 		#region Konstanten
 
@@ -23,10 +23,7 @@ namespace MiraVex
 
 		#region Felder
 
-		private static readonly string TAG = typeof(AndroidContentConnection).FullName;
 		private static AndroidContentConnection instance;
-
-		private Messenger messenger;
 
 		/// <summary>
 		/// Requests made before the service was connected; they are sent when it is.
@@ -43,8 +40,6 @@ namespace MiraVex
 		/// The messenger that receives the service's replies to the app's activities (file URIs).
 		/// </summary>
 		public Messenger MessageReceiver { get; set; }
-
-		public bool IsConnected => messenger != null;
 
 		#endregion Eigenschaften
 
@@ -64,24 +59,17 @@ namespace MiraVex
 			request.ReplyTo = new Messenger(new SharedFileReplyHandler(file, recipient));
 
 			if (IsConnected)
-				messenger.Send(request);
+				Messenger.Send(request);
 			else
 				pendingRequests.Enqueue(request);
 		}
 
-		public void OnServiceConnected(ComponentName name, IBinder service)
+		public new void OnServiceConnected(ComponentName name, IBinder service)
 		{
-			Log.Debug(TAG, "OnServiceConnected " + name.ClassName);
-			messenger = new Messenger(service);
+			base.OnServiceConnected(name, service);
 
-			while (pendingRequests.Count > 0)
-				messenger.Send(pendingRequests.Dequeue());
-		}
-
-		public void OnServiceDisconnected(ComponentName name)
-		{
-			Log.Debug(TAG, "OnServiceDisconnected " + name.ClassName);
-			messenger = null;
+			while (IsConnected && pendingRequests.Count > 0)
+				Messenger.Send(pendingRequests.Dequeue());
 		}
 
 		#endregion Methoden und Funktionen

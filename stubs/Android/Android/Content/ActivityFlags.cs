@@ -8,6 +8,9 @@ namespace Android.Content
     public enum ActivityFlags
     {
         SingleTop = 0x20000000,
-        ExcludeFromRecents = 0x00800000
+        ExcludeFromRecents = 0x00800000,
+        GrantReadUriPermission = 0x00000001,
+        GrantWriteUriPermission = 0x00000002,
+        GrantPersistableUriPermission = 0x00000040
     }
 }

@@ -2,7 +2,7 @@
 // at a time.
 namespace Android.Database
 {
-    public interface ICursor
+    public partial interface ICursor
     {
         bool MoveToFirst();
 

@@ -6,7 +6,7 @@ using System.Globalization;
 
 namespace Android.Database
 {
-    public class MatrixCursor : Java.Lang.Object, ICursor
+    public partial class MatrixCursor : Java.Lang.Object, ICursor
     {
         readonly string[] columnNames;
         readonly List<object[]> rows = new List<object[]>();

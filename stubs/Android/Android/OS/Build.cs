@@ -3,6 +3,7 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
+        Kitkat = 19,
         Lollipop = 21,
         M = 23,
         N = 24,
@@ -12,7 +13,9 @@ namespace Android.OS
         R = 30,
         S = 31,
         Tiramisu = 33,
-        UpsideDownCake = 34
+        UpsideDownCake = 34,
+        // names under which the app knows a level
+        Oreo = O
     }
 
     public static class Build

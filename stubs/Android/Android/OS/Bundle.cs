@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Android.OS
 {
-    public sealed class Bundle : Java.Lang.Object
+    public sealed partial class Bundle : Java.Lang.Object
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 

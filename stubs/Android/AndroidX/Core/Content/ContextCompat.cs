@@ -7,7 +7,7 @@ using Android.Runtime;
 
 namespace AndroidX.Core.Content
 {
-    public static class ContextCompat
+    public static partial class ContextCompat
     {
         public static int GetColor(Context context, int id) => ColorValue(ResourceIdManager.GetName("Color", id));
 

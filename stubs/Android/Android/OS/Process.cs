@@ -1,0 +1,8 @@
+// Stand-in for the Android platform (Android.OS.Process): no Android runs here; the app's process is this one.
+namespace Android.OS
+{
+    public static class Process
+    {
+        public static int MyPid() => System.Environment.ProcessId;
+    }
+}
