@@ -40,6 +40,8 @@ namespace Android.App
             ((WindowManagerImpl)Application.Context.GetSystemService(Context.WindowService)).RemoveAll();
             var type = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false)) ?? typeof(Application);
             Application = (Application)Activator.CreateInstance(type);
+            // as on Android, the app's content providers are created before its Application's OnCreate
+            Content.PM.PackageManager.InstallComponents(app);
             Application.OnCreate();
             if (!Application.Created) throw new Util.SuperNotCalledException($"Application {type.FullName} did not call through to super.onCreate()");
             return Application;

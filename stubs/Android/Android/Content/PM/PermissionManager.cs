@@ -21,6 +21,8 @@ namespace Android.Content.PM
             granted.UnionWith(normal);
         }
 
+        internal static void GrantOwn(string permission) => granted.Add(permission);
+
         internal static Permission Check(string permission) => granted.Contains(permission) ? Permission.Granted : Permission.Denied;
 
         // the runtime permissions not held yet are asked for, one dialog after the other, after the code that requests
