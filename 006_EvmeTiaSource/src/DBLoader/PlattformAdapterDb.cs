@@ -50,7 +50,7 @@ namespace MeldaVex.DBLoader
 
         public IDevInfo DevInfo => this;
 
-        IDbConfiguration IDevInfo.Config => configuration;
+        IAndroidConfiguration IDevInfo.Config => (IAndroidConfiguration)configuration;
 
         IDbLoaderAnwender IDevInfo.DbLoader => dbLoader;
 

@@ -262,8 +262,8 @@ namespace LorleVel
             Warning,
             Info,
             Question,
-            // Namen, unter denen der Controller die Arten führt
-            Medium = Warning, Exclamation = Warning
+            // Namen, unter denen die Aufrufer die Arten führen
+            Warnung = Warning, Medium = Warning, Exclamation = Warning
         }
 
         public enum Doctype
@@ -272,6 +272,7 @@ namespace LorleVel
             FRM,
             EXTRA,
             SC,
+            Word, // Word-Vorlage, die das PDF-Modul befüllt (FormularSelector)
             // Namen, unter denen die Vorlagenverwaltung die Arten führt
             Pdf = PDF, Frm = FRM
 

@@ -5,7 +5,7 @@ namespace MeldaVex.DBLoader
 {
     public interface IDevInfo
     {
-        IDbConfiguration Config { get; }
+        IAndroidConfiguration Config { get; }
         IDbLoaderAnwender DbLoader { get; }
         bool IsServer { get; }
         void LoadConfiguration(IDbConnectionModul dbConn);
