@@ -216,9 +216,12 @@ namespace MeldaVex.DBConnection
         }
 
         // bindet die im Befehl genannten Parameter: Wert aus dem Datensatz, sonst aus der Parameterliste
-        private IDbCommand PrepareCommand(IDbCommand cmd, string sql, IEnumerable<SqlParameterData> parameters, IRecBase record)
+        // der Befehl des Moduls wird auf der Verbindung dieser Transaktion ausgeführt
+        private IDbCommand PrepareCommand(IDbCommand moduleCommand, string sql, IEnumerable<SqlParameterData> parameters, IRecBase record)
         {
-            cmd.Connection = connection.Connection;
+            var cmd = connection.Connection.CreateCommand();
+            cmd.CommandText = moduleCommand.CommandText;
+            moduleCommand.Dispose();
             cmd.Transaction = transaction;
             var list = parameters?.ToList() ?? new List<SqlParameterData>();
             foreach (var name in ParamRegex.Matches(sql ?? "").Cast<Match>().Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase))
