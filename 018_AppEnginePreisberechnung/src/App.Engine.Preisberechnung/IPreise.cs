@@ -27,6 +27,10 @@ namespace AlvaDor.Engine.Preisberechnung
         Sonderarbeit = 2,
         KehrenUndSonderarbeit = 3,
         Objektgebuehr = 4,
-        Gratis = 5
+        Gratis = 5,
+        // verweigerte Kehrung: nicht verrechnet, verrechnet aber nicht in der Rechnung, ohne Objektgebühr
+        VerweigerungNichtVerrechnet = 6,
+        VerweigerungVerrechnetNichtInRechnung = 7,
+        VerweigerungKeineObjektgebuehr = 8
     }
 }

@@ -1,4 +1,5 @@
 using QuaneNo.Base;
+using ValreVio;
 using MeldaVex.DBConnection;
 
 namespace AlvaDor.Engine.Preisberechnung

@@ -2,6 +2,8 @@ using QuaneNo.Base;
 using QuaneNo.Base.TablesEnhanced;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
+using ValreVio;
+using TableFactory = QuaneNo.Base.TableFactory;
 
 namespace AlvaDor.Engine.Preisberechnung
 {
@@ -89,7 +91,7 @@ namespace AlvaDor.Engine.Preisberechnung
             var rcAuftrag = new TableDescription("AUFTRAG")
             {
                 TableId = (short)Tabellen.Auftrag,
-                SqlGenerator = TableFactoryLegacy.ConvertTable(dbInfo, TableFactory.GetDsTableAuftrag()),
+                SqlGenerator = TableFactoryLegacy.ConvertTable(dbInfo, ValreVio.TableFactory.GetDsTableAuftrag()),
                 AutoGenerateChangeSql = true,
                 SqlSelect = @"SELECT ID, OBJEKT, JAHR, PARTEIID, FIRMA, KUNDE, STATUS, TERMINID, ERLEDIGTID, RECHNUNGID, TEXT, FUSSTEXT, BEITEXT, SKONTO, ERTRAGSGRUPPE, AUFTRAGSNR, BELEGNR, TERMINTYP, ISBRUTTO, VONMONAT, BISMONAT, OBJGEBMONAT, BEZAHLT, KASSAKONTO
 							 FROM AUFTRAG"

@@ -366,7 +366,9 @@ namespace LorleVel
 		{
 			Default,
 			QRCode,
-			TestoFormat
+			TestoFormat,
+			// Namen, unter denen die Messgeräte-Leser die Formate führen (ein QR-Code bringt die Messwerte als Textzeilen)
+			Text = QRCode
 		};
 
 		public enum StartingOption

@@ -47,7 +47,7 @@ namespace MeldaVex.DBConnection
 			/// </summary>
 			UpdateOrInsert = 3,
 			// Namen, unter denen die Aufrufer die Zustände führen
-			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated
+			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated, Delete = Deleted
 		}
 
 		public static RecordBase.UpdateStates ConvertObjectToUpdateStates(object value)

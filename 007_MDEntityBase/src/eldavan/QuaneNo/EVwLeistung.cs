@@ -135,6 +135,12 @@ namespace QuaneNo.Base
             }
         }
 
+        // Tag (ddMM) der Kehrung im Monat (1-12) aus der Liste Kehrtag, "" wenn nicht gekehrt
+        public string GetKehrTag(int monat)
+        {
+            return MhFunctions.GetIndexString(Kehrtag, monat);
+        }
+
         #region IRecChangeInfo Member
 
         public virtual string GetChangeInfo()

@@ -11,6 +11,8 @@ namespace RalbeDor
 	{
 		KeineAktion,
 		Positiv,
-		Negativ
+		Negativ,
+		// Namen, unter denen die Aufrufer die Stufen führen
+		OK = Positiv
 	}
 }

@@ -107,6 +107,9 @@ namespace RalbeDor
 		Partei,
 		Fangquerschnitt,
 		Kehrbuchtext,
-		LageKtPt
+		LageKtPt,
+		// Namen, unter denen die Leistung die Zusätze führt
+		Tarif = TarifNr, TarifGm = TarifNrGm, Kehrung = Kehrstelle, Durchmesser = Fangquerschnitt, Letztekehrung = LetzteKehrung,
+		Zusatztext = Kehrbuchtext, Lage = LageKtPt
 	}
 }

@@ -92,7 +92,7 @@ namespace AlvaDor.Engine.Preisberechnung
 			Monatspreise = new RecordList<RecordMonatspreise>();
 			preise = new RecordList<RecordTarifPreis>(base.DbConn, TableFactoryPreisberechnung.GetTablePreise(((IDbLoader)base.DevInfo.DbLoader).DbVersion));
 			Arbeiten = new RecordList<RecordArbeit>(base.DbConn, TableFactoryPreisberechnung.GetTableArbeit(((IDbLoader)base.DevInfo.DbLoader).DbVersion));
-            Arbeiten.PostChanges += ArbeitenPostChanges;
+            Arbeiten.OnPostChanges += ArbeitenPostChanges;
             Auftrag = new RecordList<RecAuftrag>(base.DbConn, TableFactoryPreisberechnung.GetTableAuftrag(((IDbLoader)base.DevInfo.DbLoader).DbVersion));
 			dmErschwernisse = (IDataErschwernisse)base.Controller.DataProvider.GetDataModul("Erschwernisse");
 			LoadOptions();
@@ -102,7 +102,7 @@ namespace AlvaDor.Engine.Preisberechnung
 		{
 			using (IDataConnection dc = base.DbConn.OpenDataConnection())
 			{
-				using (IDataTransaction trans = dc.GetDataTransaction(usecount: false))
+				using (IDataTransaction trans = dc.GetDataTransaction(false))
 				{
 					InternalClearListen();
 					maxKehrmonat = monat;
@@ -152,7 +152,7 @@ namespace AlvaDor.Engine.Preisberechnung
 					}
 					success = Arbeiten.Post(trans);
 				}
-				TableDescription table = TableFactory.GetTableAnwender(((IDbLoader)base.DevInfo.DbLoader).DbVersion);
+				TableDescription table = QuaneNo.Base.TableFactory.GetTableAnwender(((IDbLoader)base.DevInfo.DbLoader).DbVersion);
 				if (success)
 				{
 					success = trans.PostUpdates(table, base.DevInfo.DbLoader.DieserAnwender);

@@ -15,6 +15,8 @@ namespace MeldaVex.DBConnection
         }
 
         public T Item { get; }
+        // Name, unter dem die Datensätze den geänderten Datensatz lesen
+        public T Record => Item;
         public string PropName { get; }
         public object PropValue { get; }
     }

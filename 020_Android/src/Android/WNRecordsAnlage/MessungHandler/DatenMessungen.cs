@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BraneRa;
-using BraneRa.Helper;
 using static BraneRa.DalnoNor;
 using LorleVel;
 using QuaneNo.Records.Anlage.CalcHandler;

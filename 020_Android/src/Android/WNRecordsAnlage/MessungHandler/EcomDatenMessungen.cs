@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Xml.Linq;
 using BraneRa;
-using BraneRa.Helper;
 using LorleVel;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 

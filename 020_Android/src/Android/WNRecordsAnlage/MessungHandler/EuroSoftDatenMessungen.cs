@@ -1,5 +1,4 @@
 using BraneRa;
-using BraneRa.Helper;
 using LorleVel;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 

@@ -1,5 +1,4 @@
 using BraneRa;
-using BraneRa.Helper;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 
 namespace QuaneNo.Records.Anlage.MessungHandler;

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using BraneRa;
-using BraneRa.Helper;
 using Newtonsoft.Json.Linq;
 using static BraneRa.DalnoNor;
 using LorleVel;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using BraneRa;
-using BraneRa.Helper;
 using Newtonsoft.Json.Linq;
 using LorleVel;
 using QuaneNo.Records.Anlage.EntityEnhanced;

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using QuaneNo.Base;
+using ValreVio;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 using MeldaVex.DBConnection;
 

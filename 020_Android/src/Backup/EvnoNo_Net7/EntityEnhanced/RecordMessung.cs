@@ -1,5 +1,6 @@
 using System;
 using QuaneNo.Base;
+using ValreVio;
 using QuaneNo.Records.Anlage.CalcHandler;
 
 namespace QuaneNo.Records.Anlage.EntityEnhanced

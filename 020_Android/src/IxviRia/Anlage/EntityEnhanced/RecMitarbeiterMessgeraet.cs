@@ -1,6 +1,7 @@
 using System.Data;
 using LorleVel;
 using QuaneNo.Base;
+using ValreVio;
 
 namespace QuaneNo.Records.Anlage.EntityEnhanced
 {

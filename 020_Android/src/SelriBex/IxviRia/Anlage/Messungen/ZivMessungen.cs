@@ -1,6 +1,5 @@
-using MDClassLibrary.Handler;
 using BraneRa;
-using BraneRa.DalnoNor;
+using static BraneRa.DalnoNor;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,6 +8,7 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
     using QuaneNo.Records.Anlage;
     using MeldaVex.DBConnection;
     using QuaneNo.Base;
+    using ValreVio;
     using QuaneNo.Records.Anlage.CalcHandler;
     using QuaneNo.Records.EntityEnhanced;
 

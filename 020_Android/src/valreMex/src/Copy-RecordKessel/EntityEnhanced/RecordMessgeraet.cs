@@ -3,6 +3,7 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced {
     using LorleVel;
     using MeldaVex.DBConnection;
     using Base;
+    using ValreVio;
 
     public class RecordMessgeraet : EMessgeraet {
 
