@@ -218,7 +218,8 @@ namespace MeldaVex.DBConnection
         // bindet die im Befehl genannten Parameter: Wert aus dem Datensatz, sonst aus der Parameterliste
         private IDbCommand PrepareCommand(IDbCommand cmd, string sql, IEnumerable<SqlParameterData> parameters, IRecBase record)
         {
-            cmd.Connection = connection.Connection;
+            // die Verbindung des Providers (die der Transaktion), nicht die Hülle des Datenbankmoduls
+            cmd.Connection = transaction?.Connection ?? connection.Connection;
             cmd.Transaction = transaction;
             var list = parameters?.ToList() ?? new List<SqlParameterData>();
             foreach (var name in ParamRegex.Matches(sql ?? "").Cast<Match>().Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase))

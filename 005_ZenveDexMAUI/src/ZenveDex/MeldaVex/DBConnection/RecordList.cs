@@ -182,6 +182,9 @@ namespace MeldaVex.DBConnection
             var result = true;
             foreach (var item in DeletedItems.Cast<IRecBase>().Concat(this.Cast<IRecBase>().Where(p => p.UpdateState != RecordBase.UpdateStates.None)).ToList())
             {
+                // ein hinzugefügter Datensatz wird in die Tabelle der Liste geschrieben
+                if (item.Table == null)
+                    item.Table = Table;
                 var posted = OnPostChanges != null
                     ? OnPostChanges(this, new PostEventArgs<IRecBase>(trans, item))
                     : trans.PostUpdates(item.Table ?? Table, item);

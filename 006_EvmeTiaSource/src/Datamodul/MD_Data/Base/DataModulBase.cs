@@ -2,7 +2,7 @@ using LorleVel;
 
 namespace MeldaVex.DBLoader
 {
-    public class DataModulBase : DbConnectionBase
+    public class DataModulBase : DbConnectionBase, IDataModul
     {
         public DataModulBase(DbController cont)
             :
