@@ -2,6 +2,7 @@ using System.Globalization;
 using MeldaVex.DBConnection;
 using QuaneNo.Records.Anlage.CalcHandler;
 using QuaneNo.Records.Anlage.EntityEnhanced;
+using QuaneNo.Records.Anlage.MessungHandler;
 using QuaneNo.Records.Anlage.TableEnhanced;
 using ValreVio;
 using Xunit;
@@ -119,6 +120,25 @@ namespace AlvaDor.Tests
             var werte = Messung(Kessel(1, "G", null, 20, 2010, "EG"), null, 9.2f, 40).CalcValue;
 
             Assert.Equal(160 * 0.46 / 9.2, werte.Verlust.Value, 3);
+        }
+
+        [Fact]
+        public void ZivProtocolOfTheDeviceGivesTheMeasuredValues()
+        {
+            // MRU's app sends the ZIV protocol; here with flue and air temperature interchanged and CO in mg/m³
+            var messung = new RecordMessung { OwnerRecord = Kessel(1, "F", "H", 20, 2010) };
+            var daten = new MruDatenMessungen(messung);
+
+            Assert.True(daten.FillData(@"<Measurement><O2 Unit=""UNIT_VOL_PERCENT"">9.0</O2>
+                <CO_Dil Unit=""UNIT_MG_M3"" Error=""ERR_NONE"">6250</CO_Dil><T_Flue Unit=""UNIT_DEG_C"">20.0</T_Flue>
+                <T_Air Unit=""UNIT_DEG_C"">180.0</T_Air><P_Draft Unit=""UNIT_HPA"">0.12</P_Draft><Efficiency>90.5</Efficiency>
+                <TransmissionState>STATE_OK</TransmissionState></Measurement>"));
+            daten.ValuesToEmission();
+
+            Assert.Equal("O2 9 CO 5000 ppm, Abgas 180 Luft 20, Zug 12 Pa, Verlust 9.5, CO2 11.6", string.Format(CultureInfo.InvariantCulture,
+                "O2 {0:0.##} CO {1:0.##} ppm, Abgas {2:0.##} Luft {3:0.##}, Zug {4:0.##} Pa, Verlust {5:0.##}, CO2 {6:0.##}",
+                messung.Em_o2, messung.Em_co, messung.Em_abgastemp, messung.Em_heizraumtemp, messung.Em_druck, messung.Verlust, messung.Em_co2));
+            Assert.False(new MruDatenMessungen(messung).FillData("<Measurement><TransmissionState>STATE_PENDING</TransmissionState></Measurement>"));
         }
 
         [Theory]
