@@ -1,0 +1,152 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using AlvaDor.Engine;
+using AlvaDor.Engine.Preisberechnung;
+using LorleVel;
+using MDPlattformAdapter;
+using MeldaVex.DBLoader;
+using Mono.Data.Sqlite;
+using QuaneNo.Records;
+using Xunit;
+
+namespace AlvaDor.Tests
+{
+    // The price calculation as the Kehrung uses it: DataPreisberechnung, made by the controller's data provider on the
+    // device's platform adapter (PlattformAdapterAndroid over the SQLite database in the data folder), computes an
+    // object's prices and monthly amounts (Calculate) and writes the order (SchreibeAuftrag) with its lines.
+    [Collection("Android data folder")]
+    public class PriceTests : IDisposable
+    {
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-price-" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly string dbFile;
+
+        public PriceTests()
+        {
+            Android.Content.Context.DataFolder = dir;
+            var appDir = Path.Combine(dir, "files", "AppChim");
+            Directory.CreateDirectory(Path.Combine(appDir, "SDF"));
+            File.WriteAllText(Path.Combine(appDir, "Config.txt"), "PDA3\nTablet Huber");
+            dbFile = Path.Combine(appDir, "SDF", "PChim.db");
+            // the tables and rows the calculation reads: device, options, tariff K1 with its prices, the account's VAT
+            Sql(@"CREATE TABLE OPTIONS (NAME TEXT, WERT TEXT, ID INTEGER);
+                INSERT INTO OPTIONS VALUES ('DBVERSION', '22205', 1), ('DB_LAND', '1', 2), ('BEZOBJEKTGEB', 'Objektgebühr', 3);
+                CREATE TABLE ANWENDER (NAME TEXT, AKTIV TEXT, IDRANGE INTEGER, AKT_G INTEGER, TYP TEXT, JAHR INTEGER, ID INTEGER,
+                    DBVERSION TEXT, DEVICEID TEXT, KASSAKONTO INTEGER, AUFTRAGLFDNR INTEGER, NR INTEGER);
+                INSERT INTO ANWENDER VALUES ('Tablet Huber', 'J', 3, 300000000, '2', 2025, 3, '22205', 'PDA3', 153, 7, 3);
+                CREATE TABLE ERSCHWERNIS (KENNUNG TEXT, TEXT TEXT, BETRAG REAL, ZUSCHLAG REAL, ID INTEGER, LASTCHANGEID INTEGER);
+                CREATE TABLE KONTONAME (ID INTEGER, NUMMER TEXT, BEZEICHNUNG TEXT, UST_PROZ REAL);
+                INSERT INTO KONTONAME VALUES (150, '4000', 'Erlöse 20 %', 20);
+                CREATE TABLE TARIF (ID INTEGER, TARIFNR TEXT, NAME TEXT, NAMERECH TEXT, NAME2 TEXT, RECHTEXTTYP INTEGER, FIRMA INTEGER,
+                    RECHDRUCK TEXT, KATEGORIE TEXT, ALIQUOT TEXT, QUITTIERUNG TEXT, EINHEITHL TEXT, EINHEITNL TEXT, HAUPTZEIT REAL,
+                    NEBENZEIT REAL, SONDERZEIT REAL, VERBUNDTARIF TEXT, GRUPPENTEXT TEXT, KONTONAME INTEGER);
+                INSERT INTO TARIF (ID, TARIFNR, NAME, EINHEITHL, KONTONAME) VALUES (11, 'K1', 'Fang kehren', 'Stk', 150);
+                CREATE TABLE TARIFPREIS (TARIF TEXT, PREISKLASSE INTEGER, DATUM DATE, HAUPTBETRAG REAL, NEBENBETRAG REAL, MINDESTBETRAG REAL,
+                    ZUSATZBETRAG REAL, OBJEKTBETRAG REAL, PREIS1 REAL, PREIS2 REAL, PREIS3 REAL, PREIS4 REAL, EINZELZUSCHLAG REAL,
+                    GRUNDGESCHOSSE INTEGER, TARIFTYP INTEGER, SORTNR INTEGER, GESETZESTEXT TEXT, GESETZESZUSATZ TEXT);
+                INSERT INTO TARIFPREIS (TARIF, PREISKLASSE, DATUM, HAUPTBETRAG, NEBENBETRAG, OBJEKTBETRAG, GRUNDGESCHOSSE, TARIFTYP) VALUES
+                    ('K1', 1, '2020-01-01', 18, 2.5, 4, 2, 0), ('K1', 1, '2024-01-01', 20, 3, 5, 2, 0), ('K1', 2, '2024-01-01', 30, 4, 6, 2, 0),
+                    ('K1', 1, '2999-01-01', 99, 9, 9, 2, 0);
+                CREATE TABLE AUFTRAG (ID INTEGER, OBJEKT TEXT, JAHR INTEGER, PARTEIID INTEGER, FIRMA INTEGER, KUNDE TEXT, STATUS INTEGER,
+                    TERMINID INTEGER, ERLEDIGTID INTEGER, RECHNUNGID INTEGER, TEXT TEXT, FUSSTEXT TEXT, BEITEXT TEXT, SKONTO REAL,
+                    ERTRAGSGRUPPE INTEGER, AUFTRAGSNR TEXT, BELEGNR TEXT, TERMINTYP INTEGER, ISBRUTTO INTEGER, VONMONAT INTEGER,
+                    BISMONAT INTEGER, OBJGEBMONAT INTEGER, BEZAHLT REAL, KASSAKONTO INTEGER, LASTCHANGEID INTEGER);
+                CREATE TABLE ARBEIT (ID INTEGER, AUFTRAGID INTEGER, LFDNR INTEGER, TARIFTYP INTEGER, TARIF TEXT, KBID INTEGER, KEHRMONAT INTEGER,
+                    EXTRA TEXT, EINHEITHL TEXT, BEZEICHNUNG TEXT, DETAILTEXT TEXT, RECHNUNGSTEXT TEXT, STK REAL, GM REAL, ANZAHL REAL,
+                    HLPREIS REAL, NLPREIS REAL, EKPREIS REAL, EKNEBENPREIS REAL, ZUSCHLAG REAL, KEHRTAG TEXT, MITARBEITER TEXT,
+                    KONTONAME INTEGER, LASTCHANGEID INTEGER, ZEIT INTEGER);
+                CREATE TABLE CHANGES (ID INTEGER, TABID INTEGER, TRANSID INTEGER, STATE INTEGER, REFERENZID INTEGER, DATA TEXT);");
+        }
+
+        public void Dispose()
+        {
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(dir, true);
+        }
+
+        private object Sql(string sql)
+        {
+            using var db = new SqliteConnection("Data Source=" + dbFile);
+            db.Open();
+            using var cmd = db.CreateCommand();
+            cmd.CommandText = sql;
+            return cmd.ExecuteScalar();
+        }
+
+        // the device's controller; its data provider makes the data modules by name, as MobileDataProvider does
+        private class Controller : DbController
+        {
+            public Controller() : base(PlattformAdapterAndroid.NewInstance(), null)
+            {
+            }
+
+            protected override IDataModulProvider CreateDataProvider(ControllerBase controllerBase) => new Provider(this);
+
+            private class Provider : DataModulProviderBase
+            {
+                public Provider(DbController controller) : base(controller)
+                {
+                }
+
+                public override IDataModul CreateDataModul(string moduleName) => moduleName switch
+                {
+                    "DataPreisberechnung" => new DataPreisberechnung(Controller),
+                    "Optionen" => new DataModulOptionen(Controller),
+                    "Erschwernisse" => new DataModulErschwernis(Controller),
+                    _ => null
+                };
+            }
+        }
+
+        // Fang K1 swept twice in March, 4 floors (2 above the tariff's 2), 10 % surcharge; the object in price class 1
+        private (DbController, DataPreisberechnung) Kehrung()
+        {
+            var ctrl = new Controller();
+            var preise = (DataPreisberechnung)ctrl.DataProvider.GetDataModul("DataPreisberechnung");
+            var leistung = new RecordLeistung(3) { Tarif = "K1", Stk = 2, Gm = 4, Zuschlag = 10, Bezeichnung = "Fang Küche" };
+            leistung.ChangeKehrString("FFTFFFFFFFFF");
+            preise.Calculate(new RecordObjekt { Objekt = "1001", Kunde = "K7", Jahr = 2025, Preisklasse = 1, Firma = 1 }, new[] { leistung }, 3, false);
+            return (ctrl, preise);
+        }
+
+        private static bool Schreibe(DbController ctrl, DataPreisberechnung preise, double? bezahlt, double rabatt)
+        {
+            using var conn = ctrl.DbConnection.OpenDataConnection();
+            using var trans = conn.GetDataTransaction(false);
+            return preise.SchreibeAuftrag(trans, 77, 88, "B-12", bezahlt, rabatt) && trans.Commit();
+        }
+
+        private string Arbeiten() => (string)Sql(@"SELECT GROUP_CONCAT(BEZEICHNUNG || ' ' || printf('%.2f',
+                (HLPREIS + IFNULL(NLPREIS, 0) * IFNULL(GM, 0)) * (1 + IFNULL(ZUSCHLAG, 0) / 100.0) * STK), ', ') FROM ARBEIT WHERE AUFTRAGID=(SELECT ID FROM AUFTRAG)");
+
+        [Fact]
+        public void SchreibeAuftragWritesTheOrderWithThePricesOfTheTariff()
+        {
+            var (ctrl, preise) = Kehrung();
+
+            // (20 + 2 floors × 3) × 1.10 × 2 = 57.20 and the object fee 5.00, both with 20 % VAT
+            Assert.Equal((62.2, 74.64), (Math.Round(preise.Netto, 2), preise.Brutto));
+            Assert.Equal("Netto 62.20, Ust 12.44, Brutto 74.64", string.Join(", ", preise.Summen.Select(s => s.Bezeichnung + " " + s.Mar.ToString("0.00", CultureInfo.InvariantCulture))));
+            Assert.True(Schreibe(ctrl, preise, null, 0));
+
+            Assert.Equal("Fang Küche 57.20, Objektgebühr 5.00", Arbeiten());
+            Assert.Equal("25/3-8 B-12 77 3-3 2 153", Sql("SELECT AUFTRAGSNR || ' ' || BELEGNR || ' ' || TERMINID || ' ' || VONMONAT || '-' || BISMONAT || ' ' || ISBRUTTO || ' ' || KASSAKONTO FROM AUFTRAG"));
+            Assert.Equal(8L, Sql("SELECT AUFTRAGLFDNR FROM ANWENDER"));
+            // the order and its lines go to the office in the change log
+            Assert.Equal("86 87 87", Sql("SELECT GROUP_CONCAT(TABID, ' ') FROM (SELECT TABID FROM CHANGES WHERE TABID IN (86, 87) ORDER BY ID)"));
+        }
+
+        [Fact]
+        public void CashPaymentWithADiscountAddsARebateLine()
+        {
+            var (ctrl, preise) = Kehrung();
+
+            Assert.True(Schreibe(ctrl, preise, 70.0, 4.64));
+
+            // the rebate is the gross amount off: 74.64 - 4.64 = 70.00 paid in cash
+            Assert.Equal("Fang Küche 57.20, Objektgebühr 5.00, Rabatt -3.87", Arbeiten());
+            Assert.Equal((70.0, "3 70.0"), (preise.Brutto, Sql("SELECT ISBRUTTO || ' ' || BEZAHLT FROM AUFTRAG")));
+        }
+    }
+}
