@@ -7,7 +7,6 @@ using AlvaDor.Engine.Preisberechnung;
 using LorleVel;
 using MDPlattformAdapter;
 using MeldaVex.DBLoader;
-using Mono.Data.Sqlite;
 using QuaneNo.Records;
 using Xunit;
 
@@ -20,64 +19,31 @@ namespace AlvaDor.Tests
     public class PriceTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-price-" + Guid.NewGuid().ToString("N"))).FullName;
-        private readonly string dbFile;
+        private readonly PlattformAdapterAndroid adapter;
 
         public PriceTests()
         {
-            Android.Content.Context.DataFolder = dir;
-            var appDir = Path.Combine(dir, "files", "AppChim");
-            Directory.CreateDirectory(Path.Combine(appDir, "SDF"));
-            File.WriteAllText(Path.Combine(appDir, "Config.txt"), "PDA3\nTablet Huber");
-            dbFile = Path.Combine(appDir, "SDF", "PChim.db");
-            // the tables and rows the calculation reads: device, options, tariff K1 with its prices, the account's VAT
-            Sql(@"CREATE TABLE OPTIONS (NAME TEXT, WERT TEXT, ID INTEGER);
-                INSERT INTO OPTIONS VALUES ('DBVERSION', '22205', 1), ('DB_LAND', '1', 2), ('BEZOBJEKTGEB', 'Objektgebühr', 3);
-                CREATE TABLE ANWENDER (NAME TEXT, AKTIV TEXT, IDRANGE INTEGER, AKT_G INTEGER, TYP TEXT, JAHR INTEGER, ID INTEGER,
-                    DBVERSION TEXT, DEVICEID TEXT, KASSAKONTO INTEGER, AUFTRAGLFDNR INTEGER, NR INTEGER);
-                INSERT INTO ANWENDER VALUES ('Tablet Huber', 'J', 3, 300000000, '2', 2025, 3, '22205', 'PDA3', 153, 7, 3);
-                CREATE TABLE ERSCHWERNIS (KENNUNG TEXT, TEXT TEXT, BETRAG REAL, ZUSCHLAG REAL, ID INTEGER, LASTCHANGEID INTEGER);
-                CREATE TABLE KONTONAME (ID INTEGER, NUMMER TEXT, BEZEICHNUNG TEXT, UST_PROZ REAL);
-                INSERT INTO KONTONAME VALUES (150, '4000', 'Erlöse 20 %', 20);
-                CREATE TABLE TARIF (ID INTEGER, TARIFNR TEXT, NAME TEXT, NAMERECH TEXT, NAME2 TEXT, RECHTEXTTYP INTEGER, FIRMA INTEGER,
-                    RECHDRUCK TEXT, KATEGORIE TEXT, ALIQUOT TEXT, QUITTIERUNG TEXT, EINHEITHL TEXT, EINHEITNL TEXT, HAUPTZEIT REAL,
-                    NEBENZEIT REAL, SONDERZEIT REAL, VERBUNDTARIF TEXT, GRUPPENTEXT TEXT, KONTONAME INTEGER);
+            // the device's database from the shipped schema; the rows the calculation reads: the device's order numbers
+            // and cash account, the text of the object fee, tariff K1 with its prices, the account's VAT
+            adapter = TestDevice.Start(dir, @"
+                UPDATE ANWENDER SET NR=3, AUFTRAGLFDNR=7, KASSAKONTO=153;
+                INSERT INTO OPTIONS (ID, NAME, WERT) VALUES (3, 'BEZOBJEKTGEB', 'Objektgebühr');
+                INSERT INTO KONTONAME (ID, NUMMER, BEZEICHNUNG, UST_PROZ) VALUES (150, '4000', 'Erlöse 20 %', 20);
                 INSERT INTO TARIF (ID, TARIFNR, NAME, EINHEITHL, KONTONAME) VALUES (11, 'K1', 'Fang kehren', 'Stk', 150);
-                CREATE TABLE TARIFPREIS (TARIF TEXT, PREISKLASSE INTEGER, DATUM DATE, HAUPTBETRAG REAL, NEBENBETRAG REAL, MINDESTBETRAG REAL,
-                    ZUSATZBETRAG REAL, OBJEKTBETRAG REAL, PREIS1 REAL, PREIS2 REAL, PREIS3 REAL, PREIS4 REAL, EINZELZUSCHLAG REAL,
-                    GRUNDGESCHOSSE INTEGER, TARIFTYP INTEGER, SORTNR INTEGER, GESETZESTEXT TEXT, GESETZESZUSATZ TEXT);
-                INSERT INTO TARIFPREIS (TARIF, PREISKLASSE, DATUM, HAUPTBETRAG, NEBENBETRAG, OBJEKTBETRAG, GRUNDGESCHOSSE, TARIFTYP) VALUES
-                    ('K1', 1, '2020-01-01', 18, 2.5, 4, 2, 0), ('K1', 1, '2024-01-01', 20, 3, 5, 2, 0), ('K1', 2, '2024-01-01', 30, 4, 6, 2, 0),
-                    ('K1', 1, '2999-01-01', 99, 9, 9, 2, 0);
-                CREATE TABLE AUFTRAG (ID INTEGER, OBJEKT TEXT, JAHR INTEGER, PARTEIID INTEGER, FIRMA INTEGER, KUNDE TEXT, STATUS INTEGER,
-                    TERMINID INTEGER, ERLEDIGTID INTEGER, RECHNUNGID INTEGER, TEXT TEXT, FUSSTEXT TEXT, BEITEXT TEXT, SKONTO REAL,
-                    ERTRAGSGRUPPE INTEGER, AUFTRAGSNR TEXT, BELEGNR TEXT, TERMINTYP INTEGER, ISBRUTTO INTEGER, VONMONAT INTEGER,
-                    BISMONAT INTEGER, OBJGEBMONAT INTEGER, BEZAHLT REAL, KASSAKONTO INTEGER, LASTCHANGEID INTEGER);
-                CREATE TABLE ARBEIT (ID INTEGER, AUFTRAGID INTEGER, LFDNR INTEGER, TARIFTYP INTEGER, TARIF TEXT, KBID INTEGER, KEHRMONAT INTEGER,
-                    EXTRA TEXT, EINHEITHL TEXT, BEZEICHNUNG TEXT, DETAILTEXT TEXT, RECHNUNGSTEXT TEXT, STK REAL, GM REAL, ANZAHL REAL,
-                    HLPREIS REAL, NLPREIS REAL, EKPREIS REAL, EKNEBENPREIS REAL, ZUSCHLAG REAL, KEHRTAG TEXT, MITARBEITER TEXT,
-                    KONTONAME INTEGER, LASTCHANGEID INTEGER, ZEIT INTEGER);
-                CREATE TABLE CHANGES (ID INTEGER, TABID INTEGER, TRANSID INTEGER, STATE INTEGER, REFERENZID INTEGER, DATA TEXT);");
+                INSERT INTO TARIFPREIS (ID, TARIF, PREISKLASSE, DATUM, HAUPTBETRAG, NEBENBETRAG, OBJEKTBETRAG, GRUNDGESCHOSSE, TARIFTYP) VALUES
+                    (1, 'K1', 1, '2020-01-01', 18, 2.5, 4, 2, 0), (2, 'K1', 1, '2024-01-01', 20, 3, 5, 2, 0), (3, 'K1', 2, '2024-01-01', 30, 4, 6, 2, 0),
+                    (4, 'K1', 1, '2999-01-01', 99, 9, 9, 2, 0);");
         }
 
-        public void Dispose()
-        {
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(dir, true);
-        }
+        public void Dispose() => Directory.Delete(dir, true);
 
-        private object Sql(string sql)
-        {
-            using var db = new SqliteConnection("Data Source=" + dbFile);
-            db.Open();
-            using var cmd = db.CreateCommand();
-            cmd.CommandText = sql;
-            return cmd.ExecuteScalar();
-        }
+        private object Sql(string sql) => TestDevice.Query(dir, sql).Single();
 
-        // the device's controller; its data provider makes the data modules by name, as MobileDataProvider does
+        // the device's controller: ControllerMobile and MobileDataProvider (010) do not compile yet, so a DbController whose
+        // data provider makes the modules by the names MobileDataProvider gives them
         private class Controller : DbController
         {
-            public Controller() : base(PlattformAdapterAndroid.NewInstance(), null)
+            public Controller(IDbPlattformAdapter adapter) : base(adapter, null)
             {
             }
 
@@ -102,7 +68,7 @@ namespace AlvaDor.Tests
         // Fang K1 swept twice in March, 4 floors (2 above the tariff's 2), 10 % surcharge; the object in price class 1
         private (DbController, DataPreisberechnung) Kehrung()
         {
-            var ctrl = new Controller();
+            var ctrl = new Controller(adapter);
             var preise = (DataPreisberechnung)ctrl.DataProvider.GetDataModul("DataPreisberechnung");
             var leistung = new RecordLeistung(3) { Tarif = "K1", Stk = 2, Gm = 4, Zuschlag = 10, Bezeichnung = "Fang Küche" };
             leistung.ChangeKehrString("FFTFFFFFFFFF");
