@@ -49,7 +49,7 @@ namespace MeldaVex.DBConnection
 			// Namen, unter denen die Datenmodule die Zustände führen (Synchronized: wie gelesen)
 			NeedsInsert = Inserted, Added = Inserted, Synchronized = None,
 			// Namen, unter denen die Aufrufer die Zustände führen
-			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated
+			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated, Delete = Deleted
 		}
 
 		public static RecordBase.UpdateStates ConvertObjectToUpdateStates(object value)

@@ -110,6 +110,11 @@ namespace RalbeDor
 		Partei,
 		Fangquerschnitt,
 		Kehrbuchtext,
-		LageKtPt
+		LageKtPt,
+		// Namen, unter denen die Leistung die Zusätze führt
+		Tarif = TarifNr, TarifGm = TarifNrGm, Kehrung = Kehrstelle, Durchmesser = Fangquerschnitt, Letztekehrung = LetzteKehrung,
+		Zusatztext = Kehrbuchtext, Lage = LageKtPt,
+		// Namen, unter denen die Leistungsliste die Zusätze führt, die die Daten des Fangs brauchen
+		Fangleistung = Fangquerschnitt, RauchfangGruppe = LageKtPt, Kehrgrenze = Kehrstelle
 	}
 }
