@@ -7,5 +7,8 @@ namespace MeldaVex.DBLoader
         RecordAnwender DieserAnwender { get; }
 
         RecordList<RecordAnwender> Anwender { get; }
+
+        // Server der Synchronisation (PC), sonst Gerät
+        bool IsServer { get; }
     }
 }

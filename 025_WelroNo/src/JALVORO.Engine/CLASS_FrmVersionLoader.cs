@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using LorleVel;
 using MeldaVex.FtpService;
-using JALVORO.Engine.Records;
 
 namespace JALVORO.Engine
 {

@@ -6,7 +6,6 @@ using LorleVel;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using MeldaVex.FtpService;
-using JALVORO.Engine.Records;
 
 
 namespace JALVORO.Engine
@@ -482,7 +481,7 @@ namespace JALVORO.Engine
 
             ftpService.CloseConnection();
             isActive = false;
-            Ctrl.InvokeNotifyChange(this, 1048);
+            Ctrl.InvokeNotifyChange(1048, this);
             Sh?.InvokeStatusChanged(this, new StatusChangedEventArgs(1048, "FTP-Übertragung beendet"));
             return true;
         }

@@ -137,6 +137,12 @@ namespace LorleVel
 		#endregion Datenmodule und ViewModels
 
 		#region Meldungen
+		// lange Abläufe (Synchronisation) geben zwischen zwei Schritten den anderen Threads Zeit
+		public void DoEvents()
+		{
+			System.Threading.Thread.Yield();
+		}
+
 		public void InvokeNotifyChange(int changeId, object parameter = null)
 		{
 			OnNotifyChange?.Invoke(this, new NotifyChangeEventArgs(changeId, parameter));

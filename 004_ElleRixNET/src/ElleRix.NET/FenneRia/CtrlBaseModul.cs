@@ -1,7 +1,7 @@
 namespace LorleVel
 {
 	// Modul, das für einen Controller arbeitet
-	public class CtrlBaseModul
+	public class CtrlBaseModul : IDataModul
 	{
 		public CtrlBaseModul(ControllerBase cont)
 		{

@@ -7,14 +7,21 @@ namespace LorleVel
 		Download,
 		Upload,
 		Delete,
-        Move
+        Move,
+        // Bereitschaft des Kanals: nach Zeitplan, sofort
+        Timer,
+        RealTime,
+        // Namen, unter denen die Aufrufer die Richtungen führen
+        ReceiveOnly = Download, SendOnly = Upload
     }
 
 	public enum SucessModes
 	{
 		Completed,
 		Suspended,
-		Error
+		Error,
+        // Namen, unter denen die Aufrufer die Zustände führen
+        Okay = Completed
     }
 
 	public interface ITransferChannel : IPublisher

@@ -9,6 +9,17 @@ namespace LorleVel
 		{
 		}
 
+		public StatusChangedEventArgs(int messId)
+		{
+			MessId = messId;
+		}
+
+		public StatusChangedEventArgs(int messId, string message, string clientName, Exception exception)
+			: this(messId, message, clientName)
+		{
+			Exception = exception;
+		}
+
 		public StatusChangedEventArgs(int messId, string message, string clientName = null, string appName = null, DateTime? uhrzeit = null)
 		{
 			MessId = messId;
@@ -35,5 +46,8 @@ namespace LorleVel
 		public int CurrCnt { get; set; }
 
 		public string WorkFlowKey { get; set; }
+
+		// Ausnahme, die zur Fehlermeldung führte
+		public Exception Exception { get; set; }
 	}
 }

@@ -47,7 +47,9 @@ namespace MeldaVex.DBConnection
 			/// </summary>
 			UpdateOrInsert = 3,
 			// Namen, unter denen die Aufrufer die Zustände führen
-			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated
+			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated,
+			// Namen der Synchronisation: SyncInput schreibt den Zustand einer eingetragenen Änderung, RecordExists macht aus Insert ein Update oder Insert
+			INSERT = Inserted, UPDATE = Updated, SyncInput = Updated, RecordExists = UpdateOrInsert
 		}
 
 		public static RecordBase.UpdateStates ConvertObjectToUpdateStates(object value)

@@ -22,6 +22,8 @@ namespace RalbeDor
 		public const int ST_TRANSFER_SERVICE_FILES = 16;
 		public const int ST_TRANSFER_LOG_FILES = 17;
 		public const int ST_LOGEXCHANGE = 18;
+		// Namen, unter denen die Aufrufer die Aufgaben führen
+		public const int SYNCTASK_EXCH_LOGFILE = ST_LOGEXCHANGE;
 		public const int ST_APPLYCHANGES = 19;
 		public const int ST_ANWENDER_LAST_SYNC = 20;
 		public const int ST_PREPARE_NEW_DATABASE = 21;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using GalsaZo;
 using MeldaVex.DBLoader;
 
 namespace JALVORO.BaseClasses

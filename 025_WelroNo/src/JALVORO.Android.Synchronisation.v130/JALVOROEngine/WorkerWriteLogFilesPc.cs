@@ -241,7 +241,7 @@ namespace JALVORO.Engine.SyncWorker
 
             var tablesBlobdata = new TablesBlobdata();
             var p = tablesBlobdata.GetTableDescription("DATEN");
-            using (var conn = this.DbConn.OpenDataConnection(this.DevInfo.Config.BlobParams))
+            using (var conn = this.DbConn.OpenDataConnection(((IBeldadexConfiguration)this.DevInfo.Config).BlobParams))
             {
                 if (conn == null) return;
                 using (var trans = conn.GetDataTransaction(false))
@@ -275,7 +275,7 @@ namespace JALVORO.Engine.SyncWorker
         {
             if (!epenList.Any()) return;
 
-            using (var conn = this.DbConn.OpenDataConnection(this.DevInfo.Config.BlobParams))
+            using (var conn = this.DbConn.OpenDataConnection(((IBeldadexConfiguration)this.DevInfo.Config).BlobParams))
             {
                 if (conn == null) return;
                 using (var trans = conn.GetDataTransaction(false))

@@ -8,11 +8,11 @@ namespace JALVORO.Engine.SyncHandler
     using System.Text;
     using BraneRa;
     using LorleVel;
-    using LorleVel.MediaConnection;
     using ValreVio;
     using RalbeDor;
     using MeldaVex.DBConnection;
     using MeldaVex.DBLoader;
+    using QuaneNo.Records;
     using JALVORO.Engine.SyncWorker;
 
     public class SyncApplyChanges : SyncBase

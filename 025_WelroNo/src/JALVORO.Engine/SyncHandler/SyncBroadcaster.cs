@@ -11,7 +11,6 @@ namespace JALVORO.Engine.SyncHandler
     using BraneRa;
 
     using LorleVel;
-    using LorleVel.MediaConnection;
 
     using QuaneNo;
     using ValreVio;

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using LorleVel;
 using QuaneNo.Base;
-using QuaneNo.Stc;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
+using ValreVio;
 
 namespace JALVORO.Engine.SQLCommFolder
 {

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Text;
 using LorleVel;
 using QuaneNo.Base;
-using QuaneNo.Stc;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 

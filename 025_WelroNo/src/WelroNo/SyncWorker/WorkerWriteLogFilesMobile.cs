@@ -83,11 +83,11 @@ namespace JALVORO.Engine.SyncWorker
         /// <summary>
         ///     Schreibt das Logfile zusammen mit den Blobfiles.
         /// </summary>
-        public bool WriteMobileLogFiles(bool forNewDatabase)
+        public bool WriteMobileLogFiles(bool forNewDatabase = false)
         {
             try
             {
-                if (Ctrl.IsInDemo)
+                if (Controller.IsInDemo)
                     return false;
                 CreateBlobFiles();
                 var tc = new TablesChanges(DevInfo.Config.IsPc);

@@ -4,6 +4,7 @@ using QuaneNo.Base;
 using QuaneNo.Records;
 using QuaneNo.Records.EntityEnhanced;
 using MeldaVex.DBConnection;
+using ValreVio;
 
 namespace JALVORO.Engine.Tables
 {

@@ -14,7 +14,7 @@ namespace MeldaVex.DBConnection
         bool UpdatesPending { get; }
 
         bool Fill(TableDescription table, IRecordList list);
-        bool Fill<T>(TableDescription table, RecordList<T> list, Action<T> onLoad);
+        bool Fill<T>(TableDescription table, RecordList<T> list, Action<T> onLoad = null);
         object ExecuteScalar(string sql);
         object ExecuteScalar(TableDescription table);
         bool ExecuteCommand(SqlCommand command);

@@ -16,7 +16,7 @@ namespace MeldaVex.DBConnection
         }
 
         public short? Jahr { get; set; }
-        public short? TableId { get; set; }
+        public short TableId { get; set; }
         public string TableName { get; set; }
         public short? State { get; set; }
         public List<SqlParameterData> Valuelist { get; } = new List<SqlParameterData>();
@@ -57,11 +57,36 @@ namespace MeldaVex.DBConnection
             return ToXmlString();
         }
 
+        /// <summary>
+        /// Liest einen Datensatz aus dem XML von ToXmlString; die Werte bekommen den Typ ihres Feldes
+        /// </summary>
+        public static XmlDataRecord FromXmlString(string xml)
+        {
+            var root = XElement.Parse(xml);
+            var record = new XmlDataRecord(ParseShort(root.Attribute("JAHR")?.Value))
+            {
+                TableName = root.Attribute("TABLE")?.Value,
+                TableId = ParseShort(root.Attribute("TABID")?.Value) ?? 0,
+                State = ParseShort(root.Attribute("STATE")?.Value)
+            };
+            foreach (var field in root.Elements("FIELD"))
+            {
+                Enum.TryParse(field.Attribute("TYPE")?.Value, out System.Data.DbType type);
+                record.Valuelist.Add(new SqlParameterData(new SqlField(field.Attribute("NAME")?.Value, type, 0), field.Value, true));
+            }
+            return record;
+        }
+
+        private static short? ParseShort(string value)
+        {
+            return short.TryParse(value, out var result) ? result : (short?)null;
+        }
+
         public string ToXmlString()
         {
             var root = new XElement("RECORD",
                 new XAttribute("TABLE", TableName ?? ""),
-                new XAttribute("TABID", TableId?.ToString() ?? ""),
+                new XAttribute("TABID", TableId.ToString()),
                 new XAttribute("STATE", State?.ToString() ?? ""),
                 new XAttribute("JAHR", Jahr?.ToString() ?? ""),
                 Valuelist.Select(p => new XElement("FIELD", new XAttribute("NAME", p.Name), new XAttribute("TYPE", p.DataTyp), p.ToXmlValueString())));

@@ -9,6 +9,14 @@ namespace MeldaVex.DBLoader;
 [Serializable]
 public class RecordChange : RecordId
 {
+    // Bestätigung einer eingetragenen Änderung an den Absender (Zeile "Change:" der .acc-Datei)
+    public static class LogStatusModes
+    {
+        public const short Processed = 7;
+        public const short Not_Applicable = 8;
+        public const short Changed = 9;
+    }
+
     [NonSerialized]
     private string? errorMess;
 

@@ -15,7 +15,7 @@ namespace JALVORO.Engine.SyncHandler
 {
   public class SyncDbPrepare(ControllerBase cont) : SyncBase(cont)
   {
-    private readonly TablesChanges tableChanges = new TablesChanges(DevInfo.Config.IsPc);
+    private readonly TablesChanges tableChanges = new TablesChanges(((DbController)cont).DevInfo.Config.IsPc);
 
     protected IDbConnectionModul DbConn => this.Controller?.DbConnection;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using LorleVel;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
+using QuaneNo.Records;
 
 namespace JALVORO.Engine.Helper
 {

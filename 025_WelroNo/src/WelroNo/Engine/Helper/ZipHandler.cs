@@ -26,7 +26,7 @@ namespace JALVORO.Engine.Helper
                     {
                         ZipService.ZipToFile(filesToZip, Path.Combine(Path.Combine(deviceInfo.Config.DataPath, @"LOG"),
                             DataExchange.CreateLogfileName(deviceInfo.IsServer, anwender.Name)) + "_DB.zip",
-                            overWriteExisting: true, zipKey: UnitGlobals.GetZipKey());
+                            deleteSourceFiles: true, password: UnitGlobals.GetZipKey());
                     }
 
                     var filesToPtionalZip = logDir.GetFiles(logFileEnding).Where(p => !p.Extension.Equals(@".zip")).ToArray();
@@ -34,7 +34,7 @@ namespace JALVORO.Engine.Helper
                     {
                         ZipService.ZipToFile(filesToPtionalZip, Path.Combine(Path.Combine(deviceInfo.Config.DataPath, @"LOG"),
                             DataExchange.CreateLogfileName(deviceInfo.IsServer, anwender.Name)) + ".zip",
-                            overWriteExisting: true, zipKey: UnitGlobals.GetZipKey());
+                            deleteSourceFiles: true, password: UnitGlobals.GetZipKey());
                     }
                 }
             }

@@ -1,0 +1,10 @@
+namespace MeldaVex.Enumerations
+{
+    /// <summary>
+    /// Übertragungskanäle; der Name entspricht ITransferChannel.Name()
+    /// </summary>
+    public enum Channel
+    {
+        FTP
+    }
+}
