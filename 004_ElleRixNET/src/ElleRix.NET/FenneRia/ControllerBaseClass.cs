@@ -5,7 +5,7 @@ using LorleVel.MVC;
 namespace LorleVel
 {
 	// Basis aller Controller: hält Plattformadapter, View-Generator, Datenmodule und ViewModels und verteilt Aktionen und Änderungsmeldungen
-	public class ControllerBase
+	public partial class ControllerBase
 	{
 		#region Ereignisse
 		public delegate void NotifyChangeEventHandler(object sender, NotifyChangeEventArgs e);
@@ -137,12 +137,6 @@ namespace LorleVel
 		#endregion Datenmodule und ViewModels
 
 		#region Meldungen
-		// lange Abläufe (Synchronisation) geben zwischen zwei Schritten den anderen Threads Zeit
-		public void DoEvents()
-		{
-			System.Threading.Thread.Yield();
-		}
-
 		public void InvokeNotifyChange(int changeId, object parameter = null)
 		{
 			OnNotifyChange?.Invoke(this, new NotifyChangeEventArgs(changeId, parameter));

@@ -42,14 +42,14 @@ namespace MeldaVex.DBConnection
 			/// deleted record. Not yet realized
 			/// </summary>
 			Deleted = 4,
+			// Namen der Synchronisation: SyncInput schreibt den Zustand einer eingetragenen Änderung, RecordExists macht aus Insert ein Update oder Insert
+			INSERT = Inserted, UPDATE = Updated, SyncInput = Updated, RecordExists = UpdateOrInsert,
 			/// <summary>
 			/// Record to be updated or inserted depending on the key value
 			/// </summary>
 			UpdateOrInsert = 3,
 			// Namen, unter denen die Aufrufer die Zustände führen
-			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated,
-			// Namen der Synchronisation: SyncInput schreibt den Zustand einer eingetragenen Änderung, RecordExists macht aus Insert ein Update oder Insert
-			INSERT = Inserted, UPDATE = Updated, SyncInput = Updated, RecordExists = UpdateOrInsert
+			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated
 		}
 
 		public static RecordBase.UpdateStates ConvertObjectToUpdateStates(object value)
