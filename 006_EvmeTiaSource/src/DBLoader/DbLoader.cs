@@ -48,6 +48,8 @@ namespace MeldaVex.DBLoader
                 DbVersion = new DbInfo(version, !config.IsPc, land);
                 trans.Fill(TableFactoryApp.GetTableAnwender(config, DbVersion), Anwender);
                 DieserAnwender = Anwender.FirstOrDefault(p => string.Equals(p.Name, config.DeviceName, StringComparison.OrdinalIgnoreCase));
+                // dieses Gerät öffnet seine Datenbank mit der Anmeldung seiner Konfiguration
+                DieserAnwender?.Login.Clone(config.DbParams);
                 LoadDbSettings(trans, config);
             }
         }

@@ -11,5 +11,12 @@ namespace LorleVel
 		public bool CheckDbFile { get; set; }
 
 		public bool DatabaseInPreparation { get; set; }
+
+		public override void Clone(AccountParams source)
+		{
+			base.Clone(source);
+			if (source is DbParams db)
+				DbFile = db.DbFile;
+		}
 	}
 }
