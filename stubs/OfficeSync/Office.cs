@@ -62,28 +62,45 @@ namespace OfficeSync
             return name;
         }
 
-        /// <summary>The changes the device uploaded (zipped or not); the files are taken from the folder</summary>
+        /// <summary>Id and status of each change of the office that the device acknowledged (.acc), from the last ReceiveChanges</summary>
+        public Dictionary<int, int> Acknowledged { get; } = new Dictionary<int, int>();
+
+        /// <summary>The changes the device uploaded (zipped or not) and its acknowledgements; the files are taken from the folder</summary>
         public List<OfficeChange> ReceiveChanges(string device)
         {
             var result = new List<OfficeChange>();
+            Acknowledged.Clear();
             foreach (var file in Directory.GetFiles(logDir, "1_" + device + "_*.*").OrderBy(p => p))
             {
                 if (file.EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
                 {
                     using (var zip = ZipFile.Read(file))
-                        foreach (var entry in zip.Entries.Where(p => p.FileName.EndsWith(".xml", StringComparison.OrdinalIgnoreCase)))
+                        foreach (var entry in zip.Entries)
                             using (var stream = new MemoryStream())
                             {
                                 entry.ExtractWithPassword(stream, ZipKey);
                                 stream.Position = 0;
-                                result.AddRange(ReadLog(XDocument.Load(stream)));
+                                Read(entry.FileName, stream, result);
                             }
                 }
-                else if (file.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
-                    result.AddRange(ReadLog(XDocument.Load(file)));
+                else
+                    using (var stream = File.OpenRead(file))
+                        Read(file, stream, result);
                 File.Delete(file);
             }
             return result;
+        }
+
+        private void Read(string name, Stream stream, List<OfficeChange> changes)
+        {
+            if (name.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
+                changes.AddRange(ReadLog(XDocument.Load(stream)));
+            else if (name.EndsWith(".acc", StringComparison.OrdinalIgnoreCase))
+                foreach (var line in new StreamReader(stream).ReadToEnd().Split('\n').Select(p => p.Trim()).Where(p => p.StartsWith("Change:")))
+                {
+                    var parts = line.Substring(7).Split(';');
+                    Acknowledged[int.Parse(parts[1])] = int.Parse(parts[2]);
+                }
         }
 
         private static IEnumerable<OfficeChange> ReadLog(XDocument log)

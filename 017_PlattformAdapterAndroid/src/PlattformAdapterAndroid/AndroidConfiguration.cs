@@ -14,7 +14,7 @@ using MeldaVex.PlattformExtensions;
 
 namespace MDPlattformAdapter
 {
-    public class AndroidConfiguration : DbConfiguration, IAndroidConfiguration
+    public class AndroidConfiguration : DbConfiguration, IAndroidConfiguration, IPdfConfiguration
     {
         #region Konstanten
 
