@@ -7,10 +7,7 @@ namespace JALVORO.Engine
     public enum eTables
     {
         TableBefund = 13,
-        TableBrennstoff = 16,
-        TableErschwernis = 22,
         TableFeuerstaette = 23,
-        TableFirma = 24,
         TableMaengel = 41,
         TableNotiz = 47,
         TableObjekt = 48,
@@ -22,7 +19,6 @@ namespace JALVORO.Engine
         TableTarif = 71,
         TableTermine = 73,
         TableTerlist = 74,
-        TableAufgaben = 79,
         TableTermineArchiv = 103,
         TableTerlistArchiv = 104,
         TablePlanleistung = 202,
