@@ -1,15 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using AlvaDor.Engine.Tables;
+using JALVORO.Controller;
 using JALVORO.Engine;
 using JALVORO.Engine.SQLCommFolder;
+using MDPlattformAdapter;
 using MeldaVex.DBLoader;
+using MeldaVex.FtpService;
+using MeldaVex.GZip;
+using OfficeSync;
 using ValreVio;
 using Xunit;
 
 namespace AlvaDor.Tests
 {
-    // The sync with the office: a device built as the program builds it, the FTP server (Debian's pyftpdlib) on 127.0.0.1,
-    // the office's end replaced by stubs/OfficeSync; then the rules the sync rests on.
-    public class SyncTests
+    // The sync with the office: the device built as the program builds it (PlattformAdapterAndroid, the sync service's
+    // controller), the FTP server (Debian's pyftpdlib) on 127.0.0.1, the office's end replaced by stubs/OfficeSync.
+    [Collection("Android data folder")]
+    public class SyncTests : IDisposable
+    {
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-sync-" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly Process server;
+        private readonly Office office;
+        private readonly PlattformAdapterAndroid adapter;
+        private readonly ControllerMdService ctrl;
+        private readonly List<int> notified = new List<int>();
+
+        public SyncTests()
+        {
+            var exchange = Directory.CreateDirectory(Path.Combine(dir, "ftp", "Kehrer")).FullName;
+            office = new Office(exchange);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
+                $"-m pyftpdlib -i 127.0.0.1 -p {port} -w -d {Path.GetDirectoryName(exchange)} -u kehrer -P geheim") { RedirectStandardError = true, RedirectStandardOutput = true });
+            server.BeginErrorReadLine();
+            server.BeginOutputReadLine();
+            for (var i = 0; ; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port)) break;
+                }
+                catch (SocketException) when (i < 100)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+
+            // the device: its database with the synchronised tables of the office, its folders and ftp.xml
+            Android.Content.Context.DataFolder = dir;
+            TestDevice.Create(dir, @"
+                INSERT INTO LOG_TABLES (TABID, TABNAME, SYNCWRITE, SYNCREAD, TABOPTIONS) VALUES (47, 'NOTIZ', 3, 3, '');
+                INSERT INTO NOTIZ (ID, OBJEKT, INHALT, MOBILE) VALUES (500, '1001', 'Schlüssel beim Nachbarn', 'J'), (501, '1001', 'Hund', 'J');");
+            var app = TestDevice.AppDir(dir);
+            foreach (var folder in new[] { "LOG", "BAK", "ERR", "DAT", "INF", "PDF" })
+                Directory.CreateDirectory(Path.Combine(app, folder));
+            var xml = Path.Combine(app, "ftp.xml");
+            new JalvoroFtpService(xml, UnitLogin.GetPw(""), false).SaveToXml(
+                new FtpParams { Username = "kehrer", Password = "geheim", FtpServer = "127.0.0.1", Port = port, FtpRootDir = "Kehrer" }, xml);
+
+            adapter = PlattformAdapterAndroid.NewInstance();
+            ctrl = new ControllerMdService(adapter, null);
+            ctrl.OnNotifyChange += (sender, e) => notified.Add(e.ChangeId);
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
+            Directory.Delete(dir, true);
+        }
+
+        // "Synchronisieren" of the sync service
+        private void Sync() => Assert.True(ctrl.HandleAction(312, null));
+
+        private List<object> Query(string sql) => TestDevice.Query(dir, sql);
+
+        [Fact]
+        public void ChangeOnTheDeviceIsLoggedZippedUploadedAndAcknowledged()
+        {
+            var notiz = new ENotiz { Table = new TablesNotizen().GetTableDescription("NOTIZEN"), Objekt = "1001", Mobile = "J",
+                Inhalt = "Kamin im Dachboden " + new string('x', 6000) };
+            Assert.True(adapter.DbConn.ExecuteDbTransaction(trans =>
+            {
+                notiz.Id = adapter.DevInfo.DbLoader.GetNextId(trans);
+                return trans.PostUpdates(notiz.Table, notiz);
+            }));
+            Assert.Equal(new object[] { 1 }, Query("SELECT STATE FROM CHANGES").Select(Convert.ToInt32).Cast<object>());
+
+            Sync();
+
+            var log = Path.Combine(dir, "ftp", "Kehrer", "LOG");
+            Assert.Matches(@"^1_PDA1_\d{14}\.zip$", Path.GetFileName(Directory.GetFiles(log).Single()));
+            var up = office.ReceiveChanges("PDA1").Single();
+            Assert.Equal(("NOTIZ", 1047, 1), (up.Table, (int)up.TabId, (int)up.State));
+            Assert.Equal(notiz.Inhalt, up.Fields["INHALT"].Value);
+            Assert.Equal(notiz.Id.ToString(), up.Fields["ID"].Value);
+            // sent, waiting for the office
+            Assert.Equal(new object[] { 11 }, Query("SELECT STATE FROM CHANGES").Select(Convert.ToInt32).Cast<object>());
+
+            office.Acknowledge("PDA1", 3, new[] { up });
+            Sync();
+            Assert.Empty(Query("SELECT ID FROM CHANGES"));
+        }
+
+        [Fact]
+        public void ChangesOfTheOfficeAreAppliedAndAcknowledged()
+        {
+            var neu = new OfficeChange { Id = 9001, TabId = 47, Table = "NOTIZ", State = 1, Referenzid = 600, Jahr = 2026 }
+                .Field("ID", "Int32", "600").Field("OBJEKT", "String", "1001").Field("INHALT", "String", "Zufahrt über Hof")
+                .Field("MOBILE", "String", "J").Field("ERSTELLDATUM", "DateTime", "05.01.2026 08:30:00").Field("BUCHUNG", "String", "nur im Büro");
+            var geaendert = new OfficeChange { Id = 9002, TabId = 47, Table = "NOTIZ", State = 2, Referenzid = 501 }
+                .Field("INHALT", "String", "Hund, bissig");
+            var geloescht = new OfficeChange { Id = 9003, TabId = 47, Table = "NOTIZ", State = 4, Referenzid = 500 }
+                .Field("ID", "Int32", "500");
+            var fremd = new OfficeChange { Id = 9004, TabId = 99, Table = "RECHNUNG", State = 1, Referenzid = 1 }
+                .Field("ID", "Int32", "1");
+            office.SendChanges("PDA1", new[] { neu, geaendert, geloescht, fremd });
+
+            Sync();
+
+            Assert.Equal(new object[] { "Zufahrt über Hof" }, Query("SELECT INHALT FROM NOTIZ WHERE ID=600"));
+            Assert.Equal(new DateTime(2026, 1, 5, 8, 30, 0), Convert.ToDateTime(Query("SELECT ERSTELLDATUM FROM NOTIZ WHERE ID=600").Single()));
+            Assert.Equal(new object[] { "Hund, bissig" }, Query("SELECT INHALT FROM NOTIZ WHERE ID=501"));
+            Assert.Empty(Query("SELECT ID FROM NOTIZ WHERE ID=500"));
+
+            // the next sync sends the acknowledgements: done, and not applicable for a table the device does not have
+            Sync();
+            office.ReceiveChanges("PDA1");
+            Assert.Equal(new Dictionary<int, int> { [9001] = 7, [9002] = 7, [9003] = 7, [9004] = 8 }, office.Acknowledged);
+        }
+
+        [Fact]
+        public void NewDatabaseOfTheOfficeReachesTheSdfFolder()
+        {
+            var officeDb = Path.Combine(dir, "office");
+            TestDevice.Create(officeDb);
+            var db = Path.Combine(TestDevice.AppDir(officeDb), "SDF", "PChim.db");
+            office.SendDatabase("PDA1", db);
+
+            Sync();
+
+            var received = Directory.GetFiles(Path.Combine(TestDevice.AppDir(dir), "SDF"), "0_PDA1_*.db").Single();
+            Assert.Equal(File.ReadAllBytes(db), File.ReadAllBytes(received));
+            Assert.Contains(StdMessages.DBFILE_CHANGED, notified);
+            Assert.True(adapter.DevInfo.DbLoader.DieserAnwender.Login.DatabaseInPreparation);
+        }
+    }
+
+    // The rules the sync rests on.
+    public class SyncRuleTests
     {
         [Fact]
         public void TablesWithBlobsAndChainedTables()
