@@ -40,7 +40,7 @@ namespace MeldaVex.DBLoader
         {
             IsServer = config.IsPc;
             using (var conn = dbConn.OpenDataConnection())
-            using (var trans = conn.GetDataTransaction(true))
+            using (var trans = conn.GetDataTransaction(false))
             {
                 // Options ID=1: Datenbankversion, DB_LAND: Bundesland
                 var version = ParseNumber(trans.ExecuteScalar("SELECT Wert FROM Options WHERE ID=1"));

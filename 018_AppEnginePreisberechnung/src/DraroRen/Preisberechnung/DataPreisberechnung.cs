@@ -102,7 +102,7 @@ namespace AlvaDor.Engine.Preisberechnung
 		{
 			using (IDataConnection dc = base.DbConn.OpenDataConnection())
 			{
-				using (IDataTransaction trans = dc.GetDataTransaction(false))
+				using (IDataTransaction trans = dc.GetDataTransaction(usecount: false))
 				{
 					InternalClearListen();
 					maxKehrmonat = monat;

@@ -129,7 +129,6 @@ namespace JALVORO.Engine.SyncHandler
                                         }
                                     }
                                     this.PostAppliedChanges(anwender, trans, idVon, idTrans, changedList);
-                                    trans.Commit();
                                     
                                     this.Sh.SendProgressMsg(this, new StatusChangedEventArgs
                                     {
@@ -151,7 +150,6 @@ namespace JALVORO.Engine.SyncHandler
                                     this.ApplyGeneratorId(anwender, maxId, trans);
                                     if (this.wkApplyRecord.PrimaryKeyViolationHappened)
                                         maxId = GetMaxPrimaryKey(anwender.Idrange, maxId, trans);
-                                    trans.Commit();
                                 }
                             }
                             catch (Exception ex)

@@ -120,7 +120,6 @@ namespace JALVORO.Engine.SyncWorker
                                     xs.Serialize(fs, records);
 
                                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(20, "Schreiben des Logfiles"));
-                                trans.Commit();
                             }
                             catch (Exception x)
                             {

@@ -16,9 +16,9 @@ namespace MeldaVex.DBConnection
         public IDbConnection Connection { get; }
         public IDbConnectionModul DbConn { get; }
 
-        public IDataTransaction GetDataTransaction(bool autoCommit)
+        public IDataTransaction GetDataTransaction(bool usecount)
         {
-            return new DataTransaction(this, autoCommit);
+            return new DataTransaction(this, usecount);
         }
 
         public void Close()

@@ -14,7 +14,6 @@ namespace MeldaVex.DBConnection
         #region fields
         private static readonly Regex ParamRegex = new Regex("@[A-Za-z_][A-Za-z0-9_]*");
         private readonly DataConnection connection;
-        private readonly bool autoCommit;
         private IDbTransaction transaction;
         private readonly SqlCommandQueue queue = new SqlCommandQueue();
         private bool queuing;
@@ -22,11 +21,12 @@ namespace MeldaVex.DBConnection
         #endregion
 
         #region constructor
-        public DataTransaction(DataConnection connection, bool autoCommit)
+        public DataTransaction(DataConnection connection, bool usecount)
         {
             this.connection = connection;
-            this.autoCommit = autoCommit;
             transaction = connection.Connection.BeginTransaction();
+            if (usecount)
+                transId = DbConn.DbLoader?.GetNextId(this);
         }
         #endregion
 
@@ -311,12 +311,8 @@ namespace MeldaVex.DBConnection
 
         public void Dispose()
         {
-            if (transaction == null)
-                return;
-            if (autoCommit)
+            if (transaction != null)
                 Commit();
-            else
-                Rollback();
         }
         #endregion
     }

@@ -68,7 +68,7 @@ namespace MeldaVex.DBConnection
         public bool QuickFill(TableDescription table, IRecordList list)
         {
             using (var conn = OpenDataConnection())
-            using (var trans = conn.GetDataTransaction(true))
+            using (var trans = conn.GetDataTransaction(false))
             {
                 return trans.Fill(table, list);
             }
@@ -92,7 +92,7 @@ namespace MeldaVex.DBConnection
         public object ExecuteScalar(string sql)
         {
             using (var conn = OpenDataConnection())
-            using (var trans = conn.GetDataTransaction(true))
+            using (var trans = conn.GetDataTransaction(false))
             {
                 return trans.ExecuteScalar(sql);
             }

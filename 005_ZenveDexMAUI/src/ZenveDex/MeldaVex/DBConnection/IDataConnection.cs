@@ -11,8 +11,9 @@ namespace MeldaVex.DBConnection
         IDbConnection Connection { get; }
         IDbConnectionModul DbConn { get; }
 
-        // autoCommit: die Transaktion wird beim Dispose bestätigt, sonst zurückgerollt
-        IDataTransaction GetDataTransaction(bool autoCommit);
+        // usecount: die Transaktion zählt für die Transaktionsnummern des Geräts und nimmt ihre Nummer beim Öffnen;
+        // eine Transaktion, die nicht zurückgerollt wurde, wird beim Dispose bestätigt
+        IDataTransaction GetDataTransaction(bool usecount);
         void Close();
     }
 }
