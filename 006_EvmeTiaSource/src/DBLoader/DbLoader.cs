@@ -40,7 +40,7 @@ namespace MeldaVex.DBLoader
         {
             IsServer = config.IsPc;
             using (var conn = dbConn.OpenDataConnection())
-            using (var trans = conn.GetDataTransaction(true))
+            using (var trans = conn.GetDataTransaction(false))
             {
                 // Options ID=1: Datenbankversion, DB_LAND: Bundesland
                 var version = ParseNumber(trans.ExecuteScalar("SELECT Wert FROM Options WHERE ID=1"));
@@ -48,6 +48,8 @@ namespace MeldaVex.DBLoader
                 DbVersion = new DbInfo(version, !config.IsPc, land);
                 trans.Fill(TableFactoryApp.GetTableAnwender(config, DbVersion), Anwender);
                 DieserAnwender = Anwender.FirstOrDefault(p => string.Equals(p.Name, config.DeviceName, StringComparison.OrdinalIgnoreCase));
+                // dieses Gerät öffnet seine Datenbank mit der Anmeldung seiner Konfiguration
+                DieserAnwender?.Login.Clone(config.DbParams);
                 LoadDbSettings(trans, config);
             }
         }

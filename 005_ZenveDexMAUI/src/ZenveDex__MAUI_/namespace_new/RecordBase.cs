@@ -42,6 +42,8 @@ namespace MeldaVex.DBConnection
 			/// deleted record. Not yet realized
 			/// </summary>
 			Deleted = 4,
+			// Namen der Synchronisation: SyncInput schreibt den Zustand einer eingetragenen Änderung, RecordExists macht aus Insert ein Update oder Insert
+			INSERT = Inserted, UPDATE = Updated, SyncInput = Updated, RecordExists = UpdateOrInsert,
 			/// <summary>
 			/// Record to be updated or inserted depending on the key value
 			/// </summary>
