@@ -8,11 +8,7 @@ using AndroidX.AppCompat.App;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
 using AlvaDor.Engine;
-using AlvaDor.Views.Details;
 using AlvaDor.Views.Helper;
-using AlvaDor.Views.Objekt;
-using AlvaDor.Views.Rauchfang;
-using AlvaDor.Views.Revision;
 using BraneRa;
 using LorleVel;
 using JALVORO.Controller;
@@ -300,12 +296,12 @@ namespace AlvaDor.Views
 
         protected virtual void DoOnSettings()
         {
-            Ctrl?.DoOptions(viewId: this.GetViewId());
+            Ctrl?.DoOptions(this.GetViewId(), 0);
         }
 
         private void DoOnUeberpr(bool ueberpr)
         {
-            Ctrl?.DoNext(viewId: GetViewId(), selection: ueberpr ? 1 : 4);
+            Ctrl?.DoNext(GetViewId(), ueberpr ? 1 : 4, false);
         }
 
         protected virtual void DoOnNext()
@@ -316,18 +312,18 @@ namespace AlvaDor.Views
             }
             else
             {
-                Ctrl?.DoNext(viewId: GetViewId());
+                Ctrl?.DoNext(GetViewId(), 0, false);
             }
         }
 
         protected virtual bool DoOnAdd()
         {
-            return Ctrl != null && Ctrl.DoAdd(viewId: GetViewId());
+            return Ctrl != null && Ctrl.DoAdd(GetViewId(), 0);
         }
 
         protected virtual bool DoOnEdit()
         {
-            return Ctrl != null && Ctrl.DoEdit(viewId: GetViewId());
+            return Ctrl != null && Ctrl.DoEdit(GetViewId());
         }
 
         protected virtual void DoOnDelete()
@@ -353,7 +349,7 @@ namespace AlvaDor.Views
 
         protected virtual void DeleteConfirmed(object sender, DialogClickEventArgs dialogClickEventArgs)
         {
-            Ctrl?.DoDelete(viewId: this.GetViewId());
+            Ctrl?.DoDelete(this.GetViewId(), 0);
         }
 
         public void OnFragmentResult(int requestCode, Result resultCode, Intent data)

@@ -7,7 +7,7 @@ namespace JALVORO.Controller
     /// <summary>
     /// Controller to handle the mobile view
     /// </summary>
-    public class ControllerMobile : ControllerMobileBase
+    public partial class ControllerMobile : ControllerMobileBase
     {
         private AlvaDor.Engine.DataModul dm;
 

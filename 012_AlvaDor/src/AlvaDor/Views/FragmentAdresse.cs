@@ -20,7 +20,7 @@ namespace AlvaDor.Views
 		private bool isRechAdr;
 		private View vwView;
 
-		public static FragmentAdresse NewInstance(bool isRechAdr)
+		public static FragmentAdresse NewInstance(bool isRechAdr = false)
 		{
 			FragmentAdresse frag = new FragmentAdresse { Arguments = new Bundle() };
 			frag.Arguments.PutBoolean("IsRechAdr", isRechAdr);

@@ -7,6 +7,7 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
+        NewTask = 0x10000000,
         SingleTop = 0x20000000,
         ExcludeFromRecents = 0x00800000,
         GrantReadUriPermission = 0x00000001,

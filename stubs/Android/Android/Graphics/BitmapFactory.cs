@@ -8,7 +8,7 @@ using SixLabors.ImageSharp.Processing;
 
 namespace Android.Graphics
 {
-    public class BitmapFactory : Java.Lang.Object
+    public partial class BitmapFactory : Java.Lang.Object
     {
         public static Bitmap DecodeFile(string pathName, Options opts)
         {

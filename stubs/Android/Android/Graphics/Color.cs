@@ -6,7 +6,7 @@ using System.Globalization;
 
 namespace Android.Graphics
 {
-    public struct Color
+    public partial struct Color
     {
         // the colour names that Color.parseColor knows on Android
         static readonly Dictionary<string, uint> names = new Dictionary<string, uint>(StringComparer.OrdinalIgnoreCase)

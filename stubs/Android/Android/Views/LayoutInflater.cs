@@ -11,7 +11,7 @@ using Android.Util;
 
 namespace Android.Views
 {
-    public class LayoutInflater : Java.Lang.Object
+    public partial class LayoutInflater : Java.Lang.Object
     {
         static readonly string[] platformNamespaces = { "Android.Widget", "Android.Views" };
 

@@ -10,7 +10,7 @@ using Android.Util;
 
 namespace Android.Views
 {
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
         public const int NoId = -1;
 

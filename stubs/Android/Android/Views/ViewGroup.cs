@@ -7,7 +7,7 @@ using Android.Util;
 
 namespace Android.Views
 {
-    public abstract class ViewGroup : View
+    public abstract partial class ViewGroup : View
     {
         readonly List<View> children = new List<View>();
 

@@ -8,7 +8,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class ImageView : View
+    public partial class ImageView : View
     {
         public ImageView(Context context) : this(context, null)
         {

@@ -5,7 +5,7 @@ using System;
 
 namespace Java.Lang
 {
-    public class Object : IDisposable
+    public partial class Object : IDisposable
     {
         // the peer was let go
         internal bool Disposed { get; private set; }

@@ -11,6 +11,7 @@ namespace AlvaDor.Views {
 	using MeldaVex.PlattformExtensions;
 	using BriteDor;
 	using JALVORO.Controller;
+	using Resource = AlvaDor.Resource;
 
 	public class AdapterBase<T> : AdpBase<T> where T : ISelectable {
 		public AdapterBase(AdapterHostInfo hostInfo, IDetail<T> datamodul, bool enableEmpty = false) : base(hostInfo, datamodul, enableEmpty) {

@@ -55,7 +55,7 @@ namespace AlvaDor.Views
         {
             try
             {
-                var ctrl = ((BriteDor.IChimApplication) Activity?.Application).GetController();
+                var ctrl = ((IChimApplication) Activity?.Application).GetController();
                 ctrl.OnNotifyChange += Ctrl_OnNotifyChange;
 
                 dm = ctrl.Dm.DmObjekt;

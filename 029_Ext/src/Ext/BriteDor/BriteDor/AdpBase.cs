@@ -235,7 +235,7 @@ namespace BriteDor
             return dm;
         }
 
-        public virtual int SetSelectedPosition(int position, bool toggle)
+        public virtual int SetSelectedPosition(int position, bool toggle = false)
         {
             if (position == selectedPosition)
             {
@@ -463,7 +463,7 @@ namespace BriteDor
     /// <param name="e">Changet Changer</param>
     public delegate void SelectedChangedEventHandler(object sender, SelectedChangedEventArgs e);
 
-    public enum TypGradient { NoGradient, ToRight, ToDown };
+    public enum TypGradient { NoGradient, ToRight, ToDown, Diagonal };
 
     /// <summary>
     /// Die infos für HostAdapter wer alles zugreifen kann.

@@ -2,7 +2,7 @@
 // its background or image, with its opacity (0 to 255).
 namespace Android.Graphics.Drawables
 {
-    public abstract class Drawable : Java.Lang.Object
+    public abstract partial class Drawable : Java.Lang.Object
     {
         internal int Alpha { get; private set; } = 255;
 

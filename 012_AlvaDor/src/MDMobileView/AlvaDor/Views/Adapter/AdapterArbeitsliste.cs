@@ -5,7 +5,6 @@ namespace AlvaDor.Views {
 	using Android.Views;
 	using Android.Widget;
 	using Java.Lang;
-	using MDClassLibrary;
 	using BriteDor;
 	using System;
 	using System.Collections.Generic;
@@ -15,6 +14,7 @@ namespace AlvaDor.Views {
 	using MeldaVex.PlattformExtensions;
 
 	using JALVORO.Controller;
+	using Resource = AlvaDor.Resource;
 
 	public class AdapterArbeitsliste : AdapterBase<RecordArbeitsliste> {
 		private const int VIEW_TYPE_ERLEDIGT = 0;
