@@ -1,12 +1,13 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using LorleVel;
-using MeldaVex.DBConnection;
-using PDF.Engine.FunctionHandler;
+using MDPlattformAdapter;
+using MeldaVex.DBLoader;
+using PDF.Engine;
+using PDF.Engine.DataModuls;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
 using PDF.Parser.Parser;
@@ -18,41 +19,55 @@ using Xunit;
 
 namespace AlvaDor.Tests
 {
-    // Findings (Befunde) as the data modules make them: PdfParser fills an AcroForm PDF, FormParser a .frm form in its
-    // view, both from the template configuration befund.xml, whose field scripts the script engine runs against the
-    // form data (the data modul "ParserDataObjekt"); the write-back scripts put the edited values into the records.
+    // Findings (Befunde) as the program makes them on the device: FormularSelector picks the data module by the
+    // template's extension (DataModulPdf for an AcroForm PDF, DataModulFormular for a .frm form in its view); the parser
+    // fills the fields through the form data module ParserDataObjekt, whose record sets read the object's records from
+    // the database (the master table of the configuration befund.xml names the object), and the field scripts run in the
+    // script engine; write-back scripts put edited values into the records, which are stored in the database.
+    [Collection("Android data folder")]
     public class FormParserTests : IDisposable
     {
         private const string Config = @"<MainConfig Version='1'><TemplatePages><TemplatePage PageNr='0'><TemplateFields>
-  <TemplateField TemplateName='NAME'>
-    <Script>VALUE = [MasterRecord.Objekt]; P = ADDPROPERTY('OBJEKT', [MasterRecord.Objekt]);</Script>
-    <WritebackScript>OBJEKT.NAME = This.VALUE;</WritebackScript>
+  <TemplateField TemplateName='NAME'><Script>VALUE = [OBJEKT.SPERSON.NAME1] || ', ' || [OBJEKT.SORT.ORT];</Script></TemplateField>
+  <TemplateField TemplateName='DATUM'><Script>VALUE = DATE([FEUERSTAETTE.LETZTEPRUEFUNG]);</Script></TemplateField>
+  <TemplateField TemplateName='OK'><Script>VALUE = EQUALS([FEUERSTAETTE.BRENNSTOFFART], 'G');</Script></TemplateField>
+  <TemplateField TemplateName='NOTIZ'>
+    <Script>VALUE = [FEUERSTAETTE.NOTIZ];</Script>
+    <WritebackScript>FEUERSTAETTE.ID = [FEUERSTAETTE.ID]; FEUERSTAETTE.NOTIZ = This.VALUE;</WritebackScript>
   </TemplateField>
-  <TemplateField TemplateName='DATUM'><Script>VALUE = DATE([FEUERSTAETTE.PRUEFDATUM]);</Script></TemplateField>
-  <TemplateField TemplateName='OK'>
-    <Script>VALUE = EQUALS([FEUERSTAETTE.BRENNSTOFF], 'Gas');</Script>
-    <WritebackScript>WRITEBACK = This.VALUE; FEUERSTAETTE.GEPRUEFT = 'J';</WritebackScript>
-  </TemplateField>
-</TemplateFields></TemplatePage></TemplatePages></MainConfig>";
+  <TemplateField TemplateName='FREITEXT'><WritebackScript>OBJEKT.ID = [OBJEKT.ID]; OBJEKT.FREITEXT = This.VALUE;</WritebackScript></TemplateField>
+</TemplateFields></TemplatePage></TemplatePages>
+<ParserTables><ParserTable TableName='BEFUND' Master='true'>
+  <SqlSelect>SELECT NUMMER OBJEKT FROM OBJEKT WHERE NUMMER=@OBJEKT</SqlSelect>
+  <Parameters><Parameter Name='@OBJEKT' Script='[MasterRecord.Objekt]' /></Parameters>
+</ParserTable><ParserTable TableName='OBJEKT' /><ParserTable TableName='FEUERSTAETTE' /></ParserTables></MainConfig>";
 
         private const string Frm = @"<Formular>
   <Properties><Property Key='/CONFIGFILES' Value='befund.xml' /><Property Key='/FORMULARNAME' Value='Befund' /></Properties>
   <Tabs><Tab Name='ALLG' Label='Allgemein'>
-    <Text Name='NAME' Label='Objekt' /><Container Name='G1'><Text Name='DATUM' /></Container><CheckBox Name='OK' />
+    <Text Name='NAME' Label='Objekt' /><Container Name='G1'><Text Name='DATUM' /></Container><CheckBox Name='OK' /><Text Name='FREITEXT' />
   </Tab></Tabs>
 </Formular>";
 
-        private readonly string dir = Directory.CreateTempSubdirectory("befund").FullName;
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-befund-" + Guid.NewGuid().ToString("N"))).FullName;
         private readonly CultureInfo culture = CultureInfo.CurrentCulture;
-        private readonly Befunddaten data = new Befunddaten();
+        private readonly Controller ctrl;
+        private readonly string vorlagen;
 
         public FormParserTests()
         {
             CultureInfo.CurrentCulture = new CultureInfo("de-AT");
-            data.DeleteFolder = Directory.CreateDirectory(Path.Combine(dir, "DEL")).FullName;
-            data.Felder["FEUERSTAETTE.PRUEFDATUM"] = new DateTime(2024, 3, 15);
-            data.Felder["FEUERSTAETTE.BRENNSTOFF"] = "Gas";
-            File.WriteAllText(Path.Combine(dir, "befund.xml"), Config);
+            // object W-1234 of Huber in Graz with its gas boiler, last checked on 15 March 2024
+            ctrl = new Controller(TestDevice.Start(dir, @"
+                INSERT INTO ORT (ID, PLZ, ORT) VALUES (30, '8010', 'Graz');
+                INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (20, 'Hauptplatz', 30);
+                INSERT INTO PERSON (ID, NAME1, ADRESSE) VALUES (10, 'Huber', 20);
+                INSERT INTO OBJEKT (NUMMER, ID, BEWOHNER) VALUES ('W-1234', 5, 10);
+                INSERT INTO FEUERSTAETTE (OBJEKT, ID, BEZEICHNUNG, BRENNSTOFFART, LETZTEPRUEFUNG, NOTIZ) VALUES ('W-1234', 40, 'Therme', 'G', '2024-03-15', 'alt');"));
+            // the device's folders: the templates, and TEMP/DEL, whose files the PDF parser clears after saving
+            vorlagen = Directory.CreateDirectory(ctrl.DevInfo.Config.PdfVorlagenPath).FullName;
+            Directory.CreateDirectory(Path.Combine(ctrl.DevInfo.Config.TempPath, "DEL"));
+            File.WriteAllText(Path.Combine(vorlagen, "befund.xml"), Config);
         }
 
         public void Dispose()
@@ -61,63 +76,62 @@ namespace AlvaDor.Tests
             Directory.Delete(dir, true);
         }
 
-        [Fact]
-        public void PdfParserFillsTheAcroFormFromTheFieldScripts()
-        {
-            var befund = FillPdf();
+        private object Sql(string sql) => TestDevice.Query(dir, sql).Single();
 
-            var doc = PdfReader.Open(befund, PdfDocumentOpenMode.Import);
-            var fields = doc.AcroForm.Fields;
-            Assert.Equal(("W-1234", "15.03.2024", "/Yes"),
-                (fields["NAME"].Elements.GetString("/V"), fields["DATUM"].Elements.GetString("/V"), fields["OK"].Elements.GetName("/V")));
-            Assert.Equal("W-1234", doc.Info.Elements.GetString("/OBJEKT"));
-            Assert.Equal((3, null), (doc.Pages[0].Annotations.Count, fields["HINWEIS"]));
-        }
+        private IParserModul Modul(string template) =>
+            ((FormularSelector)ctrl.DataProvider.GetDataModul("FormularSelector")).GetParserModul(new FileInfo(Path.Combine(vorlagen, template)));
 
         [Fact]
-        public void PdfParserWritesAnEditedFindingBack()
+        public void PdfIsFilledFromTheDatabaseSavedAndAnEditedNoteIsWrittenBack()
         {
-            var befund = FillPdf();
+            WritePdfTemplate();
+            var modul = (DataModulPdf)Modul("befund.pdf");
+            // saved in the data folder's DAT under the next id, as the finding's file name
+            var befund = Path.Combine(Directory.CreateDirectory(Path.Combine(ctrl.DevInfo.Config.DataPath, "DAT")).FullName,
+                ((FormularSelector)ctrl.DataProvider.GetDataModul("FormularSelector")).GetNewFileName() + ".pdf");
+
+            var result = modul.FillDocument(new FileInfo(Path.Combine(vorlagen, "befund.pdf")), befund, new BefundParams(ctrl) { Objekt = "W-1234" }, null);
+
+            Assert.Equal(ParserSucess.Created, result.Success);
             var doc = PdfReader.Open(befund, PdfDocumentOpenMode.Modify);
-            doc.AcroForm.Fields["NAME"].Elements["/V"] = new PdfString("Neu");
-            doc.AcroForm.Fields["OK"].Elements.SetName("/V", "/Off");
+            var fields = doc.AcroForm.Fields;
+            Assert.Equal(("Huber, Graz", "15.03.2024", "/Yes", "alt"), (fields["NAME"].Elements.GetString("/V"), fields["DATUM"].Elements.GetString("/V"),
+                fields["OK"].Elements.GetName("/V"), fields["NOTIZ"].Elements.GetString("/V")));
+            Assert.Equal(("W-1234", null), (doc.Info.Elements.GetString("/OBJEKT"), fields["HINWEIS"]));
+
+            fields["NOTIZ"].Elements["/V"] = new PdfString("Abgasrohr erneuert");
             doc.Save(befund);
-
-            var result = new PdfParser(new Provider(data), dir).MoveData(new FileInfo(befund), dir, Path.Combine(dir, "LOG"), null);
-
-            Assert.Equal(ParserSucess.MovedBack, result.Success);
-            Assert.Equal("W-1234", result.MasterRec.Objekt);
-            Assert.Equal("Neu", ((Objekt)data.Saetze["OBJEKT"]).Name);
-            Assert.False(data.Saetze.ContainsKey("FEUERSTAETTE"));
-            Assert.True(data.Gespeichert);
-            Assert.True(File.Exists(Path.Combine(dir, "LOG", "4711.pdf")));
+            Assert.True(modul.MoveData(new FileInfo(befund), null));
+            Assert.Equal("Abgasrohr erneuert", Sql("SELECT NOTIZ FROM FEUERSTAETTE WHERE ID=40"));
+            // the change goes to the office in the change log
+            Assert.Equal(1L, Sql("SELECT COUNT(*) FROM CHANGES WHERE TABID=23 AND REFERENZID=40"));
         }
 
         [Fact]
-        public void FormParserFillsTheViewAndWritesBackWhenStored()
+        public void FrmIsFilledInItsViewAndStoringWritesTheObjectBack()
         {
-            File.WriteAllText(Path.Combine(dir, "befund.frm"), Frm);
+            File.WriteAllText(Path.Combine(vorlagen, "befund.frm"), Frm);
             var view = new Ansicht();
 
-            var result = new FormParser(new Provider(data), dir).Fill(new FileInfo(Path.Combine(dir, "befund.frm")), view, new RecObj { Objekt = "W-1234" }, null);
+            var result = Modul("befund.frm").FillDocument(new FileInfo(Path.Combine(vorlagen, "befund.frm")), view, new BefundParams(ctrl) { Objekt = "W-1234" }, null);
 
             Assert.Equal((ParserSucess.Created, ParserFileInfoType.FORMULAR, "Befund", true), (result.Success, result.IsFormular, result.FormularName, view.Shown));
             var controls = view.Tabs.Single().GetAllControls().ToDictionary(p => p.Name);
-            Assert.Equal(("W-1234", "15.03.2024", true), (controls["NAME"].Value, controls["DATUM"].Value, controls["OK"].Value));
+            Assert.Equal(("Huber, Graz", "15.03.2024", true), (controls["NAME"].Value, controls["DATUM"].Value, controls["OK"].Value));
 
-            controls["NAME"].Value = "Neu";
+            controls["FREITEXT"].Value = "Hund im Hof";
             Assert.True(view.Store());
-            Assert.Equal(("Neu", "J"), (((Objekt)data.Saetze["OBJEKT"]).Name, ((Feuerstaette)data.Saetze["FEUERSTAETTE"]).Geprueft));
+            Assert.Equal("Hund im Hof", Sql("SELECT FREITEXT FROM OBJEKT WHERE NUMMER='W-1234'"));
         }
 
-        // a template with the text fields NAME and DATUM, the check box OK and the field HINWEIS that is removed on
-        // filling (mapping name REMOVE), filled into DAT/4711.pdf
-        private string FillPdf()
+        // a template with the text fields NAME, DATUM and NOTIZ, the check box OK and the field HINWEIS that is removed
+        // on filling (mapping name REMOVE)
+        private void WritePdfTemplate()
         {
             var template = new PdfDocument();
             var page = template.AddPage();
             var fields = new PdfArray(template);
-            foreach (var (name, type) in new[] { ("NAME", "/Tx"), ("DATUM", "/Tx"), ("OK", "/Btn"), ("HINWEIS", "/Tx") })
+            foreach (var (name, type) in new[] { ("NAME", "/Tx"), ("DATUM", "/Tx"), ("OK", "/Btn"), ("NOTIZ", "/Tx"), ("HINWEIS", "/Tx") })
             {
                 var field = new PdfDictionary(template);
                 field.Elements.SetName("/Type", "/Annot");
@@ -136,91 +150,35 @@ namespace AlvaDor.Tests
             acroForm.Elements["/Fields"] = fields;
             template.Internals.Catalog.Elements["/AcroForm"] = acroForm;
             template.Info.Elements.SetString("/CONFIGFILES", "befund.xml");
-            template.Save(Path.Combine(dir, "befund.pdf"));
-
-            var befund = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "DAT")).FullName, "4711.pdf");
-            var result = new PdfParser(new Provider(data), dir).Fill(new FileInfo(Path.Combine(dir, "befund.pdf")), befund, new RecObj { Objekt = "W-1234" }, null);
-            Assert.Equal(ParserSucess.Created, result.Success);
-            return befund;
+            template.Save(Path.Combine(vorlagen, "befund.pdf"));
         }
 
-        private class Objekt : RecordBase
+        // the device's controller on its platform adapter; its data provider makes the form modules by the names that
+        // MobileDataProvider gives them
+        private class Controller : DbController
         {
-            public string Name { get; set; }
-        }
-
-        private class Feuerstaette : RecordBase
-        {
-            public string Geprueft { get; set; }
-        }
-
-        private class Provider : IDataModulProvider
-        {
-            private readonly Befunddaten data;
-
-            public Provider(Befunddaten data) => this.data = data;
-
-            public IDataModul UsedDataModul { get; set; }
-            public IDataModul GetDataModul(string modulName) => modulName == "ParserDataObjekt" ? data : null;
-            public IDataModul CreateDataModul(string moduleName) => throw new NotSupportedException();
-        }
-
-        // The form data of one finding: field values by TABLE.FIELD, the records written back, with the engine's
-        // data functions ([MasterRecord.X], [TABLE.FIELD], ADDPROPERTY) as the data modul gives them.
-        private class Befunddaten : IParserData
-        {
-            public readonly Dictionary<string, object> Felder = new Dictionary<string, object>();
-            public readonly Dictionary<string, IRecBase> Saetze = new Dictionary<string, IRecBase>();
-            public string DeleteFolder;
-            public bool Gespeichert;
-            private readonly FormDataPreserver preserver = new FormDataPreserver();
-            private IParser parser;
-
-            public Dictionary<string, object> Globals { get; } = new Dictionary<string, object>();
-            public Dictionary<string, object> Properties { get; } = new Dictionary<string, object>();
-            public IBefundParams MasterRec { get; set; }
-            public IRec CurrentRecord { get; set; }
-            public object ExchangeObject { get; set; }
-
-            public void AddFunctionHandler(List<IScriptFunctionHandler> handlers) => handlers.Add(new DataFunctionHandler(this));
-            public object GetFieldValue(string fieldName) => Felder.TryGetValue(fieldName, out var value) ? value : GetGlobal(fieldName);
-            public object GetGlobal(string key) => Globals.TryGetValue(key.ToUpper(), out var value) ? value : null;
-            public void AddGlobal(string key, object global) => Globals[key] = global;
-            public void AddProperty(string key, object value) => Properties[key] = value;
-            public void Prepare() => Globals.Clear();
-            public void Subscribe(IParser observer) => parser = observer;
-            public string GetDeleteFolder() => DeleteFolder;
-            public bool PostAll(ParserFileInfo destInfo, List<IRecBase> recordsToRefresh) => Gespeichert = true;
-            public void LoadPreservedValue(IParserControl currentControl) => preserver.LoadPreservedValue(MasterRec, currentControl);
-            public void PreserveData() => preserver.PreserveData(parser.GetPreservedmasterRec(), parser.Doc.DocView.Tabs);
-
-            public IRecBase GetNewRecord(ParserRecord pf, string parameter = "")
+            public Controller(IDbPlattformAdapter adapter) : base(adapter, null)
             {
-                if (!Saetze.TryGetValue(pf.Properties[0], out var rec))
-                    Saetze[pf.Properties[0]] = rec = pf.Properties[0] == "OBJEKT" ? new Objekt() : new Feuerstaette();
-                return rec;
             }
 
-            public void InsertRecord(IRecBase rec) => throw new NotSupportedException();
-            public void PrepareParams(IRecordList recList, IDataTransaction trans, ParserTable table = null) => throw new NotSupportedException();
-            public bool PostAllSeperately(ParserFileInfo destInfo) => throw new NotSupportedException();
-            public bool SetMasterTable(ParserTable table) => throw new NotSupportedException();
-            public void AddSqlTable(ParserTable pt) => throw new NotSupportedException();
-            public IList FillTable(string tableName, object[] parameter) => throw new NotSupportedException();
-            public IRec GetCloneRecord(IRec rec) => throw new NotSupportedException();
-            public int GetNewId() => throw new NotSupportedException();
-            public IRec GetNewRecord(string tableName, string parameter) => throw new NotSupportedException();
-            public object GetObject(int objectTyp, object[] param) => throw new NotSupportedException();
-            public object GetSettings(string field) => throw new NotSupportedException();
-            public object GetVarOrTable(string tableName) => throw new NotSupportedException();
-            public IList GetSqlTable(string name, string sql) => throw new NotSupportedException();
-            public IList GetTable(string tableName) => throw new NotSupportedException();
-            public IList GetTable(string tableName, FilterConditions conditions) => throw new NotSupportedException();
-            public object HandleAction(int actionid, object parameter) => throw new NotSupportedException();
-            public object RequestDefaults(IRec rec, string when) => throw new NotSupportedException();
-            public void SetLookupTable(IRec recs) => throw new NotSupportedException();
-            public void SetTable(IRec recs) => throw new NotSupportedException();
-            public void ShowMessage(string message, string caption) => throw new NotSupportedException();
+            protected override IDataModulProvider CreateDataProvider(ControllerBase controllerBase) => new Provider(this);
+
+            private class Provider : DataModulProviderBase
+            {
+                public Provider(DbController controller) : base(controller)
+                {
+                }
+
+                public override IDataModul CreateDataModul(string moduleName) => moduleName switch
+                {
+                    "FormularSelector" => new FormularSelector(Controller),
+                    "ParserDataObjekt" => new ParserDataObjekt(Controller),
+                    "FormDataPreserver" => new FormDataPreserver(),
+                    "DataModulPdf" => new DataModulPdf(Controller),
+                    "DataModulFormular" => new DataModulFormular(Controller),
+                    _ => null
+                };
+            }
         }
 
         // The form's view as the app's FrmContainer builds it: a control for each tab and field; Store() is the

@@ -5,6 +5,7 @@ using PDF.Records.EntityEnhanced;
 using ValreVio;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
+using TableFactory = QuaneNo.Base.TableFactory;
 
 namespace PDF.ViewModel
 {

@@ -24,5 +24,10 @@ namespace QuaneNo.Records
         {
             return Fields.FirstOrDefault(f => string.Equals(f.Name, paramName, StringComparison.OrdinalIgnoreCase))?.Value;
         }
+
+        public override object GetValueIC(string paramName)
+        {
+            return GetValue(paramName);
+        }
     }
 }

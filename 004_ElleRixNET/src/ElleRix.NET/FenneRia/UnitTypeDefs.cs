@@ -263,7 +263,9 @@ namespace LorleVel
             Info,
             Question,
             // Namen, unter denen die Aufrufer die Arten führen
-            Warnung = Warning, Medium = Warning, Exclamation = Warning
+            Warnung = Warning, Medium = Warning, Exclamation = Warning,
+            // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
+            Dialog = Info
         }
 
         public enum Doctype

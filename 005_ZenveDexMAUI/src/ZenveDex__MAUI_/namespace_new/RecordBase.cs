@@ -51,7 +51,9 @@ namespace MeldaVex.DBConnection
 			// Namen, unter denen die Datenmodule die Zustände führen (Synchronized: wie gelesen)
 			NeedsInsert = Inserted, Added = Inserted, Synchronized = None,
 			// Namen, unter denen die Aufrufer die Zustände führen
-			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated, Delete = Deleted
+			Unchanged = None, Insert = Inserted, Modified = Updated, NEW = Inserted, New = Inserted, Update = Updated, Changed = Updated, Delete = Deleted,
+			// Namen, unter denen Parser und Befunddatensätze die Zustände führen (FromUser: vom Benutzer geändert, FromExtern: nicht aus der Datenbank)
+			Same = None, UnChanged = None, Insertd = Inserted, FromUser = Updated, FromExtern = Inserted
 		}
 
 		public static RecordBase.UpdateStates ConvertObjectToUpdateStates(object value)

@@ -1,4 +1,5 @@
 using PDF.Engine.Interfaces;
+using PDF.Parser;
 using PDF.Parser.Interfaces;
 using PDF.Records.EntityEnhanced;
 using PDF.Records.TableEnhanced;

@@ -97,7 +97,7 @@ namespace PDF.ViewModel {
 
         protected virtual RecordList<EKesakesselhersteller> LoadKesselHersteller() {
             var list = new RecordList<EKesakesselhersteller>(DbConn, 
-                TableFactory.GetTableKesakesselhersteller(Controller.DevInfo.DbLoader.DbVersion));
+                QuaneNo.Base.TableFactory.GetTableKesakesselhersteller(Controller.DevInfo.DbLoader.DbVersion));
             list.Table.SqlOrder = "ORDER BY KURZBEZEICHNUNG";
             list.Load();
             return list;
@@ -105,7 +105,7 @@ namespace PDF.ViewModel {
 
         public RecordList<EKesafangtypen> LoadFangTypen(int? herstId) {
             fangTypen = new RecordList<EKesafangtypen>(DbConn,
-                TableFactory.GetTableKesafangtypen(Controller.DevInfo.DbLoader.DbVersion));
+                QuaneNo.Base.TableFactory.GetTableKesafangtypen(Controller.DevInfo.DbLoader.DbVersion));
             fangTypen.Table.SqlCondition = "WHERE Herstellerid=@Herstellerid";
             fangTypen.Table.GetParameterByName("@Herstellerid").Value = herstId;
             fangTypen.Table.SqlOrder = "ORDER BY BEZEICHNUNG";
@@ -396,7 +396,7 @@ namespace PDF.ViewModel {
             }
 
             if ((int?)kesaFeuer.Kategorieid > 0) {
-                var tabKate = new RecordList<EKesakategorie>(DbConn, TableFactory.GetTableKesakategorie());
+                var tabKate = new RecordList<EKesakategorie>(DbConn, QuaneNo.Base.TableFactory.GetTableKesakategorie());
                 tabKate.Table.SqlCondition = "WHERE Id=@Id";
                 tabKate.Table.GetParameterByName("@Id").Value = kesaFeuer.Kategorieid;
                 tabKate.Load();

@@ -33,6 +33,7 @@ namespace MeldaVex.DBConnection
         #region properties
         public IDataConnection Connection => connection;
         public DbErrorHandler ErrorHandler { get; } = new DbErrorHandler();
+        public Exception LastException => ErrorHandler.LastException;
         public bool WriteCommandQueue { get; private set; }
         public bool UpdatesPending { get; private set; }
         public bool IsOpen => transaction != null;
@@ -122,6 +123,9 @@ namespace MeldaVex.DBConnection
         public bool Refresh(IRecBase record)
         {
             var table = record.Table;
+            // ein Datensatz ohne Tabelle (etwa aus den Eigenschaften eines Dokuments) hat nichts nachzulesen
+            if (table == null)
+                return false;
             using (var cmd = PrepareCommand(DbConn.CreateDbCommand(table.RefreshQuery), table.RefreshQuery, table.Parameters, record))
             using (var reader = cmd.ExecuteReader())
             {

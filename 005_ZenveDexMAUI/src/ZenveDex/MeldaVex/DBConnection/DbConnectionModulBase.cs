@@ -21,6 +21,7 @@ namespace MeldaVex.DBConnection
         public IDbConfiguration Configuration { get; }
         public IDbLoader DbLoader { get; set; }
         public bool IsDbCorrupt { get; private set; }
+        public IRecordProvider RecordProvider => new RecordProvider(this);
         #endregion
 
         #region abstract

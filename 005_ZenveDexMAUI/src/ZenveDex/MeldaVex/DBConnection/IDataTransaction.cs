@@ -9,6 +9,8 @@ namespace MeldaVex.DBConnection
     {
         int TransId { get; }
         DbErrorHandler ErrorHandler { get; }
+        // der letzte Fehler der Transaktion
+        Exception LastException { get; }
         // Befehle werden gerade aus der Warteschlange geschrieben
         bool WriteCommandQueue { get; }
         bool UpdatesPending { get; }

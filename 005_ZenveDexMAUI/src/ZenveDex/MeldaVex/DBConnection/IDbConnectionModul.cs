@@ -12,6 +12,7 @@ namespace MeldaVex.DBConnection
         IDbConfiguration Configuration { get; }
         IDbLoader DbLoader { get; set; }
         bool IsDbCorrupt { get; }
+        IRecordProvider RecordProvider { get; }
 
         IDataConnection OpenDataConnection();
         IDataConnection OpenDataConnection(DbParams login);

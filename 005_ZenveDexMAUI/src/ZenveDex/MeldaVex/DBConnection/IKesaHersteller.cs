@@ -8,5 +8,6 @@ namespace MeldaVex.DBConnection
         int? Id { get; }
         int? Herstellerid { get; }
         string Kurzbezeichnung { get; }
+        string Bezeichnung { get; }
     }
 }

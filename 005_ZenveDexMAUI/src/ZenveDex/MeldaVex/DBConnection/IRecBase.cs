@@ -8,7 +8,7 @@ namespace MeldaVex.DBConnection
     /// <summary>
     /// Schnittstelle aller Datensätze der Datenbank (RecordBase)
     /// </summary>
-    public interface IRecBase
+    public interface IRecBase : IRec
     {
         RecordBase.UpdateStates UpdateState { get; set; }
         TableDescription Table { get; set; }

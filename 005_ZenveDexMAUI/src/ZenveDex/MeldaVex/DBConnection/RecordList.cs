@@ -54,10 +54,15 @@ namespace MeldaVex.DBConnection
             return trans.Fill(Table, this);
         }
 
+        // vor dem Laden dieser oder einer abhängigen Liste (recList): die Empfänger bereiten deren Tabelle vor
         public virtual void DoBeforeLoad(IRecordList recList, IDataTransaction trans)
         {
-            Clear();
-            DeletedItems.Clear();
+            if (ReferenceEquals(recList, this))
+            {
+                Clear();
+                DeletedItems.Clear();
+            }
+            OnBeforeLoad?.Invoke(this, new BeforeLoadEventArgs(recList, trans));
         }
 
         public void SetSource(IDbConnectionModul dbConn, TableDescription table)

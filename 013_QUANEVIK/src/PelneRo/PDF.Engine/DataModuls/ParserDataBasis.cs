@@ -17,6 +17,7 @@ using LorleVel;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using MeldaVex.GZip;
+using QuaneNo.Records;
 
 namespace PDF.Engine.DataModuls
 {
@@ -131,12 +132,12 @@ namespace PDF.Engine.DataModuls
 
         public void SetTable(IRec rec)
         {
-            this.ThisTable = new RecordList<IRecBase>() { rec };
+            this.ThisTable = new RecordList<IRecBase>() { (IRecBase)rec };
         }
 
         public void SetLookupTable(IRec rec)
         {
-            this.LookUp = new RecordList<IRecBase>() { rec };
+            this.LookUp = new RecordList<IRecBase>() { (IRecBase)rec };
         }
 
         public void AddGlobal(string key, object val)

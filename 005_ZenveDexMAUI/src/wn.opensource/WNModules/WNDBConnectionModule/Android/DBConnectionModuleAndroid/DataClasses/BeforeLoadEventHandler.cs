@@ -1,0 +1,4 @@
+namespace MeldaVex.DBConnection
+{
+    public delegate void BeforeLoadEventHandler(object sender, BeforeLoadEventArgs e);
+}
