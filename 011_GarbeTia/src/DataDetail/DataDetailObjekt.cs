@@ -193,7 +193,7 @@ namespace AlvaDor.Engine
             return false;
         }
 
-        public bool ContainsRelevantRecord(int? qualifier)
+        public bool ContainsRelevantRecord(int? qualifier = null)
         {
             if (this.Objekt.Count == 0)
             {

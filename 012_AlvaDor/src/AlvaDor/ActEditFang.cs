@@ -5,7 +5,7 @@ using AlvaDor.Engine;
 using System;
 using System.Collections.Generic;
 using LorleVel;
-using LorleVel.ControllerBase;
+using static LorleVel.ControllerBase;
 using ValreVio;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;

@@ -2,7 +2,7 @@ using Android.App;
 using Android.OS;
 using Android.Widget;
 using LorleVel;
-using LorleVel.ControllerBase;
+using static LorleVel.ControllerBase;
 using ValreVio;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;

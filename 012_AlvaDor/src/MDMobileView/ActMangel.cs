@@ -7,11 +7,9 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using FAB = AndroidX.AppCompat.Widget.AppCompatImageButton;
 using QuaneNo.Records;
 using JALVORO.Engine;
 using JALVORO.Controller;
-using JALVORO.Views;
 using RalbeDor;
 using ValreVio;
 

@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.Views;
 using Android.Widget;
 
-using FAB = AndroidX.AppCompat.Widget.AppCompatImageButton;
 using QuaneNo.Records;
 using ValreVio;
 using Android.OS;

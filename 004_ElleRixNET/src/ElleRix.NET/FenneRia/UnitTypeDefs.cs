@@ -295,6 +295,7 @@ namespace LorleVel
             // Namen, unter denen der Controller die Bearbeitung führt (Ansicht, in der sie abgeschlossen wird)
             KehrungAufDemBuero = Kehren, UeberpruefungAufDemBuero = Ueberpruefen, MessungAufDemBuero = Messen,
             KaminueberpruefungAufDemBuero = Mangel, AuftragFotos = Sepa, Messung2Buero = Evidenz, Ueberpruefung2Buero = Formular,
+            CHM_ZUBUCHUNG = Notiz,
             KundendatenEditierenUnerledigt = Notiz, Gasinspektion = Fotos, MGruppen = Befund
         }
 

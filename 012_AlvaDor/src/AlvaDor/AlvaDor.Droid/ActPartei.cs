@@ -4,7 +4,6 @@ using AlvaDor.Engine;
 namespace AlvaDor.Views
 {
     using Android.App;
-    using RecordExtensions;
     using LorleVel;
     using QuaneNo.Records;
 

@@ -10,8 +10,6 @@ using BriteDor;
 using LorleVel;
 using ValreVio;
 using QuaneNo.Records;
-using WNInterface;
-using WNMobileController.Ctrl;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using BraneRa;

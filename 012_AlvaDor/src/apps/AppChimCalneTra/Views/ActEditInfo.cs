@@ -4,7 +4,7 @@ using Android.OS;
 using Android.Widget;
 using BraneRa;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 using MeldaVex.PlattformExtensions;

@@ -9,7 +9,7 @@ using Android.Widget;
 using AlvaDor.Engine;
 using AlvaDor.Views.Adapter;
 using BraneRa;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using ValreVio;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;

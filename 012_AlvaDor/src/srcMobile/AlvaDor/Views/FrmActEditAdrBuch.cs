@@ -3,7 +3,7 @@ using Android.App;
 using Android.OS;
 using Android.Widget;
 using PDF.ViewModel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using ValreVio;
 using MeldaVex.PlattformExtensions;
 

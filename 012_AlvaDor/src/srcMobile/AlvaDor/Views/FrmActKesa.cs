@@ -9,7 +9,7 @@ using Android.Widget;
 using BraneRa;
 using PDF.ViewModel;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.DBConnection;
 
 namespace AlvaDor.Views;

@@ -11,7 +11,7 @@ using PDF.ViewModel;
 using System;
 using BraneRa;
 using ValreVio;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.DBConnection;
 
 namespace AlvaDor.Views

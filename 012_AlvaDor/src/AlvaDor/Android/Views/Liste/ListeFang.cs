@@ -3,7 +3,7 @@ using BriteDor;
 using PDF.Engine;
 using System.Collections.Generic;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
 using QuaneNo.Records.Anlage;
 using MeldaVex.DBConnection;

@@ -8,7 +8,7 @@ using BriteDor;
 using PDF.Engine;
 using System.Collections.Generic;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo;
 using QuaneNo.Records.Anlage.EntityEnhanced;
 using MeldaVex.DBConnection;

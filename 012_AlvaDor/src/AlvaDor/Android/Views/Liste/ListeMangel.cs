@@ -2,7 +2,7 @@ using AlvaDor.Views.Helper;
 using BriteDor;
 using PDF.Engine;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 
