@@ -1,14 +1,10 @@
 using Android.Content;
-using Android.Opengl;
 using Android.Provider;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
 using AlvaDor.Views;
-using MDAndroidExtensions;
-using PritaNex;
-using MDShared.LogManager;
 using BriteDor;
 using ValreVio;
 using QuaneNo.Records;

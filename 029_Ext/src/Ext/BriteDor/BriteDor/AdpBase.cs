@@ -463,7 +463,9 @@ namespace BriteDor
     /// <param name="e">Changet Changer</param>
     public delegate void SelectedChangedEventHandler(object sender, SelectedChangedEventArgs e);
 
-    public enum TypGradient { NoGradient, ToRight, ToDown, Diagonal };
+    public enum TypGradient { NoGradient, ToRight, ToDown, Diagonal,
+        // Namen, unter denen die Adapter der Objektansichten die Verläufe führen
+        TopDown = ToDown, gradientBottom = ToDown };
 
     /// <summary>
     /// Die infos für HostAdapter wer alles zugreifen kann.
