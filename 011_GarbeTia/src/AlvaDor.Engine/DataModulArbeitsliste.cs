@@ -40,7 +40,7 @@ namespace AlvaDor.Engine
         #endregion
 
         #region Eigenschaften
-        private IRecordSettings Settings => ((IAndroidConfiguration)DevInfo.Config).AndroidSettings;
+        private IRecordSettings Settings => DevInfo.Config.AndroidSettings;
 
         public DataDetailSms DataSms => dataSms ?? (dataSms = new DataDetailSms(Controller));
 
