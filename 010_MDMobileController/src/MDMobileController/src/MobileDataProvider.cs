@@ -25,7 +25,7 @@ namespace JALVORO.Controller
                 case "DataParserVorlagen":
                     return new AlvaDor.Engine.DataParserVorlagen(base.Controller);
                 case "DataModulMessungen":
-                    return new PDF.Engine.DataModuls.DataModulMessungen(base.Controller);
+                    return ((AlvaDor.Engine.DataModul)GetDataModul("DataModul")).DmObjekt.DtAnlage;
                 case "DataFrmLauncher":
                     return new AlvaDor.Engine.DataFrmLauncher(this.Controller);
                 case "FormDataPreserver":
