@@ -68,6 +68,12 @@ namespace AlvaDor {
 			
 			// aapt resource value: 0x7f0b0013
 			public const int tab_view = 2131427347;
+			
+			// aapt resource value: 0x7f0b0014
+			public const int ActKehrung = 2131427348;
+			
+			// aapt resource value: 0x7f0b0015
+			public const int ActObjektDetails = 2131427349;
 		}
 		
 		public partial class Color {

@@ -5,8 +5,7 @@ using Android.Views;
 using Android.Widget;
 
 using FAB = AndroidX.AppCompat.Widget.AppCompatImageButton;
-using JALVORO.Interfaces;
-using LorleVel.ControllerBase;
+using static LorleVel.ControllerBase;
 
 namespace AlvaDor.Views
 {

@@ -1,0 +1,22 @@
+using Android.App;
+using LorleVel;
+
+namespace AlvaDor.Views
+{
+    /// <summary>
+    /// Die Kehrung eines Objekts der Arbeitsliste: oben das Objekt (FragmentObjektDetails)
+    /// </summary>
+    [Activity(Label = "Kehrung", Icon = "@drawable/icon")]
+    public class ActKehrung : ActivityBase
+    {
+        public override int GetViewId()
+        {
+            return UnitTypeDefs.VIEW_KEHRUNG;
+        }
+
+        protected override void LoadContentView()
+        {
+            SetContentView(Resource.Layout.ActKehrung);
+        }
+    }
+}
