@@ -7,9 +7,6 @@ namespace AlvaDor
 	{
 		public partial class Layout
 		{
-			// aapt resource value: 0x7f0b2000
-			public const int ActObjektDetails = 2131435520;
-
 			// aapt resource value: 0x7f0b2001
 			public const int FragObjektHeader = 2131435521;
 
