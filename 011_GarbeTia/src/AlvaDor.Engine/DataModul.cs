@@ -239,7 +239,7 @@ namespace AlvaDor.Engine
 
 
         public void AddListenAuswahl(UnitTypeDefs.ListenTyp typ, string mitarb, object von, object bis, short monat,
-            short jahr, bool leerObjekte)
+            short jahr, bool leerObjekte = false)
         {
             ListenParameter listenAuswahl;
             if (string.IsNullOrEmpty(mitarb))

@@ -7,7 +7,6 @@ using Android.Widget;
 using AlvaDor.Engine;
 using JALVORO.Controller;
 using JALVORO.Engine;
-using JALVORO.Views;
 using QuaneNo.Records;
 using LorleVel;
 using MeldaVex.DBLoader;

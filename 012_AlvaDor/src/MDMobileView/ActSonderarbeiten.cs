@@ -7,7 +7,6 @@ using Android.Widget;
 using FAB = AndroidX.AppCompat.Widget.AppCompatImageButton;
 using JALVORO.Engine;
 using JALVORO.Controller;
-using JALVORO.Views;
 
 namespace AlvaDor.Views
 {

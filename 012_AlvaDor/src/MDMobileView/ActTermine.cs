@@ -10,11 +10,10 @@ using FAB = AndroidX.AppCompat.Widget.AppCompatImageButton;
 using AlvaDor.Engine;
 using JALVORO.Engine;
 using JALVORO.Controller;
-using JALVORO.Views;
 using QuaneNo.Records;
 using LorleVel;
 
-using LorleVel.ControllerBase;
+using static LorleVel.ControllerBase;
 
 namespace AlvaDor.Views
 {

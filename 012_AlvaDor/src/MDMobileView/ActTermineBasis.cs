@@ -11,14 +11,12 @@ using FAB = AndroidX.AppCompat.Widget.AppCompatImageButton;
 using AlvaDor.Views.Helper;
 using JALVORO.Engine;
 using JALVORO.Controller;
-using JALVORO.Views;
 using QuaneNo.Records;
 using MeldaVex.DBLoader;
 using MeldaVex.DBConnection;
 using BraneRa;
-using MeldaVex.Parser.ScriptParser;
 using LorleVel;
-using LorleVel.ControllerBase;
+using static LorleVel.ControllerBase;
 
 namespace AlvaDor.Views
 {

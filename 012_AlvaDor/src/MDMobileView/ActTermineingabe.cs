@@ -7,7 +7,7 @@ using Android.Views;
 using Android.Widget;
 
 using LorleVel;
-using LorleVel.ControllerBase;
+using static LorleVel.ControllerBase;
 using RalbeDor;
 using MeldaVex.DBLoader;
 using JALVORO.Controller;

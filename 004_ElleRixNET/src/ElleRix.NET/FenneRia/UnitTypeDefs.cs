@@ -344,7 +344,8 @@ namespace LorleVel
             Zeit = Termin, Rueckstaende = Termin, Resttag = Tagesarbeit, Ausserhalb = Tagesarbeit, Objekte = ObjektNr,
             FacilityPool = Objektpool, PoolObjekte = Objektpool, MGruppen = Objektpool, LT_Pool = Objektpool, Nullverbrauch = Strasse,
             Auswahl = Objektauswahl, Kante = Objektauswahl, Suchen = Suche, ResteWY = Reste, Rueckstandsliste = Reste,
-            AktivWY = Erledigt, Erledigte = Erledigt
+            AktivWY = Erledigt, Erledigte = Erledigt,
+            AuswahlRoute = Route, AuswahlStrasse = Strasse
         }
 
         public enum ObjektStatus

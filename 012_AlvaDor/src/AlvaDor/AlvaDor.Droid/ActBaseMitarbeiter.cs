@@ -5,7 +5,6 @@ using AlvaDor;
 using AlvaDor.Engine;
 using AlvaDor.Views;
 using BraneRa;
-using MDEntityBase;
 using BriteDor;
 using LorleVel;
 

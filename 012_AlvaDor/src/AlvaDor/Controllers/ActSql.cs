@@ -4,8 +4,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AlvaDor.Engine;
-using AppChim.Helpers;
-using AppChim.Obj;
 using BriteDor;
 using LorleVel;
 using MeldaVex.DBConnection;

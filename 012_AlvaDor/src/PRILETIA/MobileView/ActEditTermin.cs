@@ -8,24 +8,15 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 using AlvaDor.Engine;
-using AppChim.Render;
-using PRILETIA.MobileView;
 using LorleVel;
-using LorleVel.EventArguments;
-using LorleVel.MenuEntries.ViewEntry;
-using LorleVel.UnitTypeDefs;
-using JALVORO.Base;
+using static LorleVel.UnitTypeDefs;
 using ValreVio;
 using QuaneNo.Records;
 using QuaneNo.Records.Anlage.EntityEnhanced;
-using WNMobileCtrl;
-using MeldaVex.BookingLib;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using JALVORO.Engine;
 using BraneRa;
-using MDAndroidExtensions;
-using GarbeTia.MobileController;
 using BriteDor;
 
 namespace AlvaDor.Views

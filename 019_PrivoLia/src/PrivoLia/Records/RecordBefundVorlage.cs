@@ -7,7 +7,7 @@ namespace QuaneNo.Records
    /// <summary>
    /// Installierte Befundvorlage (PDF- oder FRM-Formular) mit den Angaben aus ihrer Formularliste
    /// </summary>
-   public class RecordBefundVorlage : RecordBefund
+   public class RecordBefundVorlage : RecordBefund, MeldaVex.DBConnection.IRecKennung, LorleVel.ISelectable
    {
       public RecordBefundVorlage(int id, FileInfo file, string printer, Dictionary<string, string> filters, bool preview, bool onlyPrint, string version)
       {
@@ -34,5 +34,12 @@ namespace QuaneNo.Records
       public bool OnlyPrint { get; }
 
       public bool IsFrm => ".FRM".Equals(File.Extension.ToUpper());
+
+      // Auswahl im Formular-Adapter (AdapterPdfForm): Art als Kennung, Name als Langtext
+      public int RecId() => Id ?? -1;
+      public string Kurz() => Art;
+      public string Lang() => Name;
+      public object GetKey() => Id;
+      public object GetName() => Name;
    }
 }

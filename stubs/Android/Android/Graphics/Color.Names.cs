@@ -12,6 +12,6 @@ namespace Android.Graphics
 
         public static Color SaddleBrown => new Color(unchecked((int)0xFF8B4513));
 
-        public static explicit operator int(Color color) => color.ToArgb();
+        public static implicit operator int(Color color) => color.ToArgb();
     }
 }

@@ -5,7 +5,7 @@ using Android.Util;
 
 namespace Android.Widget
 {
-    public class Spinner : AdapterView<ISpinnerAdapter>
+    public partial class Spinner : AdapterView<ISpinnerAdapter>
     {
         public Spinner(Context context) : this(context, null)
         {

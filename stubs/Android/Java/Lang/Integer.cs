@@ -2,7 +2,7 @@
 // makes one where the app hands an int to the platform (a view's tag).
 namespace Java.Lang
 {
-    public sealed class Integer : Object
+    public sealed partial class Integer : Object
     {
         readonly int value;
 

@@ -2,8 +2,6 @@ using System;
 using Android.App;
 using Android.OS;
 using Android.Widget;
-using AndroidX.Core.View;
-using AlvaDor.Singleton;
 using LorleVel;
 using QuaneNo;
 using MeldaVex.PlattformExtensions;

@@ -12,6 +12,7 @@ using BriteDor;
 using BraneRa;
 using ValreVio;
 using QuaneNo.Records;
+using QuaneNo.Base;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using MeldaVex.PlattformExtensions;

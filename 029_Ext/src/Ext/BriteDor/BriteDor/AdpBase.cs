@@ -463,7 +463,9 @@ namespace BriteDor
     /// <param name="e">Changet Changer</param>
     public delegate void SelectedChangedEventHandler(object sender, SelectedChangedEventArgs e);
 
-    public enum TypGradient { NoGradient, ToRight, ToDown, Diagonal };
+    public enum TypGradient { NoGradient, ToRight, ToDown, Diagonal,
+        // Namen, unter denen FormatHelper die Verläufe führt
+        None = NoGradient, Vertikal = ToDown };
 
     /// <summary>
     /// Die infos für HostAdapter wer alles zugreifen kann.

@@ -3,6 +3,7 @@ using Android.Views;
 using Android.Widget;
 using BriteDor;
 using ValreVio;
+using QuaneNo.Base;
 
 namespace AlvaDor.Views.Adapter
 {

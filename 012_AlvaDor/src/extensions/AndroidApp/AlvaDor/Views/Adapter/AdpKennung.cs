@@ -21,7 +21,7 @@ namespace AlvaDor.Views {
     /// Einfaches Datenhaltungsobjekt, besitzt eine Vereinbarung welcher Teil die Kennung
     /// und welcher den "Langtext" liefert.
     /// </summary>
-    public class AdpKennungBase<T> : AdapterBase<T> where T : IRecKennung {
+    public class AdpKennungBase<T> : AdapterBase<T> where T : IRecKennung, LorleVel.ISelectable {
 
         /// <summary>
         /// Kennung wird bei Auswahl angezeigt
