@@ -464,8 +464,8 @@ namespace BriteDor
     public delegate void SelectedChangedEventHandler(object sender, SelectedChangedEventArgs e);
 
     public enum TypGradient { NoGradient, ToRight, ToDown, Diagonal,
-        // Namen, unter denen die Adapter der Objektansichten die Verläufe führen
-        TopDown = ToDown, gradientBottom = ToDown };
+        // Namen, unter denen FormatHelper und die Adapter der Objektansichten die Verläufe führen
+        None = NoGradient, Vertikal = ToDown, TopDown = ToDown, gradientBottom = ToDown };
 
     /// <summary>
     /// Die infos für HostAdapter wer alles zugreifen kann.
