@@ -42,6 +42,15 @@ namespace AlvaDor
 
 			// aapt resource value: 0x7f0b200c
 			public const int AdpFangSelected = 2131435532;
+
+			// aapt resource value: 0x7f0b200d
+			public const int ActEditFang = 2131435533;
+
+			// aapt resource value: 0x7f0b200e
+			public const int ActTelefon = 2131435534;
+
+			// aapt resource value: 0x7f0b200f
+			public const int ActEditMangel = 2131435535;
 		}
 
 		public partial class Drawable

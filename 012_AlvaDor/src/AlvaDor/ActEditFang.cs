@@ -9,6 +9,7 @@ using static LorleVel.ControllerBase;
 using ValreVio;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
+using BriteDor;
 using MeldaVex.DBLoader;
 using JALVORO.Controller;
 using static LorleVel.UnitTypeDefs;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using QuaneNo.Records;
 
 namespace LorleVel
 {
@@ -26,6 +28,25 @@ namespace LorleVel
 				return "";
 			string val = value.Value.ToString("0000");
 			return val.Substring(0, 2) + ":" + val.Substring(2, 2);
+		}
+
+		// wählbare Nummer (nur Ziffern, "+" als "00"); leer, wenn keine Ziffern
+		public static string ToPhoneNumber(this string value)
+		{
+			return RecPerson.ToTel(null, value) ?? "";
+		}
+
+		// die angegebenen Telefonnummern der Person (Tel1 bis Tel3, mit ihrer Vorwahl)
+		public static List<RecordTelNr> GetTelList(this RecPerson person)
+		{
+			var list = new List<RecordTelNr>();
+			string[] nummern = { person.Tel1, person.Tel2, person.Tel3 };
+			for (int i = 0; i < nummern.Length; i++)
+			{
+				if (!string.IsNullOrWhiteSpace(nummern[i]))
+					list.Add(new RecordTelNr { Telefon = nummern[i], Vorwahl = person.Vorwahl, Name = "Telefon " + (i + 1), Art = "TEL" + (i + 1) });
+			}
+			return list;
 		}
 	}
 }

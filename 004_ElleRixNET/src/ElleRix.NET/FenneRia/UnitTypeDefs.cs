@@ -264,6 +264,7 @@ namespace LorleVel
             Question,
             // Namen, unter denen die Aufrufer die Arten führen
             Warnung = Warning, Medium = Warning, Exclamation = Warning,
+            MESSAGE_ERROR = Error,
             // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
             Dialog = Info
         }

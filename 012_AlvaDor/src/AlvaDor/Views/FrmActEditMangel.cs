@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using WNBase;
 using PDF.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -20,17 +19,13 @@ using MeldaVex.PlattformExtensions;
 using BraneRa;
 using ValreVio;
 using JALVORO.Controller;
-using MDEntityBase.Base;
 using Object = Java.Lang.Object;
 using PDF.Records.EntityEnhanced;
-using QuaneNo.Records.Anlage.Detail;
 
 namespace AlvaDor.Views
 {
-    using WNBase;
     using QuaneNo.Records;
     using PDF.Records;
-    using LorleVel.FormEditExtensions;
 
     [Activity(Label = "Mangel bearbeiten", Icon = "@drawable/icon")]
     public class FrmActEditMangel : ActEditBase

@@ -1,11 +1,9 @@
 using Android.App;
 using Android.Content.Res;
 using AndroidX.Fragment.App;
-using WNBase;
 using PDF.ViewModel;
 using LorleVel;
 using BraneRa;
-using PDF.Record.Konstanten;
 using MeldaVex.DBLoader;
 using MeldaVex.PlattformExtensions;
 using static ValreVio.EMangel;
@@ -16,7 +14,6 @@ using AlvaDor.Views.Helper;
 
 namespace AlvaDor.Views
 {
-    using WNBase;
     using PDF.Records;
     using QuaneNo;
     using ValreVio;

@@ -3,7 +3,6 @@ using System.Linq;
 using Android.App;
 using Android.OS;
 using Android.Text;
-using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 using AlvaDor.Engine;
