@@ -9,7 +9,7 @@ namespace QuaneNo.Records
     /// <summary>
     /// Datensatz einer beliebigen Abfrage: jedes gelesene Feld mit Namen und Wert
     /// </summary>
-    public class RecordFields : RecordBase
+    public class RecordFields : RecordBase, LorleVel.ISelectable
     {
         public List<DataField> Fields { get; } = new List<DataField>();
 
@@ -29,5 +29,10 @@ namespace QuaneNo.Records
         {
             return GetValue(paramName);
         }
+
+        // Auswahl einer Zeile (ActSql): das erste Feld als Schlüssel, die Werte der Felder als Name
+        public object GetKey() => Fields.FirstOrDefault()?.Value;
+
+        public object GetName() => string.Join(" ", Fields.Select(f => f.Value));
     }
 }

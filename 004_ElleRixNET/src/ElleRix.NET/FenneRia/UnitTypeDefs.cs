@@ -265,7 +265,9 @@ namespace LorleVel
             // Namen, unter denen die Aufrufer die Arten führen
             Warnung = Warning, Medium = Warning, Exclamation = Warning,
             // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
-            Dialog = Info
+            Dialog = Info,
+            // eine Fehlermeldung, die der Benutzer bestätigt (ActTermineingabe)
+            MeldungModal = Error
         }
 
         public enum Doctype

@@ -6,37 +6,23 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
-using Android.Text.Method;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
-using AndroidX.Core.Widget;
 using BriteDor;
 using System;
 using LorleVel;
-using LorleVel.ErrorManagement;
-using LorleVel.GlobalFunctions;
 using QuaneNo;
 using ValreVio;
-using WNEntity.Interfaces;
-using WNEntity.Manager;
 using QuaneNo.Records;
-using QuaneNo.Records.Base;
 using MeldaVex;
-using MeldaVex.DataContext;
-using MeldaVex.DBBase;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using MeldaVex.DBView;
 using MeldaVex.PlattformExtensions;
-using WNView.ViewHelper;
 
-using AppVellefen.Logic;
-using AppVellefen.Views;
-using AppVellefen.Views.Base;
 
-namespace AppVellefen.Views
+namespace AlvaDor.Views
 {
     public class AdapterFields : AdapterBase<RecordFields>
     {

@@ -5,7 +5,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class ProgressBar : View
+    public partial class ProgressBar : View
     {
         public ProgressBar(Context context) : this(context, null)
         {

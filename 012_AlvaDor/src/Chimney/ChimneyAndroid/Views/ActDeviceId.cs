@@ -132,13 +132,13 @@ namespace AlvaDor.Views
 				FindViewById<ImageView>(Resource.Id.imgStatus3).SetImageResource(Resource.Drawable.OK);
 				tvHelp.Text = TX_HELP6;
 				Finish();
-				Ctrl.DoNext(GetViewId(), 0);
+				Ctrl.DoNext(GetViewId(), 0, false);
 			}
 			else if (e.ChangeId == 1002)
 			{
 				tvHelp.Append("Datenbank erfolgreich installiert\n");
 				Finish();
-				Ctrl.DoNext(GetViewId(), 0);
+				Ctrl.DoNext(GetViewId(), 0, false);
 			}
 		}
 

@@ -166,6 +166,8 @@ namespace AlvaDor.Engine
         public enum Erledigungsfarbe
         {
             Rot = 0, Gelb = 1, Gruen = 2, Blau = 3,
+            // blau: das Fällige (ActStatistik)
+            Faellig = Blau
         }
         #endregion
     }
