@@ -76,7 +76,9 @@ namespace RalbeDor
 		Kehrbuch,
 		Adresse,
 		Name,
-		None
+		None,
+		// Namen, unter denen ActOptionen die Sortierungen führt (nach Datum: ohne weitere Sortierung)
+		Datum = None, AdresseUndObjekt = Adresse
 	}
 
 	public enum EnumSortObjekt
