@@ -266,7 +266,9 @@ namespace LorleVel
             Warnung = Warning, Medium = Warning, Exclamation = Warning,
             MESSAGE_ERROR = Error,
             // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
-            Dialog = Info
+            Dialog = Info,
+            // eine Fehlermeldung, die der Benutzer bestätigt (ActTermineingabe)
+            MeldungModal = Error
         }
 
         public enum Doctype
