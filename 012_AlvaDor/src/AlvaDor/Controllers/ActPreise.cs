@@ -2,7 +2,7 @@ using Android.App;
 using Android.OS;
 using Android.Widget;
 using LorleVel;
-using LorleVel.ControllerBase;
+using static LorleVel.ControllerBase;
 namespace AlvaDor.Views
 {
     [Activity(Label = "Preise", Icon = "@drawable/icon")]

@@ -8,7 +8,7 @@ using PDF.Engine;
 using PDF.Parser.Interfaces;
 using PDF.Records.EntityEnhanced;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;

@@ -2,10 +2,7 @@ using Android.App;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using AppChim.Dialogs;
-using PRILETIA.MobileView;
 using LorleVel;
-using LorleVel.EventArguments;
 
 namespace AlvaDor.Views
 {

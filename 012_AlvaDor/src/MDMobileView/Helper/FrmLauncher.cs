@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;
 using JALVORO.Controller;

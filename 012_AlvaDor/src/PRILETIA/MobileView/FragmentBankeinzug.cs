@@ -8,10 +8,8 @@ using Android.Widget;
 using AlvaDor.Engine;
 using JALVORO.Engine;
 using LorleVel;
-using LorleVel.EventArguments;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
-using JALVORO.Base;
 using Resource = PRILETIA.MobileView.Resource;
 
 namespace AlvaDor.Views

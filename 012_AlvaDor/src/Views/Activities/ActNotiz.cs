@@ -2,7 +2,6 @@
 
 using Android.App;
 using AlvaDor.Engine;
-using AlvaDor.Views.Activities;
 using LorleVel;
 using ValreVio;
 using QuaneNo.Records;

@@ -17,7 +17,7 @@ using PDF.Parser.Interfaces;
 using MeldaVex.DBLoader;
 using MeldaVex.GZip;
 using MeldaVex.PlattformExtensions;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using BriteDor;
 using SignaturePad;
 using JALVORO.Engine;

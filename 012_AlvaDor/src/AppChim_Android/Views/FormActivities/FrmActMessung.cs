@@ -7,13 +7,9 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
-using AppChim.DataHelper;
-using AppChim.Messgeraete;
-using AppChim.Modul;
 using BraneRa;
 using PDF.Engine.DataModuls;
-using PDF.Parser.Module;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records.Anlage.MessungHandler;
 
 namespace AlvaDor.Views.Formular

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using Android.App;
 using AndroidX.Core.Widget;
-using AppChim.Modul;
-using Parser.Interfaces;
+using PDF.Parser.Interfaces;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 
 namespace AlvaDor.Views.Formular
 {

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Android.Content;
-using AppChim.Modul;
 using AlvaDor.Views.ParserControls;
-using AlvaDor.Views.ParserControls.Interfaces;
 using BraneRa;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
-using PDF.Parser.Module;
-using PDF.Parser.Parsers;
 
 namespace AlvaDor.Views.Formular
 {

@@ -1,7 +1,6 @@
 using Android.App;
 using BraneRa;
 using PDF.Engine;
-using PDF.Parser.Module;
 using LorleVel;
 
 namespace AlvaDor.Views.Formular

@@ -11,8 +11,6 @@ using PDF.Engine;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using ValreVio;
-using WNInterface;
-using WNMobileController.Ctrl;
 using System.Collections.Generic;
 using AlvaDor.Engine;
 using AlvaDor.Views.Helper;

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using AlvaDor.Views.Adapter;
-using AlvaDor.Views.Activities.Emission;
 using ValreVio;
 using QuaneNo.Records.Anlage.CalcHandler;
 using QuaneNo.Records.Anlage.EntityEnhanced;

@@ -3,11 +3,10 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using FSPackage;
 using BriteDor;
 using PDF.Engine;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
 
 namespace AlvaDor.Views

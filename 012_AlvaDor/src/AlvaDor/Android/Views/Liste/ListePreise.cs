@@ -4,10 +4,9 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using FSPackage;
 using BriteDor;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
 using MeldaVex.DBLoader;
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.OS;
 using Android.Widget;
-using AlvaDor.Singleton;
 using AlvaDor.Views;
 using AlvaDor.Views.CustomerOrientatedViews;
 using AlvaDor.Views.Formular;
