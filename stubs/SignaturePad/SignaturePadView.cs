@@ -43,6 +43,9 @@ namespace SignaturePad
             return true;
         }
 
+        // takes away all strokes
+        public void Clear() => strokes.Clear();
+
         // the strokes scaled by scale; cropped to their bounds when shouldCrop, else the view's size
         public Bitmap GetImage(float scale, bool shouldCrop)
         {

@@ -10,7 +10,7 @@ namespace MeldaVex.PlattformExtensions;
 public static class MdAndroidHelper
 {
     
-    public static MemoryStream CompressBitmap(Bitmap bitmap)
+    public static MemoryStream CompressBitmap(this Bitmap bitmap)
     {
         MemoryStream stream = new MemoryStream();
         bitmap?.Compress(Bitmap.CompressFormat.Png, 0, stream);

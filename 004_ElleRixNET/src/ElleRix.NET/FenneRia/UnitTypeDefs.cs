@@ -295,7 +295,9 @@ namespace LorleVel
             // Namen, unter denen der Controller die Bearbeitung führt (Ansicht, in der sie abgeschlossen wird)
             KehrungAufDemBuero = Kehren, UeberpruefungAufDemBuero = Ueberpruefen, MessungAufDemBuero = Messen,
             KaminueberpruefungAufDemBuero = Mangel, AuftragFotos = Sepa, Messung2Buero = Evidenz, Ueberpruefung2Buero = Formular,
-            KundendatenEditierenUnerledigt = Notiz, Gasinspektion = Fotos, MGruppen = Befund
+            KundendatenEditierenUnerledigt = Notiz, Gasinspektion = Fotos, MGruppen = Befund,
+            // Arten, nach denen die Ansichten (Unterschrift, Notizen) fragen: eigene Werte
+            Neu = Notiz + 1, PreiseLaden, Erledigen, Bestellung, PdfNachbearbeiten, Mängeländerung, DBART_AUFTRAG
         }
 
         public enum UnterschriftAdapterIndices
@@ -324,7 +326,10 @@ namespace LorleVel
             NachkehrPlanen = KehrversuchMitNachtermin, KehrversuchUndNaechstenTerminVereinbart = KehrversuchMitNachtermin,
             KehrversuchNachtermin = KehrversuchMitNachtermin, NachkehrEintragen = Nachkehrtermin, NaechsterTerminVereinbart = Nachkehrtermin,
             Vollstaendig = Nachkehrtermin, Unerledigt = Abschliessen, KehrversuchUndKundeNichtErreicht = Abschliessen,
-            WegenKehrverweigerung = Verweigerung, KunsdeHatKehrungVerweigert = Verweigerung, Undetected = Unbekannt
+            WegenKehrverweigerung = Verweigerung, KunsdeHatKehrungVerweigert = Verweigerung, Undetected = Unbekannt,
+            // Namen, unter denen die Unterschrift (FragmentUnterschrift) die Stufen führt
+            vollständig_erledigt = Unterschrift, teilweise_erledigt = ArbeitDurchgefuehrt, noch_nicht_bearbeitet = Unbekannt,
+            Nachtermin = KehrversuchMitNachtermin, NachMängeländerung = Nachkehrtermin
         }
 
         public enum ListenTyp

@@ -9,7 +9,7 @@ using Android.Widget;
 
 namespace Android.App
 {
-    public class AlertDialog : Dialog
+    public partial class AlertDialog : Dialog
     {
         readonly Dictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
         string title;
@@ -79,7 +79,7 @@ namespace Android.App
             textView.Visibility = string.IsNullOrEmpty(text) ? ViewStates.Gone : ViewStates.Visible;
         }
 
-        public class Builder : Java.Lang.Object
+        public partial class Builder : Java.Lang.Object
         {
             readonly Context context;
             readonly Dictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();

@@ -20,6 +20,7 @@ using MeldaVex.PlattformExtensions;
 using static LorleVel.UnitTypeDefs;
 using BriteDor;
 using SignaturePad;
+using Orientation = Android.Content.Res.Orientation;
 using JALVORO.Engine;
 using System;
 using System.Collections.Generic;
@@ -240,7 +241,7 @@ namespace AlvaDor.Views
             {
                 unterschrift = GetUnterschriftData();
                 Ctrl.ExchangeObject = unterschrift;
-                Ctrl.DoNext(56, 2);
+                Ctrl.DoNext(56, 2, false);
             }
         }
 
@@ -394,7 +395,7 @@ namespace AlvaDor.Views
                 var frmLauncher = new FrmLauncher(Ctrl, Activity, false,
                     new List<IRecBase> {Ctrl.Dm.DmObjekt.MasterRecord});
 
-                var befundParams = new BefundParams(Ctrl, signData.TerminErledigt)
+                var befundParams = new BefundParams(Ctrl, signData.TerminErledigt as IRecObjekt)
                 {
                     Preferred = new Dictionary<string, string>
                     {
@@ -413,7 +414,7 @@ namespace AlvaDor.Views
 
         public void CloseObjekt()
         {
-            Ctrl.DoNext(201);
+            Ctrl.DoNext(201, 0, false);
             var intent = new Intent();
             intent.PutExtra("Result", "Close");
             ((Activity) Activity).SetResult(Result.Ok, intent);

@@ -50,7 +50,7 @@ public class ListeBase<T> : FragmentBase where T : ISelectable
         Adapter.OnClickRowItem += OnClickRowItem;
         if (SelectFirstRec() && ((IAdapter)Adapter).Count > 0 && !IsDetailFragment)
         {
-            Adapter.SetSelectedPosition(0, doEvent: false);
+            Adapter.SetSelectedPosition(0, false);
         }
 
         if (p == null)
@@ -121,6 +121,6 @@ public class ListeBase<T> : FragmentBase where T : ISelectable
 
     private void ListViewItemClick(object sender, AdapterView.ItemClickEventArgs e)
     {
-        Adapter.SetSelectedPosition(e.Position, doEvent: true);
+        Adapter.SetSelectedPosition(e.Position, true);
     }
 }

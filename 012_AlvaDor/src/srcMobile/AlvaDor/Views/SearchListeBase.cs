@@ -7,7 +7,7 @@ using LorleVel;
 
 namespace AlvaDor.Views;
 
-public class SearchListBase<T> : ListeBase<T>, SearchView.IOnQueryTextListener, global::Android.Runtime.IJavaObject, global::System.IDisposable, global::Java.Interop.IJavaPeerable where T : ISelectable
+public class SearchListBase<T> : ListeBase<T>, SearchView.IOnQueryTextListener where T : ISelectable
 {
 	private SearchView mSearchView;
 

@@ -1,7 +1,7 @@
 // Stand-in for the Android platform (Android.Content.Res.Resources): no Android runs here; the device's configuration.
 namespace Android.Content.Res
 {
-    public class Resources : Java.Lang.Object
+    public partial class Resources : Java.Lang.Object
     {
         internal Resources()
         {
