@@ -4,7 +4,7 @@ using LorleVel;
 namespace PDF.Parser
 {
     /// <summary>
-    /// Eine Seite der Befundvorschau (ohne Bild: der Kopf mit den Angaben zum Befund)
+    /// Eine Seite der Vorschau eines Befunds; ohne Bild die Kopfzeile mit den Angaben des Befunds
     /// </summary>
     public class AndroidPreview : IPreview
     {
@@ -15,14 +15,17 @@ namespace PDF.Parser
 
         public object Preview { get; }
 
+        /// <summary>Seite im Dokument, 0 für die Kopfzeile</summary>
+        public int Seite { get; set; }
+
         public object GetKey()
         {
-            return Preview;
+            return Seite;
         }
 
         public object GetName()
         {
-            return Preview == null ? "Befund" : "Seite";
+            return Seite == 0 ? "Befund" : "Seite " + Seite;
         }
     }
 }

@@ -7,22 +7,17 @@ using MeldaVex.PlattformExtensions;
 namespace PDF.Parser
 {
     /// <summary>
-    /// Die Vorschau eines Befundes auf Android: die Seiten als Bitmaps (die Seitenbilder des PDF-Renderers kommen als Bildstrom)
+    /// Vorschau eines Befunds auf Android: die Seitenbilder, die das PDF-Modul liefert, als Bitmaps
     /// </summary>
     public class AndroidPreviewer : IPreviewer
     {
         public List<IPreview> Previews { get; } = new List<IPreview>();
 
+        /// <summary>ein Seitenbild: das Bild im Stream (PNG) oder eine Bitmap</summary>
         public void AddNew(object preview)
         {
-            var stream = preview as Stream;
-            if (stream != null)
-            {
-                stream.Position = 0;
-                preview = BitmapFactory.DecodeStream(stream);
-            }
-
-            Previews.Add(new AndroidPreview(preview as Bitmap));
+            var bitmap = preview is Stream stream ? BitmapFactory.DecodeStream(stream) : preview as Bitmap;
+            Previews.Add(new AndroidPreview(bitmap) { Seite = Previews.Count + 1 });
         }
 
         public object LoadAndResize(string path, int size)
