@@ -51,6 +51,15 @@ namespace AlvaDor
 
 			// aapt resource value: 0x7f0b200f
 			public const int ActEditMangel = 2131435535;
+
+			// aapt resource value: 0x7f0b2010
+			public const int ActEditPerson = 2131435536;
+
+			// aapt resource value: 0x7f0b2011
+			public const int ActEditPartei = 2131435537;
+
+			// aapt resource value: 0x7f0b2012
+			public const int ActEditAdrBuch = 2131435538;
 		}
 
 		public partial class Drawable

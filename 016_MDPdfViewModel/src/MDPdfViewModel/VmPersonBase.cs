@@ -12,7 +12,7 @@ namespace PDF.ViewModel
     /// ViewModel zum Bearbeiten einer Person mit Anschrift (die Person aus dem ExchangeObject des Controllers, sonst eine
     /// neue): Auswahllisten für PLZ, Ort und Straße, Speichern von Person, Ort und Adresse über DmStorePerson
     /// </summary>
-    public abstract class VmPersonBase : ViewModelBase
+    public abstract partial class VmPersonBase : ViewModelBase
     {
         private IRecPersonHolder person;
         private RecordList<EEingabe> eingabe;

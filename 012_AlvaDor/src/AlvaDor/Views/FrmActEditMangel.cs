@@ -119,7 +119,7 @@ namespace AlvaDor.Views
                     });
                 }
 
-                adpkennung = new AdpKennung(new AdapterHostInfo(this), datensaetze, enableEmptyItem: true);
+                adpkennung = new AdpKennung(new AdapterHostInfo(this, GetViewId(), false), datensaetze, enableEmptyItem: true);
                 spAn.Adapter = adpkennung;
 
                 datensatz = mangel.Datensatz;
@@ -146,7 +146,7 @@ namespace AlvaDor.Views
                 Spinner statusSpinner = FindViewById<Spinner>(Resource.Id.statusSpinner);
                 var statusList = MDConstants.GetMangelStatusList();
 
-                adpStatus = new AdpKennung(new AdapterHostInfo(this), statusList);
+                adpStatus = new AdpKennung(new AdapterHostInfo(this, GetViewId(), false), statusList);
 
                 search = statusList.FirstOrDefault(x => x.Id == (int?)mangel.Status);
                 pos = search != null ? adpStatus.GetItemPos(search) : 1;
@@ -197,7 +197,7 @@ namespace AlvaDor.Views
                 intent.PutExtra("Result", "Close");
                 SetResult(Android.App.Result.Ok, intent);
                 Finish();
-                SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.ResultListener?.DoOnResult();
+                SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.ResultListener?.DoOnResult(null);
                 return true;
             }
             catch (Exception e)
