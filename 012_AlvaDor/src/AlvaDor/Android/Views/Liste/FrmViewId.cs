@@ -1,5 +1,3 @@
-using LorleVel;
-
 namespace AlvaDor.Views
 {
 	/// <summary>
@@ -18,6 +16,7 @@ namespace AlvaDor.Views
 		ActEditArchive = 20008,
 		LiBefundvorlagen = 20010,
 		LiFotos = 21011,
-		ActEditPerson = UnitTypeDefs.VIEW_EDITPERSON
+		// Bearbeitung einer Person in der Frm-Maske: die Id ihres ViewModels (VmPerson)
+		ActEditPerson = 10021
 	}
 }
