@@ -15,6 +15,7 @@ using PdfSharpCore.Drawing;
 using PdfSharpCore.Pdf;
 using PdfSharpCore.Pdf.IO;
 using ScriptEngine;
+using JALVORO.Controller;
 using Xunit;
 
 namespace AlvaDor.Tests
@@ -51,19 +52,19 @@ namespace AlvaDor.Tests
 
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-befund-" + Guid.NewGuid().ToString("N"))).FullName;
         private readonly CultureInfo culture = CultureInfo.CurrentCulture;
-        private readonly Controller ctrl;
+        private readonly ControllerMobile ctrl;
         private readonly string vorlagen;
 
         public FormParserTests()
         {
             CultureInfo.CurrentCulture = new CultureInfo("de-AT");
             // object W-1234 of Huber in Graz with its gas boiler, last checked on 15 March 2024
-            ctrl = new Controller(TestDevice.Start(dir, @"
+            ctrl = new ControllerMobile(TestDevice.Start(dir, @"
                 INSERT INTO ORT (ID, PLZ, ORT) VALUES (30, '8010', 'Graz');
                 INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (20, 'Hauptplatz', 30);
                 INSERT INTO PERSON (ID, NAME1, ADRESSE) VALUES (10, 'Huber', 20);
                 INSERT INTO OBJEKT (NUMMER, ID, BEWOHNER) VALUES ('W-1234', 5, 10);
-                INSERT INTO FEUERSTAETTE (OBJEKT, ID, BEZEICHNUNG, BRENNSTOFFART, LETZTEPRUEFUNG, NOTIZ) VALUES ('W-1234', 40, 'Therme', 'G', '2024-03-15', 'alt');"));
+                INSERT INTO FEUERSTAETTE (OBJEKT, ID, BEZEICHNUNG, BRENNSTOFFART, LETZTEPRUEFUNG, NOTIZ) VALUES ('W-1234', 40, 'Therme', 'G', '2024-03-15', 'alt');"), null);
             // the device's folders: the templates, and TEMP/DEL, whose files the PDF parser clears after saving
             vorlagen = Directory.CreateDirectory(ctrl.DevInfo.Config.PdfVorlagenPath).FullName;
             Directory.CreateDirectory(Path.Combine(ctrl.DevInfo.Config.TempPath, "DEL"));
@@ -151,34 +152,6 @@ namespace AlvaDor.Tests
             template.Internals.Catalog.Elements["/AcroForm"] = acroForm;
             template.Info.Elements.SetString("/CONFIGFILES", "befund.xml");
             template.Save(Path.Combine(vorlagen, "befund.pdf"));
-        }
-
-        // the device's controller on its platform adapter; its data provider makes the form modules by the names that
-        // MobileDataProvider gives them
-        private class Controller : DbController
-        {
-            public Controller(IDbPlattformAdapter adapter) : base(adapter, null)
-            {
-            }
-
-            protected override IDataModulProvider CreateDataProvider(ControllerBase controllerBase) => new Provider(this);
-
-            private class Provider : DataModulProviderBase
-            {
-                public Provider(DbController controller) : base(controller)
-                {
-                }
-
-                public override IDataModul CreateDataModul(string moduleName) => moduleName switch
-                {
-                    "FormularSelector" => new FormularSelector(Controller),
-                    "ParserDataObjekt" => new ParserDataObjekt(Controller),
-                    "FormDataPreserver" => new FormDataPreserver(),
-                    "DataModulPdf" => new DataModulPdf(Controller),
-                    "DataModulFormular" => new DataModulFormular(Controller),
-                    _ => null
-                };
-            }
         }
 
         // The form's view as the app's FrmContainer builds it: a control for each tab and field; Store() is the

@@ -8,6 +8,7 @@ using LorleVel;
 using MDPlattformAdapter;
 using MeldaVex.DBLoader;
 using QuaneNo.Records;
+using JALVORO.Controller;
 using Xunit;
 
 namespace AlvaDor.Tests
@@ -39,36 +40,10 @@ namespace AlvaDor.Tests
 
         private object Sql(string sql) => TestDevice.Query(dir, sql).Single();
 
-        // the device's controller: ControllerMobile and MobileDataProvider (010) do not compile yet, so a DbController whose
-        // data provider makes the modules by the names MobileDataProvider gives them
-        private class Controller : DbController
-        {
-            public Controller(IDbPlattformAdapter adapter) : base(adapter, null)
-            {
-            }
-
-            protected override IDataModulProvider CreateDataProvider(ControllerBase controllerBase) => new Provider(this);
-
-            private class Provider : DataModulProviderBase
-            {
-                public Provider(DbController controller) : base(controller)
-                {
-                }
-
-                public override IDataModul CreateDataModul(string moduleName) => moduleName switch
-                {
-                    "DataPreisberechnung" => new DataPreisberechnung(Controller),
-                    "Optionen" => new DataModulOptionen(Controller),
-                    "Erschwernisse" => new DataModulErschwernis(Controller),
-                    _ => null
-                };
-            }
-        }
-
         // Fang K1 swept twice in March, 4 floors (2 above the tariff's 2), 10 % surcharge; the object in price class 1
         private (DbController, DataPreisberechnung) Kehrung()
         {
-            var ctrl = new Controller(adapter);
+            var ctrl = new ControllerMobile(adapter, null);
             var preise = (DataPreisberechnung)ctrl.DataProvider.GetDataModul("DataPreisberechnung");
             var leistung = new RecordLeistung(3) { Tarif = "K1", Stk = 2, Gm = 4, Zuschlag = 10, Bezeichnung = "Fang Küche" };
             leistung.ChangeKehrString("FFTFFFFFFFFF");
