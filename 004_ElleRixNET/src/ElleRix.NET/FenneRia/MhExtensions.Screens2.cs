@@ -18,7 +18,7 @@ namespace LorleVel
 		// Stunde und Minute als Uhrzeit hhmm
 		public static short? Time2VonZeit(this int hours, int minutes)
 		{
-			return (short)(hours * 100 + minutes);
+			return MhConvert.Time2VonZeit(hours, minutes);
 		}
 
 		// Uhrzeit hhmm als Text "hh:mm"; ohne Uhrzeit leer
