@@ -1,7 +1,7 @@
 namespace LorleVel
 {
 	// Statische Klasse mit Definitionen für die ganze Anwendung
-	public static class UnitTypeDefs
+	public static partial class UnitTypeDefs
 	{
 		public const int AID_NOTIFYARBEITSLISTECHANGED = 1;
 		public const int AID_RELOAD_ARBEITSLISTE = AID_NOTIFYARBEITSLISTECHANGED + 1;

@@ -2,7 +2,6 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
-using MDEntityBase.Base;
 using BriteDor;
 using QuaneNo.Records;
 using MeldaVex.DBConnection;

@@ -8,8 +8,6 @@ using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using AlvaDor.Views;
-using PritaNex;
-using PritaNex.NetZeitenController;
 using BriteDor;
 using Newtonsoft.Json;
 using ValreVio;

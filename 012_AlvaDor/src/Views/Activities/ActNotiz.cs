@@ -45,7 +45,7 @@ public class ActNotiz : ActivityDetailBase
 
   protected override bool DoOnAdd()
   {
-    return Ctrl!.DoAdd(GetViewId());
+    return Ctrl!.DoAdd(GetViewId(), 0);
   }
 
   protected override void DoOnNext()

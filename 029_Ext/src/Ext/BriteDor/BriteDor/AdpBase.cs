@@ -465,7 +465,8 @@ namespace BriteDor
 
     public enum TypGradient { NoGradient, ToRight, ToDown, Diagonal,
         // Namen, unter denen FormatHelper und die Adapter der Objektansichten die Verläufe führen
-        None = NoGradient, Vertikal = ToDown, TopDown = ToDown, gradientBottom = ToDown };
+        None = NoGradient, Vertikal = ToDown, TopDown = ToDown, gradientBottom = ToDown,
+        Vertical = ToDown, GradientLineHorizontal = ToRight };
 
     /// <summary>
     /// Die infos für HostAdapter wer alles zugreifen kann.
