@@ -41,6 +41,10 @@ namespace AlvaDor {
 			public const int AdpPreiseSelected = 2131439628;
 			// aapt resource value: 0x7f0b300d
 			public const int ActEditPreis = 2131439629;
+			// aapt resource value: 0x7f0b300e
+			public const int ActEditLeistung = 2131439630;
+			// aapt resource value: 0x7f0b300f
+			public const int ActTarifauswahl = 2131439631;
 		}
 	}
 }

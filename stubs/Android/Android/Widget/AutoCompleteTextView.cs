@@ -6,7 +6,7 @@ using Android.Util;
 
 namespace Android.Widget
 {
-    public class AutoCompleteTextView : EditText
+    public partial class AutoCompleteTextView : EditText
     {
         public AutoCompleteTextView(Context context) : this(context, null)
         {
@@ -28,6 +28,10 @@ namespace Android.Widget
         // the items offered for the text typed so far
         public int SuggestionCount => (Text?.Length ?? 0) >= Threshold ? Adapter?.Count ?? 0 : 0;
 
-        public void ChooseSuggestion(int position) => Text = Adapter.GetItem(position)?.ToString();
+        public void ChooseSuggestion(int position)
+        {
+            Text = Adapter.GetItem(position)?.ToString();
+            ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(position));
+        }
     }
 }

@@ -97,7 +97,7 @@ namespace AlvaDor.Views
 
         private void LoadSelectedTarif(RecordTarif tarif)
         {
-            if (tarif != null) { Ctrl.Dm.DmObjekt.DtPreise?.FillTarifDefault(arbeit, tarif.Tarifnr); }
+            if (tarif != null) { Ctrl.Dm.DmObjekt.DtPreise?.FillTarifDefault(arbeit, tarif.Tarifnr, Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Preisklasse); }
         }
 
         void LoadEditFields()
