@@ -10,7 +10,7 @@ using JALVORO.Engine;
 using LorleVel;
 using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records;
-using Resource = PRILETIA.MobileView.Resource;
+using Resource = AlvaDor.Resource;
 
 namespace AlvaDor.Views
 {
