@@ -45,6 +45,12 @@ namespace AlvaDor {
 			public const int ActEditLeistung = 2131439630;
 			// aapt resource value: 0x7f0b300f
 			public const int ActTarifauswahl = 2131439631;
+			// aapt resource value: 0x7f0b3010
+			public const int ActMesswerte = 2131439632;
+			// aapt resource value: 0x7f0b3011
+			public const int ActBefundauswahl = 2131439633;
+			// aapt resource value: 0x7f0b3012
+			public const int ActFotoDetail = 2131439634;
 		}
 	}
 }
