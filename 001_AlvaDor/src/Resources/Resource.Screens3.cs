@@ -51,6 +51,10 @@ namespace AlvaDor {
 			public const int ActBefundauswahl = 2131439633;
 			// aapt resource value: 0x7f0b3012
 			public const int ActFotoDetail = 2131439634;
+			// aapt resource value: 0x7f0b3013
+			public const int FragBankeinzug = 2131439635;
+			// aapt resource value: 0x7f0b3014
+			public const int ActBankeinzug = 2131439636;
 		}
 	}
 }
