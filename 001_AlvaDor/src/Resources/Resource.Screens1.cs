@@ -51,6 +51,8 @@ namespace AlvaDor {
 			public const int save = 2131169298;
 			// aapt resource value: 0x7f071013
 			public const int show_messungen = 2131169299;
+			// aapt resource value: 0x7f071014
+			public const int shape_selected = 2131169300;
 		}
 		public partial class Layout {
 			// aapt resource value: 0x7f0b1000
@@ -95,6 +97,8 @@ namespace AlvaDor {
 			public const int FragDurchgefuehrterTermin = 2131431443;
 			// aapt resource value: 0x7f0b1014
 			public const int MenuDetail = 2131431444;
+			// aapt resource value: 0x7f0b1016
+			public const int AdpFields = 2131431446;
 		}
 	}
 }

@@ -96,8 +96,16 @@ namespace Android.Views
             PaddingBottom = bottom;
         }
 
-        // whether the view takes taps: it has a click listener (or is a button that acts on its own)
-        internal virtual bool Clickable => onClick != null && !(onClick is ClickHandlers { Handler: null });
+        // whether the view takes taps: it has a click listener (or is a button that acts on its own), or the code said so
+        bool? clickable;
+
+        public bool Clickable
+        {
+            get => clickable ?? ClickableByDefault;
+            set => clickable = value;
+        }
+
+        internal virtual bool ClickableByDefault => onClick != null && !(onClick is ClickHandlers { Handler: null });
 
         // a click, as a tap on the view makes it: true when a handler took it
         public virtual bool PerformClick()

@@ -28,7 +28,7 @@ namespace Android.Widget
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
-        internal override bool Clickable => true;
+        internal override bool ClickableByDefault => true;
 
         public override bool PerformClick()
         {
