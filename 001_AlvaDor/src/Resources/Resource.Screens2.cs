@@ -64,8 +64,6 @@ namespace AlvaDor
 
 		public partial class Drawable
 		{
-			// aapt resource value: 0x7f072000
-			public const int shape_selected = 2131173376;
 
 			// aapt resource value: 0x7f072001
 			public const int shape_detail = 2131173377;
