@@ -1,7 +1,7 @@
 namespace LorleVel
 {
 	// Statische Klasse mit Definitionen für die ganze Anwendung
-	public static class UnitTypeDefs
+	public static partial class UnitTypeDefs
 	{
 		public const int AID_NOTIFYARBEITSLISTECHANGED = 1;
 		public const int AID_RELOAD_ARBEITSLISTE = AID_NOTIFYARBEITSLISTECHANGED + 1;
@@ -264,6 +264,7 @@ namespace LorleVel
             Question,
             // Namen, unter denen die Aufrufer die Arten führen
             Warnung = Warning, Medium = Warning, Exclamation = Warning,
+            MESSAGE_ERROR = Error,
             // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
             Dialog = Info,
             // eine Fehlermeldung, die der Benutzer bestätigt (ActTermineingabe)
@@ -297,7 +298,10 @@ namespace LorleVel
             // Namen, unter denen der Controller die Bearbeitung führt (Ansicht, in der sie abgeschlossen wird)
             KehrungAufDemBuero = Kehren, UeberpruefungAufDemBuero = Ueberpruefen, MessungAufDemBuero = Messen,
             KaminueberpruefungAufDemBuero = Mangel, AuftragFotos = Sepa, Messung2Buero = Evidenz, Ueberpruefung2Buero = Formular,
-            KundendatenEditierenUnerledigt = Notiz, Gasinspektion = Fotos, MGruppen = Befund
+            CHM_ZUBUCHUNG = Notiz,
+            KundendatenEditierenUnerledigt = Notiz, Gasinspektion = Fotos, MGruppen = Befund,
+            // Arten, nach denen die Ansichten (Unterschrift, Notizen) fragen: eigene Werte
+            Neu = Notiz + 1, PreiseLaden, Erledigen, Bestellung, PdfNachbearbeiten, Mängeländerung, DBART_AUFTRAG
         }
 
         public enum UnterschriftAdapterIndices
@@ -326,7 +330,10 @@ namespace LorleVel
             NachkehrPlanen = KehrversuchMitNachtermin, KehrversuchUndNaechstenTerminVereinbart = KehrversuchMitNachtermin,
             KehrversuchNachtermin = KehrversuchMitNachtermin, NachkehrEintragen = Nachkehrtermin, NaechsterTerminVereinbart = Nachkehrtermin,
             Vollstaendig = Nachkehrtermin, Unerledigt = Abschliessen, KehrversuchUndKundeNichtErreicht = Abschliessen,
-            WegenKehrverweigerung = Verweigerung, KunsdeHatKehrungVerweigert = Verweigerung, Undetected = Unbekannt
+            WegenKehrverweigerung = Verweigerung, KunsdeHatKehrungVerweigert = Verweigerung, Undetected = Unbekannt,
+            // Namen, unter denen die Unterschrift (FragmentUnterschrift) die Stufen führt
+            vollständig_erledigt = Unterschrift, teilweise_erledigt = ArbeitDurchgefuehrt, noch_nicht_bearbeitet = Unbekannt,
+            Nachtermin = KehrversuchMitNachtermin, NachMängeländerung = Nachkehrtermin
         }
 
         public enum ListenTyp

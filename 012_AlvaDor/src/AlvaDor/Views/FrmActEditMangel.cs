@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using WNBase;
 using PDF.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -20,17 +19,13 @@ using MeldaVex.PlattformExtensions;
 using BraneRa;
 using ValreVio;
 using JALVORO.Controller;
-using MDEntityBase.Base;
 using Object = Java.Lang.Object;
 using PDF.Records.EntityEnhanced;
-using QuaneNo.Records.Anlage.Detail;
 
 namespace AlvaDor.Views
 {
-    using WNBase;
     using QuaneNo.Records;
     using PDF.Records;
-    using LorleVel.FormEditExtensions;
 
     [Activity(Label = "Mangel bearbeiten", Icon = "@drawable/icon")]
     public class FrmActEditMangel : ActEditBase
@@ -124,7 +119,7 @@ namespace AlvaDor.Views
                     });
                 }
 
-                adpkennung = new AdpKennung(new AdapterHostInfo(this), datensaetze, enableEmptyItem: true);
+                adpkennung = new AdpKennung(new AdapterHostInfo(this, GetViewId(), false), datensaetze, enableEmptyItem: true);
                 spAn.Adapter = adpkennung;
 
                 datensatz = mangel.Datensatz;
@@ -151,7 +146,7 @@ namespace AlvaDor.Views
                 Spinner statusSpinner = FindViewById<Spinner>(Resource.Id.statusSpinner);
                 var statusList = MDConstants.GetMangelStatusList();
 
-                adpStatus = new AdpKennung(new AdapterHostInfo(this), statusList);
+                adpStatus = new AdpKennung(new AdapterHostInfo(this, GetViewId(), false), statusList);
 
                 search = statusList.FirstOrDefault(x => x.Id == (int?)mangel.Status);
                 pos = search != null ? adpStatus.GetItemPos(search) : 1;
@@ -202,7 +197,7 @@ namespace AlvaDor.Views
                 intent.PutExtra("Result", "Close");
                 SetResult(Android.App.Result.Ok, intent);
                 Finish();
-                SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.ResultListener?.DoOnResult();
+                SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance.ResultListener?.DoOnResult(null);
                 return true;
             }
             catch (Exception e)

@@ -2,7 +2,6 @@
 
 using Android.App;
 using AlvaDor.Engine;
-using AlvaDor.Views.Activities;
 using LorleVel;
 using ValreVio;
 using QuaneNo.Records;
@@ -46,7 +45,7 @@ public class ActNotiz : ActivityDetailBase
 
   protected override bool DoOnAdd()
   {
-    return Ctrl!.DoAdd(GetViewId());
+    return Ctrl!.DoAdd(GetViewId(), 0);
   }
 
   protected override void DoOnNext()

@@ -1,5 +1,5 @@
-// Stand-in for AndroidX (AndroidX.Core.Content.ContextCompat): no Android runs here; a drawable of the app's resources,
-// known by its Resource.Drawable id.
+// Stand-in for AndroidX (AndroidX.Core.Content.ContextCompat): no Android runs here; a drawable of the app's
+// resources, known by its Resource.Drawable id.
 using Android.Content;
 using Android.Graphics.Drawables;
 
