@@ -51,8 +51,6 @@ namespace AlvaDor {
 			public const int save = 2131169298;
 			// aapt resource value: 0x7f071013
 			public const int show_messungen = 2131169299;
-			// aapt resource value: 0x7f071014
-			public const int shape_selected = 2131169300;
 		}
 		public partial class Layout {
 			// aapt resource value: 0x7f0b1000
