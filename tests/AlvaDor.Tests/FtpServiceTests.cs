@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using LorleVel;
 using MeldaVex.FtpService;
 using MeldaVex.GZip;
@@ -20,38 +16,20 @@ namespace AlvaDor.Tests
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-ftp-" + Guid.NewGuid().ToString("N"))).FullName;
         private readonly string ftpRoot;
         private readonly int port;
-        private readonly Process server;
+        private readonly FtpServer server;
 
         public FtpServiceTests()
         {
             Android.Content.Context.DataFolder = dir;
             ftpRoot = Directory.CreateDirectory(Path.Combine(dir, "server")).FullName;
             Directory.CreateDirectory(Path.Combine(ftpRoot, "Kehrer", "LOG"));
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
-                $"-m pyftpdlib -i 127.0.0.1 -p {port} -w -d {ftpRoot} -u kehrer -P geheim") { RedirectStandardError = true, RedirectStandardOutput = true });
-            server.BeginErrorReadLine();
-            server.BeginOutputReadLine();
-            for (var i = 0; ; i++)
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", port)) break;
-                }
-                catch (SocketException) when (i < 100)
-                {
-                    Thread.Sleep(100);
-                }
-            }
+            server = new FtpServer(ftpRoot);
+            port = server.Port;
         }
 
         public void Dispose()
         {
-            server.Kill();
-            server.WaitForExit();
+            server.Dispose();
             Directory.Delete(dir, true);
         }
 

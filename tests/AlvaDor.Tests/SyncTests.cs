@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using AlvaDor.Engine.Tables;
 using JALVORO.Controller;
 using JALVORO.Engine;
@@ -26,7 +22,7 @@ namespace AlvaDor.Tests
     public class SyncTests : IDisposable
     {
         private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "alvador-sync-" + Guid.NewGuid().ToString("N"))).FullName;
-        private readonly Process server;
+        private readonly FtpServer server;
         private readonly Office office;
         private readonly PlattformAdapterAndroid adapter;
         private readonly ControllerMdService ctrl;
@@ -36,25 +32,8 @@ namespace AlvaDor.Tests
         {
             var exchange = Directory.CreateDirectory(Path.Combine(dir, "ftp", "Kehrer")).FullName;
             office = new Office(exchange);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
-                $"-m pyftpdlib -i 127.0.0.1 -p {port} -w -d {Path.GetDirectoryName(exchange)} -u kehrer -P geheim") { RedirectStandardError = true, RedirectStandardOutput = true });
-            server.BeginErrorReadLine();
-            server.BeginOutputReadLine();
-            for (var i = 0; ; i++)
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", port)) break;
-                }
-                catch (SocketException) when (i < 100)
-                {
-                    Thread.Sleep(100);
-                }
-            }
+            server = new FtpServer(Path.GetDirectoryName(exchange));
+            var port = server.Port;
 
             // the device: its database with the synchronised tables of the office, its folders and ftp.xml
             Android.Content.Context.DataFolder = dir;
@@ -75,8 +54,7 @@ namespace AlvaDor.Tests
 
         public void Dispose()
         {
-            server.Kill();
-            server.WaitForExit();
+            server.Dispose();
             Directory.Delete(dir, true);
         }
 
