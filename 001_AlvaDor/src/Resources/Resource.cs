@@ -74,6 +74,9 @@ namespace AlvaDor {
 			
 			// aapt resource value: 0x7f0b0015
 			public const int ActObjektDetails = 2131427349;
+			
+			// aapt resource value: 0x7f0b0016
+			public const int MenuMain = 2131427350;
 		}
 		
 		public partial class Color {

@@ -20,6 +20,11 @@ namespace AlvaDor.Views
             SetContentView(Resource.Layout.ActMain);
         }
 
+        protected override int? GetMenuInflater()
+        {
+            return Resource.Layout.MenuMain;
+        }
+
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);

@@ -20,6 +20,7 @@ namespace Android
 
         public sealed class Layout
         {
+            public const int SimpleListItem1 = 17367043;
             public const int SimpleSpinnerDropDownItem = 17367049;
         }
     }

@@ -37,7 +37,7 @@ namespace Android.Widget
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var view = resource == Android.Resource.Layout.SimpleSpinnerDropDownItem
+            var view = resource == Android.Resource.Layout.SimpleSpinnerDropDownItem || resource == Android.Resource.Layout.SimpleListItem1
                 ? new TextView(context) { Id = Android.Resource.Id.Text1 }
                 : LayoutInflater.From(context).Inflate(resource, parent, false);
             (view as TextView ?? throw new Java.Lang.IllegalStateException("ArrayAdapter requires the resource ID to be a TextView")).Text = objects[position]?.ToString() ?? "";
