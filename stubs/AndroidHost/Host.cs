@@ -164,6 +164,12 @@ namespace AndroidHost
 
         void Pick(string target, int position)
         {
+            if (FindView(TopWindow, target) is AutoCompleteTextView field)
+            {
+                if (position < 0 || position >= field.SuggestionCount) throw new CommandException($"{target} offers no row {position}");
+                field.ChooseSuggestion(position);
+                return;
+            }
             var view = FindView(TopWindow, target) as ViewGroup;
             if (!(view is AdapterView || view is RecyclerView)) throw new CommandException($"no list {target}");
             if (!view.Enabled) throw new CommandException($"{target} is disabled");
@@ -256,6 +262,9 @@ namespace AndroidHost
             var line = Describe(view);
             if (line != null) text.Append(' ', indent * 2).AppendLine(line);
             int inner = line != null ? indent + 1 : indent;
+            if (view is AutoCompleteTextView field)
+                for (int i = 0; i < field.SuggestionCount; i++)
+                    text.Append(' ', inner * 2).AppendLine($" {i}: {RowText(field.Adapter.GetView(i, null, null))}");
             if (view is AdapterView || view is RecyclerView)
             {
                 var list = (ViewGroup)view;
