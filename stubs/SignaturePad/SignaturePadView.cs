@@ -43,6 +43,9 @@ namespace SignaturePad
             return true;
         }
 
+        // nothing drawn yet
+        public bool IsBlank => !strokes.Exists(s => s.Count > 0);
+
         // takes away all strokes
         public void Clear() => strokes.Clear();
 

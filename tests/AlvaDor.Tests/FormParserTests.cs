@@ -211,6 +211,8 @@ namespace AlvaDor.Tests
             public bool HasValue => Value != null;
             public bool RequiresValue => Mandatory && !HasValue;
             public bool Invisible => !Visible;
+            public bool Collapsed { get; set; }
+            public IParserMandatoryCollection MandatoryListener { get; set; }
 
             public List<IParserControl> GetAllControls() => SubControls.SelectMany(p => new[] { p }.Concat(((Feld)p).GetAllControls())).ToList();
             public List<IParserControl> GetAllTemplateFieldCompatibles() => GetAllControls().Where(p => ((Feld)p).SubControls.Count == 0).ToList();

@@ -279,7 +279,9 @@ namespace LorleVel
             SC,
             Word, // Word-Vorlage, die das PDF-Modul befüllt (FormularSelector)
             // Namen, unter denen die Vorlagenverwaltung die Arten führt
-            Pdf = PDF, Frm = FRM
+            Pdf = PDF, Frm = FRM,
+            // das einzelne Formular (.frm), das FrmActivityBase öffnet
+            singleForm = FRM
 
         };
 

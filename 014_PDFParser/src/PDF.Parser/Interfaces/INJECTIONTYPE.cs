@@ -19,6 +19,24 @@ namespace PDF.Parser.Interfaces
         ONACTION,
         /// <summary>Ergebnis einer aufgerufenen Ansicht</summary>
         ONRESULT,
+        /// <summary>erstes Ankreuzfeld eines Eintrags wird gesetzt</summary>
+        OnCheck1,
+        /// <summary>erstes Ankreuzfeld eines Eintrags wird gelöscht</summary>
+        OnUncheck1,
+        /// <summary>zweites Ankreuzfeld eines Eintrags wird gesetzt</summary>
+        OnCheck2,
+        /// <summary>zweites Ankreuzfeld eines Eintrags wird gelöscht</summary>
+        OnUncheck2,
+        /// <summary>prüft, ob die Liste ihre Pflichteinträge hat</summary>
+        OnCheckMandatory,
+        /// <summary>Einträge der Liste ändern sich</summary>
+        OnChange,
+        // Namen der Listenereignisse, wie die Formularliste (FrmListView) sie schreibt
+        OnInit = ONINIT,
+        OnAdd = ONADD,
+        OnEdit = ONEDIT,
+        OnDelete = ONDELETE,
+        OnAction = ONACTION,
         #endregion
 
         #region Felder
@@ -37,7 +55,22 @@ namespace PDF.Parser.Interfaces
         /// <summary>Feld wird sichtbar</summary>
         ON_VISIBLECHANGED,
         /// <summary>Aktion des Feldes (Schaltfläche)</summary>
-        ON_ACTION
+        ON_ACTION,
+        #endregion
+
+        #region Steuerelemente
+        /// <summary>Schaltfläche eines Auswahlfeldes (BUTTONCLICK$...$)</summary>
+        BUTTONCLICK,
+        /// <summary>Aufruf beim Verlassen eines Feldes, das aus mehreren Steuerelementen besteht</summary>
+        CONTROL,
+        /// <summary>Aufruf bei der Wahl in einer Optionsgruppe oder Mehrfachauswahl</summary>
+        SCROLLABLE,
+        /// <summary>Aufruf bei der Wahl in einem Auswahlfeld</summary>
+        COMBOBOXCHANGED,
+        /// <summary>Aufruf bei der Eingabe in ein Textfeld</summary>
+        TEXTCHANGED,
+        /// <summary>Aufruf bei der Eingabe in ein Auswahlfeld mit freier Eingabe</summary>
+        FIELD
         #endregion
     }
 }

@@ -18,6 +18,9 @@ namespace PDF.Parser.Interfaces
 
         bool Initialized { get; }
 
+        /// <summary>zugeklappt mit der Gruppe, in der das Feld steht</summary>
+        bool Collapsed { get; set; }
+
         bool HasValue { get; }
 
         /// <summary>Pflichtfeld ohne Wert</summary>

@@ -37,6 +37,8 @@ namespace PDF.Parser.ParserControls
 
         public object FieldTag { get; set; }
 
+        public bool Collapsed { get; set; }
+
         #endregion
 
         #region IParserControl

@@ -31,6 +31,9 @@ namespace PDF.Parser.ParserControls
 
         public List<IParserControl> SubControls { get; }
 
+        /// <summary>das Dokument, dem die Seite meldet, ob sie noch Pflichtfelder ohne Wert hat</summary>
+        public IParserMandatoryCollection MandatoryListener { get; set; }
+
         public List<IParserControl> GetAllControls()
         {
             return new List<IParserControl>(SubControls);

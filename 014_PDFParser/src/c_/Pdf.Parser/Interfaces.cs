@@ -28,7 +28,10 @@ namespace PDF.Parser.Interfaces
         Group,
         Field,
         Template,
-        Button
+        Button,
+        DFFormPage,
+        // Namen, unter denen die Formularfelder (Frm*) ihre Art führen
+        ComboBox = Combobox, COMBOBOX = Combobox, Check = Checkbox, Picture = Image, RadioGroup = Radiobutton
     }
 
 
@@ -86,6 +89,7 @@ namespace PDF.Parser.Interfaces
     public interface IParserContainerControl : IParserControl, IParserMandatoryCollection
     {
         List<IParserControl> SubControls { get; }
+        IParserMandatoryCollection MandatoryListener { get; }
         List<IParserControl> GetAllControls();
         List<IParserControl> GetAllTemplateFieldCompatibles();
         void RemoveField(string fieldname);

@@ -6,7 +6,7 @@ using Android.Content;
 
 namespace Android.App
 {
-    public class DatePickerDialog : AlertDialog
+    public partial class DatePickerDialog : AlertDialog
     {
         int year;
         int month;
@@ -27,7 +27,7 @@ namespace Android.App
             SetTitle(new DateTime(year, month + 1, dayOfMonth).ToString("D", CultureInfo.GetCultureInfo("de-AT")));
         }
 
-        public class DateSetEventArgs : EventArgs
+        public partial class DateSetEventArgs : EventArgs
         {
             public DateSetEventArgs(int year, int month, int dayOfMonth)
             {

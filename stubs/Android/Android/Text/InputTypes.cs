@@ -11,5 +11,8 @@ namespace Android.Text
         ClassNumber = 2,
         NumberFlagSigned = 0x1000,
         NumberFlagDecimal = 0x2000,
+        ClassDatetime = 4,
+        TextFlagMultiLine = 0x20000,
+        TextFlagImeMultiLine = 0x40000,
     }
 }

@@ -3,6 +3,8 @@ namespace Android.Views
 {
     public enum GravityFlags
     {
-        Center = 17
+        Center = 17,
+        Right = 5,
+        CenterVertical = 16
     }
 }

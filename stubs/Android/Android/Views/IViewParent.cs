@@ -1,7 +1,7 @@
 // Stand-in for the Android platform (Android.Views.IViewParent): no Android runs here; what holds a view (a view group).
 namespace Android.Views
 {
-    public interface IViewParent
+    public partial interface IViewParent
     {
     }
 }

@@ -25,6 +25,7 @@ namespace Android.Views
             child.LayoutParameters = @params;
             child.ParentGroup = this;
             children.Add(child);
+            OnViewAdded(child);
         }
 
         public void RemoveView(View view)

@@ -31,6 +31,7 @@ namespace Android.Widget
         public void ChooseSuggestion(int position)
         {
             Text = Adapter.GetItem(position)?.ToString();
+            ItemSelected?.Invoke(this, new AdapterView.ItemSelectedEventArgs(position));
             ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(position));
         }
     }

@@ -4,7 +4,7 @@ using Android.Util;
 
 namespace Android.Widget
 {
-    public class Button : TextView
+    public partial class Button : TextView
     {
         public Button(Context context) : this(context, null)
         {

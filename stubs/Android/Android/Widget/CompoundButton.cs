@@ -6,7 +6,7 @@ using Android.Util;
 
 namespace Android.Widget
 {
-    public abstract class CompoundButton : Button
+    public abstract partial class CompoundButton : Button
     {
         bool isChecked;
 

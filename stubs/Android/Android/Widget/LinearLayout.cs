@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class LinearLayout : ViewGroup
+    public partial class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : this(context, null)
         {
@@ -35,7 +35,7 @@ namespace Android.Widget
                 ? new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent)
                 : new LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 
-        public new class LayoutParams : ViewGroup.LayoutParams
+        public new partial class LayoutParams : ViewGroup.LayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height)
             {

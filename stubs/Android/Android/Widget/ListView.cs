@@ -7,7 +7,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class ListView : AdapterView<IListAdapter>
+    public partial class ListView : AdapterView<IListAdapter>
     {
         public ListView(Context context) : this(context, null)
         {

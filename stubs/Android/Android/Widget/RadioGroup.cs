@@ -5,7 +5,7 @@ using Android.Util;
 
 namespace Android.Widget
 {
-    public class RadioGroup : LinearLayout
+    public partial class RadioGroup : LinearLayout
     {
         public RadioGroup(Context context) : this(context, null)
         {

@@ -38,7 +38,7 @@ namespace Android.Widget
 
         public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
 
-        public float TextSize { get; private set; } = 14;
+        public float TextSize { get; set; } = 14;
 
         public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
 

@@ -12,6 +12,7 @@ using BraneRa;
 using BriteDor;
 using PDF.Parser.Frm;
 using PDF.Parser.Frm.Formfields;
+using Orientation = Android.Widget.Orientation;
 using PDF.Parser.Interfaces;
 using ScriptEngine;
 using MeldaVex.PlattformExtensions;

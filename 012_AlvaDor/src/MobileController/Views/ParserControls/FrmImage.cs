@@ -8,6 +8,7 @@ using Android.Widget;
 using AlvaDor.Views.Formular;
 using BraneRa;
 using PDF.Parser.Frm.Formfields;
+using Orientation = Android.Widget.Orientation;
 using PDF.Parser.Interfaces;
 using MeldaVex.PlattformExtensions;
 using Toast = Android.Widget.Toast;

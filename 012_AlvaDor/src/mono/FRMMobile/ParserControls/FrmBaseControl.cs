@@ -17,12 +17,9 @@ using BraneRa;
 
 using BriteDor;
 
-using MDWindows.Interfaces;
 
-using PDF.Parser.AdditionalInterfaces;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
-using PDF.View.ParserControls;
 
 using ScriptEngine;
 

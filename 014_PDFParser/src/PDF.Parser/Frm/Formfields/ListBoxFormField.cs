@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
 using PDF.Parser.Interfaces;
 
 namespace PDF.Parser.Frm.Formfields
@@ -7,6 +9,10 @@ namespace PDF.Parser.Frm.Formfields
     /// </summary>
     public class ListBoxFormField : FormField
     {
+        /// <summary>die Spalten der Liste</summary>
+        [XmlElement("ListField")]
+        public List<ListItemProperty> ListFields { get; set; } = new List<ListItemProperty>();
+
         public override FieldType FieldType => FieldType.Listbox;
     }
 }

@@ -11,6 +11,9 @@ namespace PDF.Parser.Frm.Formfields
     {
         public PropertyList Values { get; set; } = new PropertyList();
 
+        /// <summary>Eintrag mit freier Eingabe; ohne ihn null</summary>
+        public RadioSonstige Sonstige { get; set; }
+
         [XmlAttribute]
         public Orientation Orientation { get; set; }
 

@@ -8,8 +8,8 @@ namespace PDF.Parser.Frm.Formfields
     /// </summary>
     public class TextFormField : FormField
     {
-        [XmlAttribute]
-        public Validationtype Validation { get; set; }
+        [XmlElement]
+        public TextValidation Validation { get; set; } = new TextValidation();
 
         [XmlAttribute]
         public int RowCount { get; set; } = 1;

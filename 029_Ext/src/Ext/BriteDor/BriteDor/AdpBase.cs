@@ -466,7 +466,7 @@ namespace BriteDor
     public enum TypGradient { NoGradient, ToRight, ToDown, Diagonal,
         // Namen, unter denen FormatHelper und die Adapter der Objektansichten die Verläufe führen
         None = NoGradient, Vertikal = ToDown, TopDown = ToDown, gradientBottom = ToDown,
-        Vertical = ToDown, GradientLineHorizontal = ToRight };
+        Vertical = ToDown, GradientLineHorizontal = ToRight, LightTop = ToDown };
 
     /// <summary>
     /// Die infos für HostAdapter wer alles zugreifen kann.

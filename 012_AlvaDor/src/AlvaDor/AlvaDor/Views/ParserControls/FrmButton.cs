@@ -11,9 +11,7 @@ using Android.Widget;
 
 using BraneRa;
 
-using MDWindows.Interfaces;
 
-using PDF.Parser.AdditionalInterfaces;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
 

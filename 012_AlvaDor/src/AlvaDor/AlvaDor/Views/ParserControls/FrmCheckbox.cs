@@ -12,9 +12,7 @@ using BraneRa;
 
 using BriteDor;
 
-using MDWindows.Interfaces;
 
-using PDF.Parser.AdditionalInterfaces;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
 

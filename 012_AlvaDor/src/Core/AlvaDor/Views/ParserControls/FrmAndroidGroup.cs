@@ -6,6 +6,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using PDF.Parser.Frm.Formfields;
+using Orientation = Android.Widget.Orientation;
 using PDF.Parser.Interfaces;
 
 namespace AlvaDor.Views.ParserControls

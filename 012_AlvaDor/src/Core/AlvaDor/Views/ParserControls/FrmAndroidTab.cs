@@ -7,8 +7,6 @@ using Android.Widget;
 using AlvaDor.Views.Formular;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
-using PDF.Parser.Viewmodels.Formfields;
-using Xamarin.Essentials;
 
 namespace AlvaDor.Views.ParserControls
 {

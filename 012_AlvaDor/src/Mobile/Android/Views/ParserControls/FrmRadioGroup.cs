@@ -9,6 +9,7 @@ using Android.Widget;
 using AndroidX.Core.Content;
 using BraneRa;
 using PDF.Parser.Frm.Formfields;
+using Orientation = Android.Widget.Orientation;
 using PDF.Parser.Interfaces;
 using ScriptEngine;
 using LorleVel;

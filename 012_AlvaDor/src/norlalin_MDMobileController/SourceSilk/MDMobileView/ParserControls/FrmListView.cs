@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 using BraneRa;
 using PDF.Parser.Frm.Formfields;
+using Orientation = Android.Widget.Orientation;
 using PDF.Parser.Interfaces;
 using ScriptEngine;
 using LorleVel;

@@ -5,6 +5,8 @@ namespace PDF.Parser.Frm
     NONE,
     NUMBER,
     DATE,
-    TIME
+    TIME,
+    // Namen, unter denen das Eingabefeld (FrmEditText) die Prüfungen führt
+    None = NONE, Number = NUMBER, Date = DATE, Time = TIME
   }
 }
