@@ -245,7 +245,7 @@ namespace AndroidHost
             }
             foreach (var dialog in Dialogs.ToList())
             {
-                text.AppendLine("-- dialog");
+                text.AppendLine(dialog.Title != null ? "-- dialog " + Quote(dialog.Title) : "-- dialog");
                 foreach (var view in dialog.Window.ContentParent.Children) Print(view, 1, text);
             }
             foreach (var toast in WindowManager.Views.Where(v => (v.LayoutParameters as WindowManagerLayoutParams)?.Type == WindowManagerTypes.Toast).ToList())

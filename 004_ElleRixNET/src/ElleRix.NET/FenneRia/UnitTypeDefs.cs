@@ -402,7 +402,9 @@ namespace LorleVel
 			QRCode,
 			TestoFormat,
 			// Namen, unter denen die Messgeräte-Leser die Formate führen (ein QR-Code bringt die Messwerte als Textzeilen)
-			Text = QRCode
+			Text = QRCode,
+			// Namen der Messgeräte-Helfer: QR-Codes von Wöhler und Testo (ZIV) als Textzeilen, die Antworten der Apps und der HTTP-Schnittstellen als ZIV-XML
+			WoehlerQrCode = QRCode, TESTOZIV = QRCode, qCAL = Default, WoehlerTestTac2008S = Default
 		};
 
 		public enum StartingOption

@@ -13,6 +13,11 @@ namespace AlvaDor.Views.Activities
 		/// Anlagenmodul des aktuellen Objekts
 		/// </summary>
 		public DataDetailAnlage Dm => Ctrl.Dm.DmObjekt.DtAnlage;
+
+		/// <summary>
+		/// Das Gerät ist ein Tablet (Ressource isTablet)
+		/// </summary>
+		public bool IsTablet => Resources.GetBoolean(Resource.Boolean.isTablet);
 		#endregion
 	}
 }

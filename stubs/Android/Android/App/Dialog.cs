@@ -5,7 +5,7 @@ using Android.Views;
 
 namespace Android.App
 {
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public partial class Dialog : Java.Lang.Object, IDialogInterface
     {
         bool cancelable = true;
 

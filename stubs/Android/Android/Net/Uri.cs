@@ -1,7 +1,7 @@
 // Stand-in for the Android platform (Android.Net.Uri): no Android runs here; a URI, as content://authority/path.
 namespace Android.Net
 {
-    public class Uri : Java.Lang.Object
+    public partial class Uri : Java.Lang.Object
     {
         readonly string text;
         readonly System.Uri uri;

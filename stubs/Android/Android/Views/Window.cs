@@ -6,7 +6,7 @@ using Android.Widget;
 
 namespace Android.Views
 {
-    public class Window : Java.Lang.Object
+    public partial class Window : Java.Lang.Object
     {
         readonly FrameLayout decor;
         readonly FrameLayout content;

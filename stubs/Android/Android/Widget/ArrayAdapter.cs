@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class ArrayAdapter<T> : BaseAdapter<T>
+    public partial class ArrayAdapter<T> : BaseAdapter<T>
     {
         readonly Context context;
         readonly int resource;
@@ -40,7 +40,7 @@ namespace Android.Widget
             var view = resource == Android.Resource.Layout.SimpleSpinnerDropDownItem || resource == Android.Resource.Layout.SimpleListItem1
                 ? new TextView(context) { Id = Android.Resource.Id.Text1 }
                 : LayoutInflater.From(context).Inflate(resource, parent, false);
-            (view as TextView ?? throw new Java.Lang.IllegalStateException("ArrayAdapter requires the resource ID to be a TextView")).Text = objects[position]?.ToString() ?? "";
+            ((textViewResourceId != 0 ? view.FindViewById<TextView>(textViewResourceId) : view as TextView) ?? throw new Java.Lang.IllegalStateException("ArrayAdapter requires the resource ID to be a TextView")).Text = objects[position]?.ToString() ?? "";
             return view;
         }
     }

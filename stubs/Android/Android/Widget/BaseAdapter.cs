@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
+    public abstract partial class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
     {
         readonly List<DataSetObserver> observers = new List<DataSetObserver>();
 

@@ -4,7 +4,7 @@ using Java.Lang;
 
 namespace Android.Widget
 {
-    public abstract class Filter : Object
+    public abstract partial class Filter : Object
     {
         protected abstract FilterResults PerformFiltering(ICharSequence constraint);
 

@@ -1,7 +1,7 @@
 // Stand-in for the Android platform (Android.Widget.ISpinnerAdapter): no Android runs here; an adapter for a spinner.
 namespace Android.Widget
 {
-    public interface ISpinnerAdapter : IAdapter
+    public partial interface ISpinnerAdapter : IAdapter
     {
     }
 }

@@ -491,7 +491,7 @@ namespace AlvaDor.Views
         /// Recursiv wird auch die reihenfolge festgelegt
         /// </summary>
         /// <param name="ets"></param>
-        public static void SetNavigationChain(EditText[] ets)
+        public static void SetNavigationChain(params EditText[] ets)
         {
             for (int i = 0; i < ets.Length; i++)
             {

@@ -76,7 +76,7 @@ public class FrmActKesa : ActivityBase
 			IList<IKesa> currentTypen = frmModel.GetCurrentTypen(out var selectedIndex, out var name);
 			Adapter.AdpAnzeige adpAnzeige = new Adapter.AdpAnzeige(new BriteDor.AdapterHostInfo(this, 10020, isDetail: false), currentTypen);
 			adpAnzeige.OnSelectionChanged += AdpTyp_OnSelectionChanged;
-			adpAnzeige.SetSelectedPosition(selectedIndex, doEvent: true);
+			adpAnzeige.SetSelectedPosition(selectedIndex);
 			if (!string.IsNullOrEmpty(name))
 			{
 				acType.Text = name;

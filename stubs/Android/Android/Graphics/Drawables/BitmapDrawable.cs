@@ -1,7 +1,7 @@
 // Stand-in for the Android platform (Android.Graphics.Drawables.BitmapDrawable): no Android runs here; a bitmap to show.
 namespace Android.Graphics.Drawables
 {
-    public class BitmapDrawable : Drawable
+    public partial class BitmapDrawable : Drawable
     {
         public BitmapDrawable(Bitmap bitmap)
         {

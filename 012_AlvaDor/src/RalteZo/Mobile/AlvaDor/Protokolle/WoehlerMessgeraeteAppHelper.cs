@@ -41,7 +41,7 @@ namespace AlvaDor.Views
             //zuerst Datei erzeugen
             try
             {
-                using (StreamWriter sw = new StreamWriter(this.uri.AbsolutePath, false))
+                using (StreamWriter sw = new StreamWriter(((Java.IO.File)this.uri).AbsolutePath, false))
                 {
                     sw.WriteLine(this.GetSingleStartText());
                 }
