@@ -16,10 +16,16 @@ namespace LorleVel
 
 		public IRec Rec { get; }
 
-		// in Auswahllisten: Schlüssel ist der hinterlegte Wert, Name der angezeigte Text
-		public object GetKey() => Data;
+		// Schlüssel ist der hinterlegte Wert, Name der angezeigte Text
+		public object GetKey()
+		{
+			return Data;
+		}
 
-		public object GetName() => Text;
+		public object GetName()
+		{
+			return Text;
+		}
 
 		public override string ToString()
 		{
