@@ -37,6 +37,10 @@ namespace AlvaDor {
 			public const int shape_formulartitle = 2131181584;
 			// aapt resource value: 0x7f074011
 			public const int shape_linearlayoutsmall = 2131181585;
+			// aapt resource value: 0x7f074012
+			public const int shape_frmspinner = 2131181586;
+			// aapt resource value: 0x7f074013
+			public const int shape_frmspinner_mandatory = 2131181587;
 		}
 		public partial class Layout {
 			// aapt resource value: 0x7f0b4000

@@ -1,8 +1,6 @@
 // Stand-in for the Android platform (Android.Views.View, form fields): no Android runs here; a view that takes taps
-// handles the touch itself (lifting the finger on it is a click); its background from the app's drawables, its least
-// height, and whether the code asked for a new layout pass (none runs here).
-using Android.Graphics.Drawables;
-
+// handles the touch itself (lifting the finger on it is a click); its least height, and whether the code asked for a
+// new layout pass (none runs here).
 namespace Android.Views
 {
     public partial class View
@@ -14,7 +12,7 @@ namespace Android.Views
             return true;
         }
 
-        public void SetBackgroundResource(int resid) => Background = resid == 0 ? null : new ResourceDrawable(resid);
+        public View FindViewById(int id) => FindViewTraversal(id);
 
         public int MinimumHeight { get; private set; }
 

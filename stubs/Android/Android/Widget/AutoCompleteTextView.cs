@@ -31,7 +31,6 @@ namespace Android.Widget
         public void ChooseSuggestion(int position)
         {
             Text = Adapter.GetItem(position)?.ToString();
-            ItemSelected?.Invoke(this, new AdapterView.ItemSelectedEventArgs(position));
             ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(position));
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for the Android platform (Android.Widget.TextView, form fields): no Android runs here; the action key of the
-// keyboard (Next, Done) on a text field told to EditorAction; the hint, its colour, lines, gravity, least width,
+// keyboard (Next, Done) on a text field told to EditorAction; the hint colour, lines, gravity, least width,
 // ellipsis, the text colour from a colour state list and the drawables beside the text, kept as the code sets them.
 using System;
 using Android.Content.Res;
@@ -22,8 +22,6 @@ namespace Android.Widget
             EditorAction?.Invoke(this, args);
             return args.Handled;
         }
-
-        public string Hint { get; set; }
 
         public int CurrentHintTextColor { get; private set; } = unchecked((int)0xFF808080);
 
