@@ -75,6 +75,11 @@ namespace MeldaVex.DBConnection
                 using (var cmd = PrepareCommand(DbConn.CreateDbCommand(table, StatementType.Select), table.SelectQuery, table.Parameters, null))
                 using (var reader = cmd.ExecuteReader())
                 {
+                    // die Unter-Tabellen beginnen an der Spalte ihres ersten Feldes (FirstFieldName)
+                    if (subTables != null)
+                        foreach (var subTable in subTables.Skip(1).Where(t => !string.IsNullOrEmpty(t.FirstFieldName)))
+                            subTable.FirstFieldIndex = Enumerable.Range(0, reader.FieldCount)
+                                .FirstOrDefault(i => string.Equals(reader.GetName(i), subTable.FirstFieldName, StringComparison.OrdinalIgnoreCase), -1);
                     while (reader.Read())
                     {
                         var rec = (IRecBase)Activator.CreateInstance(recordType);
