@@ -25,7 +25,8 @@ namespace ZXing.Mobile
         {
             if (context == null)
                 throw new InvalidOperationException("MobileBarcodeScanner.Initialize was not called");
-            return Task.Run(() => Decode(options ?? new MobileBarcodeScanningOptions()));
+            // the picture is there at once: the scan is done when it is asked for
+            return Task.FromResult(Decode(options ?? new MobileBarcodeScanningOptions()));
         }
 
         static Result Decode(MobileBarcodeScanningOptions options)
