@@ -37,6 +37,18 @@ namespace AlvaDor {
 			public const int AdpMangelauswahl = 2131464192;
 			// aapt resource value: 0x7f0b9001
 			public const int AdpMangelauswahlSelected = 2131464193;
+			// aapt resource value: 0x7f0b9002
+			public const int AdpBefund = 2131464194;
+			// aapt resource value: 0x7f0b9003
+			public const int AdpBefundSelected = 2131464195;
+			// aapt resource value: 0x7f0b9004
+			public const int AdpBefundVorlage = 2131464196;
+			// aapt resource value: 0x7f0b9005
+			public const int AdpBefundVorlageSelected = 2131464197;
+			// aapt resource value: 0x7f0b9006
+			public const int AdpBefundHeader = 2131464198;
+			// aapt resource value: 0x7f0b9007
+			public const int AdpBefundPage = 2131464199;
 		}
 	}
 }

@@ -265,6 +265,8 @@ namespace LorleVel
             // Namen, unter denen die Aufrufer die Arten führen
             Warnung = Warning, Medium = Warning, Exclamation = Warning,
             MESSAGE_ERROR = Error,
+            // eine Hinweismeldung (ein Befund wurde angefordert)
+            Information = Info,
             // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
             Dialog = Info,
             // eine Fehlermeldung, die der Benutzer bestätigt (ActTermineingabe)

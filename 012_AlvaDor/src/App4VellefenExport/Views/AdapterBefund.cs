@@ -6,52 +6,33 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
-using Android.Text.Method;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
 using AndroidX.Core.Widget;
-using AppVellefen.Engine;
-using Google.Android.Flexbox;
+using AlvaDor.Engine;
 using System;
 using System.Collections.Generic;
 using System.IO;
 
-using MHLab.PDF.iOS;
-using MHLab.PDF.Droid.Barcodes;
-using PdfPreview = MHLab.PDF.iOS.PdfPreview;
-using ZXing;
-using ZXing.Mobile;
 
 using BriteDor;
 
 using LorleVel;
-using LorleVel.ErrorManagement;
-using LorleVel.GlobalFunctions;
 
 using QuaneNo;
 using ValreVio;
-using WNEntity.Interfaces;
-using WNEntity.Manager;
 using QuaneNo.Records;
-using QuaneNo.Records.Base;
 
 using MeldaVex;
-using MeldaVex.DataContext;
-using MeldaVex.DBBase;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using MeldaVex.DBView;
 using MeldaVex.PlattformExtensions;
 
-using WNView.ViewHelper;
 
-using AppVellefen.Logic;
-using AppVellefen.Views;
-using AppVellefen.Views.Base;
-using AppVellefen.Views.Helper;
-namespace AppVellefen.Views
+using AlvaDor.Views.Helper;
+namespace AlvaDor.Views
 {
     public class AdapterBefund : AdapterBase<RecordBefund>
     {

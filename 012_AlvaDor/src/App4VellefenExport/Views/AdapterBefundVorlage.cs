@@ -6,30 +6,24 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
-using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
-using AppVellefen.Engine;
+using AlvaDor.Engine;
 using BriteDor;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using MHLab.PDF.iOS;
 using LorleVel;
-using LorleVel.GlobalFunctions;
 using ValreVio;
 using QuaneNo.Records;
 using MeldaVex;
-using MeldaVex.DBBase;
 using MeldaVex.DBLoader;
 using MeldaVex.PlattformExtensions;
 
-using AppVellefen.Logic;
-using AppVellefen.Views.Base;
 
-namespace AppVellefen.Views
+namespace AlvaDor.Views
 {
     public class AdapterBefundVorlage : AdapterBase<RecordBefund>
     {

@@ -6,40 +6,25 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
-using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Core.Content;
-using AppVellefen.Engine;
-using MHLab.PDF.Droid.Barcodes;
+using AlvaDor.Engine;
 using BriteDor;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using LorleVel;
-using LorleVel.ErrorManagement;
-using LorleVel.GlobalFunctions;
 using QuaneNo;
 using ValreVio;
-using WNEntity.Interfaces;
-using WNEntity.Manager;
 using QuaneNo.Records;
-using QuaneNo.Records.Base;
 using MeldaVex;
-using MeldaVex.DataContext;
-using MeldaVex.DBBase;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using MeldaVex.DBView;
 using MeldaVex.PlattformExtensions;
-using WNView.ViewHelper;
-using ZXing;
 
-using AppVellefen.Logic;
-using AppVellefen.Views;
-using AppVellefen.Views.Base;
 
-namespace AppVellefen.Views
+namespace AlvaDor.Views
 {
     public class AdapterPdfVorschau : AdapterBase<IPreview>
     {
