@@ -20,6 +20,8 @@ namespace AlvaDor.Views
             SetContentView(Resource.Layout.ActMain);
         }
 
+        protected override int? GetMenuInflater() => Resource.Layout.MenuMain;
+
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);

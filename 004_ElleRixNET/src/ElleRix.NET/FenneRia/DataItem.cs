@@ -1,7 +1,7 @@
 namespace LorleVel
 {
 	// Eintrag einer Auswahlliste: angezeigter Text, hinterlegter Wert und der Datensatz, aus dem er stammt
-	public class DataItem
+	public class DataItem : ISelectable
 	{
 		public DataItem(string text, object data, IRec rec = null)
 		{
@@ -15,6 +15,17 @@ namespace LorleVel
 		public object Data { get; }
 
 		public IRec Rec { get; }
+
+		// Schlüssel ist der hinterlegte Wert, Name der angezeigte Text
+		public object GetKey()
+		{
+			return Data;
+		}
+
+		public object GetName()
+		{
+			return Text;
+		}
 
 		public override string ToString()
 		{

@@ -98,7 +98,10 @@ namespace RalbeDor
 		LfdNrSortierungTarif,
 		// Namen, unter denen die Leistungsliste die Sortierungen führt
 		KbLfd = LfdNr, RfLfd = RfgNr, TarifLfd = TarifNr, TarifFangfolge = SortierungTarif, RfTarifFangfolge = RfgNrSortierungTarif,
-		LfdTarifFangfolge = LfdNrSortierungTarif
+		LfdTarifFangfolge = LfdNrSortierungTarif,
+		// Namen, unter denen die Einstellungen die Sortierungen nach ihrer Stelle in der Auswahl führen
+		Rang = LfdNr, Hausnummer = RfgNr, Benutzergruppe = TarifNr, Kurzname = SortierungTarif, Zusatz1 = RfgNrSortierungTarif,
+		Zusatz2 = LfdNrSortierungTarif
 	}
 
 	public enum EnumZusatzLeistung
@@ -117,6 +120,9 @@ namespace RalbeDor
 		Tarif = TarifNr, TarifGm = TarifNrGm, Kehrung = Kehrstelle, Durchmesser = Fangquerschnitt, Letztekehrung = LetzteKehrung,
 		Zusatztext = Kehrbuchtext, Lage = LageKtPt,
 		// Namen, unter denen die Leistungsliste die Zusätze führt, die die Daten des Fangs brauchen
-		Fangleistung = Fangquerschnitt, RauchfangGruppe = LageKtPt, Kehrgrenze = Kehrstelle
+		Fangleistung = Fangquerschnitt, RauchfangGruppe = LageKtPt, Kehrgrenze = Kehrstelle,
+		// Namen, unter denen die Einstellungen die Zusätze nach ihrer Stelle in der Auswahl führen (Lage steht oben)
+		Nix = Rauchfang, Typzusatztext = TarifNr, Adresse = TarifNrGm, AnlFunktion = Brennstoff, AnlStandort = LetzteKehrung,
+		Ortsteil = Kehrstelle, Hausnummer = Partei, Notiz = Fangquerschnitt, Protokollnummer = LageKtPt
 	}
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Android.Views;
 using Android.Widget;
-using PritaNex;
 using BriteDor;
 using LorleVel;
 using MeldaVex.PlattformExtensions;

@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class RelativeLayout : ViewGroup
+    public partial class RelativeLayout : ViewGroup
     {
         public RelativeLayout(Context context) : this(context, null)
         {

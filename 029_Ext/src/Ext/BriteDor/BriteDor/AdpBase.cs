@@ -477,7 +477,7 @@ namespace BriteDor
     /// </summary>
     public class AdapterHostInfo
     {
-        public AdapterHostInfo(object context, int adapterId, bool isDetail)
+        public AdapterHostInfo(object context, int adapterId, bool isDetail = false)
         {
             AdapterId = adapterId;
             IsDetail = isDetail;

@@ -9,7 +9,7 @@ using AndroidX.Core.Content;
 using BriteDor;
 using LorleVel;
 using MeldaVex.PlattformExtensions;
-using Resource = AppChim.Resource;
+using Resource = AlvaDor.Resource;
 using View = Android.Views.View;
 
 namespace AlvaDor.Views

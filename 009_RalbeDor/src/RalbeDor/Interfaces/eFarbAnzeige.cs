@@ -1,0 +1,11 @@
+namespace RalbeDor
+{
+	// Farbanzeige der Arbeitsliste (Einstellung Farbanzeige)
+	public enum eFarbAnzeige
+	{
+		Hell,
+		Normal,
+		Dunkel,
+		Monochrom
+	}
+}
