@@ -21,8 +21,6 @@ namespace AlvaDor {
 			public const int AdpFileManager = 2131451906;
 			// aapt resource value: 0x7f0b6003
 			public const int AdpSms = 2131451907;
-			// aapt resource value: 0x7f0b6004
-			public const int MenuMain = 2131451908;
 		}
 	}
 }

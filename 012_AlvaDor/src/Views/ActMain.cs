@@ -20,7 +20,10 @@ namespace AlvaDor.Views
             SetContentView(Resource.Layout.ActMain);
         }
 
-        protected override int? GetMenuInflater() => Resource.Layout.MenuMain;
+        protected override int? GetMenuInflater()
+        {
+            return Resource.Layout.MenuMain;
+        }
 
         protected override void OnCreate(Bundle bundle)
         {
