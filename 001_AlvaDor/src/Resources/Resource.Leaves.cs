@@ -21,6 +21,14 @@ namespace AlvaDor {
 			public const int AdpFileManager = 2131451906;
 			// aapt resource value: 0x7f0b6003
 			public const int AdpSms = 2131451907;
+			// aapt resource value: 0x7f0b6004
+			public const int ActSms = 2131451908;
+			// aapt resource value: 0x7f0b6005
+			public const int ActFoto = 2131451909;
+			// aapt resource value: 0x7f0b6006
+			public const int ListeFotos = 2131451910;
+			// aapt resource value: 0x7f0b6007
+			public const int ActDialog = 2131451911;
 		}
 	}
 }

@@ -59,7 +59,7 @@ namespace MeldaVex.DBLoader
             configuration.SetUserProperty("DbVersion", DbVersion.ToString());
         }
 
-        public int GetNextId(IDataTransaction trans)
+        public int GetNextId(IDataTransaction trans = null)
         {
             return GlobalDbFunctions.GetNextId(trans, DieserAnwender?.Idrange ?? -1);
         }

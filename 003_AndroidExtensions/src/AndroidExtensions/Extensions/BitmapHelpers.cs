@@ -80,7 +80,7 @@ public static class BitmapHelpers
         }
     }
     
-    public static Stream? CompressImage(Stream originalStream, int sizeScale, int quality)
+    public static Stream? CompressImage(this Stream originalStream, int sizeScale, int quality)
     {
         try
         {

@@ -33,7 +33,7 @@ public static class MdAndroidHelper
         }            
     }
     
-    public static void LockScreenOrientation(Activity act)
+    public static void LockScreenOrientation(this Activity act)
     {
         if (act?.Resources?.Configuration == null)
             return;
@@ -54,7 +54,7 @@ public static class MdAndroidHelper
     /// <summary>
     /// Unlocks the orientation of the current screen.
     /// </summary>
-    public static void UnlockScreenOrientation(Activity act)
+    public static void UnlockScreenOrientation(this Activity act)
     {
         if (act == null)
             return;

@@ -3,6 +3,7 @@
 using Android.Content.PM;
 using Android.Database;
 using Android.OS;
+using Android.Provider;
 
 namespace Android.Content
 {
@@ -16,7 +17,8 @@ namespace Android.Content
         public ICursor Query(Android.Net.Uri uri, string[] projection, Bundle queryArgs, CancellationSignal cancellationSignal) =>
             PackageManager.Provider(uri.Authority)?.Query(uri, projection, queryArgs, cancellationSignal);
 
-        public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) => ProviderOf(url).Insert(url, values);
+        public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) =>
+            url.Authority == MediaStore.Authority ? MediaStoreProvider.Insert(url, values) : ProviderOf(url).Insert(url, values);
 
         public int Update(Android.Net.Uri uri, ContentValues values, string where, string[] selectionArgs) => ProviderOf(uri).Update(uri, values, where, selectionArgs);
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Android.Content
 {
-    public sealed class ContentValues : Java.Lang.Object
+    public sealed partial class ContentValues : Java.Lang.Object
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 

@@ -10,7 +10,7 @@ using Mono.Data.Sqlite;
 
 namespace Android.Provider
 {
-    internal static class MediaStoreProvider
+    internal static partial class MediaStoreProvider
     {
         const string ImagesPath = "/external/images/media";
 

@@ -1,7 +1,7 @@
 // Stand-in for the Android platform (Java.IO.File): no Android runs here; a path on this machine.
 namespace Java.IO
 {
-    public class File
+    public partial class File
     {
         public File(string path)
         {

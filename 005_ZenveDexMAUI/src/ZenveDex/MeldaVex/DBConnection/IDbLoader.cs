@@ -11,7 +11,7 @@ namespace MeldaVex.DBConnection
         bool IsPaired { get; }
 
         void LoadDbConfiguration(IDbConnectionModul dbConn, IDbConfiguration config);
-        int GetNextId(IDataTransaction trans);
+        int GetNextId(IDataTransaction trans = null);
         bool DoAfterPost(TableDescription tableDescription, IRecBase record, IDataTransaction trans);
         bool DoBeforeCommit(IDataTransaction transaction);
     }

@@ -8,5 +8,10 @@ namespace MeldaVex.DBConnection
     public interface IFotosAttachable
     {
         IList<string> AttachedFotos { get; }
+
+        // der Datensatz, auf den die Fotos verweisen (Referenzid), und die Zuordnung, die er ihnen gibt
+        int? Id { get; set; }
+
+        object AuxilaryData { get; set; }
     }
 }
