@@ -265,7 +265,7 @@ namespace JALVORO.Controller
             return (this.ViewIdDetail != 0) ? this.ViewIdDetail : this.ViewIdMaster;
         }
 
-        public bool DoNext(int viewId, int subTypId, bool isDetail)
+        public bool DoNext(int viewId, int subTypId, bool isDetail = false)
         {
             switch (viewId)
             {
@@ -1094,7 +1094,7 @@ namespace JALVORO.Controller
         /// Start an external activity for a result
         /// </summary>
         public bool StartForResult(object currentcontext, object returnTo, int viewId, int request,
-                                   Dictionary<string, object> intentParams, object uri = null)
+                                   Dictionary<string, object> intentParams = null, object uri = null)
         {
             LorleVel.IViewBase intentView = null;
             switch (viewId)

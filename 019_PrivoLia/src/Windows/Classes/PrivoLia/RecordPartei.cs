@@ -6,7 +6,7 @@ using MeldaVex.DBConnection;
 
 namespace QuaneNo.Records
 {
-    public class RecordPartei : RecPerson, IRecKennung
+    public class RecordPartei : RecPerson, IRecKennung, IRecObjekt
     {
 
 		private string 		kunde;

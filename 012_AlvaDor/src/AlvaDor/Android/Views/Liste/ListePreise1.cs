@@ -1,10 +1,9 @@
 using Android.Content;
 using Android.Runtime;
-using FSPackage;
 using BriteDor;
 using LorleVel;
 using QuaneNo.Records;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using Android.OS;
 
 namespace AlvaDor.Views
