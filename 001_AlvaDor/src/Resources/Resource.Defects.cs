@@ -49,6 +49,18 @@ namespace AlvaDor {
 			public const int AdpBefundHeader = 2131464198;
 			// aapt resource value: 0x7f0b9007
 			public const int AdpBefundPage = 2131464199;
+			// aapt resource value: 0x7f0b9008
+			public const int ActMangel = 2131464200;
+			// aapt resource value: 0x7f0b9009
+			public const int ActMangelauswahl = 2131464201;
+			// aapt resource value: 0x7f0b900a
+			public const int ActFrmMangelauswahl = 2131464202;
+			// aapt resource value: 0x7f0b900b
+			public const int ActBefund = 2131464203;
+			// aapt resource value: 0x7f0b900c
+			public const int FragMangelAuswahl = 2131464204;
+			// aapt resource value: 0x7f0b900d
+			public const int ListeBefundDetails = 2131464205;
 		}
 	}
 }

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace QuaneNo.Records
 {
-    public class RecordObjekt : RecordObjektBase, IRecObjektPreis
+    public class RecordObjekt : RecordObjektBase, IRecObjektPreis, MeldaVex.DBConnection.IRecObjekt
     {
 		private string suchfeld;
 		private string suchcode;
