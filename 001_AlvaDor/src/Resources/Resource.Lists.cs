@@ -21,14 +21,10 @@ namespace AlvaDor {
 			public const int AdpTermine = 2131460101;
 			// aapt resource value: 0x7f0b8006
 			public const int AdpTermineSelected = 2131460102;
-			// aapt resource value: 0x7f0b8007
-			public const int FragMangelAuswahl = 2131460103;
 			// aapt resource value: 0x7f0b8008
 			public const int FragUeberpruefungHeader = 2131460104;
 			// aapt resource value: 0x7f0b8009
 			public const int FragmentInfo = 2131460105;
-			// aapt resource value: 0x7f0b800a
-			public const int ListeBefundDetails = 2131460106;
 			// aapt resource value: 0x7f0b800b
 			public const int ListeSms = 2131460107;
 		}
