@@ -262,6 +262,8 @@ namespace LorleVel
             Warning,
             Info,
             Question,
+            // eine Fehlermeldung, die eine Auswahl abweist (Kataloge der Listen: nichts ausgewählt)
+            Stop = Error,
             // Namen, unter denen die Aufrufer die Arten führen
             Warnung = Warning, Medium = Warning, Exclamation = Warning,
             MESSAGE_ERROR = Error,
