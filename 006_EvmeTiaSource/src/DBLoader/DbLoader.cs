@@ -50,6 +50,9 @@ namespace MeldaVex.DBLoader
                 DieserAnwender = Anwender.FirstOrDefault(p => string.Equals(p.Name, config.DeviceName, StringComparison.OrdinalIgnoreCase));
                 // dieses Gerät öffnet seine Datenbank mit der Anmeldung seiner Konfiguration
                 DieserAnwender?.Login.Clone(config.DbParams);
+                // die Ids dieses Geräts gehen vom zuletzt vergebenen weiter (auch für die, die ohne Transaktion eine Id holen)
+                if (IsPaired && NextId == -1)
+                    SetNextId(Convert.ToInt32(trans.ExecuteScalar("SELECT AKT_G FROM Anwender WHERE IDRange=" + DieserAnwender.Idrange)));
                 LoadDbSettings(trans, config);
             }
         }
