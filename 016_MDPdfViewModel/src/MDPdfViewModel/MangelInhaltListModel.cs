@@ -5,8 +5,7 @@ using ValreVio;
 namespace PDF.ViewModel
 {
     /// <summary>
-    /// Ein Eintrag des Mängelkatalogs, wie ihn die Katalogliste zur Auswahl zeigt; GetRecord macht daraus den Mangel,
-    /// den das ViewModel der Mängel (VmMaengel.NewMangel) neu erfasst
+    /// Ein Eintrag des Mängelkatalogs in der Auswahlliste; GetRecord macht daraus den neuen Mangel des Objekts
     /// </summary>
     public class MangelInhaltListModel
     {
@@ -17,19 +16,21 @@ namespace PDF.ViewModel
             this.inhalt = inhalt;
         }
 
-        /// <summary>der Mangel mit Nummer, Text und Vorschlag des Katalogs; hat der Eintrag eine Frist, warnt er nach ihr</summary>
+        /// <summary>der Mangel mit Nummer, Text und Vorschlag des Katalogs; mit einer Frist wird er zu ihrem Ende gemahnt</summary>
         public PMangel GetRecord()
         {
-            return new PMangel
+            var mangel = new PMangel
             {
                 Inhalt = inhalt,
                 Mangelid = inhalt.Id,
                 Nummer = inhalt.Nummer,
                 Text = inhalt.Inhalt,
                 Zusatz = inhalt.Vorschlag,
-                Beanstandung = true,
-                Warndatum = inhalt.Frist > 0 ? DateTime.Today.AddDays(inhalt.Frist.Value) : (DateTime?)null
+                Beanstandung = true
             };
+            if (inhalt.Frist.HasValue)
+                mangel.Warndatum = DateTime.Today.AddDays(inhalt.Frist.Value);
+            return mangel;
         }
     }
 }

@@ -1,11 +1,10 @@
 namespace WRM.MDViewModel
 {
     /// <summary>
-    /// Die Ids, unter denen der Controller (GetViewModel) seine ViewModels bereitstellt
+    /// Ids der ViewModels, die der Controller über GetViewModel bereitstellt (ControllerMobile.AddViewModel)
     /// </summary>
     public enum ViewModelId
     {
-        /// <summary>die Mängel des Objekts (VmMaengel)</summary>
         ModelMaengel = 10015
     }
 }
