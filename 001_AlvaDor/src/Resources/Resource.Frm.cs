@@ -49,6 +49,8 @@ namespace AlvaDor {
 			public const int AdpListView = 2131443713;
 			// aapt resource value: 0x7f0b4002
 			public const int AdpListViewSelected = 2131443714;
+			// aapt resource value: 0x7f0b4003
+			public const int FrmActFormular = 2131443715;
 		}
 	}
 }
