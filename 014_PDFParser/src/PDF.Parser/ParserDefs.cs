@@ -34,7 +34,9 @@ namespace PDF.Parser.Interfaces
         /// <summary>
         /// wird nicht mehr verwendet
         /// </summary>
-        MovedBack = 6
+        MovedBack = 6,
+        // Namen, unter denen der FrmLauncher die Zustände führt (Gueltig: befüllt und gestartet, Gespeichert: zurückgeschrieben)
+        Gueltig = Created, Gespeichert = MovedBack
     }
     /// <summary>
     /// typ des dokuments
@@ -52,7 +54,9 @@ namespace PDF.Parser.Interfaces
         /// <summary>
         /// SC-Dokument auf der Basis einer PDF
         /// </summary>
-        SC
+        SC,
+        // Name, unter dem der FrmLauncher den Typ führt
+        Formular = FORMULAR
     }
 
     public delegate bool StoreFormEventHandler(object sender, StoreFormEventArgs e);

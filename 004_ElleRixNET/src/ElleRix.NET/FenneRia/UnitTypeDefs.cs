@@ -268,7 +268,9 @@ namespace LorleVel
             // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
             Dialog = Info,
             // eine Fehlermeldung, die der Benutzer bestätigt (ActTermineingabe)
-            MeldungModal = Error
+            MeldungModal = Error,
+            // Hinweise an den Benutzer (FrmLauncher: Abbruch, ActAuswahlPdfParam: Auswahl prüfen)
+            Attention = Warning, info = Info
         }
 
         public enum Doctype
@@ -356,7 +358,9 @@ namespace LorleVel
             FacilityPool = Objektpool, PoolObjekte = Objektpool, MGruppen = Objektpool, LT_Pool = Objektpool, Nullverbrauch = Strasse,
             Auswahl = Objektauswahl, Kante = Objektauswahl, Suchen = Suche, ResteWY = Reste, Rueckstandsliste = Reste,
             AktivWY = Erledigt, Erledigte = Erledigt,
-            AuswahlRoute = Route, AuswahlStrasse = Strasse
+            AuswahlRoute = Route, AuswahlStrasse = Strasse,
+            // der Pool in der Parameterauswahl (AdapterAuswahlParameter)
+            Pool = Objektpool
         }
 
         public enum ObjektStatus

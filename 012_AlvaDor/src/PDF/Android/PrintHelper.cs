@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System;
 using System.IO;
 using LorleVel;
-using LorleVel.UnitTypeDefs;
+using static LorleVel.UnitTypeDefs;
 using MeldaVex.PlattformExtensions;
 
 namespace AlvaDor.Views

@@ -9,5 +9,17 @@ namespace AlvaDor.Views
 		/// Termin bearbeiten (ActEditTermin; aus ActTermine 54 und ActSonderarbeiten 68)
 		/// </summary>
 		dlgTermin = 101,
+		/// <summary>
+		/// SEPA-Lastschrift (ActBankeinzug; DataModulObjekt.PostUpdates fragt für 60 die Bankdaten ab)
+		/// </summary>
+		dlgBankeinzug = 60,
+		/// <summary>
+		/// Bemerkung zur Unterschrift bearbeiten (ActEditBemerkung; FragmentUnterschrift ruft 156 auf)
+		/// </summary>
+		dlgEditBemerkung = 156,
+		/// <summary>
+		/// die Vollmacht ist eingetragen: DataModulObjekt.PostUpdates meldet 527, wenn die Arbeit (für 60 die Lastschrift) gebucht ist
+		/// </summary>
+		dlgEingabeVollmacht = 527,
 	}
 }

@@ -7,7 +7,7 @@ namespace PDF.Parser.Parser {
     /// <summary>
     /// Datensatzklasse für ein allgemeines Objekt
     /// </summary>
-    public class RecObj : RecordBase, IBefundParams {
+    public class RecObj : RecordBase, IBefundParams, IRecObjekt {
         /// <inheritdoc />
         public RecObj() {
         }

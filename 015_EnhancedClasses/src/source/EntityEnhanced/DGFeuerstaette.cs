@@ -5,7 +5,7 @@ using LorleVel;
 namespace PDF.Records.EntityEnhanced
 {
     [RecordReference(DatabaseGuid = "83D4C894-4781-4FB8-B441-A45D0E50294F")]
-    public class DGFeuerstaette : RecordId, IFeuerstaette
+    public class DGFeuerstaette : RecordId, IFeuerstaette, IRecObjekt
     {
         #region internal members
 

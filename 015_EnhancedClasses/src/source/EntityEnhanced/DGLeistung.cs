@@ -7,7 +7,7 @@ namespace PDF.Records.EntityEnhanced
 {
 
     [RecordReference(DatabaseGuid = "883D09DC-DDC1-4640-ABCF-421FBB82E304")]
-    public class DGLeistung : RecordId, ILeistung
+    public class DGLeistung : RecordId, ILeistung, IRecObjekt
     {
         #region internal members
 

@@ -6,7 +6,7 @@ using LorleVel;
 namespace PDF.Records.EntityEnhanced
 {
     [RecordReference(DatabaseGuid = "1233D7A7-EDBB-48DD-992B-BDE31EC0D093")]
-    public class DGPartei : RecordId, IPartei
+    public class DGPartei : RecordId, IPartei, IRecObjekt
     {
         #region internal members
 

@@ -6,7 +6,7 @@ using LorleVel;
 namespace PDF.Records.EntityEnhanced
 {
     [RecordReference(DatabaseGuid = "B6910433-FA72-4857-9AED-EDD8B85B5FFD")]
-    public class DGRauchfang : RecordId, IRauchfang
+    public class DGRauchfang : RecordId, IRauchfang, IRecObjekt
     {
         #region internal members
 

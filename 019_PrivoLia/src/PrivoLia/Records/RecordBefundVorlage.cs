@@ -33,6 +33,9 @@ namespace QuaneNo.Records
 
       public bool OnlyPrint { get; }
 
+      // die Vorlagendatei, wie die Parameterauswahl (ActAuswahlPdfParam) sie nennt
+      public FileInfo FileInfo => File;
+
       public bool IsFrm => ".FRM".Equals(File.Extension.ToUpper());
 
       // Auswahl im Formular-Adapter (AdapterPdfForm): Art als Kennung, Name als Langtext

@@ -63,7 +63,7 @@ namespace Android.Views
                 ? AppDomain.CurrentDomain.GetAssemblies().SelectMany(LoadableTypes).FirstOrDefault(t => string.Equals(t.FullName, tag, StringComparison.OrdinalIgnoreCase) && typeof(View).IsAssignableFrom(t))
                 : platformNamespaces.Select(n => typeof(View).Assembly.GetType(n + "." + tag)).FirstOrDefault(t => t != null);
             var ctor = type?.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) })
-                ?? throw new InvalidOperationException($"Error inflating class {tag}");
+                ?? throw new InflateException($"Error inflating class {tag}");
             return (View)ctor.Invoke(new object[] { context, attrs });
         }
 

@@ -286,7 +286,7 @@ namespace AlvaDor.Views
 
         }
 
-        public static void EditTextSetter<T>(object view, Action<T> setter, T value, ActivityBase act, string name, List<string> mandatoryList, short eingabe = 0)
+        public static void EditTextSetter<T>(this object view, Action<T> setter, T value, ActivityBase act, string name, List<string> mandatoryList = null, short eingabe = 0)
         {
             if (view != null)
             {
@@ -632,7 +632,7 @@ namespace AlvaDor.Views
             };
         }
         //Bei Spinner spinner2 nur Namen, Wert hat kenung
-        public static void AdapterSetter<T>(Spinner spinner, IAdapterBase<T> adapter, Action<string> setter, string value,bool selectKennung = false) where T : IRecKennung
+        public static void AdapterSetter<T>(this Spinner spinner, IAdapterBase<T> adapter, Action<string> setter, string value,bool selectKennung = false) where T : IRecKennung
         {
 
             //Vor dem ItemSelected wird der Wert in der DB gesetzt
@@ -658,7 +658,7 @@ namespace AlvaDor.Views
         /// </summary>
         /// <param name="castlist">RecordSortierung</param>
         /// <returns></returns>
-        public static List<RecordKennung> CastToKennung(IList<string> castlist)
+        public static List<RecordKennung> CastToKennung(this IList<string> castlist)
         {
             var list = new List<RecordKennung>();
             foreach (string item in castlist)

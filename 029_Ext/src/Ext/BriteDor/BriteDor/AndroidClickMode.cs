@@ -18,6 +18,12 @@ namespace BriteDor
         // das Objekt aus der Liste entfernen
         ONARCHIVCLICK = UnitTypeDefs.AID_OBJEKTAUSLISTEENTFERNEN,
         // den Befund (Datei) öffnen
-        ONDOWNLOADCLICK = UnitTypeDefs.DCID_OPENBEFUND
+        ONDOWNLOADCLICK = UnitTypeDefs.DCID_OPENBEFUND,
+        // die Objekte des Pools der Zeile entfernen
+        DELETEPOOLITEM = UnitTypeDefs.AID_CLEAR_POOL,
+        // SMS an die Objekte der Liste der Zeile (ControllerMobile: Aktion 32 bereitet die SMS-Liste vor)
+        SENDSMS = UnitTypeDefs.VIEW_SMS,
+        // die Liste der Zeile aus der Listenauswahl entfernen
+        DELETEPARAMETER = UnitTypeDefs.DCID_LISTENAUSWAHL
     }
 }

@@ -138,7 +138,8 @@ namespace AndroidX.Fragment.App
             fragment.Tag = XmlAttributeSet.Android(attrs, "tag");
             added.Add(fragment);
             MoveToState(fragment, FragmentState.Created);
-            fragment.View = fragment.OnCreateView(fragment.GetLayoutInflater(null), parent, null)
+            // as AndroidX does (ensureInflatedView), a layout's fragment makes its view with no container
+            fragment.View = fragment.OnCreateView(fragment.GetLayoutInflater(null), null, null)
                 ?? throw new Java.Lang.IllegalStateException($"Fragment {name} did not create a view.");
             if (fragment.View.Id == View.NoId) fragment.View.Id = fragment.Id;
             if (state > FragmentState.Created) MoveToState(fragment, state);

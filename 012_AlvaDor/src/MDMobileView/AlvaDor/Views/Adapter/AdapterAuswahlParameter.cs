@@ -10,8 +10,9 @@ namespace AlvaDor.Views
 
 	using AlvaDor.Engine;
 	using BriteDor;
-	using LorleVel.UnitTypeDefs;
+	using static LorleVel.UnitTypeDefs;
 	using MeldaVex.PlattformExtensions;
+	using Resource = AlvaDor.Resource;
 
 	public class AdapterAuswahlParameter : AdapterBase<ListenParameter>
     {
