@@ -18,7 +18,7 @@ namespace Android.App
     internal static class ActivityManager
     {
         static readonly List<Activity> stack = new List<Activity>();
-        static readonly Queue<Action> messages = new Queue<Action>();
+        static readonly System.Collections.Concurrent.ConcurrentQueue<Action> messages = new System.Collections.Concurrent.ConcurrentQueue<Action>();
 
         internal static Assembly App { get; private set; }
 
@@ -36,6 +36,7 @@ namespace Android.App
             ResourceIdManager.App = app;
             stack.Clear();
             messages.Clear();
+            MainThreadContext.Install();
             PermissionManager.Install();
             ((WindowManagerImpl)Application.Context.GetSystemService(Context.WindowService)).RemoveAll();
             var type = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false)) ?? typeof(Application);
@@ -57,7 +58,7 @@ namespace Android.App
         // runs the posted messages, and those they post, until none is left
         internal static void RunMessages()
         {
-            while (messages.Count > 0) messages.Dequeue()();
+            while (messages.TryDequeue(out var message)) message();
         }
 
         // the activity class the intent names; an implicit intent finds none: no other app is installed here

@@ -286,6 +286,8 @@ namespace AlvaDor.Engine
 
 			if (this.isNew)
 			{
+				// ein neuer Befund wird in die Tabelle eingefügt
+				rec.UpdateState = RecordBase.UpdateStates.Inserted;
 				this.Befunde.Insert(0, rec);
 			}
 
