@@ -172,6 +172,7 @@ namespace AndroidHost
             }
             var view = FindView(TopWindow, target) as ViewGroup;
             if (!(view is AdapterView || view is RecyclerView)) throw new CommandException($"no list {target}");
+            Relayout(view);
             if (!view.Enabled) throw new CommandException($"{target} is disabled");
             if (position < 0 || position >= view.Children.Count) throw new CommandException($"{target} has no row {position}");
             if (view is Spinner spinner) spinner.SetSelection(position);
@@ -267,6 +268,7 @@ namespace AndroidHost
                     text.Append(' ', inner * 2).AppendLine($" {i}: {RowText(field.Adapter.GetView(i, null, null))}");
             if (view is AdapterView || view is RecyclerView)
             {
+                Relayout(view);
                 var list = (ViewGroup)view;
                 int marked = list is ListView l ? l.CheckedItemPosition : (list as AdapterView)?.SelectedItemPosition ?? AdapterView.InvalidPosition;
                 for (int i = 0; i < list.Children.Count; i++)
@@ -284,7 +286,7 @@ namespace AndroidHost
                 Toolbar toolbar => Quote(toolbar.Title),
                 SearchView search => Quote(search.Query),
                 CompoundButton button => (button.Checked ? "[x] " : "[ ] ") + Quote(button.Text),
-                TextView textView => textView.Text.Length > 0 || view.Id != View.NoId ? Quote(textView.Text) : null,
+                TextView textView => textView.Text.Length > 0 || view.Id != View.NoId || view is EditText ? Quote(textView.Text) : null,
                 ImageView image => image.Drawable switch
                 {
                     ResourceDrawable drawable => "image " + DrawableName(drawable.ResourceId),
@@ -350,6 +352,10 @@ namespace AndroidHost
         // the visible view with the id of that name, if it is an id name
         View FindView(View root, string name)
         {
+            // a view without id (a form field made in code) by its class and place: EditText#2 is the second edit field shown
+            var place = System.Text.RegularExpressions.Regex.Match(name, @"^(\w+)#(\d+)$");
+            if (place.Success)
+                return Shown(root).Where(v => v.GetType().Name == place.Groups[1].Value).Skip(int.Parse(place.Groups[2].Value) - 1).FirstOrDefault();
             if (!ids.TryGetValue(name, out int id))
             {
                 var key = ids.Keys.FirstOrDefault(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
@@ -358,6 +364,18 @@ namespace AndroidHost
             }
             return Find(root, v => v.Id == id);
         }
+
+        // a layout pass reads a list's adapter anew: items added without NotifyDataSetChanged (a form's choices) get rows
+        static void Relayout(View view)
+        {
+            if (view is AdapterView list && list.RowsAdapter != null && list.RowsAdapter.Count != list.Children.Count)
+                list.BuildRows(list.RowsAdapter);
+        }
+
+        // the visible views of the tree, in the order the screen shows them
+        static IEnumerable<View> Shown(View view) =>
+            view.Visibility != ViewStates.Visible ? Enumerable.Empty<View>()
+            : new[] { view }.Concat(view is ViewGroup group && !(view is AdapterView) ? group.Children.SelectMany(Shown) : Enumerable.Empty<View>());
 
         // the first visible view of the tree that matches
         static View Find(View view, Func<View, bool> match)

@@ -95,11 +95,30 @@ namespace AlvaDor.Views.Formular
                 {
                     LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent)
                 };
+                AddControls(tabs[position].ParentLayout, tabs[position]);
                 scroll.AddView(tabs[position].ParentLayout);
                 MainLayouts[position] = scroll;
             }
             content.RemoveAllViews();
             content.AddView(scroll);
+        }
+
+        // die Felder einer Karte oder Gruppe in ihren Rahmen, eine Gruppe mit ihrer Titelzeile und ihren Feldern
+        private static void AddControls(ViewGroup target, FrmAndroidTab container)
+        {
+            foreach (var control in container.SubControls.OfType<FrmBaseControl>())
+            {
+                View outer = control.ParentLayout;
+                while (outer.Parent is View parent)
+                {
+                    outer = parent;
+                }
+                target.AddView(outer);
+                if (control is FrmAndroidTab group)
+                {
+                    AddControls(group.ParentLayout, group);
+                }
+            }
         }
 
         private void Save()
