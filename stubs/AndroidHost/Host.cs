@@ -155,6 +155,7 @@ namespace AndroidHost
                     search.SetQuery(text, false);
                     break;
                 case EditText edit:
+                    edit.RequestFocus();
                     edit.Text = text;
                     break;
                 default:

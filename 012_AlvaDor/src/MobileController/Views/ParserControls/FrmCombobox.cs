@@ -69,7 +69,7 @@ namespace AlvaDor.Views.ParserControls
             {
                 try
                 {
-                    return selected?.Data.ToString();
+                    return selected?.Data?.ToString();
                 }
                 catch (Exception ex)
                 {

@@ -92,7 +92,7 @@ namespace AlvaDor.Views.ParserControls
                 {
                     using (MemoryStream memory = (imageView.Drawable as BitmapDrawable)?.Bitmap?.CompressBitmap())
                     {
-                        return memory.ToArray();
+                        return memory?.ToArray();
                     }
                 }
                 catch (Exception ex)
