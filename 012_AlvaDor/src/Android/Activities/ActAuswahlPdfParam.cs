@@ -45,6 +45,9 @@ namespace AlvaDor.Views
             return pdfSelector;
         }
 
+        // FrmLauncher startet die Parameterauswahl als View 165 (ACTFORRESULT_PDFPARAM)
+        public override int GetViewId() => 165;
+
         protected override void DoOnNext()
         {
             base.DoOnNext();
