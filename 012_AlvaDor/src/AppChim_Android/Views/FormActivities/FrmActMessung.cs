@@ -11,11 +11,12 @@ using BraneRa;
 using PDF.Engine.DataModuls;
 using static LorleVel.UnitTypeDefs;
 using QuaneNo.Records.Anlage.MessungHandler;
+using DataModulMessungen = AlvaDor.Engine.DataDetailAnlage;
 
 namespace AlvaDor.Views.Formular
 {
     [Activity(Label = "Warte auf Messdaten", Icon = "@drawable/icon", LaunchMode = Android.Content.PM.LaunchMode.SingleTop)]
-    public class FrmActMessung : FrmPreserveActivity, Messgeraete.IMessungActivity, IOnHttpResultReceiver
+    public class FrmActMessung : FrmPreserveActivity, IMessungActivity, IOnHttpResultReceiver
     {
         private DataModulMessungen dmm;
 
