@@ -262,13 +262,19 @@ namespace LorleVel
             Warning,
             Info,
             Question,
+            // eine Fehlermeldung, die eine Auswahl abweist (Kataloge der Listen: nichts ausgewählt)
+            Stop = Error,
             // Namen, unter denen die Aufrufer die Arten führen
             Warnung = Warning, Medium = Warning, Exclamation = Warning,
             MESSAGE_ERROR = Error,
+            // eine Hinweismeldung (ein Befund wurde angefordert)
+            Information = Info,
             // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
             Dialog = Info,
             // eine Fehlermeldung, die der Benutzer bestätigt (ActTermineingabe)
-            MeldungModal = Error
+            MeldungModal = Error,
+            // Hinweise an den Benutzer (FrmLauncher: Abbruch, ActAuswahlPdfParam: Auswahl prüfen)
+            Attention = Warning, info = Info
         }
 
         public enum Doctype
@@ -356,7 +362,9 @@ namespace LorleVel
             FacilityPool = Objektpool, PoolObjekte = Objektpool, MGruppen = Objektpool, LT_Pool = Objektpool, Nullverbrauch = Strasse,
             Auswahl = Objektauswahl, Kante = Objektauswahl, Suchen = Suche, ResteWY = Reste, Rueckstandsliste = Reste,
             AktivWY = Erledigt, Erledigte = Erledigt,
-            AuswahlRoute = Route, AuswahlStrasse = Strasse
+            AuswahlRoute = Route, AuswahlStrasse = Strasse,
+            // der Pool in der Parameterauswahl (AdapterAuswahlParameter)
+            Pool = Objektpool
         }
 
         public enum ObjektStatus
