@@ -49,6 +49,8 @@ namespace AlvaDor {
 			public const int MessungVisuell = 2131456017;
 			// aapt resource value: 0x7f0b7012
 			public const int Messungen = 2131456018;
+			// aapt resource value: 0x7f0b7013
+			public const int ActMessung = 2131456019;
 		}
 	}
 }

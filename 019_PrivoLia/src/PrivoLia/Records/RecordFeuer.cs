@@ -8,7 +8,7 @@ namespace QuaneNo.Records
     /// <summary>
     /// Wrapper-Klasse für Businesslayer, trennt den Datenlayer von der Geschäftslogik
     /// </summary>
-public    class RecordFeuer : ValreVio.EFeuerstaette, MeldaVex.DBConnection.IRecKennung, LorleVel.ISelectable
+public    class RecordFeuer : ValreVio.EFeuerstaette, MeldaVex.DBConnection.IRecKennung, LorleVel.ISelectable, MeldaVex.DBConnection.IRecObjekt
     {
         public string Kesseltype => $"{Kesselhersteller} {W_type}".Trim();
         
@@ -51,6 +51,8 @@ public    class RecordFeuer : ValreVio.EFeuerstaette, MeldaVex.DBConnection.IRec
         {
             return Bezeichnung;
         }
+
+        public string Anzeige => ToString();
 
         public override void LoadFromRecord(RecordBase chainedRec)
         {

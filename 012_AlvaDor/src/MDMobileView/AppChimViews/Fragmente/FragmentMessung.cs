@@ -16,6 +16,7 @@ using AlvaDor.Engine;
 using AlvaDor.Views.Helper;
 using AlvaDor.Views.Adapter;
 using QuaneNo.Records;
+using QuaneNo.Base;
 
 namespace AlvaDor.Views
 {
