@@ -21,10 +21,12 @@ namespace MeldaVex.DBConnection
         #endregion
 
         #region constructor
-        public DataTransaction(DataConnection connection, bool usecount)
+        // isolation ReadCommitted: a transaction that only reads takes no write lock at its begin (SQLite: BEGIN DEFERRED),
+        // so it may read while another connection writes
+        public DataTransaction(DataConnection connection, bool usecount, IsolationLevel isolation = IsolationLevel.Serializable)
         {
             this.connection = connection;
-            transaction = connection.Connection.BeginTransaction();
+            transaction = connection.Connection.BeginTransaction(isolation);
             if (usecount)
                 transId = DbConn.DbLoader?.GetNextId(this);
         }

@@ -69,7 +69,7 @@ namespace MeldaVex.DBConnection
         public bool QuickFill(TableDescription table, IRecordList list)
         {
             using (var conn = OpenDataConnection())
-            using (var trans = conn.GetDataTransaction(false))
+            using (var trans = new DataTransaction((DataConnection)conn, false, IsolationLevel.ReadCommitted))
             {
                 return trans.Fill(table, list);
             }
