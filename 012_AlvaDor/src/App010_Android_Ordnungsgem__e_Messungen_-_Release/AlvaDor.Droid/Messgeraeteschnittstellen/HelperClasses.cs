@@ -264,6 +264,7 @@ xmlns=""urn:ZIV-schema"">
                 var requestStream = request.GetRequestStream();
                 requestStream.Write(byteArray, 0, byteArray.Length);
                 requestStream.Close();
+                request.GetResponse().Close();
             }
             catch (WebException ex)
             {
