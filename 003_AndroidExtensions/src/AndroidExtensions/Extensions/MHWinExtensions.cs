@@ -36,7 +36,7 @@ public static class MHWinExtensions
 		return Path.Combine(Application.Context.FilesDir!.AbsolutePath, "AppChim");          
 	}
 
-	public static DlgResult ShowMessage(string message, string caption, MessageTyp mTyp)
+	public static DlgResult ShowMessage(this string message, string caption, MessageTyp mTyp)
 	{
 		var ctx = Application.Context;
 		
