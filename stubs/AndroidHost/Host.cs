@@ -288,7 +288,7 @@ namespace AndroidHost
                 ImageView image => image.Drawable switch
                 {
                     ResourceDrawable drawable => "image " + DrawableName(drawable.ResourceId),
-                    BitmapDrawable bitmap => $"image {bitmap.Bitmap.Width}x{bitmap.Bitmap.Height}",
+                    BitmapDrawable { Bitmap: { } bitmap } => $"image {bitmap.Width}x{bitmap.Height}",
                     _ => null
                 },
                 _ => null
