@@ -7,6 +7,8 @@ namespace AlvaDor {
 			public const int kehrung_nicht_faellig = 2131066881;
 		}
 		public partial class Layout {
+			// aapt resource value: 0x7f0b800c
+			public const int ActUeberpruefung = 2131460108;
 			// aapt resource value: 0x7f0b8000
 			public const int ActFang = 2131460096;
 			// aapt resource value: 0x7f0b8001
