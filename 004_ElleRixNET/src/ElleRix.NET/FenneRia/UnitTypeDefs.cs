@@ -272,7 +272,9 @@ namespace LorleVel
             // eine Meldung mit Titel, die der Benutzer bestätigt (Skripte der Befunde)
             Dialog = Info,
             // eine Fehlermeldung, die der Benutzer bestätigt (ActTermineingabe)
-            MeldungModal = Error
+            MeldungModal = Error,
+            // Hinweise an den Benutzer (FrmLauncher: Abbruch, ActAuswahlPdfParam: Auswahl prüfen)
+            Attention = Warning, info = Info
         }
 
         public enum Doctype
@@ -283,7 +285,9 @@ namespace LorleVel
             SC,
             Word, // Word-Vorlage, die das PDF-Modul befüllt (FormularSelector)
             // Namen, unter denen die Vorlagenverwaltung die Arten führt
-            Pdf = PDF, Frm = FRM
+            Pdf = PDF, Frm = FRM,
+            // das einzelne Formular (.frm), das FrmActivityBase öffnet
+            singleForm = FRM
 
         };
 
@@ -358,7 +362,9 @@ namespace LorleVel
             FacilityPool = Objektpool, PoolObjekte = Objektpool, MGruppen = Objektpool, LT_Pool = Objektpool, Nullverbrauch = Strasse,
             Auswahl = Objektauswahl, Kante = Objektauswahl, Suchen = Suche, ResteWY = Reste, Rueckstandsliste = Reste,
             AktivWY = Erledigt, Erledigte = Erledigt,
-            AuswahlRoute = Route, AuswahlStrasse = Strasse
+            AuswahlRoute = Route, AuswahlStrasse = Strasse,
+            // der Pool in der Parameterauswahl (AdapterAuswahlParameter)
+            Pool = Objektpool
         }
 
         public enum ObjektStatus
@@ -406,7 +412,9 @@ namespace LorleVel
 			QRCode,
 			TestoFormat,
 			// Namen, unter denen die Messgeräte-Leser die Formate führen (ein QR-Code bringt die Messwerte als Textzeilen)
-			Text = QRCode
+			Text = QRCode,
+			// Namen der Messgeräte-Helfer: QR-Codes von Wöhler und Testo (ZIV) als Textzeilen, die Antworten der Apps und der HTTP-Schnittstellen als ZIV-XML
+			WoehlerQrCode = QRCode, TESTOZIV = QRCode, qCAL = Default, WoehlerTestTac2008S = Default
 		};
 
 		public enum StartingOption
