@@ -4,7 +4,8 @@
 // its title, its options menu, every visible view with its id name and its text or state, the rows of lists and
 // spinners, its dialogs, and the toasts that appeared (which then go).
 // Commands: screen · tap ID · type ID TEXT · pick ID N · menu TITLE · dialog TEXT · back · quit
-// (ID: a Resource.Id name, android:NAME for the platform's ids, or the text of a button or menu item).
+// (ID: a Resource.Id name, android:NAME for the platform's ids, or the text of a button or menu item; a view without
+// id, as a form's fields made in code, by its class and place: EditText#2 is the second edit field shown).
 using System;
 using System.Collections.Generic;
 using System.IO;
