@@ -344,6 +344,10 @@ namespace JALVORO.Controller
                     this.SwitchView(subTypId == 1 ? 30 : 31);
                     return true;
 
+                case 32:
+                    // SMS an die Kunden der Liste, die die Arbeitsliste zeigt
+                    return this.HandleAction(32, Dm.GetHauptAuswahl());
+
                 case 163:
                     Dm.DmObjekt.DtLeistung.SetFilterRecord();
                     this.SwitchView(62);
