@@ -29,6 +29,8 @@ namespace AlvaDor {
 			public const int ListeFotos = 2131451910;
 			// aapt resource value: 0x7f0b6007
 			public const int ActDialog = 2131451911;
+			// aapt resource value: 0x7f0b6008
+			public const int ActDateiliste = 2131451912;
 		}
 	}
 }
