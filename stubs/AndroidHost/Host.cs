@@ -3,7 +3,7 @@
 // command at a time as the user's touches and keys, and prints what the screen shows after each: the top activity and
 // its title, its options menu, every visible view with its id name and its text or state, the rows of lists and
 // spinners, its dialogs, and the toasts that appeared (which then go).
-// Commands: screen · tap ID · type ID TEXT · pick ID N · menu TITLE · dialog TEXT · back · quit
+// Commands: screen · tap ID · type ID TEXT (a seek bar: its progress) · pick ID N · menu TITLE · dialog TEXT · back · quit
 // (ID: a Resource.Id name, android:NAME for the platform's ids, or the text of a button or menu item; a view without
 // id, as a form's fields made in code, by its class and place: EditText#2 is the second edit field shown).
 using System;
@@ -159,6 +159,9 @@ namespace AndroidHost
                     edit.RequestFocus();
                     edit.Text = text;
                     break;
+                case SeekBar seek:
+                    seek.SetProgress(int.TryParse(text, out int progress) ? progress : throw new CommandException($"no number: {text}"), true);
+                    break;
                 default:
                     throw new CommandException($"{target} takes no typing");
             }
@@ -288,6 +291,7 @@ namespace AndroidHost
                 Toolbar toolbar => Quote(toolbar.Title),
                 SearchView search => Quote(search.Query),
                 CompoundButton button => (button.Checked ? "[x] " : "[ ] ") + Quote(button.Text),
+                SeekBar seek => $"{seek.Progress}/{seek.Max}",
                 TextView textView => textView.Text.Length > 0 || view.Id != View.NoId || view is EditText ? Quote(textView.Text) : null,
                 ImageView image => image.Drawable switch
                 {
