@@ -18,5 +18,12 @@ namespace AlvaDor.Views
         {
             SetContentView(Resource.Layout.ActKehrung);
         }
+
+        // DoNext(62) startet die Unterschrift (56) für ein Ergebnis aus der Activity, die in ExchangeObject steht
+        protected override void DoOnNext()
+        {
+            Ctrl.ExchangeObject = this;
+            base.DoOnNext();
+        }
     }
 }
