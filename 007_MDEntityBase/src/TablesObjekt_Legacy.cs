@@ -140,8 +140,6 @@ namespace AlvaDor.Engine.Tables
                              WHERE ID=@Id";
             td.SqlInsert = @"INSERT INTO SepaMandat (Id, DatumUnterschrift, IBAN, BIC, Vertrag, Name, Adresse, Plz, Ort) 
                                             VALUES (@Id, @Datumunterschrift, @Iban, @Bic, @Vertrag, @Name, @Adresse, @Plz, @Ort)";
-            td.SqlExecute.Add(new SqlExecute(@"INSERT INTO SepaMandat (Id, DatumUnterschrift, IBAN, BIC, Vertrag, Name, Adresse, Plz, Ort) 
-                                            VALUES (@Id, @Datumunterschrift, @Iban, @Bic, @Vertrag, @Name, @Adresse, @Plz, @Ort)", RecordBase.UpdateStates.Insert, 0));
 
             td.Parameters.Add(new SqlParameterData("@Id", DbType.Int32));
             td.Parameters.Add(new SqlParameterData("@Kunde", DbType.String, 10));
