@@ -193,7 +193,7 @@ namespace AlvaDor.Engine
             return false;
         }
 
-        public bool ContainsRelevantRecord(int? qualifier = null)
+        public bool ContainsRelevantRecord(int? qualifier = 0)
         {
             if (this.Objekt.Count == 0)
             {
