@@ -4,7 +4,8 @@
 // its title, its options menu, every visible view with its id name and its text or state, the rows of lists and
 // spinners, its dialogs, and the toasts that appeared (which then go).
 // Commands: screen · tap ID · type ID TEXT · pick ID N · menu TITLE · dialog TEXT · back · quit
-// (ID: a Resource.Id name, android:NAME for the platform's ids, or the text of a button or menu item).
+// (ID: a Resource.Id name, android:NAME for the platform's ids, or the text of a button or menu item; a view without
+// id, as a form's fields made in code, by its class and place: EditText#2 is the second edit field shown).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -155,6 +156,7 @@ namespace AndroidHost
                     search.SetQuery(text, false);
                     break;
                 case EditText edit:
+                    edit.RequestFocus();
                     edit.Text = text;
                     break;
                 default:
@@ -290,7 +292,7 @@ namespace AndroidHost
                 ImageView image => image.Drawable switch
                 {
                     ResourceDrawable drawable => "image " + DrawableName(drawable.ResourceId),
-                    BitmapDrawable bitmap => $"image {bitmap.Bitmap.Width}x{bitmap.Bitmap.Height}",
+                    BitmapDrawable { Bitmap: { } bitmap } => $"image {bitmap.Width}x{bitmap.Height}",
                     _ => null
                 },
                 _ => null
