@@ -49,9 +49,10 @@ namespace MeldaVex.DBConnection
             return DbConn.QuickFill(Table, this);
         }
 
+        // ohne Transaktion (null) lädt die Liste über ihre Verbindung
         public bool Load(IDataTransaction trans)
         {
-            return trans.Fill(Table, this);
+            return trans == null ? Load() : trans.Fill(Table, this);
         }
 
         // vor dem Laden dieser oder einer abhängigen Liste (recList): die Empfänger bereiten deren Tabelle vor
