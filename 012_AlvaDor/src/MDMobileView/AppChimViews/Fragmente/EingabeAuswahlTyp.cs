@@ -5,7 +5,7 @@ namespace AlvaDor.Views
     /// </summary>
     public enum EingabeAuswahlTyp
     {
-        // Namen der Sachverständigen (Rauchfangkehrer) für den Kopf der Überprüfung
-        Schornsteinfeger = 1
+        // Namen der Sachverständigen (Rauchfangkehrer) für den Kopf der Überprüfung; DataModul lädt Typ 11 und ab 500
+        Schornsteinfeger = 11
     }
 }
