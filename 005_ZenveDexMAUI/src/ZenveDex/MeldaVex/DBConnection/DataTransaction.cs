@@ -133,7 +133,10 @@ namespace MeldaVex.DBConnection
             // ein Datensatz ohne Tabelle (etwa aus den Eigenschaften eines Dokuments) hat nichts nachzulesen
             if (table == null)
                 return false;
-            using (var cmd = PrepareCommand(DbConn.CreateDbCommand(table.RefreshQuery), table.RefreshQuery, table.Parameters, record))
+            // eine Auswahl, die ihre Bedingung schon trägt (etwa das Objekt nach Nummer und Jahr), wird so nachgelesen
+            string sql = string.IsNullOrEmpty(table.RefreshCondition) && (table.SqlSelect?.IndexOf("WHERE", StringComparison.OrdinalIgnoreCase) ?? -1) >= 0
+                ? table.SqlSelect : table.RefreshQuery;
+            using (var cmd = PrepareCommand(DbConn.CreateDbCommand(sql), sql, table.Parameters, record))
             using (var reader = cmd.ExecuteReader())
             {
                 if (!reader.Read())
