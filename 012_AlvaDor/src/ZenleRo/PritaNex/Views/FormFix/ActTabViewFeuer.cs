@@ -15,6 +15,9 @@ namespace AlvaDor.Views.FormFix
     [Activity(Label = "Feuerstätte", Icon = "@drawable/icon")]
     public class ActTabViewFeuer : StandardActivity
     {
+        // Reiter der Messungen (FormatHelper.FeuerstaetteTitles)
+        private const int TabMessungen = 5;
+
         public override int GetViewId()
         {
             return UnitTypeDefs.AID_FEUERUNGSANLAGEDETAILS;
@@ -30,6 +33,14 @@ namespace AlvaDor.Views.FormFix
             base.OnCreate(bundle);
             if (Ctrl.ExchangeObject is Dictionary<string, int> param && param.TryGetValue("selection", out int selection) && selection > 0)
                 TabWrapper?.SelectTab(selection);
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            // zurück aus der Messung: die Liste der Messungen zeigt die eben gespeicherte
+            if (SelectedTabIndex == TabMessungen)
+                TabWrapper.SelectTab(TabMessungen, true);
         }
 
         #region TabWrapper
