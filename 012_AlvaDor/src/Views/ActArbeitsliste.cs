@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Views;
 using LorleVel;
 
 namespace AlvaDor.Views
@@ -17,6 +18,17 @@ namespace AlvaDor.Views
         protected override void LoadContentView()
         {
             SetContentView(Resource.Layout.ActArbeitsliste);
+        }
+
+        // die Tagesstatistik der Arbeitsliste (ActStatistik)
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if ("Statistik".Equals(item.TitleFormatted?.ToString()))
+            {
+                Ctrl.ViewGenerator.CreateView(Ctrl, UnitTypeDefs.VIEW_STATISTIK).Show();
+                return true;
+            }
+            return base.OnOptionsItemSelected(item);
         }
     }
 }
