@@ -43,7 +43,7 @@ namespace AlvaDor.Views
                         { 
                             rlObjekt.SetBackgroundColor(new Color(AndroidX.Core.Content.ContextCompat.GetColor(Android.App.Application.Context, Resource.Color.Notiz_Objektdetails)));
                         }
-                        rlObjekt.Click += (a, b) => Ctrl.HandleAction(((ActivityBase)Activity).GetViewId(), (int)ControllerMethodes.Details);
+                        rlObjekt.Click += (a, b) => Ctrl.HandleAction(((ActivityBase)Activity).GetViewId(), (int)ControllerMethodes.Details, null);
                     }
 
                     if (dm.DtObjekt.ContainsRelevantRecord())
@@ -86,13 +86,13 @@ namespace AlvaDor.Views
 
                             TextView txObInfo1 = view.FindViewById<TextView>(Resource.Id.txObInfo1);
                             txObInfo1.Text = objektRec.LetzteKehrungStr;
-                            txObInfo1.Click += (a, b) => Ctrl.HandleAction(((ActivityBase)Activity).GetViewId(), (int)ControllerMethodes.EletzteErledigung);
+                            txObInfo1.Click += (a, b) => Ctrl.HandleAction(((ActivityBase)Activity).GetViewId(), (int)ControllerMethodes.EletzteErledigung, null);
 
                             TextView txObInfo2 = view.FindViewById<TextView>(Resource.Id.txObInfo2);
                             txObInfo2.Text = (objektRec.Letztertermin3 == null)
                                 ? ""
                                 : "M:" + objektRec.Letztertermin3.ToFormatString("dd.MM.yyyy");
-                            txObInfo2.Click += (a, b) => Ctrl.HandleAction(((ActivityBase)Activity).GetViewId(), (int)ControllerMethodes.EmesstechnErledigung);
+                            txObInfo2.Click += (a, b) => Ctrl.HandleAction(((ActivityBase)Activity).GetViewId(), (int)ControllerMethodes.EmesstechnErledigung, null);
 
                             TextView txObInfo3 = view.FindViewById<TextView>(Resource.Id.txObInfo3);
                             if (objektRec.Aufnahme != null)
