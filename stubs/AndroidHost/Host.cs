@@ -8,6 +8,7 @@
 // id, as a form's fields made in code, by its class and place: EditText#2 is the second edit field shown).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -47,6 +48,8 @@ namespace AndroidHost
         {
             Context.DataFolder = Path.GetFullPath(dataFolder);
             Directory.CreateDirectory(Context.DataFolder);
+            // the device of the app's users: German, Austria
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("de-AT");
             var application = ActivityManager.Install(app);
             LoadIds();
             application.StartActivity(new Intent(application, ActivityManager.Launcher).SetAction(Intent.ActionMain));

@@ -8,6 +8,11 @@ namespace AlvaDor.Tests
     // A device's data folder: the database made from the shipped schema with the device's user and options.
     internal static class TestDevice
     {
+        // the tests run in the culture of the app's devices (German, Austria), as the host runs the app
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void DeviceCulture() =>
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("de-AT");
+
         public static string Schema => Path.Combine(Root(), "001_AlvaDor", "src", "Assets", "PChim.sql");
 
         public static string AppDir(string dir) => Path.Combine(dir, "files", "AppChim");
@@ -28,6 +33,26 @@ namespace AlvaDor.Tests
                 INSERT INTO ANWENDER (ID, NAME, AKTIV, IDRANGE, AKT_G, TYP, JAHR) VALUES (1, 'PDA1', 'J', 3, 3000, '5', 2026);
                 INSERT INTO OPTIONS (ID, NAME, WERT) VALUES (1, 'DB_PCHIM', '22400');
                 INSERT INTO OPTIONS (ID, NAME, WERT) VALUES (2, 'DB_LAND', '7');" + extraSql);
+        }
+
+        // the data folder of the README's recipe ("Run the app"): its SQL after the schema, the files it writes
+        public static void CreateFromReadme(string dir)
+        {
+            var lines = File.ReadAllLines(Path.Combine(Root(), "README.md"));
+            int start = System.Array.FindIndex(lines, l => l.Contains("cat <<SQL;")) + 1;
+            int end = System.Array.FindIndex(lines, start, l => l.Trim() == "SQL");
+            var today = System.DateTime.Today;
+            string Expand(string text) => text.Replace("$T", today.ToString("yyyy-MM-dd")).Replace("$Y", today.Year.ToString()).Replace("$M", today.Month.ToString());
+            var app = Directory.CreateDirectory(Path.Combine(AppDir(dir), "SDF")).Parent.FullName;
+            Directory.CreateDirectory(Path.Combine(app, "PDF"));
+            File.WriteAllLines(Path.Combine(app, "Config.txt"), new[] { "4711", "PDA1" });
+            Execute(dir, File.ReadAllText(Schema) + Expand(string.Join("\n", lines[start..end])));
+            foreach (var line in lines[end..])
+            {
+                var echo = System.Text.RegularExpressions.Regex.Match(line, @"^\s*echo (['""])(.*)\1 > \$A/(\S+)$");
+                if (echo.Success)
+                    File.WriteAllText(Path.Combine(app, echo.Groups[3].Value), echo.Groups[2].Value + "\n");
+            }
         }
 
         public static PlattformAdapterAndroid Start(string dir, string extraSql = "")

@@ -57,9 +57,10 @@ namespace AlvaDor.Views
 
         #endregion
 
+        // null, wo keine Activity die View-Id hat
         public override IViewBase CreateView(ControllerBase controller, int viewId)
         {
-            return NewIntent(context, viewId);
+            return GetActivity(viewId) != null ? NewIntent(context, viewId) : null;
         }
 
         // die Activity der App zur View-Id, sonst eine andere App, die die Uri anzeigt; die Parameter als Extras

@@ -243,9 +243,14 @@ namespace MeldaVex.DBConnection
             {
                 var data = list.FirstOrDefault(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
                 var value = record != null ? record.GetValueIC(name.Substring(1)) : data?.Value;
+                var isBool = value is bool;
                 if (value is bool b)
-                    value = b ? 1 : 0;
-                var p = DbConn.CreateDbParameter(name, data?.DataTyp ?? DbType.String, data?.Size ?? 0);
+                    value = b ? "J" : "N";
+                var type = isBool ? DbType.String : data?.DataTyp ?? DbType.String;
+                // eine Zahl oder ein Datum bleibt, was es ist, und wird nicht zum Text der Kultur des Geräts
+                if (type == DbType.String && value != null && !(value is string))
+                    type = DbType.Object;
+                var p = DbConn.CreateDbParameter(name, type, data?.Size ?? 0);
                 p.Value = value ?? DBNull.Value;
                 cmd.Parameters.Add(p);
             }

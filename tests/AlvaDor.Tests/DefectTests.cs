@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using AndroidHost;
+using Xunit;
+
+namespace AlvaDor.Tests
+{
+    // Defects (job 8) on the README's data folder: a defect taken from the catalogue is stored with its booleans as the
+    // code reads them (J/N) and is listed again after the app starts anew.
+    [Collection("Android data folder")]
+    public class DefectTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-defect-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        private static string OpenDefects(Host host)
+        {
+            host.Execute("pick android:list 1");
+            host.Execute("pick android:list 1");
+            return host.Execute("tap btnOaMangel");
+        }
+
+        [Fact]
+        public void ADefectFromTheCatalogueIsStoredAndListedAfterARestart()
+        {
+            TestDevice.CreateFromReadme(dir);
+            var host = new Host();
+            host.Start(dir);
+            Assert.StartsWith("== ActMangel", OpenDefects(host));
+            Assert.StartsWith("== ActMangelauswahl", host.Execute("menu Hinzufügen"));
+            host.Execute("pick listView 0");
+            Assert.StartsWith("== ActEditMangel", host.Execute("pick listView 0"));
+            Assert.Contains("1: Der Rauchfang ist versottet. | 1.01 | Rauchfang versottet | Aktiv", host.Execute("menu Weiter"));
+            Assert.Equal("J", TestDevice.Query(dir, "SELECT BEANSTANDUNG FROM MANGEL WHERE TITEL = 'Rauchfang versottet'")[0]);
+
+            host = new Host();
+            host.Start(dir);
+            Assert.Contains("1: Der Rauchfang ist versottet. | 1.01 | Rauchfang versottet | Aktiv", OpenDefects(host));
+        }
+    }
+}
