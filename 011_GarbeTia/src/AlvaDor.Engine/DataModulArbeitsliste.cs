@@ -170,7 +170,8 @@ namespace AlvaDor.Engine
                     if (nebenAuswahl != null)
                     {
                         var nebenListe = new RecordList<RecordArbeitsliste>();
-                        nebenListe.GetExternalObject += ArbeitslisteGetExternalObject;
+                        // die Einträge der Nebenauswahl bekommen deren Monat
+                        nebenListe.GetExternalObject += (sender, e) => { if (e.Name.Equals("Monat")) e.Value = nebenAuswahl.Monat; };
                         FillTerminList(Settings, tableDefinition, trans, nebenListe, nebenAuswahl);
                         foreach (var rec in nebenListe.Where(p => arbeitsliste.All(a => a.Hash != p.Hash)))
                         {
