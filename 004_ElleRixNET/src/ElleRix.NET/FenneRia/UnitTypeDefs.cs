@@ -359,7 +359,7 @@ namespace LorleVel
             Erledigt,
             // Namen, unter denen die Datenmodule die Listen führen
             Zeit = Termin, Rueckstaende = Termin, Resttag = Tagesarbeit, Ausserhalb = Tagesarbeit, Objekte = ObjektNr,
-            FacilityPool = Objektpool, PoolObjekte = Objektpool, MGruppen = Objektpool, LT_Pool = Objektpool, Nullverbrauch = Strasse,
+            FacilityPool = Objektpool, PoolObjekte = Objektpool, MGruppen = Objektpool, LT_Pool = Objektpool, Nullverbrauch = Suche,
             Auswahl = Objektauswahl, Kante = Objektauswahl, Suchen = Suche, ResteWY = Reste, Rueckstandsliste = Reste,
             AktivWY = Erledigt, Erledigte = Erledigt,
             AuswahlRoute = Route, AuswahlStrasse = Strasse,
