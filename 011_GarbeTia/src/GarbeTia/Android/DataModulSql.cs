@@ -38,7 +38,11 @@ namespace AlvaDor.Engine
                 {
                     var table = tableDefinition.GetTableDescription("SQL");
                     table.SqlSelect = sql;
-                    return transaction.Fill(table, Ergebnis);
+                    table.IgnoreFillErrors = true;
+                    if (transaction.Fill(table, Ergebnis))
+                        return true;
+                    Ergebnis.Add(new RecordFields { Fields = { new DataField() { Name = "Ergebnis", Value = false.ToString() } } });
+                    return false;
                 }
 
                 var command = new SqlCommand(sql);
