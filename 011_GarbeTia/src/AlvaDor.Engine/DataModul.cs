@@ -234,6 +234,7 @@ namespace AlvaDor.Engine
 
         private void DoOnCheckedChanged(object sender, ListenParameter.CheckedChangedEventArgs e)
         {
+            DmArbeitsliste.SetListeChanged();
             InvokeDataChange((int)NotifyDataChangedDefs.ListenÄnderung, sender);
         }
 
