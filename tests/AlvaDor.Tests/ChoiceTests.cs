@@ -17,7 +17,7 @@ namespace AlvaDor.Tests
         public void Dispose() => Directory.Delete(dir, true);
 
         [Fact]
-        public void ARouteChosenBesideTodaysWorkShowsInTheWorkListAndIsKeptForTheNextStart()
+        public void ARouteChosenBesideTodaysWorkShowsInTheWorkListAndIsKeptForTheNextStartBesideTheDoneOnes()
         {
             var host = new Host();
             host.Start(dir);
@@ -30,12 +30,18 @@ namespace AlvaDor.Tests
             Assert.Contains("08:00 | 1001 | Anna Huber", screen);
             Assert.Contains("1031 | Eva Wagner | Hauptstraße 9", screen);
 
-            // the next start loads both lists again; today's work unchecked leaves the route
+            // the next start loads both lists again; with today's done appointments (view 22) and today's work
+            // unchecked, the work list shows the done ones and the route
             host = new Host();
             Assert.Contains("1031 | Eva Wagner", host.Start(dir));
             host.Execute("back");
+            host.Execute("menu Hinzufügen");
+            Assert.StartsWith("== ActAuswahlErledigt", host.Execute("pick listView 10"));
+            host.Execute("menu Weiter");
+            host.Execute("back");
             host.Execute("pick listParameter 0");
             screen = host.Execute("menu Weiter");
+            Assert.Contains("07:00 | 1002 | Karl Maier", screen);
             Assert.Contains("1031 | Eva Wagner", screen);
             Assert.DoesNotContain("1001 | Anna Huber", screen);
         }
