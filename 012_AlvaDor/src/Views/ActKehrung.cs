@@ -4,10 +4,11 @@ using LorleVel;
 namespace AlvaDor.Views
 {
     /// <summary>
-    /// Die Kehrung eines Objekts der Arbeitsliste: oben das Objekt (FragmentObjektDetails)
+    /// Die Kehrung eines Objekts der Arbeitsliste: oben das Objekt (FragmentObjektDetails), darunter seine Leistungen
+    /// (ListeLeistung; Hinzufügen, Bearbeiten und Löschen über DoAdd/DoEdit/DoDelete(62))
     /// </summary>
     [Activity(Label = "Kehrung", Icon = "@drawable/icon")]
-    public class ActKehrung : ActivityBase
+    public class ActKehrung : ActivityDetailBase
     {
         public override int GetViewId()
         {
