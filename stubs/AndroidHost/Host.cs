@@ -4,6 +4,8 @@
 // its title, its options menu, every visible view with its id name and its text or state, the rows of lists and
 // spinners, its dialogs, and the toasts that appeared (which then go).
 // Commands: screen · tap ID · type ID TEXT (a seek bar: its progress) · pick ID N · menu TITLE · dialog TEXT · back · quit
+// · draw ID X,Y X,Y ... (a finger's stroke on the view: down at the first point, moves through the others, up at the last;
+// points in the view's pixels)
 // (ID: a Resource.Id name, android:NAME for the platform's ids, or the text of a button or menu item; a view without
 // id, as a form's fields made in code, by its class and place: EditText#2 is the second edit field shown).
 using System;
@@ -84,6 +86,10 @@ namespace AndroidHost
                     case "dialog":
                         DialogTap(rest);
                         break;
+                    case "draw":
+                        var (canvas, points) = Split(rest);
+                        Draw(canvas, points);
+                        break;
                     case "back":
                         Back();
                         break;
@@ -91,7 +97,7 @@ namespace AndroidHost
                         Quit = true;
                         return "";
                     default:
-                        throw new CommandException($"unknown command: {verb} (screen, tap ID, type ID TEXT, pick ID N, menu TITLE, dialog TEXT, back, quit)");
+                        throw new CommandException($"unknown command: {verb} (screen, tap ID, type ID TEXT, pick ID N, menu TITLE, dialog TEXT, draw ID X,Y X,Y ..., back, quit)");
                 }
             }
             catch (CommandException e)
@@ -208,6 +214,24 @@ namespace AndroidHost
         {
             if (!item.IsEnabled) throw new CommandException($"menu item {item.Title} is disabled");
             Top.MenuItemSelected(item);
+        }
+
+        // a stroke as a finger draws it: the view (or the nearest of its parents) that takes the touch down gets the moves
+        // and the lifting of the finger at the last point
+        void Draw(string target, string points)
+        {
+            var view = FindView(TopWindow, target) ?? throw new CommandException($"no view {target}");
+            var stroke = points.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(','))
+                .Select(xy => xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+                    && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y) ? (x, y) : throw new CommandException($"no point X,Y: {string.Join(",", xy)}"))
+                .ToList();
+            if (stroke.Count < 2) throw new CommandException("a stroke needs two points at least");
+            MotionEvent Touch(MotionEventActions action, int i) => new MotionEvent(action, stroke[i].x, stroke[i].y, stroke[i].x, stroke[i].y);
+            var taker = view;
+            while (taker != null && !taker.DispatchTouchEvent(Touch(MotionEventActions.Down, 0))) taker = taker.ParentGroup;
+            if (taker == null) throw new CommandException($"{target} takes no touch");
+            for (int i = 1; i < stroke.Count - 1; i++) taker.DispatchTouchEvent(Touch(MotionEventActions.Move, i));
+            taker.DispatchTouchEvent(Touch(MotionEventActions.Up, stroke.Count - 1));
         }
 
         void DialogTap(string text)

@@ -49,10 +49,16 @@ namespace SignaturePad
         // takes away all strokes
         public void Clear() => strokes.Clear();
 
-        // the strokes scaled by scale; cropped to their bounds when shouldCrop, else the view's size
+        // the size the pad is laid out with: a side that its layout parameters fix, else, as the library's signing canvas
+        // fills the room its wrapping parents get, the screen's side (no layout pass runs here)
+        int LaidOutWidth => Width > 0 ? Width : Context.Resources.DisplayMetrics.WidthPixels;
+
+        int LaidOutHeight => Height > 0 ? Height : Context.Resources.DisplayMetrics.HeightPixels;
+
+        // the strokes scaled by scale; cropped to their bounds when shouldCrop, else the view's laid-out size
         public Bitmap GetImage(float scale, bool shouldCrop)
         {
-            float minX = 0, minY = 0, maxX = Width, maxY = Height;
+            float minX = 0, minY = 0, maxX = LaidOutWidth, maxY = LaidOutHeight;
             if (shouldCrop && strokes.Exists(s => s.Count > 0))
             {
                 minX = minY = float.MaxValue;
