@@ -70,8 +70,9 @@ namespace SignaturePad
                         maxX = Math.Max(maxX, p.X); maxY = Math.Max(maxY, p.Y);
                     }
             }
-            int w = Math.Max(1, (int)Math.Ceiling((maxX - minX + StrokeWidth) * scale));
-            int h = Math.Max(1, (int)Math.Ceiling((maxY - minY + StrokeWidth) * scale));
+            float margin = shouldCrop ? StrokeWidth : 0;
+            int w = Math.Max(1, (int)Math.Ceiling((maxX - minX + margin) * scale));
+            int h = Math.Max(1, (int)Math.Ceiling((maxY - minY + margin) * scale));
             using var image = new Image<Rgba32>(w, h, ToRgba(BackgroundColor));
             var ink = ToRgba(StrokeColor);
             foreach (var stroke in strokes)
