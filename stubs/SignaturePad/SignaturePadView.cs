@@ -49,10 +49,16 @@ namespace SignaturePad
         // takes away all strokes
         public void Clear() => strokes.Clear();
 
-        // the strokes scaled by scale; cropped to their bounds when shouldCrop, else the view's size
+        // the size the pad is laid out with: a side that its layout parameters fix, else, as the library's signing canvas
+        // fills the room its wrapping parents get, the screen's side (no layout pass runs here)
+        int LaidOutWidth => Width > 0 ? Width : Context.Resources.DisplayMetrics.WidthPixels;
+
+        int LaidOutHeight => Height > 0 ? Height : Context.Resources.DisplayMetrics.HeightPixels;
+
+        // the strokes scaled by scale; cropped to their bounds when shouldCrop, else the view's laid-out size
         public Bitmap GetImage(float scale, bool shouldCrop)
         {
-            float minX = 0, minY = 0, maxX = Width, maxY = Height;
+            float minX = 0, minY = 0, maxX = LaidOutWidth, maxY = LaidOutHeight;
             if (shouldCrop && strokes.Exists(s => s.Count > 0))
             {
                 minX = minY = float.MaxValue;
@@ -64,8 +70,9 @@ namespace SignaturePad
                         maxX = Math.Max(maxX, p.X); maxY = Math.Max(maxY, p.Y);
                     }
             }
-            int w = Math.Max(1, (int)Math.Ceiling((maxX - minX + StrokeWidth) * scale));
-            int h = Math.Max(1, (int)Math.Ceiling((maxY - minY + StrokeWidth) * scale));
+            float margin = shouldCrop ? StrokeWidth : 0;
+            int w = Math.Max(1, (int)Math.Ceiling((maxX - minX + margin) * scale));
+            int h = Math.Max(1, (int)Math.Ceiling((maxY - minY + margin) * scale));
             using var image = new Image<Rgba32>(w, h, ToRgba(BackgroundColor));
             var ink = ToRgba(StrokeColor);
             foreach (var stroke in strokes)
