@@ -29,6 +29,8 @@ namespace AlvaDor {
 			public const int FragmentInfo = 2131460105;
 			// aapt resource value: 0x7f0b800b
 			public const int ListeSms = 2131460107;
+			// aapt resource value: 0x7f0b800d
+			public const int ActDurchgefuehrterTermin = 2131460109;
 		}
 	}
 }
