@@ -16,5 +16,8 @@ namespace LorleVel
 		public string Text { get; set; }
 
 		public string Mitarbeiter { get; set; }
+
+		// als Text: Datum, Uhrzeit und Text des Termins (z.B. der Nachkehrtermin der Unterschrift)
+		public override string ToString() => $"{Datum:dd.MM.yyyy} {Vonzeit.VonZeit2Str()} {Text}".Trim();
 	}
 }
