@@ -5,6 +5,6 @@ namespace AlvaDor.Views
     /// </summary>
     public enum EditEntireFormId
     {
-        EditProtokoll
+        EditProtokoll = 104
     }
 }
