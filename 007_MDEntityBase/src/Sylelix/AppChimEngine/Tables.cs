@@ -98,7 +98,7 @@ namespace AlvaDor.Engine.Tables
             d.TableId = 56;
             d.SqlSelect = @"SELECT W.*, 
                              P.Name1, P.Name2, P.Name3, P.Adresse,
-                             P.Tel1, P.Tel2, P.Tel3, P.Email, P.Fax, 
+                             P.Tel1, P.Tel2, P.Tel3, P.Smsindex, P.Email, P.Fax, 
                              P.Anrede, P.Titel, P.Vorname, P.Hnr, P.HnrTxt, P.Www,
                              A.Strasse, A.Ort OrtId, Ort.PLZ, Ort.Ort, Ort.Vorwahl
                              FROM Partei W

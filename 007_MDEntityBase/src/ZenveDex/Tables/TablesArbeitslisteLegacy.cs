@@ -33,7 +33,7 @@ namespace JALVORO.Engine
                                          O.Terminstatus, O.Letztertermin1, O.Letztertermin2, O.Letztertermin3, O.Letztertermin4, O.Letztertermin5, O.Letztertermin6, O.Letztertermin7, 
                                          P.Titel, P.Vorname, P.Name1, P.Name2, 
                                          A.Strasse, P.Hnr, P.Hnrtxt, 
-                                         P.Tel1, P.Tel2, Ort.Vorwahl, TX.Farbe, TX.FarbeErledigt
+                                         P.Tel1, P.Tel2, P.Tel3, P.Smsindex, Ort.Vorwahl, TX.Farbe, TX.FarbeErledigt
                                          FROM Termin T
                                          JOIN Objekt O ON T.Objekt=O.Nummer AND T.Jahr=O.Jahr
                                          JOIN Person P ON O.Bewohner=P.ID
@@ -88,7 +88,7 @@ namespace JALVORO.Engine
                              O.Letztertermin1, O.Letztertermin2, O.Letztertermin3, O.Letztertermin4, O.Letztertermin5, O.Letztertermin6, O.Letztertermin7, 
                              P.Titel, P.Vorname, P.Name1, 
                              A.Strasse, P.Hnr, P.Hnrtxt, 
-                             P.Tel1, P.Tel2, Ort.Vorwahl
+                             P.Tel1, P.Tel2, P.Tel3, P.Smsindex, Ort.Vorwahl
                              FROM Objekt O
                              JOIN Person P ON O.Bewohner=P.ID
                              JOIN Adresse A ON P.Adresse=A.ID
@@ -132,7 +132,7 @@ namespace JALVORO.Engine
                              O.Terminstatus, O.Letztertermin1, O.Letztertermin2, O.Letztertermin3, O.Letztertermin4, O.Letztertermin5, O.Letztertermin6, O.Letztertermin7, 
                              P.Titel, P.Vorname, P.Name1, P.Name2, 
                              A.Strasse, P.Hnr, P.Hnrtxt, 
-                             P.Tel1, P.Tel2, Ort.Vorwahl
+                             P.Tel1, P.Tel2, P.Tel3, P.Smsindex, Ort.Vorwahl
                              FROM Objekt O
                              JOIN Person P ON O.Bewohner=P.ID
                              JOIN Adresse A ON P.Adresse=A.ID
@@ -176,7 +176,7 @@ namespace JALVORO.Engine
                              O.Terminstatus, O.Letztertermin1, O.Letztertermin2, O.Letztertermin3, O.Letztertermin4, O.Letztertermin5, O.Letztertermin6, O.Letztertermin7, 
                              P.Titel, P.Vorname, P.Name1, P.Name2, 
                              A.Strasse, P.Hnr, P.Hnrtxt, 
-                             P.Tel1, P.Tel2, Ort.Vorwahl
+                             P.Tel1, P.Tel2, P.Tel3, P.Smsindex, Ort.Vorwahl
                              FROM Objekt O
                              JOIN Person P ON O.Bewohner=P.ID
                              JOIN Adresse A ON P.Adresse=A.ID
@@ -221,7 +221,7 @@ namespace JALVORO.Engine
                              O.Terminstatus, O.Letztertermin1, O.Letztertermin2, O.Letztertermin3, O.Letztertermin4, O.Letztertermin5, O.Letztertermin6, O.Letztertermin7, 
                              P.Titel, P.Vorname, P.Name1, P.Name2, 
                              A.Strasse, P.Hnr, P.Hnrtxt, 
-                             P.Tel1, P.Tel2, Ort.Vorwahl, PO.PoolId
+                             P.Tel1, P.Tel2, P.Tel3, P.Smsindex, Ort.Vorwahl, PO.PoolId
                              FROM PoolObjekt PO  
                              JOIN Pool ON PO.PoolID=Pool.ID
                              JOIN Objekt O ON PO.Objekt=O.Nummer AND O.Jahr=@Jahr
@@ -259,7 +259,7 @@ namespace JALVORO.Engine
                              O.Terminstatus, O.Letztertermin1, O.Letztertermin2, O.Letztertermin3, O.Letztertermin4, O.Letztertermin5, O.Letztertermin6, O.Letztertermin7, 
                              P.Titel, P.Vorname, P.Name1, P.Name2, 
                              A.Strasse, P.Hnr, P.Hnrtxt, 
-                             P.Tel1, P.Tel2, Ort.Vorwahl
+                             P.Tel1, P.Tel2, P.Tel3, P.Smsindex, Ort.Vorwahl
                              FROM Objekt O
                              JOIN Person P ON O.Bewohner=P.ID
                              JOIN Adresse A ON P.Adresse=A.ID
@@ -308,7 +308,7 @@ namespace JALVORO.Engine
                                          O.Terminstatus, O.Letztertermin1, O.Letztertermin2, O.Letztertermin3, O.Letztertermin4, O.Letztertermin5, O.Letztertermin6, O.Letztertermin7, 
                                          P.Titel, P.Vorname, P.Name1, P.Name2, 
                                          A.Strasse, P.Hnr, P.Hnrtxt, 
-                                         P.Tel1, P.Tel2, Ort.Vorwahl
+                                         P.Tel1, P.Tel2, P.Tel3, P.Smsindex, Ort.Vorwahl
                                          FROM TerminErledigt T
                                          JOIN Objekt O ON T.Objekt=O.Nummer AND O.Jahr=T.Jahr
                                          JOIN Person P ON O.Bewohner=P.ID
@@ -412,7 +412,7 @@ namespace JALVORO.Engine
                              O.Terminstatus, O.Letztertermin1, O.Letztertermin2, O.Letztertermin3, O.Letztertermin4, O.Letztertermin5, O.Letztertermin6, O.Letztertermin7, 
                              P.Titel, P.Vorname, P.Name1, P.Name2, 
                              A.Strasse, P.Hnr, P.Hnrtxt, 
-                             P.Tel1, P.Tel2, Ort.Vorwahl
+                             P.Tel1, P.Tel2, P.Tel3, P.Smsindex, Ort.Vorwahl
                              FROM Objekt O
                              JOIN Partei W ON O.Nummer=W.Objekt
                              LEFT JOIN Person P ON W.Person=P.ID
