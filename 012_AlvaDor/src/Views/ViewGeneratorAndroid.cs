@@ -128,7 +128,8 @@ namespace AlvaDor.Views
             switch (actionId)
             {
                 case UnitTypeDefs.AID_INVOKESMS:
-                    StartOther(new Intent(Intent.ActionSendto, Android.Net.Uri.Parse("smsto:" + nummer)));
+                    var sms = (AlvaDor.Engine.Sms)actionParam;
+                    StartOther(new Intent(Intent.ActionSendto, Android.Net.Uri.Parse("smsto:" + sms.Phone)).PutExtra("sms_body", sms.Text));
                     break;
                 case UnitTypeDefs.AID_INVOKETELEFON:
                     StartOther(new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + nummer)));

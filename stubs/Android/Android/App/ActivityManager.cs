@@ -61,9 +61,10 @@ namespace Android.App
             while (messages.TryDequeue(out var message)) message();
         }
 
-        // the activity class the intent names; an implicit intent finds none: no other app is installed here
+        // the activity class the intent names; an implicit intent goes to the stand-in of the device's other apps, if it
+        // takes it
         internal static Type Resolve(Intent intent) =>
-            intent.ComponentType ?? throw new ActivityNotFoundException($"No Activity found to handle {intent}");
+            intent.ComponentType ?? (OtherApps.Takes(intent) ? typeof(OtherApps) : throw new ActivityNotFoundException($"No Activity found to handle {intent}"));
 
         // starts the activity the intent names on top of the task; with requestCode >= 0 its result goes back to the caller
         internal static void Launch(Intent intent, Activity caller, int requestCode)

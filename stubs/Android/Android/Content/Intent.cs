@@ -1,6 +1,7 @@
 // Stand-in for the Android platform (Android.Content.Intent): no Android runs here; what to start: an activity class
-// of the app (explicit), or an action with data that another app would handle (implicit: no other app is installed
-// here, so starting one fails as on a device without it); with its extras.
+// of the app (explicit), or an action with data that another app would handle (implicit: the stand-in of the device's
+// other apps, Android.App.OtherApps, takes dial, sendto and view; any other fails as on a device without such an app);
+// with its extras.
 using System;
 using System.Linq;
 using Android.OS;
