@@ -307,9 +307,9 @@ namespace LorleVel
             KehrungAufDemBuero = Kehren, UeberpruefungAufDemBuero = Ueberpruefen, MessungAufDemBuero = Messen,
             KaminueberpruefungAufDemBuero = Mangel, AuftragFotos = Sepa, Messung2Buero = Evidenz, Ueberpruefung2Buero = Formular,
             CHM_ZUBUCHUNG = Notiz,
-            KundendatenEditierenUnerledigt = Notiz, Gasinspektion = Fotos, MGruppen = Befund,
+            KundendatenEditierenUnerledigt = Notiz, DBART_AUFTRAG = KundendatenEditierenUnerledigt, Gasinspektion = Fotos, MGruppen = Befund,
             // Arten, nach denen die Ansichten (Unterschrift, Notizen) fragen: eigene Werte
-            Neu = Notiz + 1, PreiseLaden, Erledigen, Bestellung, PdfNachbearbeiten, Mängeländerung, DBART_AUFTRAG
+            Neu = Notiz + 1, PreiseLaden, Erledigen, Bestellung, PdfNachbearbeiten, Mängeländerung
         }
 
         public enum UnterschriftAdapterIndices
