@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using AndroidHost;
+using Xunit;
+
+namespace AlvaDor.Tests
+{
+    // What a user enters for an object on the README's data folder: appointments (job 3), the building's texts (job 4),
+    // parties, phone and SMS (job 5) and notes (job 14); each is stored and shown again.
+    [Collection("Android data folder")]
+    public class ObjectDataTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-objdata-" + Guid.NewGuid().ToString("N"));
+        private Host host = new Host();
+
+        public ObjectDataTests()
+        {
+            TestDevice.CreateFromReadme(dir);
+            host.Start(dir);
+        }
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        // takes the work list's row (a tap selects it, a tap on the selected row takes it)
+        private string Take(int row)
+        {
+            if (!host.Execute("screen").Contains($"\n  >{row}: "))
+                host.Execute($"pick android:list {row}");
+            return host.Execute($"pick android:list {row}");
+        }
+
+        [Fact]
+        public void AnAppointmentEnteredIsStoredAndListedAndADoneOneAndAFollowUpAreShown()
+        {
+            Take(1); // the Kehrung of object 1002
+            host.Execute("tap btnOaTermine");
+            Assert.StartsWith("== ActEditTermin", host.Execute("menu Hinzufügen"));
+            host.Execute("pick spTermintyp 1");
+            host.Execute("pick spPartei 1");
+            host.Execute("type tvBezeichnung Nachkehrung");
+            Assert.Contains("| Kehrung | Nachkehrung | 1:", host.Execute("tap btnSave"));
+            Assert.Equal("Nachkehrung", TestDevice.Query(dir, "SELECT BEZEICHNUNG FROM TERMIN WHERE OBJEKT = '1002' AND TERMINTYP = 1 AND PARTEIID = 10")[0]);
+
+            host.Execute("tap rbErledigt");
+            host.Execute("pick listView 0");
+            var screen = host.Execute("menu Weiter");
+            Assert.StartsWith("== ActDurchgefuehrterTermin", screen);
+            Assert.Contains($"tvDatum TextView \"{DateTime.Today:dd.MM.yyyy} 07:00\"", screen);
+
+            host.Execute("back");
+            host.Execute("back");
+            host.Execute("menu Weiter");
+            host.Execute("pick spUntAuswahl 3");
+            host.Execute("type tvText Hintereingang");
+            Assert.Contains($"Nachkehrtermin: {DateTime.Today.AddDays(1):dd.MM.yyyy} 00:00 Hintereingang", host.Execute("tap btnSave"));
+        }
+
+        [Fact]
+        public void TheBuildingsTextsAreStored()
+        {
+            Take(1); // the Kehrung of object 1002
+            host.Execute("tap btnOdInfo");
+            Assert.StartsWith("== ActEditInfo", host.Execute("menu Hinzufügen"));
+            host.Execute("type tvNotiz Schlüssel beim Nachbarn");
+            host.Execute("tap btnDatum");
+            Assert.Contains($"btnDatum Button \"{DateTime.Today:dd.MM.yyyy}\"", host.Execute("dialog OK"));
+            Assert.Contains("txInText TextView \"Schlüssel beim Nachbarn\"", host.Execute("menu Weiter"));
+            Assert.Equal("Schlüssel beim Nachbarn", TestDevice.Query(dir, "SELECT FREITEXT FROM OBJEKT WHERE NUMMER = '1002'")[0]);
+            Assert.Equal(DateTime.Today, TestDevice.Query(dir, "SELECT AUFNAHME FROM OBJEKT WHERE NUMMER = '1002'")[0]);
+        }
+
+        [Fact]
+        public void AnEditedPartyIsStoredWithItsSmsFlags()
+        {
+            Take(1); // the Kehrung of object 1002
+            Assert.StartsWith("== ActEditTelefon", host.Execute("tap btnEdit"));
+            host.Execute("back");
+            host.Execute("tap btnOaPartei");
+            host.Execute("pick listView 0");
+            host.Execute("pick listView 0");
+            Assert.Contains("cbSms1 CheckBox [x]", host.Execute("menu Bearbeiten"));
+            host.Execute("type tvName1 Mayer");
+            host.Execute("type tvTel2 0676 7654321");
+            host.Execute("tap cbSms2");
+            Assert.Contains("0: 1002 | Karl Mayer", host.Execute("menu Weiter"));
+            Assert.Equal("Mayer 0676 7654321 3", TestDevice.Query(dir,
+                "SELECT P.NAME1 || ' ' || P.TEL2 || ' ' || P.SMSINDEX FROM PARTEI W JOIN PERSON P ON W.PERSON = P.ID WHERE W.ID = 10")[0]);
+        }
+
+        [Fact]
+        public void TheSmsScreenHandsTheCustomersMobileNumberToTheMessagingApp()
+        {
+            host.Execute("menu SMS");
+            host.Execute("tap chkAlle");
+            var screen = host.Execute("tap btnSms");
+            Assert.StartsWith("== OtherApps", screen);
+            Assert.Contains("TextView \"android.intent.action.SENDTO\"\nTextView \"smsto:06641234567;", screen);
+        }
+
+        [Fact]
+        public void ANoteIsAddedAcknowledgedAndLeavesTheList()
+        {
+            Assert.StartsWith("== ActNotiz", Take(0));
+            host.Execute("menu Hinzufügen");
+            host.Execute("type edInhalt Leiter mitnehmen");
+            host.Execute("pick spZustaendig 2");
+            Assert.Contains("| PDA1 | Leiter mitnehmen", host.Execute("tap btnSave"));
+            host.Execute("pick listView 1");
+            host.Execute("menu Bearbeiten");
+            host.Execute("tap cbQuittiert");
+            host.Execute("tap btnSave");
+            Assert.Equal("J", TestDevice.Query(dir, "SELECT QUITTIERT FROM NOTIZ WHERE INHALT = 'Leiter mitnehmen'")[0]);
+            Assert.StartsWith("== ActKehrung", host.Execute("menu Weiter"));
+
+            host = new Host();
+            host.Start(dir);
+            var screen = Take(0);
+            Assert.Contains("Hund im Hof", screen);
+            Assert.DoesNotContain("Leiter mitnehmen", screen);
+        }
+    }
+}
