@@ -135,6 +135,9 @@ namespace AlvaDor.Views
                     StartOther(new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + nummer)));
                     break;
                 case UnitTypeDefs.VIEW_GOOGLEMAPS:
+                    // die Anschrift des Objekts
+                    if (actionParam is RecPerson objekt)
+                        nummer = objekt.StrAdresse + ", " + objekt.Plz + " " + objekt.Ort;
                     StartOther(new Intent(Intent.ActionView, Android.Net.Uri.Parse("geo:0,0?q=" + Uri.EscapeDataString(nummer))));
                     break;
                 default:
