@@ -129,7 +129,7 @@ namespace AlvaDor.Views.FormFix
             var fangeList = detailsActivity.Ctrl.Dm.DmObjekt.DtFaenge.Faenge;
             var adpFang = new AdpFang(new AdapterHostInfo(detailsActivity), fangeList, true);
             spinFang.Adapter = adpFang;
-            FormatHelper.AdapterSetter(spinFang, adpFang, (o) => { feuer.Rauchfang = o; }, feuer.Rauchfang);
+            FormatHelper.AdapterSetter(spinFang, adpFang, (o) => { feuer.Rauchfang = o; }, feuer.Rauchfang, true);
 
             // FeuerFormat
             anlnr.Enabled = ((DbController)detailsActivity.Ctrl).DevInfo.DbLoader.DbVersion.Land != 7 ? true : false;
@@ -146,7 +146,7 @@ namespace AlvaDor.Views.FormFix
             var brenndaten = detailsActivity.Dm.ZulaessigeBrennstoffListe();
             var adpBrennstoff = new AdpKennungBrennstoff(new AdapterHostInfo(detailsActivity), brenndaten);
             spinBrennstoff.Adapter = adpBrennstoff;
-            FormatHelper.AdapterSetter(spinBrennstoff, adpBrennstoff, (o) => { feuer.Brennstofftyp = o; }, feuer.Brennstofftyp);
+            FormatHelper.AdapterSetter(spinBrennstoff, adpBrennstoff, (o) => { feuer.Brennstofftyp = o; }, feuer.Brennstofftyp, true);
             RadioButton[] radioButtons = new[] { rbSymbolFest, rbSymbolGas, rbSymbolOel, rbSymbolFrei, rbSymbolUnbekannt };
             FormatHelper.RadioGroupSetter(aggrRadiogroup, radioButtons, UnitGlobals.BRENNSTOFFARTEN,
                 (o) => { if (o != null && !o.Equals(feuer.Brennstoffart))
