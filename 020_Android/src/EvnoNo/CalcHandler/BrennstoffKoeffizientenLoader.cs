@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using ValreVio;
 
 namespace QuaneNo.Records.Anlage.CalcHandler
@@ -63,46 +64,46 @@ namespace QuaneNo.Records.Anlage.CalcHandler
                                 k.Formel = Berechnungsformel.M7510B;
                             break;
                         case "K1":
-                            k.K1 = double.Parse(p[1]);
+                            k.K1 = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "HU":
-                            k.Hu = double.Parse(p[1]);
+                            k.Hu = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "HUB":
-                            k.HuB = double.Parse(p[1]);
+                            k.HuB = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "VL":
-                            k.Vl = double.Parse(p[1]);
+                            k.Vl = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "VATR":
-                            k.VAtr = double.Parse(p[1]);
+                            k.VAtr = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "VW":
-                            k.Vw = double.Parse(p[1]);
+                            k.Vw = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "CO2MAX":
-                            k.Co2Max = double.Parse(p[1]);
+                            k.Co2Max = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "A":
-                            k.A = double.Parse(p[1]);
+                            k.A = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "F1":
-                            k.F1 = double.Parse(p[1]);
+                            k.F1 = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "F2":
-                            k.F2 = double.Parse(p[1]);
+                            k.F2 = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "O2BEZUG":
                             k.O2Bezug = int.Parse(p[1]);
                             break;
                         case "A2":
-                            k.A2 = double.Parse(p[1]);
+                            k.A2 = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "B":
-                            k.B = double.Parse(p[1]);
+                            k.B = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         case "F":
-                            k.F = double.Parse(p[1]);
+                            k.F = double.Parse(p[1], CultureInfo.InvariantCulture);
                             break;
                         default:
                             break;
