@@ -830,6 +830,7 @@ namespace JALVORO.Controller
                         this.DisplayMessage("Kein gültiges Messgerät ausgewählt!", "Fehler", LorleVel.UnitTypeDefs.MessageTyp.Medium);
 
                     this.ExchangeObject = actionParam;
+                    this.DataProvider.UsedDataModul = this.DataProvider.GetDataModul("DataModulMessungen");
                     this.StartForResult(contentHolder.CallingView, contentHolder.CallingView, actionId, actionId, new Dictionary<string, object>());
                     break;
 

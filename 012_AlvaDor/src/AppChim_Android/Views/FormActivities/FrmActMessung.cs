@@ -86,7 +86,7 @@ namespace AlvaDor.Views.Formular
             Finish();
         }
 
-        public override int GetViewId() => 702;
+        public override int GetViewId() => 907;
 
         protected override void LoadContentView()
         {
