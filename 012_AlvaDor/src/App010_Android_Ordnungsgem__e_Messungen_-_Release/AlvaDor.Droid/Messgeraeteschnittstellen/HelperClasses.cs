@@ -428,7 +428,7 @@ xmlns=""urn:ZIV-schema"">
 
         public Testo300MessgeraeteAppHelper(ActivityBase act) : base(act)
         {
-            uri = "http://192.168.43.1:55000/data";
+            uri ??= "http://192.168.43.1:55000/data";
             ProvidesQRCode = true;
 
             MobileBarcodeScanner.Initialize(Act.Application);
