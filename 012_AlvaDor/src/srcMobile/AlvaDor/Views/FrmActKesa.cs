@@ -31,7 +31,7 @@ public class FrmActKesa : ActivityBase
 
 	public override int GetViewId()
 	{
-		return 10020;
+		return 912;
 	}
 
 	protected override void LoadContentView()
@@ -42,7 +42,7 @@ public class FrmActKesa : ActivityBase
 	protected override void OnCreate(Bundle bundle)
 	{
 		base.OnCreate(bundle);
-		frmModel = Ctrl.GetViewModel(GetViewId()) as VmKesa;
+		frmModel = Ctrl.GetViewModel(10020) as VmKesa;
 		if (frmModel != null)
 		{
 			frmModel.LoadRecord();
