@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using AndroidHost;
+using Xunit;
+
+namespace AlvaDor.Tests
+{
+    // Chimneys (job 6), fireplaces (job 7), measurements (job 10) and inspections (job 11) on the README's data folder,
+    // object 1002 with its chimney R1 and gas fireplace F1 (fuel EG, coefficients for Siegert).
+    [Collection("Android data folder")]
+    public class ChimneyTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-chimney-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        private Host Open(string button)
+        {
+            TestDevice.CreateFromReadme(dir);
+            var host = new Host();
+            host.Start(dir);
+            host.Execute("pick android:list 1");
+            host.Execute("pick android:list 1");
+            host.Execute("tap " + button);
+            return host;
+        }
+
+        [Fact]
+        public void AChimneyFromTheKesaCatalogueIsStored()
+        {
+            var host = Open("btnOaFang");
+            Assert.StartsWith("== ActNeuerFang", host.Execute("menu Hinzufügen"));
+            host.Execute("type txKesaHersteller Sch");
+            host.Execute("pick txKesaHersteller 0");
+            host.Execute("type txKesaType Ab");
+            host.Execute("pick txKesaType 0");
+            host.Execute("type tvFanghoehe 9,5");
+            Assert.StartsWith("== ActFang", host.Execute("menu Weiter"));
+            Assert.Equal("SCH|Absolut|1|T400|9.5", TestDevice.Query(dir,
+                "SELECT FABRIKAT || '|' || FANGTYPE || '|' || KESATYPID || '|' || TEMPERATURKLASSE || '|' || FANGHOEHE FROM RAUCHFANG WHERE BEZEICHNUNG = 'R2'")[0]);
+        }
+
+        [Fact]
+        public void AFireplaceEditedKeepsItsChimneyAndFuelCode()
+        {
+            var host = Open("btnOaFeuer");
+            Assert.Contains(">1: R1 | Einzelfang", host.Execute("menu Bearbeiten"));
+            host.Execute("pick tabRecyclerView 6");
+            Assert.Equal("R1|EG", TestDevice.Query(dir, "SELECT RAUCHFANG || '|' || BRENNSTOFFTYP FROM FEUERSTAETTE WHERE ID = 30")[0]);
+        }
+
+        [Fact]
+        public void AMeasurementWithTheDevicesValuesComputesTheLossAndCoReferredBesideTheLimits()
+        {
+            // what the Wöhler's QR code holds: text lines (a measuring cycle 20G16, then type number, G and value, or M, unit
+            // number and value); the camera sees it as the newest picture in DIR/camera
+            var qr = new ZXing.BarcodeWriterPixelData { Format = ZXing.BarcodeFormat.QR_CODE, Options = new ZXing.Common.EncodingOptions { Width = 400, Height = 400 } }
+                .Write("020G16\r041G120.0\r040G20.0\r050G4.0\r052G9.5\r079M00450\r036G3\r");
+            Directory.CreateDirectory(Path.Combine(dir, "camera"));
+            using (var picture = SixLabors.ImageSharp.Image.LoadPixelData<SixLabors.ImageSharp.PixelFormats.Bgra32>(qr.Pixels, qr.Width, qr.Height))
+                SixLabors.ImageSharp.ImageExtensions.SaveAsPng(picture, Path.Combine(dir, "camera", "woehler.png"));
+
+            var host = Open("btnOaFeuer");
+            Assert.StartsWith("== ActTabViewMessung", host.Execute("menu Weiter"));
+            host.Execute("pick messgeraet1_spinner 0");
+            Assert.Contains("Messgerät (Wöhler A 550 A 550)", host.Execute("pick tabRecyclerView 1"));
+            var screen = host.Execute("dialog Messgerät (QR-Code)");
+            Assert.Contains("abgastemperatur_edittext EditText \"120.00\"", screen);
+            Assert.Contains("cozwei_gehalt_edittext EditText \"9.50\"", screen);
+
+            screen = host.Execute("pick tabRecyclerView 2");
+            Assert.Contains("co2max_value_textview TextView \"11,8%\"", screen);
+            Assert.Contains("verlust_berechnet_value_textview TextView \"4,84%\"", screen);
+            Assert.Contains("co_info_value_textview TextView \"52,94", screen);
+            Assert.Contains("grenzwert_co_value_textview TextView \"80 ppm\"", screen);
+            Assert.Contains("grenzwert_verlust_value_textview TextView \"10%\"", screen);
+        }
+
+        [Fact]
+        public void AnInspectionClosedIsStoredAsDone()
+        {
+            TestDevice.CreateFromReadme(dir);
+            var host = new Host();
+            host.Start(dir);
+            host.Execute("pick android:list 2");
+            Assert.StartsWith("== ActSonderarbeiten", host.Execute("pick android:list 2"));
+            host.Execute("pick listView 0");
+            Assert.StartsWith("== ActUeberpruefung", host.Execute("menu Weiter"));
+            host.Execute("type tvSachverst Ra");
+            host.Execute("pick tvSachverst 0");
+            Assert.Contains("Unterschrift + PDF", host.Execute("menu Weiter"));
+            Assert.Contains("Wollen Sie speichern?", host.Execute("menu Weiter"));
+            Assert.StartsWith("== ActArbeitsliste", host.Execute("dialog OK"));
+            // the appointment is done by the stored visit: its expert, the person present and the status
+            Assert.Equal("2|Rauchfangkehrermeister Berger|Karl Maier|104", TestDevice.Query(dir,
+                "SELECT E.TERMINTYP || '|' || E.ZTEXT || '|' || E.BEMERKUNG || '|' || E.STATUSID FROM TERMINERLEDIGT E JOIN TERMIN T ON T.ERLEDIGTID = E.ID WHERE T.ID = 3")[0]);
+        }
+    }
+}
