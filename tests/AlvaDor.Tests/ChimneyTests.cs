@@ -88,12 +88,14 @@ namespace AlvaDor.Tests
             Assert.StartsWith("== ActUeberpruefung", host.Execute("menu Weiter"));
             host.Execute("type tvSachverst Ra");
             host.Execute("pick tvSachverst 0");
+            host.Execute("pick spUbObjekttyp 1");
             Assert.Contains("Unterschrift + PDF", host.Execute("menu Weiter"));
             Assert.Contains("Wollen Sie speichern?", host.Execute("menu Weiter"));
             Assert.StartsWith("== ActArbeitsliste", host.Execute("dialog OK"));
-            // the appointment is done by the stored visit: its expert, the person present and the status
+            // the appointment is done by the stored visit: its expert, the person present and the status; the party's object type
             Assert.Equal("2|Rauchfangkehrermeister Berger|Karl Maier|104", TestDevice.Query(dir,
                 "SELECT E.TERMINTYP || '|' || E.ZTEXT || '|' || E.BEMERKUNG || '|' || E.STATUSID FROM TERMINERLEDIGT E JOIN TERMIN T ON T.ERLEDIGTID = E.ID WHERE T.ID = 3")[0]);
+            Assert.Equal("Mehrparteienhaus", TestDevice.Query(dir, "SELECT OBJEKTTYP FROM PARTEI WHERE ID = 10")[0]);
         }
     }
 }
