@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Android.App;
-using Android.Content.PM;
 using Android.Database;
+using AndroidHost;
 using AndroidX.Core.App;
 using beldadex.appchim;
 using MiraVex;
@@ -24,40 +24,24 @@ namespace AlvaDor.Tests
         {
             Android.Content.Context.DataFolder = dir;
             appDir = Path.Combine(dir, "files", "AppChim");
-            PackageManager.InstallComponents(typeof(AppChimDBProvider).Assembly);
         }
 
         public void Dispose() => Directory.Delete(dir, true);
 
         [Fact]
-        public void CompanionQueriesObjectsChimneysAndFireplacesOnceTheDatabaseIsThere()
+        public void CompanionQueriesObjectsChimneysAndFireplacesWithTheSharedQueries()
         {
             var resolver = Application.Context.ContentResolver;
-            const string objekte = "SELECT NUMMER, ID FROM OBJEKT WHERE NUMMER LIKE ? ORDER BY NUMMER";
+            string objekte = DBProviderObjekte.TABLE.Td.SelectQuery;
 
-            // installed before the device has its database: no answer until the app tells the provider it is there
-            Assert.Null(resolver.Query(DBProviderObjekte.URI, null, objekte, new[] { "10%" }, null));
-            Assert.False(DBProviderDBAvailable.InformDBProvider());
-
-            Directory.CreateDirectory(Path.Combine(appDir, "SDF"));
-            using (var db = new SqliteConnection("Data Source=" + Path.Combine(appDir, "SDF", "PChim.db")))
-            {
-                db.Open();
-                using var cmd = db.CreateCommand();
-                cmd.CommandText = @"CREATE TABLE OBJEKT (NUMMER TEXT, ID INTEGER);
-                    CREATE TABLE RAUCHFANG (OBJEKT TEXT, BEZEICHNUNG TEXT, ID INTEGER);
-                    CREATE TABLE FEUERSTAETTE (OBJEKT TEXT, BEZEICHNUNG TEXT, ID INTEGER);
-                    INSERT INTO OBJEKT VALUES ('1001', 1), ('1002', 2), ('2001', 3);
-                    INSERT INTO RAUCHFANG VALUES ('1001', 'Fang Küche', 11), ('1001', 'Fang Bad', 12), ('1002', 'Fang 1', 13);
-                    INSERT INTO FEUERSTAETTE VALUES ('1002', 'Gastherme', 21), ('1001', 'Kachelofen', 22);";
-                cmd.ExecuteNonQuery();
-            }
-            Assert.True(DBProviderDBAvailable.InformDBProvider());
+            // the app installed by the host on the README's device: its provider opens the device's database
+            TestDevice.CreateFromReadme(dir);
+            new Host().Start(dir);
 
             Assert.Equal(new[] { "1001", "1002" }, Column(resolver.Query(DBProviderObjekte.URI, null, objekte, new[] { "10%" }, null), "NUMMER"));
-            Assert.Equal(new[] { "Fang Küche", "Fang Bad" },
-                Column(resolver.Query(DBProviderRauchfaenge.URI, null, DBProviderRauchfaenge.TABLE.Td.SelectQuery, new[] { "1001" }, null), "BEZEICHNUNG"));
-            Assert.Equal(new[] { "Gastherme" },
+            Assert.Equal(new[] { "R1" },
+                Column(resolver.Query(DBProviderRauchfaenge.URI, null, DBProviderRauchfaenge.TABLE.Td.SelectQuery, new[] { "1002" }, null), "BEZEICHNUNG"));
+            Assert.Equal(new[] { "F1" },
                 Column(resolver.Query(DBProviderFeuerstaetten.URI, null, DBProviderFeuerstaetten.TABLE.Td.SelectQuery, new[] { "1002" }, null), "BEZEICHNUNG"));
 
             // a path the provider does not know gets no answer

@@ -85,7 +85,7 @@ namespace ValreVio
         {
             var table = new TableDescription("OBJEKT")
             {
-                SqlSelect = @"SELECT FIRST 100 X.Nummer, X.ID, COALESCE(P.Titel,'') || ' ' || COALESCE(P.Vorname,'') || ' ' || COALESCE(P.Name1,'') as Titelname, A.Strasse, P.Hnr, OO.PLZ Plz
+                SqlSelect = @"SELECT X.Nummer, X.ID, COALESCE(P.Titel,'') || ' ' || COALESCE(P.Vorname,'') || ' ' || COALESCE(P.Name1,'') as Titelname, A.Strasse, P.Hnr, OO.PLZ Plz
                             FROM Objekt X
                             JOIN Person P ON X.Bewohner=P.ID
                             JOIN Adresse A ON P.Adresse=A.ID
@@ -96,6 +96,7 @@ namespace ValreVio
                 SqlOrder = "ORDER BY X.Nummer",
                 RecordType = typeof(SCObjekt),
                 FirstFieldIndex = 0,
+                Limit = 100,
                 DbInfo = dbInfo,
                 SqlGenerator = QuaneNo.Base.TableFactory.GetDsTableObjekt()
             };
