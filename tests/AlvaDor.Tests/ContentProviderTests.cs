@@ -38,7 +38,7 @@ namespace AlvaDor.Tests
             TestDevice.CreateFromReadme(dir);
             new Host().Start(dir);
 
-            Assert.Equal(new[] { "1001", "1002" }, Column(resolver.Query(DBProviderObjekte.URI, null, objekte, new[] { "10%" }, null), "NUMMER"));
+            Assert.Equal(new[] { "1001", "1002" }, Column(resolver.Query(DBProviderObjekte.URI, null, objekte, new[] { "100%" }, null), "NUMMER"));
             Assert.Equal(new[] { "R1" },
                 Column(resolver.Query(DBProviderRauchfaenge.URI, null, DBProviderRauchfaenge.TABLE.Td.SelectQuery, new[] { "1002" }, null), "BEZEICHNUNG"));
             Assert.Equal(new[] { "F1" },
