@@ -35,7 +35,7 @@ namespace AlvaDor.Tests
                 INSERT INTO OPTIONS (ID, NAME, WERT) VALUES (2, 'DB_LAND', '7');" + extraSql);
         }
 
-        // the data folder of the README's recipe ("Run the app"): its SQL after the schema, the files it writes
+        // the data folder of the README's recipe ("Run the app"): its SQL after the schema, the files and folders it writes
         public static void CreateFromReadme(string dir)
         {
             var lines = File.ReadAllLines(Path.Combine(Root(), "README.md"));
@@ -52,6 +52,9 @@ namespace AlvaDor.Tests
                 var echo = System.Text.RegularExpressions.Regex.Match(line, @"^\s*echo (['""])(.*)\1 > \$A/(\S+)$");
                 if (echo.Success)
                     File.WriteAllText(Path.Combine(app, echo.Groups[3].Value), echo.Groups[2].Value + "\n");
+                if (line.Trim().StartsWith("mkdir -p $A/"))
+                    foreach (var folder in line.Trim().Substring(9).Split(' '))
+                        Directory.CreateDirectory(Path.Combine(app, folder.Substring(3)));
             }
         }
 

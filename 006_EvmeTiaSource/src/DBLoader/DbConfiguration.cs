@@ -39,9 +39,10 @@ namespace MeldaVex.DBLoader
         // liest Pfade, Gerät und Datenbank des Geräts
         protected abstract void ReadConfiguration();
 
+        // legt das temporäre Verzeichnis mit DEL an (wie die Bereinigung der Einstellungen)
         public virtual void PrepareStart()
         {
-            Directory.CreateDirectory(TempPath);
+            Directory.CreateDirectory(Path.Combine(TempPath, "DEL"));
         }
 
         public void ReloadConfiguration()

@@ -33,6 +33,7 @@ namespace MDPlattformAdapter
 
         public override void PrepareStart()
         {
+            base.PrepareStart();
             LoadSettings();
         }
 
