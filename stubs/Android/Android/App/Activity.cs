@@ -1,5 +1,6 @@
 // Stand-in for the Android platform (Android.App.Activity): no Android runs here; an activity has its window, whose
-// content frame holds its views; the UI thread is the one thread here, so RunOnUiThread runs the action at once.
+// content frame holds its views; RunOnUiThread runs the action at once on the main thread (the host's), from another
+// thread it posts it as a message for the main thread.
 // The activity manager (ActivityManager) makes it from its Intent and drives its lifecycle; each lifecycle method of the
 // base records the state reached, and one that an override does not call through to fails as on Android. Its options
 // menu is built (OnCreateOptionsMenu, then OnPrepareOptionsMenu) once it is first on the screen and again, after the
@@ -76,7 +77,11 @@ namespace Android.App
 
         public View FindViewById(int id) => Window.FindViewById<View>(id);
 
-        public void RunOnUiThread(Action action) => action();
+        public void RunOnUiThread(Action action)
+        {
+            if (System.Threading.Thread.CurrentThread == MainThreadContext.MainThread) action();
+            else ActivityManager.Post(action);
+        }
 
         public void SetContentView(int layoutResID) =>
             Window.SetContentView(LayoutInflater.From(this).Inflate(layoutResID, Window.ContentParent, false));

@@ -8,7 +8,13 @@ namespace Android.App
     internal sealed class MainThreadContext : SynchronizationContext
     {
         // the thread that installs the app is its main thread
-        internal static void Install() => SetSynchronizationContext(new MainThreadContext());
+        internal static void Install()
+        {
+            MainThread = Thread.CurrentThread;
+            SetSynchronizationContext(new MainThreadContext());
+        }
+
+        internal static Thread MainThread { get; private set; }
 
         public override void Post(SendOrPostCallback d, object state) => ActivityManager.Post(() => d(state));
 
