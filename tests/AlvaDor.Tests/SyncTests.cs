@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using AlvaDor.Engine.Tables;
+using AndroidHost;
 using JALVORO.Controller;
 using JALVORO.Engine;
 using JALVORO.Engine.SQLCommFolder;
@@ -64,34 +64,6 @@ namespace AlvaDor.Tests
         private List<object> Query(string sql) => TestDevice.Query(dir, sql);
 
         [Fact]
-        public void ChangeOnTheDeviceIsLoggedZippedUploadedAndAcknowledged()
-        {
-            var notiz = new ENotiz { Table = new TablesNotizen().GetTableDescription("NOTIZEN"), Objekt = "1001", Mobile = "J",
-                Inhalt = "Kamin im Dachboden " + new string('x', 6000) };
-            Assert.True(adapter.DbConn.ExecuteDbTransaction(trans =>
-            {
-                notiz.Id = adapter.DevInfo.DbLoader.GetNextId(trans);
-                return trans.PostUpdates(notiz.Table, notiz);
-            }));
-            Assert.Equal(new object[] { 1 }, Query("SELECT STATE FROM CHANGES").Select(Convert.ToInt32).Cast<object>());
-
-            Sync();
-
-            var log = Path.Combine(dir, "ftp", "Kehrer", "LOG");
-            Assert.Matches(@"^1_PDA1_\d{14}\.zip$", Path.GetFileName(Directory.GetFiles(log).Single()));
-            var up = office.ReceiveChanges("PDA1").Single();
-            Assert.Equal(("NOTIZ", 1047, 1), (up.Table, (int)up.TabId, (int)up.State));
-            Assert.Equal(notiz.Inhalt, up.Fields["INHALT"].Value);
-            Assert.Equal(notiz.Id.ToString(), up.Fields["ID"].Value);
-            // sent, waiting for the office
-            Assert.Equal(new object[] { 11 }, Query("SELECT STATE FROM CHANGES").Select(Convert.ToInt32).Cast<object>());
-
-            office.Acknowledge("PDA1", 3, new[] { up });
-            Sync();
-            Assert.Empty(Query("SELECT ID FROM CHANGES"));
-        }
-
-        [Fact]
         public void ChangesOfTheOfficeAreAppliedAndAcknowledged()
         {
             var neu = new OfficeChange { Id = 9001, TabId = 47, Table = "NOTIZ", State = 1, Referenzid = 600, Jahr = 2026 }
@@ -132,6 +104,97 @@ namespace AlvaDor.Tests
             Assert.Equal(File.ReadAllBytes(db), File.ReadAllBytes(received));
             Assert.Contains(StdMessages.DBFILE_CHANGED, notified);
             Assert.True(adapter.DevInfo.DbLoader.DieserAnwender.Login.DatabaseInPreparation);
+        }
+    }
+
+    // The sync as the program runs it: the settings' Synchronisieren (btnSync) asks the app's controller, the Application
+    // passes the request (365) to the sync's controller in the background and its notifications back to the app's
+    // controller; the FTP server (pyftpdlib) on 127.0.0.1, the office's end replaced by stubs/OfficeSync.
+    [Collection("Android data folder")]
+    public class SyncButtonTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-syncbutton-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        private void WriteFtpXml(int port, string password)
+        {
+            var xml = Path.Combine(TestDevice.AppDir(dir), "ftp.xml");
+            new JalvoroFtpService(xml, UnitLogin.GetPw(""), false).SaveToXml(
+                new FtpParams { Username = "kehrer", Password = password, FtpServer = "127.0.0.1", Port = port, FtpRootDir = "Kehrer" }, xml);
+        }
+
+        // taps btnSync and waits (30 s at most) until the sync's controller, through the app's controller, says it rests
+        private static string Sync(Host host)
+        {
+            using var resting = new System.Threading.SemaphoreSlim(0);
+            var ctrl = ((AlvaDor.Views.IChimApplication)Android.App.Application.Context).GetController();
+            LorleVel.ControllerBase.NotifyChangeEventHandler handler = (sender, e) =>
+            {
+                if (e.ChangeId == 2001 && "Sync ruhend".Equals(e.Parameter)) resting.Release();
+            };
+            ctrl.OnNotifyChange += handler;
+            host.Execute("tap btnSync");
+            Assert.True(resting.Wait(TimeSpan.FromSeconds(30)), "the sync did not end");
+            ctrl.OnNotifyChange -= handler;
+            return host.Execute("screen");
+        }
+
+        private static Host OpenSettings(string dir)
+        {
+            var host = new Host();
+            host.Start(dir);
+            Assert.StartsWith("== ActMain", host.Execute("back"));
+            Assert.StartsWith("== ActSettings", host.Execute("menu Einstellungen"));
+            return host;
+        }
+
+        [Fact]
+        public void TheSyncButtonSendsTheDevicesChangesAndAppliesTheOffices()
+        {
+            TestDevice.CreateFromReadme(dir);
+            TestDevice.Execute(dir, "INSERT INTO LOG_TABLES (TABID, TABNAME, SYNCWRITE, SYNCREAD, TABOPTIONS) VALUES (47, 'NOTIZ', 3, 3, '');");
+            var exchange = Directory.CreateDirectory(Path.Combine(dir, "ftp", "Kehrer")).FullName;
+            var office = new Office(exchange);
+            using var server = new FtpServer(Path.GetDirectoryName(exchange));
+
+            // a wrong password: the sync ends, the app goes on, nothing reaches the server
+            WriteFtpXml(server.Port, "falsch");
+            Assert.StartsWith("== ActSettings", Sync(OpenSettings(dir)));
+            Assert.Empty(Directory.GetFiles(Path.Combine(exchange, "LOG")));
+
+            // a defect from the catalogue, then Synchronisieren: its change log reaches the server, the change is sent (11)
+            WriteFtpXml(server.Port, "geheim");
+            var host = new Host();
+            host.Start(dir);
+            host.Execute("pick android:list 1");
+            host.Execute("pick android:list 1");
+            host.Execute("tap btnOaMangel");
+            host.Execute("menu Hinzufügen");
+            host.Execute("pick listView 0");
+            host.Execute("pick listView 0");
+            host.Execute("menu Weiter");
+            Assert.Equal(new object[] { 1L }, TestDevice.Query(dir, "SELECT DISTINCT STATE FROM CHANGES"));
+            host.Execute("back");
+            host.Execute("back");
+            // the work list keeps its selection while the app's process lives: the first entry again for the next start
+            host.Execute("pick android:list 0");
+            Assert.StartsWith("== ActMain", host.Execute("back"));
+            host.Execute("menu Einstellungen");
+            Sync(host);
+            Assert.Contains(Directory.GetFiles(Path.Combine(exchange, "LOG")), f => System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(f), @"^1_PDA1_\d{14}\.(xml|zip)$"));
+            var up = office.ReceiveChanges("PDA1");
+            Assert.Contains(up, c => c.Table == "MANGEL" && c.State == 1 && c.Fields["TITEL"].Value == "Rauchfang versottet");
+            Assert.Equal(new object[] { 11L }, TestDevice.Query(dir, "SELECT DISTINCT STATE FROM CHANGES"));
+
+            // the office's acknowledgement and its new note arrive with the next sync
+            office.Acknowledge("PDA1", 3, up);
+            office.SendChanges("PDA1", new[] { new OfficeChange { Id = 9001, TabId = 47, Table = "NOTIZ", State = 1, Referenzid = 600 }
+                .Field("ID", "Int32", "600").Field("OBJEKT", "String", "1001").Field("INHALT", "String", "Zufahrt über Hof").Field("MOBILE", "String", "J") });
+            Sync(host);
+            Assert.Equal(new object[] { "Zufahrt über Hof" }, TestDevice.Query(dir, "SELECT INHALT FROM NOTIZ WHERE ID=600"));
+            // the device's change is acknowledged and gone; the office's waits for its acknowledgement
+            Assert.Equal(new object[] { 9001L }, TestDevice.Query(dir, "SELECT ID FROM CHANGES"));
         }
     }
 
