@@ -14,7 +14,13 @@ namespace AlvaDor.Tests
 
         public ChoiceTests() => TestDevice.CreateFromReadme(dir);
 
-        public void Dispose() => Directory.Delete(dir, true);
+        // an unpaired device's start sends its pairing request by the sync in the background: the folder goes when it is done
+        public void Dispose()
+        {
+            for (int i = 0; ; i++)
+                try { Directory.Delete(dir, true); return; }
+                catch (IOException) when (i < 40) { System.Threading.Thread.Sleep(250); }
+        }
 
         [Fact]
         public void ARouteChosenBesideTodaysWorkShowsInTheWorkListAndIsKeptForTheNextStartBesideTheDoneOnes()
