@@ -269,7 +269,7 @@ namespace PDF.Records.TableEnhanced
 
         public static TableDescription GetParteienSelection(DbInfo dbInfo)
         {
-            var table = Auswahl("PARTEI", @"SELECT X.ID, X.OBJEKT, X.GESCHOSS, X.WGSNR,
+            var table = Auswahl("PARTEI", @"SELECT X.ID, X.ID OBJEKT, X.GESCHOSS, X.WGSNR,
                     TRIM(COALESCE(P.TITEL,'') || ' ' || COALESCE(P.VORNAME,'') || ' ' || COALESCE(P.NAME1,'')) NAME
                 FROM PARTEI X
                 LEFT JOIN PERSON P ON P.ID=X.PERSON", typeof(DGPartei), dbInfo, "WHERE X.OBJEKT=@OBJEKT", "ORDER BY X.LFDNR");
