@@ -61,6 +61,8 @@ namespace AndroidHost
         public string Execute(string command)
         {
             var (verb, rest) = Split(command.Trim());
+            // what the app posted to the main thread since (from its work in the background) has run, as on a device
+            ActivityManager.RunMessages();
             try
             {
                 switch (verb)
@@ -374,9 +376,11 @@ namespace AndroidHost
             return Find(root, v => v.Id == id);
         }
 
-        // a layout pass reads a list's adapter anew: items added without NotifyDataSetChanged (a form's choices) get rows
+        // a layout pass builds the rows of a list whose adapter was set, and reads a list's adapter anew: items added
+        // without NotifyDataSetChanged (a form's choices) get rows
         static void Relayout(View view)
         {
+            (view as AdapterView)?.LayoutRows();
             if (view is AdapterView list && list.RowsAdapter != null && list.RowsAdapter.Count != list.Children.Count)
                 list.BuildRows(list.RowsAdapter);
         }

@@ -1,5 +1,6 @@
 // Stand-in for the Android platform (Android.Widget.AdapterView): no Android runs here; a view whose rows its adapter
-// builds: one row a item, asked of the adapter anew whenever the adapter is set or its data changes. A tap on a row
+// builds: one row a item, asked of the adapter anew whenever its data changes, and, as Android does, at the layout pass
+// after the code that set the adapter (an activity's OnCreate, at whose end the pass is posted). A tap on a row
 // is an item click; a change of the selected row is told to ItemSelected after the code that made it (as Android does
 // on its next layout), the first row too once there is one.
 using System;
@@ -57,8 +58,27 @@ namespace Android.Widget
         // the adapter the rows were built from
         internal IAdapter RowsAdapter { get; private set; }
 
+        IAdapter layoutAdapter;
+        bool layoutRequested;
+
+        // the rows of the adapter are built at the next layout pass
+        internal void RequestRows(IAdapter adapter)
+        {
+            layoutAdapter = adapter;
+            if (layoutRequested) return;
+            layoutRequested = true;
+            Android.App.ActivityManager.Post(LayoutRows);
+        }
+
+        // the layout pass: the rows of an adapter set since the last pass are built
+        internal void LayoutRows()
+        {
+            if (layoutRequested) BuildRows(layoutAdapter);
+        }
+
         internal virtual void BuildRows(IAdapter adapter)
         {
+            layoutRequested = false;
             RowsAdapter = adapter;
             RemoveAllViews();
             int count = adapter?.Count ?? 0;
@@ -106,7 +126,7 @@ namespace Android.Widget
                 adapter?.UnregisterDataSetObserver(observer);
                 adapter = value;
                 adapter?.RegisterDataSetObserver(observer);
-                BuildRows(adapter);
+                RequestRows(adapter);
             }
         }
 
