@@ -124,7 +124,6 @@ namespace AlvaDor.Views.Helper
             else
             {
                 PreviewBefund("PREVIEW".Equals(formular), befund, ph);
-                DoAfterFinish?.Invoke(DoAfterFinishParam);
             }
         }
 
@@ -133,6 +132,7 @@ namespace AlvaDor.Views.Helper
             await dataLauncher.PreviewBefund(preview, befund, ph);
             ph.Finish();
             if (closeCurrent) callingActivity.Finish();            
+            DoAfterFinish?.Invoke(DoAfterFinishParam);
         }
 
         private async void Save(IProgressHandler ph)
