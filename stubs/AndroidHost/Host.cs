@@ -53,7 +53,7 @@ namespace AndroidHost
             var application = ActivityManager.Install(app);
             LoadIds();
             application.StartActivity(new Intent(application, ActivityManager.Launcher).SetAction(Intent.ActionMain));
-            ActivityManager.RunMessages();
+            RunMessages();
             return Screen();
         }
 
@@ -62,7 +62,7 @@ namespace AndroidHost
         {
             var (verb, rest) = Split(command.Trim());
             // what the app posted to the main thread since (from its work in the background) has run, as on a device
-            ActivityManager.RunMessages();
+            RunMessages();
             try
             {
                 switch (verb)
@@ -100,8 +100,17 @@ namespace AndroidHost
             {
                 return "? " + e.Message + "\n";
             }
-            ActivityManager.RunMessages();
+            RunMessages();
             return Screen();
+        }
+
+        // the app's main thread runs what was posted to it; while the app's wait dialog (a ProgressDialog) shows, the user
+        // waits: the messages of the work it waits for run as they come, until the dialog goes or the work ends
+        static void RunMessages()
+        {
+            ActivityManager.RunMessages();
+            while (Dialogs.Any(d => d is ProgressDialog && d.IsShowing) && ActivityManager.AwaitMessage(TimeSpan.FromSeconds(30)))
+                ActivityManager.RunMessages();
         }
 
         static (string, string) Split(string text)

@@ -53,7 +53,17 @@ namespace Android.App
             App.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>(false)?.MainLauncher == true)
             ?? throw new ActivityNotFoundException($"{App.GetName().Name} has no activity with MainLauncher = true");
 
-        internal static void Post(Action message) => messages.Enqueue(message);
+        static readonly System.Threading.SemaphoreSlim posted = new System.Threading.SemaphoreSlim(0);
+
+        internal static void Post(Action message)
+        {
+            messages.Enqueue(message);
+            posted.Release();
+        }
+
+        // waits for a message from the app's work in flight (its async methods started on the main thread); false when
+        // none is in flight or none came in time
+        internal static bool AwaitMessage(TimeSpan timeout) => MainThreadContext.Operations > 0 && posted.Wait(timeout);
 
         // runs the posted messages, and those they post, until none is left
         internal static void RunMessages()
