@@ -104,12 +104,13 @@ namespace AndroidHost
             return Screen();
         }
 
-        // the app's main thread runs what was posted to it; while the app's wait dialog (a ProgressDialog) shows, the user
-        // waits: the messages of the work it waits for run as they come, until the dialog goes or the work ends
+        // the app's main thread runs what was posted to it; while the app works (its async work started on the main thread
+        // is in flight) and no dialog but its wait dialog (a ProgressDialog) asks the user anything, the user waits: the
+        // messages of that work run as they come, until it ends
         static void RunMessages()
         {
             ActivityManager.RunMessages();
-            while (Dialogs.Any(d => d is ProgressDialog && d.IsShowing) && ActivityManager.AwaitMessage(TimeSpan.FromSeconds(30)))
+            while (Dialogs.All(d => d is ProgressDialog) && ActivityManager.AwaitMessage(TimeSpan.FromSeconds(30)))
                 ActivityManager.RunMessages();
         }
 
