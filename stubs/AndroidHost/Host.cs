@@ -55,7 +55,7 @@ namespace AndroidHost
             var application = ActivityManager.Install(app);
             LoadIds();
             application.StartActivity(new Intent(application, ActivityManager.Launcher).SetAction(Intent.ActionMain));
-            ActivityManager.RunMessages();
+            RunMessages();
             return Screen();
         }
 
@@ -63,6 +63,8 @@ namespace AndroidHost
         public string Execute(string command)
         {
             var (verb, rest) = Split(command.Trim());
+            // what the app posted to the main thread since (from its work in the background) has run, as on a device
+            RunMessages();
             try
             {
                 switch (verb)
@@ -104,8 +106,18 @@ namespace AndroidHost
             {
                 return "? " + e.Message + "\n";
             }
-            ActivityManager.RunMessages();
+            RunMessages();
             return Screen();
+        }
+
+        // the app's main thread runs what was posted to it; while the app works (its async work started on the main thread
+        // is in flight) and no dialog but its wait dialog (a ProgressDialog) asks the user anything, the user waits: the
+        // messages of that work run as they come, until it ends
+        static void RunMessages()
+        {
+            ActivityManager.RunMessages();
+            while (Dialogs.All(d => d is ProgressDialog) && ActivityManager.AwaitMessage(TimeSpan.FromSeconds(30)))
+                ActivityManager.RunMessages();
         }
 
         static (string, string) Split(string text)
@@ -398,9 +410,11 @@ namespace AndroidHost
             return Find(root, v => v.Id == id);
         }
 
-        // a layout pass reads a list's adapter anew: items added without NotifyDataSetChanged (a form's choices) get rows
+        // a layout pass builds the rows of a list whose adapter was set, and reads a list's adapter anew: items added
+        // without NotifyDataSetChanged (a form's choices) get rows
         static void Relayout(View view)
         {
+            (view as AdapterView)?.LayoutRows();
             if (view is AdapterView list && list.RowsAdapter != null && list.RowsAdapter.Count != list.Children.Count)
                 list.BuildRows(list.RowsAdapter);
         }
