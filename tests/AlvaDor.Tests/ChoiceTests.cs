@@ -88,7 +88,6 @@ namespace AlvaDor.Tests
 
             // not paired: the device id screen, with the pairing request in LOG (the folder the app's start makes)
             TestDevice.Execute(dir, "UPDATE ANWENDER SET IDRANGE = 0");
-            Directory.CreateDirectory(Path.Combine(TestDevice.AppDir(dir), "LOG"));
             host = new Host();
             Assert.StartsWith("== ActDeviceId", host.Start(dir));
             Assert.Single(Directory.GetFiles(Path.Combine(TestDevice.AppDir(dir), "LOG"), "3_*.inf"));

@@ -35,9 +35,6 @@ namespace AlvaDor.Tests
         {
             TestDevice.CreateFromReadme(dir);
             var app = TestDevice.AppDir(dir);
-            // the app's folders DAT and TEMP/DEL (made at the app's start once the common issue lands)
-            Directory.CreateDirectory(Path.Combine(app, "DAT"));
-            Directory.CreateDirectory(Path.Combine(app, "TEMP", "DEL"));
             // the form protokoll.frm asks for a remark, written back to OBJEKT.FREITEXT, then fills the PDF template
             // pdfbefund.pdf (/OPENPDF): NAME from the database, BEMERKUNG the remark
             File.WriteAllText(Path.Combine(app, "PDF", "protokoll.frm"), "<Formular><Properties><Property Key='/CONFIGFILES' Value='protokoll.xml' />"
@@ -78,6 +75,9 @@ namespace AlvaDor.Tests
             Assert.Equal(("Maier", "Putztür tauschen"), (written["NAME"].Elements.GetString("/V"), written["BEMERKUNG"].Elements.GetString("/V")));
 
             // the first request of the finding's preview shows its page below the header row
+            // the written finding opens in the device's viewer; back to the object
+            Assert.Contains("/DAT/" + file + "\"", host.Execute("screen"));
+            host.Execute("back");
             host.Execute("tap btnOaBefund");
             Assert.Matches(@"\n     0: " + file + @" \| PDF \|[^\n]*\n     1: \n", host.Execute("tap btnPreview"));
         }
