@@ -86,7 +86,7 @@ namespace AlvaDor.Tests
             Assert.Contains("tbObjekte TextView \"1\"", screen);
             Assert.Contains("tbArbeitszeit TextView \"00:15\"", screen);
 
-            // not paired: the device id screen, with the pairing request in LOG (the folder the app's start makes)
+            // not paired: the device id screen, with the pairing request in LOG (a folder of the recipe)
             TestDevice.Execute(dir, "UPDATE ANWENDER SET IDRANGE = 0");
             host = new Host();
             Assert.StartsWith("== ActDeviceId", host.Start(dir));
