@@ -15,28 +15,19 @@ namespace AlvaDor.Tests
     // measurement (RecordMessung, owned by the Feuerstätte) computes its values in EmissionCalcHandler.
     public class EmissionTests
     {
-        // coefficients as the office keeps them in Brennstoff.Koeffizienten
+        // coefficients as the office keeps them in Brennstoff.Koeffizienten (in the devices' culture, de-AT)
         private static readonly BrennstoffKoeffizientenLoader Brennstoffe = Load(
-            ("SH", "TYP=1\nFORMEL=M7510-1\nK1=600004\nCO2MAX=20.3\nO2BEZUG=13\nA2=0.65\nB=0.008"),
-            ("KK", "TYP=1\nFORMEL=M7510-1\nK1=600001\nCO2MAX=19.5\nO2BEZUG=13\nA2=0.68\nB=0.007"),
-            ("PL", "TYP=1\nFORMEL=M7510-1\nK1=600005\nCO2MAX=20.3\nO2BEZUG=13\nA2=0.65\nB=0.008"),
-            ("EG", "TYP=3\nFORMEL=SIEGERT\nCO2MAX=11.8\nO2BEZUG=3\nF=0.46"));
+            ("SH", "TYP=1\nFORMEL=M7510-1\nK1=600004\nCO2MAX=20,3\nO2BEZUG=13\nA2=0,65\nB=0,008"),
+            ("KK", "TYP=1\nFORMEL=M7510-1\nK1=600001\nCO2MAX=19,5\nO2BEZUG=13\nA2=0,68\nB=0,007"),
+            ("PL", "TYP=1\nFORMEL=M7510-1\nK1=600005\nCO2MAX=20,3\nO2BEZUG=13\nA2=0,65\nB=0,008"),
+            ("EG", "TYP=3\nFORMEL=SIEGERT\nCO2MAX=11,8\nO2BEZUG=3\nF=0,46"));
 
         private static BrennstoffKoeffizientenLoader Load(params (string kennung, string koeffizienten)[] brennstoffe)
         {
-            var culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-            try
-            {
-                var list = new RecordList<EBrennstoff>();
-                foreach (var (kennung, koeffizienten) in brennstoffe)
-                    list.Add(new EBrennstoff { Kennung = kennung, Koeffizienten = koeffizienten });
-                return new BrennstoffKoeffizientenLoader(list);
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-            }
+            var list = new RecordList<EBrennstoff>();
+            foreach (var (kennung, koeffizienten) in brennstoffe)
+                list.Add(new EBrennstoff { Kennung = kennung, Koeffizienten = koeffizienten });
+            return new BrennstoffKoeffizientenLoader(list);
         }
 
         private static RecordKessel Kessel(int land, string art, string beschickung, float kw, short baujahr,

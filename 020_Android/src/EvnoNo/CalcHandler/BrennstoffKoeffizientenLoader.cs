@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using ValreVio;
 
 namespace QuaneNo.Records.Anlage.CalcHandler
@@ -64,46 +63,46 @@ namespace QuaneNo.Records.Anlage.CalcHandler
                                 k.Formel = Berechnungsformel.M7510B;
                             break;
                         case "K1":
-                            k.K1 = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.K1 = double.Parse(p[1]);
                             break;
                         case "HU":
-                            k.Hu = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.Hu = double.Parse(p[1]);
                             break;
                         case "HUB":
-                            k.HuB = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.HuB = double.Parse(p[1]);
                             break;
                         case "VL":
-                            k.Vl = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.Vl = double.Parse(p[1]);
                             break;
                         case "VATR":
-                            k.VAtr = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.VAtr = double.Parse(p[1]);
                             break;
                         case "VW":
-                            k.Vw = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.Vw = double.Parse(p[1]);
                             break;
                         case "CO2MAX":
-                            k.Co2Max = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.Co2Max = double.Parse(p[1]);
                             break;
                         case "A":
-                            k.A = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.A = double.Parse(p[1]);
                             break;
                         case "F1":
-                            k.F1 = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.F1 = double.Parse(p[1]);
                             break;
                         case "F2":
-                            k.F2 = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.F2 = double.Parse(p[1]);
                             break;
                         case "O2BEZUG":
                             k.O2Bezug = int.Parse(p[1]);
                             break;
                         case "A2":
-                            k.A2 = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.A2 = double.Parse(p[1]);
                             break;
                         case "B":
-                            k.B = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.B = double.Parse(p[1]);
                             break;
                         case "F":
-                            k.F = double.Parse(p[1], CultureInfo.InvariantCulture);
+                            k.F = double.Parse(p[1]);
                             break;
                         default:
                             break;
