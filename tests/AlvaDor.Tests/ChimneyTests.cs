@@ -12,7 +12,7 @@ namespace AlvaDor.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-chimney-" + Guid.NewGuid().ToString("N"));
 
-        public void Dispose() => Directory.Delete(dir, true);
+        public void Dispose() => TestDevice.Delete(dir);
 
         private Host Open(string button)
         {

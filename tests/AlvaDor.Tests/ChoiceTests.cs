@@ -14,13 +14,7 @@ namespace AlvaDor.Tests
 
         public ChoiceTests() => TestDevice.CreateFromReadme(dir);
 
-        // an unpaired device's start sends its pairing request by the sync in the background: the folder goes when it is done
-        public void Dispose()
-        {
-            for (int i = 0; ; i++)
-                try { Directory.Delete(dir, true); return; }
-                catch (IOException) when (i < 40) { System.Threading.Thread.Sleep(250); }
-        }
+        public void Dispose() => TestDevice.Delete(dir);
 
         [Fact]
         public void ARouteChosenBesideTodaysWorkShowsInTheWorkListAndIsKeptForTheNextStartBesideTheDoneOnes()

@@ -26,7 +26,7 @@ namespace AlvaDor.Tests
             appDir = Path.Combine(dir, "files", "AppChim");
         }
 
-        public void Dispose() => Directory.Delete(dir, true);
+        public void Dispose() => TestDevice.Delete(dir);
 
         [Fact]
         public void CompanionQueriesObjectsChimneysAndFireplacesWithTheSharedQueries()

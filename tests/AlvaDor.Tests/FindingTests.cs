@@ -19,7 +19,7 @@ namespace AlvaDor.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-finding-" + Guid.NewGuid().ToString("N"));
 
-        public void Dispose() => Directory.Delete(dir, true);
+        public void Dispose() => TestDevice.Delete(dir);
 
         private static Host OpenObject(string dir)
         {

@@ -19,7 +19,7 @@ namespace AlvaDor.Tests
             host.Start(dir);
         }
 
-        public void Dispose() => Directory.Delete(dir, true);
+        public void Dispose() => TestDevice.Delete(dir);
 
         // takes the work list's row (a tap selects it, a tap on the selected row takes it)
         private string Take(int row)

@@ -15,7 +15,7 @@ namespace AlvaDor.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-service-" + Guid.NewGuid().ToString("N"));
 
-        public void Dispose() => Directory.Delete(dir, true);
+        public void Dispose() => TestDevice.Delete(dir);
 
         private Host Kehrung()
         {

@@ -13,7 +13,7 @@ namespace AlvaDor.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-start-" + Guid.NewGuid().ToString("N"));
 
-        public void Dispose() => Directory.Delete(dir, true);
+        public void Dispose() => TestDevice.Delete(dir);
 
         [Fact]
         public void TheWorkListShowsTodaysAppointmentsAndATapOpensTheKehrung()

@@ -115,7 +115,7 @@ namespace AlvaDor.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "alvador-syncbutton-" + Guid.NewGuid().ToString("N"));
 
-        public void Dispose() => Directory.Delete(dir, true);
+        public void Dispose() => TestDevice.Delete(dir);
 
         private void WriteFtpXml(int port, string password)
         {

@@ -65,6 +65,14 @@ namespace AlvaDor.Tests
             return PlattformAdapterAndroid.NewInstance();
         }
 
+        // the data folder goes once the app's background work (the sync it starts after a closed visit) is done with it
+        public static void Delete(string dir)
+        {
+            for (int i = 0; ; i++)
+                try { Directory.Delete(dir, true); return; }
+                catch (IOException) when (i < 40) { System.Threading.Thread.Sleep(250); }
+        }
+
         public static void Execute(string dir, string sql)
         {
             using var db = Open(dir);
