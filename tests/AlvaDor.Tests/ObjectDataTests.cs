@@ -30,7 +30,7 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
-        public void AnAppointmentEnteredIsStoredAndListedAndADoneOneAndAFollowUpAreShown()
+        public void AnAppointmentEnteredIsStoredAndListedOneDeletedGoesAndADoneOneAndAFollowUpAreShown()
         {
             Take(1); // the Kehrung of object 1002
             host.Execute("tap btnOaTermine");
@@ -48,6 +48,12 @@ namespace AlvaDor.Tests
             Assert.Contains($"tvDatum TextView \"{DateTime.Today:dd.MM.yyyy} 07:00\"", screen);
 
             host.Execute("back");
+            // an appointment deleted leaves the list and the database
+            host.Execute("tap rbTermine");
+            host.Execute("pick listView 3");
+            host.Execute("menu Löschen");
+            Assert.DoesNotContain("Nachkehrung", host.Execute("dialog OK"));
+            Assert.Empty(TestDevice.Query(dir, "SELECT ID FROM TERMIN WHERE BEZEICHNUNG = 'Nachkehrung'"));
             host.Execute("back");
             host.Execute("menu Weiter");
             host.Execute("pick spUntAuswahl 3");

@@ -46,7 +46,7 @@ namespace MeldaVex.DBConnection
 
         public int IndexOf(object item)
         {
-            return item is T t ? IndexOf(t) : -1;
+            return item is T t ? base.IndexOf(t) : -1;
         }
 
         private void AttachNew(T item)
