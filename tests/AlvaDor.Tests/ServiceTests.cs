@@ -81,6 +81,8 @@ namespace AlvaDor.Tests
             Assert.Equal(new Rgba32(0, 0, 255), image[300, 200]);
             Assert.NotEqual("222222222222", Query("SELECT ARBEITSSTATUS FROM OBJEKT WHERE NUMMER = '1002'"));
             Assert.Equal("1002", Query($"SELECT OBJEKT FROM AUFTRAG WHERE ERLEDIGTID = {erledigt}"));
+            // the closed visit is closed: back leads to the list it was taken from
+            Assert.StartsWith("== ActArbeitsliste", host.Execute("back"));
         }
 
         [Fact]

@@ -82,11 +82,14 @@ namespace AlvaDor.Views
             return GetActivity(viewId) != null ? 1 : 0;
         }
 
-        // das Ergebnis einer für ein Ergebnis gestarteten Activity geht an den, der darauf wartet
+        // das Ergebnis einer für ein Ergebnis gestarteten Activity geht an den, der darauf wartet;
+        // "Close" (das Objekt ist abgeschlossen) schließt auch die Activity, die sie gestartet hat
         public override void OnResult(object activity, int requestCode, object resultCode, object data)
         {
             if (Result.Ok.Equals(resultCode))
                 SingletonProvider<GlobalContentHolder>.Instance.ResultListener?.DoOnResult(data);
+            if ((data as Intent)?.GetStringExtra("Result") == "Close")
+                (activity as Activity)?.Finish();
         }
 
         public override void SendBroadcast(object ctx, IViewBase intent)
