@@ -19,8 +19,7 @@ namespace AlvaDor.Tests
             TestDevice.CreateFromReadme(dir);
             var host = new Host();
             host.Start(dir);
-            host.Execute("pick android:list 1");
-            host.Execute("pick android:list 1");
+            TestDevice.Take(host, 1);
             host.Execute("tap " + button);
             return host;
         }
@@ -82,8 +81,7 @@ namespace AlvaDor.Tests
             TestDevice.CreateFromReadme(dir);
             var host = new Host();
             host.Start(dir);
-            host.Execute("pick android:list 2");
-            Assert.StartsWith("== ActSonderarbeiten", host.Execute("pick android:list 2"));
+            Assert.StartsWith("== ActSonderarbeiten", TestDevice.Take(host, 2));
             host.Execute("pick listView 0");
             Assert.StartsWith("== ActUeberpruefung", host.Execute("menu Weiter"));
             host.Execute("type tvSachverst Ra");

@@ -16,8 +16,7 @@ namespace AlvaDor.Tests
 
         private static string OpenDefects(Host host)
         {
-            host.Execute("pick android:list 1");
-            host.Execute("pick android:list 1");
+            TestDevice.Take(host, 1);
             return host.Execute("tap btnOaMangel");
         }
 

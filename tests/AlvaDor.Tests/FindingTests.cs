@@ -25,8 +25,7 @@ namespace AlvaDor.Tests
         {
             var host = new Host();
             host.Start(dir);
-            host.Execute("pick android:list 1");
-            host.Execute("pick android:list 1");
+            TestDevice.Take(host, 1);
             return host;
         }
 

@@ -21,18 +21,10 @@ namespace AlvaDor.Tests
 
         public void Dispose() => TestDevice.Delete(dir);
 
-        // takes the work list's row (a tap selects it, a tap on the selected row takes it)
-        private string Take(int row)
-        {
-            if (!host.Execute("screen").Contains($"\n  >{row}: "))
-                host.Execute($"pick android:list {row}");
-            return host.Execute($"pick android:list {row}");
-        }
-
         [Fact]
         public void AnAppointmentEnteredIsStoredAndListedOneDeletedGoesAndADoneOneAndAFollowUpAreShown()
         {
-            Take(1); // the Kehrung of object 1002
+            TestDevice.Take(host, 1); // the Kehrung of object 1002
             host.Execute("tap btnOaTermine");
             Assert.StartsWith("== ActEditTermin", host.Execute("menu Hinzufügen"));
             host.Execute("pick spTermintyp 1");
@@ -64,7 +56,7 @@ namespace AlvaDor.Tests
         [Fact]
         public void TheBuildingsTextsAreStored()
         {
-            Take(1); // the Kehrung of object 1002
+            TestDevice.Take(host, 1); // the Kehrung of object 1002
             host.Execute("tap btnOdInfo");
             Assert.StartsWith("== ActEditInfo", host.Execute("menu Hinzufügen"));
             host.Execute("type tvNotiz Schlüssel beim Nachbarn");
@@ -78,7 +70,7 @@ namespace AlvaDor.Tests
         [Fact]
         public void AnEditedPartyIsStoredWithItsSmsFlags()
         {
-            Take(1); // the Kehrung of object 1002
+            TestDevice.Take(host, 1); // the Kehrung of object 1002
             Assert.StartsWith("== ActEditTelefon", host.Execute("tap btnEdit"));
             host.Execute("back");
             host.Execute("tap btnOaPartei");
@@ -106,7 +98,7 @@ namespace AlvaDor.Tests
         [Fact]
         public void ANoteIsAddedAcknowledgedAndLeavesTheList()
         {
-            Assert.StartsWith("== ActNotiz", Take(0));
+            Assert.StartsWith("== ActNotiz", TestDevice.Take(host, 0));
             host.Execute("menu Hinzufügen");
             host.Execute("type edInhalt Leiter mitnehmen");
             host.Execute("pick spZustaendig 2");
@@ -120,7 +112,7 @@ namespace AlvaDor.Tests
 
             host = new Host();
             host.Start(dir);
-            var screen = Take(0);
+            var screen = TestDevice.Take(host, 0);
             Assert.Contains("Hund im Hof", screen);
             Assert.DoesNotContain("Leiter mitnehmen", screen);
         }

@@ -21,9 +21,8 @@ namespace AlvaDor.Tests
         {
             TestDevice.CreateFromReadme(dir);
             var host = new Host();
-            // the work list keeps the entry selected last while the process lives (FragmentArbeitsliste._lastSelected)
-            if (!host.Start(dir).Contains(">1: ")) host.Execute("pick android:list 1");
-            Assert.StartsWith("== ActKehrung", host.Execute("pick android:list 1"));
+            host.Start(dir);
+            Assert.StartsWith("== ActKehrung", TestDevice.Take(host, 1));
             return host;
         }
 

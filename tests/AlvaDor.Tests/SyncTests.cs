@@ -167,8 +167,7 @@ namespace AlvaDor.Tests
             WriteFtpXml(server.Port, "geheim");
             var host = new Host();
             host.Start(dir);
-            host.Execute("pick android:list 1");
-            host.Execute("pick android:list 1");
+            TestDevice.Take(host, 1);
             host.Execute("tap btnOaMangel");
             host.Execute("menu Hinzufügen");
             host.Execute("pick listView 0");

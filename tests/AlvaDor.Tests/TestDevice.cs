@@ -65,6 +65,15 @@ namespace AlvaDor.Tests
             return PlattformAdapterAndroid.NewInstance();
         }
 
+        // takes the work list's row on the host's screen: a tap selects it, a tap on the selected row takes it (the list
+        // keeps the entry selected last while the process lives: FragmentArbeitsliste._lastSelected)
+        public static string Take(AndroidHost.Host host, int row)
+        {
+            if (!host.Execute("screen").Contains($"\n  >{row}: "))
+                host.Execute($"pick android:list {row}");
+            return host.Execute($"pick android:list {row}");
+        }
+
         // the data folder goes once the app's background work (the sync it starts after a closed visit) is done with it
         public static void Delete(string dir)
         {
