@@ -76,7 +76,8 @@ namespace LorleVel
 		{
 			if (string.IsNullOrEmpty(propName))
 				return null;
-			return type.GetProperties().FirstOrDefault(p => p.Name.Equals(propName, StringComparison.OrdinalIgnoreCase));
+			return type.GetProperties().FirstOrDefault(p => p.Name == propName)
+				?? type.GetProperties().FirstOrDefault(p => p.Name.Equals(propName, StringComparison.OrdinalIgnoreCase));
 		}
 
 		// Zahl als Text mit Dezimalpunkt, null als leerer Text

@@ -10,7 +10,7 @@ namespace LorleVel
 		// Montag der ISO-Kalenderwoche week im Jahr year
 		public static DateTime FirstDateOfIsoWeek(int year, int week)
 		{
-			return ISOWeek.ToDateTime(year, week, DayOfWeek.Monday);
+			return ISOWeek.ToDateTime(year, 1, DayOfWeek.Monday).AddDays(7 * (week - 1));
 		}
 
 		// Text in Gruppen zu size Zeichen, durch Leerzeichen getrennt (Geräte-Id)

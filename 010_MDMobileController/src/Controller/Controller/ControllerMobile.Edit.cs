@@ -11,6 +11,8 @@ namespace JALVORO.Controller
         /// </summary>
         public bool DoEdit(int viewId, int subTypId = 0)
         {
+            if (viewId == 55)
+                return DoAdd(viewId, subTypId);
             if (this.SelectedDetailRecord == null)
                 return false;
 

@@ -385,6 +385,8 @@ namespace JALVORO.Controller
                     return true;
 
                 case 62:
+                    if (subTypId == 4)
+                        return this.HandleAction(58, null);
                     SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.KehrungAufDemBuero);
                     var tarif = Dm.DmObjekt.DtKunde.Kunde[0]?.Zahlungsart;
                     if (tarif == 2 && (this.DevInfo.Config.AndroidSettings.ShowPreise || this.DevInfo.Config.AndroidSettings.NurLieferscheine))

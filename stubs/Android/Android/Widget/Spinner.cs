@@ -25,7 +25,11 @@ namespace Android.Widget
             }
         }
 
-        public void SetSelection(int position) =>
-            SelectedItemPosition = Adapter != null && position >= 0 && position < Adapter.Count ? position : InvalidPosition;
+        // A position outside the adapter leaves the selection as it is, as the platform's layout pass does.
+        public void SetSelection(int position)
+        {
+            if (Adapter != null && position >= 0 && position < Adapter.Count)
+                SelectedItemPosition = position;
+        }
     }
 }
