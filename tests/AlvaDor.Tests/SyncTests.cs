@@ -195,6 +195,32 @@ namespace AlvaDor.Tests
             // the device's change is acknowledged and gone; the office's waits for its acknowledgement
             Assert.Equal(new object[] { 9001L }, TestDevice.Query(dir, "SELECT ID FROM CHANGES"));
         }
+
+        [Fact]
+        public void AnUnpairedDeviceInstallsTheOfficesDatabaseAndGoesOnToTheWorkList()
+        {
+            // the device not paired, without appointments; the office's database for it: the README's, paired (IDRANGE 3)
+            TestDevice.CreateFromReadme(dir);
+            TestDevice.Execute(dir, "UPDATE ANWENDER SET IDRANGE = 0; DELETE FROM TERMIN;");
+            var officeDb = Path.Combine(dir, "office");
+            TestDevice.CreateFromReadme(officeDb);
+            var exchange = Directory.CreateDirectory(Path.Combine(dir, "ftp", "Kehrer")).FullName;
+            using var server = new FtpServer(Path.GetDirectoryName(exchange));
+            WriteFtpXml(server.Port, "geheim");
+            new Office(exchange).SendDatabase("PDA1", Path.Combine(TestDevice.AppDir(officeDb), "SDF", "PChim.db"));
+
+            // the device id screen's sync fetches the database, Aktualisieren installs it and the app goes on
+            var host = new Host();
+            Assert.StartsWith("== ActDeviceId", host.Start(dir));
+            var screen = host.Execute("tap btnSend");
+            for (int i = 0; i < 300 && !screen.StartsWith("== ActArbeitsliste"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                screen = host.Execute("screen");
+            }
+            Assert.Contains("08:00 | 1001 | Anna Huber", screen);
+            Assert.Equal(new object[] { 3L }, TestDevice.Query(dir, "SELECT IDRANGE FROM ANWENDER"));
+        }
     }
 
     // The rules the sync rests on.

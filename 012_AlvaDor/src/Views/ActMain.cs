@@ -37,7 +37,9 @@ namespace AlvaDor.Views
             adapter = new AdapterAuswahlParameter(new AdapterHostInfo(this, GetViewId(), false), Ctrl.Dm.ListenAuswahl);
             adapter.OnClickRowItem += OnClickRowItem;
             FindViewById<ListView>(Resource.Id.listParameter).Adapter = adapter;
-            Ctrl.RunApplication();
+            // die Anwendung läuft einmal, beim Start des Programms; ein späteres ActMain zeigt nur sich selbst
+            if (IsTaskRoot)
+                Ctrl.RunApplication();
             // ein nicht verbundenes Gerät zeigt zuerst die Gerätekennung (ViewGeneratorAndroid.RunApplication)
             if (Ctrl.DevInfo.DbLoader.IsPaired)
                 Ctrl.DoNext(GetViewId(), 0, false);

@@ -50,6 +50,9 @@ namespace Android.App
 
         public bool IsFinishing { get; private set; }
 
+        // the first activity of the app's task: the one the program's start opened
+        public bool IsTaskRoot => ActivityManager.Activities.Count > 0 && ActivityManager.Activities[0] == this;
+
         public MenuInflater MenuInflater => new MenuInflater(this);
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);

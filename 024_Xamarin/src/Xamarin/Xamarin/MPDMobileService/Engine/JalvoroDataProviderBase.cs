@@ -38,6 +38,8 @@ namespace JALVORO.Controller
                     return new JALVORO.Engine.SyncHandler.SyncUpdater(Controller);
                 case "SyncBroadcaster":
                     return new JALVORO.Engine.SyncHandler.SyncBroadcaster(Controller);
+                case "SyncDbFileHandler":
+                    return new JALVORO.Engine.SyncHandler.SyncDbFileHandler(Controller);
                 case "SyncDbPrepare":
                     return new JALVORO.Engine.SyncHandler.SyncDbPrepare(Controller);
                 case "SyncLogExchange":
