@@ -35,8 +35,9 @@ namespace AlvaDor.Tests
             host.Execute("pick txKesaType 0");
             host.Execute("type tvFanghoehe 9,5");
             Assert.StartsWith("== ActFang", host.Execute("menu Weiter"));
-            Assert.Equal("SCH|Absolut|1|T400|9.5", TestDevice.Query(dir,
-                "SELECT FABRIKAT || '|' || FANGTYPE || '|' || KESATYPID || '|' || TEMPERATURKLASSE || '|' || FANGHOEHE FROM RAUCHFANG WHERE BEZEICHNUNG = 'R2'")[0]);
+            // the CE mark of the catalogue's type is there (CEZEICHENVORH)
+            Assert.Equal("SCH|Absolut|1|T400|9.5|J", TestDevice.Query(dir,
+                "SELECT FABRIKAT || '|' || FANGTYPE || '|' || KESATYPID || '|' || TEMPERATURKLASSE || '|' || FANGHOEHE || '|' || CEZEICHENVORH FROM RAUCHFANG WHERE BEZEICHNUNG = 'R2'")[0]);
         }
 
         [Fact]

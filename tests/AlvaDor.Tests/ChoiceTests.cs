@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using AndroidHost;
 using Xunit;
@@ -44,6 +45,26 @@ namespace AlvaDor.Tests
             Assert.Contains("07:00 | 1002 | Karl Maier", screen);
             Assert.Contains("1031 | Eva Wagner", screen);
             Assert.DoesNotContain("1001 | Anna Huber", screen);
+        }
+
+        [Fact]
+        public void TheAppointmentChoiceStepsFromWeekZeroToTheWeeksBeforeWeekOne()
+        {
+            var host = new Host();
+            host.Start(dir);
+            host.Execute("back");
+            host.Execute("menu Hinzufügen");
+            Assert.Contains("btnKw Button \"KW 0\"", host.Execute("pick listView 1"));
+            // week -1 and week 0 are the two weeks before the Monday of this year's ISO week 1
+            var week1 = ISOWeek.ToDateTime(DateTime.Today.Year, 1, DayOfWeek.Monday);
+            var screen = host.Execute("tap btnMoveLeft");
+            Assert.Contains("btnKw Button \"KW -1\"", screen);
+            Assert.Contains($"tvVonDatum TextView \"{week1.AddDays(-14):dddd, dd.MMMM yyyy}\"", screen);
+            Assert.Contains($"tvBisDatum TextView \"{week1.AddDays(-8):dddd, dd.MMMM yyyy}\"", screen);
+            screen = host.Execute("tap btnMoveRight");
+            Assert.Contains("btnKw Button \"KW 0\"", screen);
+            Assert.Contains($"tvVonDatum TextView \"{week1.AddDays(-7):dddd, dd.MMMM yyyy}\"", screen);
+            Assert.Contains($"tvBisDatum TextView \"{week1.AddDays(-1):dddd, dd.MMMM yyyy}\"", screen);
         }
 
         [Fact]

@@ -36,6 +36,10 @@ namespace AlvaDor.Tests
             host = new Host();
             host.Start(dir);
             Assert.Contains("1: Der Rauchfang ist versottet. | 1.01 | Rauchfang versottet | Aktiv", OpenDefects(host));
+
+            // the Kehrung's menu item Mängelerfassung opens the defects too
+            Assert.StartsWith("== ActKehrung", host.Execute("back"));
+            Assert.StartsWith("== ActMangel", host.Execute("menu Mängelerfassung"));
         }
     }
 }

@@ -65,6 +65,12 @@ namespace AlvaDor.Tests
             Assert.Contains("txInText TextView \"Schlüssel beim Nachbarn\"", host.Execute("menu Weiter"));
             Assert.Equal("Schlüssel beim Nachbarn", TestDevice.Query(dir, "SELECT FREITEXT FROM OBJEKT WHERE NUMMER = '1002'")[0]);
             Assert.Equal(DateTime.Today, TestDevice.Query(dir, "SELECT AUFNAHME FROM OBJEKT WHERE NUMMER = '1002'")[0]);
+
+            // Bearbeiten opens the same screen on the stored texts
+            Assert.Contains("tvNotiz EditText \"Schlüssel beim Nachbarn\"", host.Execute("menu Bearbeiten"));
+            host.Execute("type tvVereinbarung Termin per SMS vereinbaren");
+            Assert.Contains("txInVereinbarung TextView \"Termin per SMS vereinbaren\"", host.Execute("menu Weiter"));
+            Assert.Equal("Termin per SMS vereinbaren", TestDevice.Query(dir, "SELECT VEREINBARUNG FROM OBJEKT WHERE NUMMER = '1002'")[0]);
         }
 
         [Fact]
@@ -108,6 +114,11 @@ namespace AlvaDor.Tests
             host.Execute("tap cbQuittiert");
             host.Execute("tap btnSave");
             Assert.Equal("J", TestDevice.Query(dir, "SELECT QUITTIERT FROM NOTIZ WHERE INHALT = 'Leiter mitnehmen'")[0]);
+            // a note without a person in charge is stored too
+            host.Execute("menu Hinzufügen");
+            host.Execute("type edInhalt Hintertür benutzen");
+            Assert.Contains($"{DateTime.Today:dd.MM.yyyy} | Hintertür benutzen", host.Execute("tap btnSave"));
+            Assert.Equal("", TestDevice.Query(dir, "SELECT ZUSTAENDIG FROM NOTIZ WHERE INHALT = 'Hintertür benutzen'")[0]);
             Assert.StartsWith("== ActKehrung", host.Execute("menu Weiter"));
 
             host = new Host();
@@ -115,6 +126,7 @@ namespace AlvaDor.Tests
             var screen = TestDevice.Take(host, 0);
             Assert.Contains("Hund im Hof", screen);
             Assert.DoesNotContain("Leiter mitnehmen", screen);
+            Assert.Contains("| Hintertür benutzen", screen);
         }
     }
 }
