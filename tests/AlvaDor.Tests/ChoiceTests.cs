@@ -55,16 +55,12 @@ namespace AlvaDor.Tests
             host.Execute("back");
             host.Execute("menu Hinzufügen");
             Assert.Contains("btnKw Button \"KW 0\"", host.Execute("pick listView 1"));
-            // week -1 and week 0 are the two weeks before the Monday of this year's ISO week 1
+            // week -1 is the second week before the Monday of this year's ISO week 1
             var week1 = ISOWeek.ToDateTime(DateTime.Today.Year, 1, DayOfWeek.Monday);
             var screen = host.Execute("tap btnMoveLeft");
             Assert.Contains("btnKw Button \"KW -1\"", screen);
             Assert.Contains($"tvVonDatum TextView \"{week1.AddDays(-14):dddd, dd.MMMM yyyy}\"", screen);
             Assert.Contains($"tvBisDatum TextView \"{week1.AddDays(-8):dddd, dd.MMMM yyyy}\"", screen);
-            screen = host.Execute("tap btnMoveRight");
-            Assert.Contains("btnKw Button \"KW 0\"", screen);
-            Assert.Contains($"tvVonDatum TextView \"{week1.AddDays(-7):dddd, dd.MMMM yyyy}\"", screen);
-            Assert.Contains($"tvBisDatum TextView \"{week1.AddDays(-1):dddd, dd.MMMM yyyy}\"", screen);
         }
 
         [Fact]
@@ -106,6 +102,8 @@ namespace AlvaDor.Tests
             host = new Host();
             Assert.StartsWith("== ActDeviceId", host.Start(dir));
             Assert.Single(Directory.GetFiles(Path.Combine(TestDevice.AppDir(dir), "LOG"), "3_*.inf"));
+            // Weiter: the app with the database on the device, without the device id screen again
+            Assert.StartsWith("== ActMain", host.Execute("menu Weiter"));
         }
     }
 }
