@@ -262,7 +262,7 @@ namespace MeldaVex.GZip
             if (!uncompressed.CanWrite)
                 throw new ArgumentException(CAN_NOT_WRITE, "uncompressed");
 
-            using (var gzipTarget = new GZipStream(compressed, CompressionMode.Decompress))
+            using (var gzipTarget = new GZipStream(compressed, CompressionMode.Decompress, true))
             {
                 // Create a byte array that can contain chunks from the source.
                 var bytes = new byte[BUFFER_SIZE];
