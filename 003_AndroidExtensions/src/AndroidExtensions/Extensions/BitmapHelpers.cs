@@ -84,6 +84,7 @@ public static class BitmapHelpers
     {
         try
         {
+            originalStream.Seek(0, SeekOrigin.Begin);
             if(originalStream.Length < KO_MINSIZE)
             {
                 originalStream.Seek(0, SeekOrigin.Begin);
