@@ -128,7 +128,7 @@ public static class BlobFileFinder
 			if (contentResolver == null || uri == null)
 		        return null;
 			
-	        ICursor? cur = string.IsNullOrEmpty(bucketName) ? 
+	        using ICursor? cur = string.IsNullOrEmpty(bucketName) ? 
 							contentResolver.Query(uri, projection, "title =? OR _id =?", new string[] { id, id }, sort + " DESC") :
 							contentResolver.Query(uri, projection, "bucket_display_name = ? AND (title =? OR _id =?)", new string[] { bucketName, id, id }, sort + " DESC");
             
@@ -225,7 +225,7 @@ public static class BlobFileFinder
         if (contentResolver == null || uri == null)
 	        return null;
 
-        ICursor? cur = string.IsNullOrEmpty(folderName) ? 
+        using ICursor? cur = string.IsNullOrEmpty(folderName) ? 
 			        contentResolver.Query(uri, projection, null, null, sort + " DESC") :
 			        contentResolver.Query(uri, projection, "bucket_display_name = ?", new string[]{ folderName }, sort + " DESC");
         
