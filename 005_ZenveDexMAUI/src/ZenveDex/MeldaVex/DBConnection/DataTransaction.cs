@@ -242,7 +242,7 @@ namespace MeldaVex.DBConnection
             foreach (var name in ParamRegex.Matches(sql ?? "").Cast<Match>().Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase))
             {
                 var data = list.FirstOrDefault(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
-                var value = record != null ? record.GetValueIC(name.Substring(1)) : data?.Value;
+                var value = (record != null ? record.GetValueIC(name.Substring(1)) : null) ?? data?.Value;
                 var isBool = value is bool;
                 if (value is bool b)
                     value = b ? "J" : "N";
