@@ -261,7 +261,7 @@ namespace MeldaVex.DBConnection
             {
                 if (i++ > 0)
                     sb.Append(", ");
-                sb.Append(prop.PublicName);
+                sb.Append(prop.SqlFieldName.ToUpper());
             }
             sb.AppendLine(")");
             return sb.ToString();
