@@ -19,6 +19,7 @@ namespace MeldaVex.DBConnection
             IsNullable = isNullable;
             IsReadonly = isReadonly;
             IsPrimaryKey = isPrimary;
+            fDefaultValue = defaultValue;
 
             EntityTypeName = FbToDataType() + (CanBeNull() ? "?" : "");
         }
@@ -77,7 +78,7 @@ namespace MeldaVex.DBConnection
                     case "blob":
                         return "";
                     case "char":
-                        if (DomainName.Equals ("W$BOOL_F") || DomainName.Equals ("W$BOOL_T"))
+                        if (DomainName == "W$BOOL_F" || DomainName == "W$BOOL_T")
                             return "false";
                         return "null";
                     default:
@@ -143,7 +144,7 @@ namespace MeldaVex.DBConnection
                 case "blob":
                     return DbType.Binary;
                 case "char":
-                    if (DomainName.Equals ("W$BOOL_F") || DomainName.Equals ("W$BOOL_T"))
+                    if (DomainName == "W$BOOL_F" || DomainName == "W$BOOL_T")
                         return DbType.String;
                     return DbType.String;
                 default:
@@ -235,7 +236,7 @@ namespace MeldaVex.DBConnection
                 case "blob":
                     return "byte[]";
                 case "char":
-                    if (DomainName.Equals ("W$BOOL_F") || DomainName.Equals ("W$BOOL_T"))
+                    if (DomainName == "W$BOOL_F" || DomainName == "W$BOOL_T")
                         return "bool";
                     return "string";
                 default:
