@@ -84,7 +84,7 @@ namespace MeldaVex.DBConnection
                     var restTxt = part.Substring(index + length).Replace ('\t', ' ').Replace ("\r\n", " ").Trim();
                     if (restTxt.StartsWith("="))
                     {
-                        var paramStart = restTxt.IndexOf("@", StringComparison.InvariantCultureIgnoreCase);
+                        var paramStart = restTxt.Length - restTxt.Substring(1).TrimStart().Length;
                         var paramEnd = restTxt.IndexOf(" ", paramStart, StringComparison.InvariantCultureIgnoreCase);
                         restTxt = paramEnd < 0 ? "" : restTxt.Substring(paramEnd);
                         nextLastIsSeparator = false;
