@@ -60,6 +60,10 @@ namespace MeldaVex.DBConnection
 		{
 			try
 			{
+				if (value is RecordBase.UpdateStates state)
+					return state;
+				if (value is int || value is short || value is long || value is byte)
+					return (RecordBase.UpdateStates)Enum.ToObject(typeof(RecordBase.UpdateStates), value);
 				if (value is string)
 				{
 					var retVal = (RecordBase.UpdateStates)Enum.Parse(typeof(RecordBase.UpdateStates), (string)value);
@@ -316,8 +320,8 @@ namespace MeldaVex.DBConnection
 			{
 				if (typeof(T) == typeof(string))
 				{
-					var svalue = value.ToString();
-					if ((pInfo.PropertyType.FullName != null) && (svalue.Equals("")))
+					var svalue = value?.ToString();
+					if ((pInfo.PropertyType.FullName != null) && ("".Equals(svalue)))
 					{
 						if (pInfo.PropertyType.FullName.Equals(typeof(string).FullName) ||
 							Nullable.GetUnderlyingType(pInfo.PropertyType) != null)
@@ -528,7 +532,7 @@ namespace MeldaVex.DBConnection
 				if (SubRecords == null)
 					subRecords = new Dictionary<string, IRecBase>();
 
-				SubRecords?.Add(name, subRec);
+				SubRecords[name] = subRec;
 
 				subRec.MasterRecord = this;
 				subRec.UpdateState = UpdateStates.None;
@@ -622,7 +626,7 @@ namespace MeldaVex.DBConnection
 			if (propertyInfo != null)
 			{
 				retVal = propertyInfo.GetValue(this, null);
-				if (IsBlob(paramName))
+				if (IsBlob(paramName) && retVal != null)
 				{
 					byte[] result = (retVal.ToString()).StringToByteArray();
 					return result;
@@ -797,7 +801,7 @@ namespace MeldaVex.DBConnection
 		{
 			if (MhFunctions.IsEqual(oldValue, newValue))
 				return oldValue;
-			if (Changed(propName, newValue, DbType.Byte, changeState))
+			if (Changed(propName, newValue, DbType.Binary, changeState))
 				return newValue;
 			return oldValue;
 		}
