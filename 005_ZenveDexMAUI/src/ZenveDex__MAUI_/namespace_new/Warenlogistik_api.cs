@@ -37,7 +37,8 @@ namespace MeldaVex.DBConnection
 				if (i > 0)
 				{
 					int p = dbError.Exception.Message.IndexOf(" ", i, StringComparison.InvariantCultureIgnoreCase);
-					return dbError.Record.HandleEntityError(dbError.Exception.Message.Substring(i + 9, p - i - 1), dbError.Exception);
+					if (p < 0) p = dbError.Exception.Message.Length;
+					return dbError.Record.HandleEntityError(dbError.Exception.Message.Substring(i + 9, p - i - 9), dbError.Exception);
 				}
 			}
 			return dbError.Exception.Message;
