@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using LorleVel;
 
@@ -77,7 +78,7 @@ namespace MeldaVex.DBConnection
             {
                 if (Value == null || Value == DBNull.Value)
                 {
-                    Value = "NULL";
+                    return "NULL";
                 }
                 
                 switch (Value)
@@ -142,7 +143,7 @@ namespace MeldaVex.DBConnection
             {
                 if (Value == null || Value == DBNull.Value)
                 {
-                    Value = "[NULL]";
+                    return "[NULL]";
                 }
 
                 switch (Value)
@@ -223,7 +224,10 @@ namespace MeldaVex.DBConnection
                 }
                 else if (DataTyp == DbType.DateTime)
                 {
-                    Value = DateTime.Parse(value.ToString());
+                    Value = DateTime.TryParseExact(value.ToString(), "dd.MM.yyyy HH:mm:ss", CultureInfo.CurrentCulture,
+                        DateTimeStyles.None, out var parsed)
+                        ? parsed
+                        : DateTime.Parse(value.ToString());
                 }
                 else if (DataTyp == DbType.Int32)
                 {
