@@ -107,8 +107,11 @@ namespace MeldaVex.DBLoader
                 return;
             }
 
-            if (!group.GroupEntries.Any((p) => p.ServiceName.Equals(entry.ServiceName)))
+            var groupEntry = group.GroupEntries.FirstOrDefault((p) => p.ServiceName.Equals(entry.ServiceName));
+            if (groupEntry == null)
                 group.GroupEntries.Add(new GroupEntry { ServiceName = entry.ServiceName, LastSync = entry.Uhrzeit });
+            else
+                groupEntry.LastSync = entry.Uhrzeit;
         }
     }
 
