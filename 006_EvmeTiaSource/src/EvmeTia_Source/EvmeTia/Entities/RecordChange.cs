@@ -110,7 +110,7 @@ public class RecordChange : RecordId
                 Cnt = reader.ReadShortValue(index);
                 return true;
             case "REFERENZID":
-                Referenzid = reader.GetInt32(index);
+                Referenzid = reader.IsDBNull(index) ? null : reader.GetInt32(index);
                 return true;
             case "DATA":
                 Data = reader.ReadStringValue(index, null);
