@@ -122,6 +122,7 @@ namespace AlvaDor.Engine.Tables
                                                     @Temperaturklasse, @Fangart_druck, @Russbrandklasse, @Kondensatklasse, @Z07, @Fabrikat)";
             newTableDesc.SqlUpdate = @"UPDATE Rauchfang SET
                                           Objekt=@Objekt, 
+                                          Parteiid=@Parteiid,
                                           Bezeichnung=@Bezeichnung, 
                                           Typbezeichnung=@Typbezeichnung, 
                                           Durchmesser1=@Durchmesser1, 
