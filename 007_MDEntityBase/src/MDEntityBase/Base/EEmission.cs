@@ -509,6 +509,8 @@ case "HDBERRMESS": Ditem.Hdberrmess = LorleVel.WNExtensions.ReadStringValue(read
             if (paramName.StartsWith("\"#") && paramName.EndsWith("\""))
             {
                 FieldHandler.SetValue(paramName.Substring(2, paramName.Length - 3), value?.ToString());
+                base.SetValue("Stringfeld", FieldHandler.StringFeld);
+                return;
             }
             if (paramName.StartsWith("#"))
             {
