@@ -2060,11 +2060,13 @@ namespace ValreVio {
 						if (Equals(value, "X")) return true;
 						return false;
 					case "PRUEFBAR":
+						if (value is bool) return true;
 						if (Equals(value, "J")) return true;
 						if (Equals(value, "N")) return true;
 						if (Equals(value, "X")) return true;
 						return false;
 					case "PRUEFPFLICHT":
+						if (value is bool) return true;
 						if (Equals(value, "J")) return true;
 						if (Equals(value, "N")) return true;
 						if (Equals(value, "X")) return true;
