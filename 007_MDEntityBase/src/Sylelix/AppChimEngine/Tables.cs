@@ -34,7 +34,7 @@ namespace AlvaDor.Engine.Tables
                              ORDER BY PLZ";
             d.PrimaryKey = "ID";
             d.SqlUpdate = "UPDATE Ort SET Plz=@Plz, Ort=@Ort, Vorwahl=@Vorwahl WHERE ID=@Id";
-            d.SqlInsert = "INSERT INTO Ort(Id, PLZ, Staat, Ort) VALUES (@Id, @Plz, 'A', @Ort)";
+            d.SqlInsert = "INSERT INTO Ort(Id, PLZ, Staat, Ort, Vorwahl) VALUES (@Id, @Plz, 'A', @Ort, @Vorwahl)";
             d.Parameters.Add(new SqlParameterData("@Id", System.Data.DbType.Int32));
             d.Parameters.Add(new SqlParameterData("@Plz", System.Data.DbType.String, 6));
             d.Parameters.Add(new SqlParameterData("@Ort", System.Data.DbType.String, 40));
@@ -198,7 +198,7 @@ namespace AlvaDor.Engine.Tables
                               COALESCE(LOWER(P.Name3), '')+';'+
                               COALESCE(LOWER(O.Kehrbuch), '')+';'+
                               LOWER(Nummer))
-                             LIKE @Name;";
+                             LIKE @Name";
             d.SqlOrder = "ORDER BY O.Nummer";
             d.SqlUpdate = "UPDATE Objekt SET Arbeitsstatus=@Arbeitsstatus, Letztekehrung=@Kehrdatum, Statusid=@Statusid WHERE Nummer=@Objekt";
             d.SqlExecute.Add(new SqlExecute()
