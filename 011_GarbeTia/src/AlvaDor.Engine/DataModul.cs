@@ -427,6 +427,11 @@ namespace AlvaDor.Engine
                         }
                     }
                 }
+                else
+                {
+                    this.AddListenAuswahl(DevInfo.Config.AndroidSettings.Ausfuehrender, false);
+                    this.AddListenAuswahl(UnitTypeDefs.ListenTyp.Rueckstandsliste, DevInfo.Config.AndroidSettings.Ausfuehrender, 2, null, (short)DateTime.Now.Month, (short)DateTime.Today.Year, false);
+                }
             }
             catch (Exception)
             {

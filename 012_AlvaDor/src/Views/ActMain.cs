@@ -49,7 +49,8 @@ namespace AlvaDor.Views
         protected override void Ctrl_OnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e)
         {
             base.Ctrl_OnNotifyChange(sender, e);
-            if (e.ChangeId != UnitTypeDefs.DCID_LISTENAUSWAHL)
+            // adapter == null: Ctrl.Dm wird gerade erst angelegt (die Listen des ersten Starts)
+            if (e.ChangeId != UnitTypeDefs.DCID_LISTENAUSWAHL || adapter == null)
                 return;
             Ctrl.Dm.SaveAuswahlListe();
             RunOnUiThread(() => adapter.NotifyDataSetChanged());
