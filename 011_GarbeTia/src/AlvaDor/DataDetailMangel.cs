@@ -114,6 +114,7 @@ namespace AlvaDor.Engine
 					TableDescription tdp = tableDefinition.GetTableDescription("PARTEI");
 					tdp.GetParameterByName("@Objekt").Value = this.MasterRecord.Objekt;
 					this.DbConn.QuickFill(tdp, this.parteien);
+					parteienLoaded = true;
 				}
 
 				return parteien;
@@ -186,10 +187,10 @@ namespace AlvaDor.Engine
 		{
 			if (string.IsNullOrEmpty(filterText))
 			{
-				return mangelinhalt;
+				return Mangelinhalt;
 			}
 
-			var result = mangelinhalt.Where(record => record.Nummer.StartsWith(filterText));
+			var result = Mangelinhalt.Where(record => record.Nummer.StartsWith(filterText));
 			return result;
 		}
 
@@ -197,10 +198,10 @@ namespace AlvaDor.Engine
 		{
 			if (string.IsNullOrEmpty(filterText))
 			{
-				return mangelinhalt;
+				return Mangelinhalt;
 			}
 
-			var result = mangelinhalt.Where(record => !string.IsNullOrEmpty(record.Titel)&&record.Titel.ToLower().Contains(filterText.ToLower()));
+			var result = Mangelinhalt.Where(record => !string.IsNullOrEmpty(record.Titel)&&record.Titel.ToLower().Contains(filterText.ToLower()));
 			return result;
 		}
 
