@@ -801,6 +801,8 @@ namespace AlvaDor.Engine
                     termin.Id = GetNextId(trans);
 
                 ok = trans.PostUpdates(termin.Table, termin);
+                if (!ok)
+                    return false;
 
                 if (termin.Fixtermin && termin.Aufgabenid != null)
                 {
@@ -879,7 +881,8 @@ namespace AlvaDor.Engine
                     p => p.Id == Durchfuehrung.Aufgabenid && p.Parteiid == Durchfuehrung.Parteiid &&
                          p.Termintyp == Durchfuehrung.Termintyp) ?? Aufgaben.FirstOrDefault(
                              p => p.Parteiid == Durchfuehrung.Parteiid && p.Termintyp == Durchfuehrung.Termintyp);
-                if (aufgabe == null)
+                var istNeu = aufgabe == null;
+                if (istNeu)
                     aufgabe = new RecordAufgabe();
                 aufgabe.Objekt = termin.Objekt;
                 aufgabe.Bezeichnung = termin.Bezeichnung;
@@ -887,7 +890,7 @@ namespace AlvaDor.Engine
                 aufgabe.Periode = hauptfaelligkeit;
                 aufgabe.Termintyp = termin.Termintyp;
                 aufgabe.Parteiid = Durchfuehrung.Parteiid;
-                aufgabe.Referenzid = termin.Referenzid;
+                aufgabe.Referenzid = Durchfuehrung.Referenzid;
                 aufgabe.Referenz = Durchfuehrung.Referenz;
                 aufgabe.NaechsterTermin = null;
                 aufgabe.LetzteDurchfuehrung = Durchfuehrung.Datum;
@@ -895,7 +898,8 @@ namespace AlvaDor.Engine
                 if (aufgabe.NaechsterTermin != null)
                     if (aufgabe.NaechsterTermin.Value.AddDays(-21) < termin.Datum)
                         aufgabe.NaechsterTermin = null;
-                Aufgaben.Add(aufgabe);
+                if (istNeu)
+                    Aufgaben.Add(aufgabe);
                 Durchfuehrung.Aufgabenid = aufgabe.Id;
                 termin.Aufgabenid = aufgabe.Id;
                 var ok = Aufgaben.Post(trans, false);
