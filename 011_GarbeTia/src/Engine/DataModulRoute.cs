@@ -74,6 +74,8 @@ namespace AlvaDor.Engine
 				termin12 = addList[0].GetValue("TERMIN12");
 
 			}
+			else
+				termin1 = termin2 = termin3 = termin4 = termin5 = termin6 = termin7 = termin8 = termin9 = termin10 = termin11 = termin12 = null;
 		}
 
 		public RecordKennung FindCurrent(int? route)
@@ -83,7 +85,7 @@ namespace AlvaDor.Engine
 				var s = from rec in Routen
 					where rec.Id == route
 					select rec;
-				return s.First();
+				return s.FirstOrDefault();
 			}
 
 			return null;
