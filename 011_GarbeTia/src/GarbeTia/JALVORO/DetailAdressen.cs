@@ -47,7 +47,10 @@ namespace AlvaDor.Engine
                         Ort = ((IRecPerson)record).Ort
                     };
                     if (trans.PostUpdates(ortRecord.Table, ortRecord))
+                    {
                         ((IRecPerson)record).OrtId = ortRecord.Id;
+                        Orte.Add(ortRecord);
+                    }
                     else
                         return false;
                 }
@@ -55,7 +58,7 @@ namespace AlvaDor.Engine
             if (record.ChangedRecords.Contains("Strasse"))
             {
                 LoadStrassen(((IRecPerson)record).Plz); // Es kann aber auch sein das sie geladen sind. Neu laden ist sicher.
-                var querryAdressenId = Strassen.Where(rec => rec.Strasse.Equals(((IRecPerson)record).Strasse));
+                var querryAdressenId = Strassen.Where(rec => rec.Strasse.Equals(((IRecPerson)record).Strasse) && rec.Ort.Equals(((IRecPerson)record).OrtId));
                 IList<RecordAdresse> adressenId = querryAdressenId as IList<RecordAdresse>;
                 if (!(querryAdressenId is IList<RecordAdresse>))
                     adressenId = querryAdressenId.ToList();
