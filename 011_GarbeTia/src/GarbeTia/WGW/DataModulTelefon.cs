@@ -64,7 +64,7 @@ namespace AlvaDor.Engine
             }
 
             if (!string.IsNullOrEmpty(number) && numbers.Count(p=>p.Telefon.Equals(number)) == 0)
-                numbers.Add(new RecordTel { Art=typ, Objekt=objekt,Telefon = number  ,Adresse = adresse.ToString() ,Name = name.ToString() });
+                numbers.Add(new RecordTel { Art=typ, Objekt=objekt,Telefon = number  ,Adresse = adresse?.ToString() ?? "" ,Name = name?.ToString() ?? "" });
         }
 
         private static string RetainDigits(string str)
