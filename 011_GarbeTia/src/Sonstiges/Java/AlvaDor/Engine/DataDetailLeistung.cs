@@ -430,6 +430,9 @@ namespace AlvaDor.Engine
                 };
                 item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, (int)item.Monat));
                 leistungen.Add(item);
+                item.Objekt = termin.Objekt;
+                item.Parteiid = termin.Parteiid;
+                item.Table = tableDefinition.GetTableDescription("KEHRLEISTUNG");
                 if (monat > 0)
                     item.Kehrung = item.Kehrung.ChangeChar('S', monat - 1);
                 item.Kehrungplan = "FFFFFFFFFFFF";
