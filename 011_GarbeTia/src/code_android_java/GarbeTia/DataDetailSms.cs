@@ -55,7 +55,7 @@ namespace AlvaDor.Engine
 
         public IList<RecordSms> GetDetailList()
         {
-            var auswahl = datumAuswahl[filterPos];
+            var auswahl = filterPos < datumAuswahl.Count ? datumAuswahl[filterPos] : "";
             var query = smsListe.Where(record => !record.Angekuendigt && filterPos == 0 && record.HasTelefon || record.Angekuendigt && filterPos == 1 || !record.HasTelefon && filterPos == 2 || !record.Angekuendigt && filterPos > 2 && !record.Datum.HasValue && record.HasTelefon || !record.Angekuendigt && filterPos > 2 && record.Datum.HasValue && record.HasTelefon && record.Datum.Value.ToShortDateString().Equals(auswahl));
             return query.ToList();
         }
@@ -93,7 +93,7 @@ namespace AlvaDor.Engine
             var sb = new StringBuilder();
             DateTime? pruefDat = null;
 
-            foreach (RecordSms record in smsListe.Where(p => p.SendSms))
+            foreach (RecordSms record in GetDetailList().Where(p => p.SendSms))
             {
                 if (!pruefDat.HasValue)
                 {
@@ -105,7 +105,7 @@ namespace AlvaDor.Engine
             }
             InvokeDataChange(524, null);
 
-            var smsDateString = filterPos <= 2 ? "" : datumAuswahl[filterPos];
+            var smsDateString = filterPos <= 2 || filterPos >= datumAuswahl.Count ? "" : datumAuswahl[filterPos];
 
             var msg = ((IAndroidConfiguration)Controller.DevInfo.Config).AndroidSettings.SmsText;
             if (!string.IsNullOrEmpty(msg))
