@@ -334,7 +334,7 @@ namespace AlvaDor.Engine
             }
             else
             {
-                return SaveRecord(GetEditRecord()) != -1;
+                return (SaveRecord(GetEditRecord()) ?? -1) != -1;
             }
         }
         /// <summary>
@@ -514,8 +514,12 @@ namespace AlvaDor.Engine
             using (IDataConnection conn = DbConn.OpenDataConnection())
             using (IDataTransaction trans = conn.GetDataTransaction(false))
             {
-                MessungSpeichern(trans);
-                return Post(trans);
+                PostLog log = MessungSpeichern(trans);
+                if (log.Error)
+                    trans.Rollback();
+                else
+                    trans.Commit();
+                return log;
             }
         }
 
