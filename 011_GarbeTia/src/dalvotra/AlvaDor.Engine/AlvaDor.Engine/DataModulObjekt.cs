@@ -736,7 +736,8 @@ namespace AlvaDor.Engine
 
 				if (!p.Error)
 				{
-					if (DtEvidenz.ErledigungEintragen(trans, unterschrift, DtAnlage.Messung?.Id))
+					p.Error = !DtEvidenz.ErledigungEintragen(trans, unterschrift, DtAnlage.Messung?.Id);
+					if (!p.Error)
 					{
 						if (!p.Error)
 						{
@@ -797,6 +798,7 @@ namespace AlvaDor.Engine
 			catch (Exception e)
 			{
 				controller.HandleException(e);
+				p.Error = true;
 				objektStatus = ObjektStatus.Undetected;
 			}
 
@@ -1155,8 +1157,8 @@ namespace AlvaDor.Engine
 
 		private void InvokeStatusMessage(int messId, string message)
 		{
-			string allesDrin = RecordObjekt.Objekt + "*" + RecordObjekt.Name1 + "*"
-				+ RecordObjekt.StrAdresse + "*" + message;
+			string allesDrin = RecordObjekt?.Objekt + "*" + RecordObjekt?.Name1 + "*"
+				+ RecordObjekt?.StrAdresse + "*" + message;
 
 			logging.AddLogMessage(new StatusChangedEventArgs(messId, allesDrin, DevInfo.Config.DeviceName,
 				DevInfo.Config.ApplicationName, DateTime.Now));
