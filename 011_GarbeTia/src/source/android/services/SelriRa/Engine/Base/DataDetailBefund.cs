@@ -252,7 +252,7 @@ namespace AlvaDor.Engine
             this.isNew = this.editRecord?.Id == null ||
                          this.editRecord.UpdateState ==
                          RecordBase.UpdateStates.Changed;
-            if (this.isNew)
+            if (this.editRecord?.Id == null)
             {
                 this.editRecord = new RecordBefund(Path.Combine(this.DevInfo.Config.DataPath, "DAT"))
                 {
