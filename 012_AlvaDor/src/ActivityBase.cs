@@ -169,7 +169,10 @@ namespace AlvaDor.Views
 
         public override void OnBackPressed()
         {
-            base.OnBackPressed();
+            if (this.tabWrapper == null || this.tabWrapper.SelectedTabIndex <= 0)
+            {
+                base.OnBackPressed();
+            }
 
             this.DoOnBack(true);
         }
