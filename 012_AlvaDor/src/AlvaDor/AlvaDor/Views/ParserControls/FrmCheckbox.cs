@@ -51,7 +51,7 @@ namespace AlvaDor.Views.ParserControls
         public override bool HasValue => Value != null;
 
         public override PDF.Parser.Interfaces.FieldType FieldType => FieldType.Check;
-        public bool Checked { get => cb.Checked; set => cb.Checked = value; }
+        public bool Checked { get => cb.GetState() == CheckBoxTriStates.CHECKED; set => cb.SetState(value ? CheckBoxTriStates.CHECKED : CheckBoxTriStates.UNCHECKED); }
 
         public override string VisibleText => cb?.Text;
         public string ValueUnChecked { get; set; }
