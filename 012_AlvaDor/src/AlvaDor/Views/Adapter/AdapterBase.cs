@@ -74,6 +74,8 @@ namespace AlvaDor.Views {
 							hatBild = true;
 						}
 					}
+				} else {
+					hatBild = true;
 				}
 			} catch { }
 
