@@ -58,6 +58,7 @@ namespace AlvaDor.Views.CustomerOrientatedViews
             base.OnCreate(bundle);
             vonDatum = DateTime.Now;
             bisDatum = DateTime.Now;
+            kw = DateTime.Today.GetIsoWeekOfYear();
             Mitarbeiter = Dm.GetAusfuehrenderName();
 
             btnKw = FindViewById<Button>(Resource.Id.btnKw);
