@@ -140,6 +140,11 @@ namespace AlvaDor.Views
                         datensatz = selectedId;
                         tabelle = adpkennung.GetItemAtPosition(args.Position).Kennung == "Feuerstätte: " ? 100012 : 100011;
                     }
+                    else if (tabelle == 100011 || tabelle == 100012)
+                    {
+                        datensatz = null;
+                        tabelle = null;
+                    }
                 };
 
                 // Spinner Status

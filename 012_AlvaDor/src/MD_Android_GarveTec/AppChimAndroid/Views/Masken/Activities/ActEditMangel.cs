@@ -147,6 +147,11 @@ namespace AlvaDor.Views
 					datensatz = selectedId;
 					tabelle = (adpKennung.GetItemAtPosition(args.Position).Kennung == "Feuerstätte: " ? 100012 : 100011);
 				}
+				else if (tabelle == 100011 || tabelle == 100012)
+				{
+					datensatz = 0;
+					tabelle = 0;
+				}
 			};
 
 			// Statusausgabe
