@@ -661,7 +661,7 @@ namespace AlvaDor.Views
         public override View OnCreateView(Android.Views.LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
-            vw = inflater.Inflate(Resource.Layout.FragmentInfo, container, true);
+            vw = inflater.Inflate(Resource.Layout.FragmentInfo, container, false);
             ControllerMobile ctrl = ((IChimApplication)Activity.Application).GetController();
             this.dm = ctrl.Dm.DmObjekt;
             this.dm.DtObjekt.OnDataChange += DtTermin_OnDataChange;
