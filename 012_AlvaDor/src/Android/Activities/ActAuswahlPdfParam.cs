@@ -129,7 +129,7 @@ namespace AlvaDor.Views
             {
                 int idx = ((selected != null) ? selected.Index : -1) + 1;
                 List<IRecObjekt> ds;
-                switch (idx)
+                switch (idx < paramNames.Count ? idx : -1)
                 {
                     case 0:
                         ds = ds1;
@@ -210,7 +210,7 @@ namespace AlvaDor.Views
                         {
                             if (entries[idx - 1].Id == -2)
                             {
-                                ds.AddRange(PdfSelector.LoadRauchfaengeFromAll(entries[idx - 1].Objekt).Cast<DGRauchfang>());
+                                ds.AddRange(PdfSelector.LoadRauchfaengeFromAll(entries[0].Objekt).Cast<DGRauchfang>());
                             }
                             else if (entries[idx - 1].Id == -1)
                             {
@@ -233,6 +233,14 @@ namespace AlvaDor.Views
                                         Select(c => c as IRecBase).ToList(), paramNames[idx],
                                         DataVorlagen.SelectedVl).ConvertAll(o => o as IRecObjekt);
                     ((Adapter.AdpRecAuswahl)entries[idx].Spinner.Adapter).ReloadDataSet(filteredTable);
+                }
+
+                if (filteredTable.Count == 0)
+                {
+                    entries[idx].Objekt = null;
+                    entries[idx].Id = null;
+                    masterParams = null;
+                    return;
                 }
 
                 SetEntryItem(idx, filteredTable[0]);
