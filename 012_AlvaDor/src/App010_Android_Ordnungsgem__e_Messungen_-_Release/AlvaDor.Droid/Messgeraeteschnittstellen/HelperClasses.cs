@@ -137,7 +137,7 @@ namespace AlvaDor.Views
                 builder.SetMessage(
                     "Wie wollen Sie die Emissionsdaten beziehen?");
 
-                builder.SetPositiveButton("Abbrechen", (senderAlert, args) => { });
+                builder.SetPositiveButton("Abbrechen", (senderAlert, args) => { messAct.ViewReady = true; });
 
                 builder.SetNeutralButton("Messgerät (QR-Code)", async (senderAlert, args) =>
                 {
@@ -167,6 +167,7 @@ namespace AlvaDor.Views
                 {
                     try
                     {
+                        QRCodeUsed = false;
                         SwitchTo();
                     }
                     catch (ActivityNotFoundException)
