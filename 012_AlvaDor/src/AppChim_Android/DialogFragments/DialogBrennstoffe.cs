@@ -126,6 +126,9 @@ namespace AlvaDor.Views.FormFix
             if (view.FindViewById<CheckBox>(Resource.Id.sonstiger_brennstoff_checkbox).Checked)
                 brennstoff += "SO;" + view.FindViewById<EditText>(Resource.Id.edSonst).Text?.Trim();
 
+            if (detailsActivity == null || feuer == null)
+                return;
+
             if (detailsActivity.SelectedTabIndex == 1)
                 feuer.Frei1 = brennstoff;
             else if (detailsActivity.SelectedTabIndex == 2)
