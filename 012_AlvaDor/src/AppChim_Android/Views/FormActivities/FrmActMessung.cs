@@ -109,6 +109,7 @@ namespace AlvaDor.Views.Formular
                 Dialog dialog = alert.Create();
                 dialog.SetCancelable(false);
                 dialog.Show();
+                return;
             }
 
             FindViewById<Button>(Resource.Id.btnCancel).Click += delegate
@@ -247,7 +248,10 @@ namespace AlvaDor.Views.Formular
             if (requestCode == 707 && result == Result.Ok && data?.Data != null)
             {
                 string uri = data.Data.Scheme + ":" + data.Data.EncodedSchemeSpecificPart;
-                Dmm.DatenMessungen.FillData(uri, MessungsParser.qCAL);
+                if (!Dmm.DatenMessungen.FillData(uri, MessungsParser.qCAL))
+                {
+                    return;
+                }
                 Dmm.DatenMessungen.ValuesToEmission();
                 SetResult(Result.Ok);
                 Finish();
