@@ -197,7 +197,7 @@ namespace AlvaDor.Views.Formular
         {
             if (stillmandatory && !MandatorySubControls.Contains(sender))
                 MandatorySubControls.Add(sender);
-            else if (MandatorySubControls.Contains(sender))
+            else if (!stillmandatory && MandatorySubControls.Contains(sender))
                 MandatorySubControls.Remove(sender);
 
             Mandatory = MandatorySubControls.Count > 0;
