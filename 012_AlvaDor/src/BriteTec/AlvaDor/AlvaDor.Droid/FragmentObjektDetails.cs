@@ -311,6 +311,14 @@ namespace AlvaDor.Views
             return true;
         }
 
+        public override void OnDestroyView()
+        {
+            var ctrl = ((IChimApplication) Activity?.Application)?.GetController();
+            if (null != ctrl)
+                ctrl.OnNotifyChange -= Ctrl_OnNotifyChange;
+            base.OnDestroyView();
+        }
+
         public override void OnPause()
         {
             base.OnPause();

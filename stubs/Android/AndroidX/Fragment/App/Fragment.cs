@@ -79,6 +79,8 @@ namespace AndroidX.Fragment.App
 
         public virtual void OnStop() => Called = true;
 
+        public virtual void OnDestroyView() => Called = true;
+
         public virtual void OnDetach() => Called = true;
 
         public virtual void OnSaveInstanceState(Bundle outState) => SavedState = outState;

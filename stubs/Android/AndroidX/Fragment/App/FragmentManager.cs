@@ -214,6 +214,7 @@ namespace AndroidX.Fragment.App
         // the view leaves its container; a dialog fragment's dialog goes
         static void DestroyView(Fragment f)
         {
+            Perform(f, f.OnDestroyView, "onDestroyView");
             if (f.View != null && !f.FromLayout) f.View.ParentGroup?.RemoveView(f.View);
             f.View = null;
             (f as DialogFragment)?.DestroyDialog();
