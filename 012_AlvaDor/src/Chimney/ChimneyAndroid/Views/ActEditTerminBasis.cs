@@ -119,6 +119,7 @@ namespace AlvaDor.Views
 			{
 				Datum = time;
 				VonZeit = Datum.AddMinutes(VonZeit.Hour*60 + VonZeit.Minute);
+				BisZeit = Datum.AddMinutes(BisZeit.Hour*60 + BisZeit.Minute);
 				UpdateDisplay();
 			});
 			frag.Show(SupportFragmentManager, DatePickerFragment.TagStr);
