@@ -227,6 +227,7 @@ namespace AlvaDor.Views.Adapter
             #region Readonly Stuff
             private static readonly object ThisLock = new object();
             private readonly AdpRecTextAdapter adapter;
+            private List<MeldaVex.DBConnection.IKesa> pendingMatches;
             #endregion
 
             #region Constructor
@@ -255,7 +256,7 @@ namespace AlvaDor.Views.Adapter
                             matchStrings.Add(new Java.Lang.String(item.Anzeige));
                             matchList.Add(item);
                         }
-                        adapter.matchItems = matchList;
+                        pendingMatches = matchList;
 
                         results.Values = matchStrings.ToArray();
                         results.Count = matchList.Count;
@@ -263,7 +264,7 @@ namespace AlvaDor.Views.Adapter
                     else
                     {
                         // search for empty, display all
-                        adapter.ResetSearch();
+                        pendingMatches = new List<MeldaVex.DBConnection.IKesa>(adapter.allItems);
                     }
                     return results;
                 }
@@ -273,6 +274,8 @@ namespace AlvaDor.Views.Adapter
             {
                 lock (ThisLock)
                 {
+                    if (pendingMatches != null)
+                        adapter.matchItems = pendingMatches;
                     adapter.NotifyDataSetChanged();
                 }
             }
