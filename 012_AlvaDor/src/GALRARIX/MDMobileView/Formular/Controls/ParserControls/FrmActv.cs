@@ -53,7 +53,7 @@ namespace AlvaDor.Views.ParserControls
             acTextView.TextChanged += (a, e) =>
             {
                 if (VisibleText != null)
-                    selected = dataItems?.FirstOrDefault(x => VisibleText.Equals(x.GetName()?.ToString()));
+                    selected = dataItems?.FirstOrDefault(x => VisibleText.Equals(x.GetKey()?.ToString()));
             };
 
             this.FieldWidth = field.FieldWidth;
@@ -113,7 +113,7 @@ namespace AlvaDor.Views.ParserControls
             }
         }
 
-        public IRec SelectedRecord => SelectedItem is DataItem dataItem ? dataItem.Rec : null as IRec;
+        public IRec SelectedRecord => SelectedIndex >= 0 && SelectedIndex < dataItems.Count ? dataItems[SelectedIndex].Rec : null as IRec;
 
         public virtual int SelectedIndex
         {
