@@ -11,6 +11,7 @@ using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using System;
 using System.Text;
+using System.Globalization;
 using BriteDor;
 
 namespace AlvaDor.Views
@@ -129,7 +130,7 @@ namespace AlvaDor.Views
 
         private void ActEditLeistungClick(object sender, EventArgs e)
         {
-            StringBuilder stringBuilder = new StringBuilder(kehrung);
+            StringBuilder stringBuilder = new StringBuilder(kehrung.PadRight(12, 'F'));
             CheckBox checkBox = sender as CheckBox;
             if (checkBox == null)
             {
@@ -184,7 +185,7 @@ namespace AlvaDor.Views
                 stringBuilder[11] = checkBox.Checked ? 'T' : 'F';
             }
             kehrung = stringBuilder.ToString();
-            StringBuilder stringBuilder2 = new StringBuilder(kehrungPlan);
+            StringBuilder stringBuilder2 = new StringBuilder(kehrungPlan.PadRight(12, 'F'));
             if (checkBox == FindViewById<CheckBox>(Resource.Id.cbp1))
             {
                 stringBuilder2[0] = (checkBox.Checked ? 'T' : 'F');
@@ -365,7 +366,7 @@ namespace AlvaDor.Views
             var price = FindViewById<EditText>(Resource.Id.tvPauschale).Text;
             if (!string.IsNullOrEmpty(price))
             {
-                if (double.TryParse(price.Replace('.', ',').Replace("€", ""), out var i))
+                if (double.TryParse(price.Replace('.', ',').Replace("€", ""), out var i) || double.TryParse(price, NumberStyles.Currency, CultureInfo.CurrentCulture, out i))
                 {
                     leistung.Pauschale = Ctrl.DevInfo.Config.AndroidSettings.PreiseBrutto ? i / 1.2 : i;
                 }
