@@ -92,8 +92,13 @@ namespace AlvaDor.Views.ParserControls
                 {
                     try
                     {
-                        if (cb.Checked) 
+                        if (cb.Checked)
+                        {
+                            var txt = etSonstige?.Text;
                             Value = cb.Tag?.ToString();
+                            if (etSonstige != null)
+                                etSonstige.Text = txt;
+                        }
                     }
                     catch (Exception ex)
                     {
