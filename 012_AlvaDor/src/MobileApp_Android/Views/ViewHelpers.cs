@@ -97,7 +97,7 @@ namespace AlvaDor.Views
                     displayExtraIcon = 13;
                 }
             }
-            if (displayExtraIcon == 0 && !containsMangel && !containsEvidenz && !containsMesspunkt && !containsInfo && !containsVereinbarung && !containsMitarbeiterotiz && ctrl.ViewIdMaster != 68)
+            if (displayExtraIcon == 0 && !containsMangel && !containsEvidenz && !containsMesspunkt && !containsInfo && !containsVereinbarung && !containsMitarbeiterotiz && !containsNotiz && ctrl.ViewIdMaster != 68)
             {
                 LinearLayout layoutButtons = view.FindViewById<LinearLayout>(Resource.Id.linUpperButtons);
                 layoutButtons.Visibility = Android.Views.ViewStates.Gone;
