@@ -21,6 +21,7 @@ namespace AlvaDor.Views.ParserControls
 
         private readonly LinearLayout editButtonLl;
         private readonly ImageView imageView;
+        private Bitmap sourceBitmap;
 
         #endregion private fields
 
@@ -90,7 +91,7 @@ namespace AlvaDor.Views.ParserControls
             {
                 try
                 {
-                    using (MemoryStream memory = (imageView.Drawable as BitmapDrawable)?.Bitmap?.CompressBitmap())
+                    using (MemoryStream memory = (sourceBitmap ?? (imageView.Drawable as BitmapDrawable)?.Bitmap)?.CompressBitmap())
                     {
                         return memory?.ToArray();
                     }
@@ -137,6 +138,7 @@ namespace AlvaDor.Views.ParserControls
                 imageView.SetAdjustViewBounds(true);
 
             imageView.SetImageBitmap(newbitmap);
+            sourceBitmap = scaleixbitmap;
             editButtonLl.Visibility = ViewStates.Gone;
 
             SpecialControl.LayoutParameters = new LinearLayout.LayoutParams(-2, -2);
@@ -149,6 +151,7 @@ namespace AlvaDor.Views.ParserControls
             try
             {
                 imageView.SetImageURI(data.Data);
+                sourceBitmap = null;
 
                 if (imageView.Drawable.IntrinsicWidth <= ParentLayout.Width && imageView.Drawable.IntrinsicHeight <= ParentLayout.Height)
                     imageView.SetScaleType(ImageView.ScaleType.Center);
