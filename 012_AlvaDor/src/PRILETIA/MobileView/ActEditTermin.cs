@@ -110,12 +110,14 @@ namespace AlvaDor.Views
 			var item = adpTermintyp[e.Position];
 			if (item != null)
 			{
+				var changed = this.termintyp != (short?)item.Id;
 				var tv = FindViewById<EditText>(Resource.Id.tvPeriode);
-				if (tv != null)
+				if (tv != null && changed)
 					tv.Text = item.Defaultperiode > 0 ? item.Defaultperiode.ToString() : "";
 				this.termintyp = (short?)item.Id;
 				var tvTitle = FindViewById<EditText>(Resource.Id.tvBezeichnung);
-				tvTitle.Text = Ctrl.Dm.DmObjekt.DtEvidenz.GetDefaultBezeichnung(termintyp);
+				if (changed)
+					tvTitle.Text = Ctrl.Dm.DmObjekt.DtEvidenz.GetDefaultBezeichnung(termintyp);
 				var layKessel = this.FindViewById<LinearLayout>(Resource.Id.linKessel);
 				if (layKessel != null)
 					layKessel.Visibility = LoadTermintypReference(item)
