@@ -78,7 +78,7 @@ namespace AlvaDor.Views
 			if (dm == null)
 				dm = Ctrl.Dm.DmObjekt;
 			dm.DtKunde.LoadFirma(dm.DtObjekt.Objekt[0].Firma);
-			this.vw = inflater.Inflate(Resource.Layout.FragBankeinzug, container, true);
+			this.vw = inflater.Inflate(Resource.Layout.FragBankeinzug, container, false);
 			this.vw.FindViewById<TextView>(Resource.Id.tvFirmaName).Text = this.dm.DtKunde.Firma.Titelname;
 			this.vw.FindViewById<TextView>(Resource.Id.tvFirmaName2).Text = this.dm.DtKunde.Firma.Name2;
 			this.vw.FindViewById<TextView>(Resource.Id.tvFirmaAdresse).Text = $"{this.dm.DtKunde.Firma.StrAdresse}, {this.dm.DtKunde.Firma.Plz} {this.dm.DtKunde.Firma.Ort}";
