@@ -92,9 +92,11 @@ namespace AlvaDor.Views
             spZustaendig = FindViewById<Spinner>(Resource.Id.spZustaendig);
             var lstNames = dm.DtNotiz.Zustaendige.Select(p => p.Name).ToList();
             lstNames.Insert(0, "");
+            if (!lstNames.Contains(notiz.Zustaendig ?? ""))
+                lstNames.Add(notiz.Zustaendig);
             ArrayAdapter<string> adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem, lstNames);
             spZustaendig.Adapter = adapter;
-            spZustaendig.SetSelection(lstNames.IndexOf(notiz.Zustaendig));
+            spZustaendig.SetSelection(Math.Max(0, lstNames.IndexOf(notiz.Zustaendig)));
 
             edInhalt = FindViewById<EditText>(Resource.Id.edInhalt);
             edInhalt.Text = notiz.Inhalt;
