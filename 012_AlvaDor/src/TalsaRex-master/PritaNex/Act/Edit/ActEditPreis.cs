@@ -72,7 +72,7 @@ namespace AlvaDor.Views
 
         protected override void StoreRecord()
         {
-            if (disableRefresh) { return; }
+            if (disableRefresh || arbeit == null) { return; }
             disableRefresh = true;
             try { arbeit.Stk = int.Parse(FindViewById<EditText>(Resource.Id.tvStk).Text); }
             catch { arbeit.Stk = 0; }
@@ -80,7 +80,7 @@ namespace AlvaDor.Views
 
             string eingabe = FindViewById<EditText>(Resource.Id.tvPreis).Text;
 
-            if (!string.IsNullOrEmpty(eingabe) && double.TryParse(eingabe.Replace('.', ',').Replace("€", ""), out double preis))
+            if (!string.IsNullOrEmpty(eingabe) && double.TryParse((eingabe.Contains(",") ? eingabe.Replace(".", "") : eingabe.Replace('.', ',')).Replace("€", ""), out double preis))
             {
                 if (((IAndroidConfiguration)(object)Ctrl.DevInfo.Config).AndroidSettings.PreiseBrutto)
                 { arbeit.HlPreisBrutto = preis; }
