@@ -53,6 +53,8 @@ namespace AlvaDor.Views {
                 }
                 convView.Tag = itmtype;
             }
+            convView.FindViewById<RelativeLayout>(Resource.Id.loBackground).Tag =
+                position.ToJavaObject();
 
             if (item != null) {
                 convView.FindViewById<TextView>(Resource.Id.txPaNr).Text =
