@@ -38,6 +38,8 @@ namespace AlvaDor.Views
             adapter.OnClickRowItem += OnClickRowItem;
             FindViewById<ListView>(Resource.Id.listParameter).Adapter = adapter;
             // die Anwendung läuft einmal, beim Start des Programms; ein späteres ActMain zeigt nur sich selbst
+            if (bundle != null)
+                return;
             if (IsTaskRoot)
                 Ctrl.RunApplication();
             // ein nicht verbundenes Gerät zeigt zuerst die Gerätekennung (ViewGeneratorAndroid.RunApplication)
