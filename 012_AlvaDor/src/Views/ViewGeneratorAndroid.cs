@@ -121,7 +121,8 @@ namespace AlvaDor.Views
         public override void StartExternal(int actionId, object actionParam)
         {
             var befund = actionParam as RecordBefund ?? throw new ArgumentException("Keine Datei zur Aktion " + actionId);
-            StartOther(new Intent(Intent.ActionView, Android.Net.Uri.Parse("file://" + befund.File.FullName)));
+            var datei = AndroidX.Core.Content.FileProvider.GetUriForFile(context, "beldadex.appchim.fileprovider", new Java.IO.File(befund.File.FullName));
+            StartOther(new Intent(Intent.ActionView, datei).AddFlags(ActivityFlags.GrantReadUriPermission));
         }
 
         // SMS, Telefon, Karte und Kassa sind Apps anderer Hersteller

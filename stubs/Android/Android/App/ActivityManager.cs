@@ -72,9 +72,10 @@ namespace Android.App
         }
 
         // the activity class the intent names; an implicit intent goes to the stand-in of the device's other apps, if it
-        // takes it
+        // takes it, but not with a file:// URI, which the app may not hand to another app
         internal static Type Resolve(Intent intent) =>
-            intent.ComponentType ?? (OtherApps.Takes(intent) ? typeof(OtherApps) : throw new ActivityNotFoundException($"No Activity found to handle {intent}"));
+            intent.ComponentType ?? (intent.Data?.Scheme == "file" ? throw new FileUriExposedException($"{intent.Data} exposed beyond app through Intent.getData()")
+                : OtherApps.Takes(intent) ? typeof(OtherApps) : throw new ActivityNotFoundException($"No Activity found to handle {intent}"));
 
         // starts the activity the intent names on top of the task; with requestCode >= 0 its result goes back to the caller
         internal static void Launch(Intent intent, Activity caller, int requestCode)
