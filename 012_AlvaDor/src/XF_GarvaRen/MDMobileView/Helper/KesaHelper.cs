@@ -90,7 +90,7 @@ namespace AlvaDor.Views.Helper
                 var searchTerm = actvKesakesseltyp.Text;
                 setType(searchTerm);
                 adapter.Filter.InvokeFilter(searchTerm);
-                var s = typen.FirstOrDefault(p => p.Anzeige.Equals(searchTerm));
+                var s = typen?.FirstOrDefault(p => p.Anzeige.Equals(searchTerm));
                 var i = s?.Id;
                 setTypId(i);
                 if (i != null) vmKesa.WriteRecord(selectedHersteller, s);
