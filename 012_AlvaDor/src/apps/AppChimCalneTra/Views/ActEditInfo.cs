@@ -107,17 +107,17 @@ namespace AlvaDor.Views
     {
       // Texte vorladen
       vonZeit = objekt.Vonzeit;
-      bisZeit = Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Biszeit;
-      aufnahme = Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Aufnahme;
-      FindViewById<TextView>(Resource.Id.tvNotiz).Text = Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Freitext;
-      FindViewById<TextView>(Resource.Id.tvVereinbarung).Text = Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Vereinbarung;
-      FindViewById<TextView>(Resource.Id.tvMitarbeiternotiz).Text = Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Mitarbeiternotiz;
+      bisZeit = objekt.Biszeit;
+      aufnahme = objekt.Aufnahme;
+      FindViewById<TextView>(Resource.Id.tvNotiz).Text = objekt.Freitext;
+      FindViewById<TextView>(Resource.Id.tvVereinbarung).Text = objekt.Vereinbarung;
+      FindViewById<TextView>(Resource.Id.tvMitarbeiternotiz).Text = objekt.Mitarbeiternotiz;
 
       // Wochentagliste einrichten
       var sp = FindViewById<Spinner>(Resource.Id.spWunschtag);
       var adp = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem, new[] { "", "Montag", "Dienstag", "Mittwoch", "Donnerstag", "Freitag", "Samstag" });
       sp.Adapter = adp;
-      var tag = Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Wunschtag;
+      var tag = objekt.Wunschtag;
       if (!tag.HasValue)
         sp.SetSelection(0);
       else if ((tag ?? 7) <= 6)
