@@ -154,7 +154,10 @@ namespace AlvaDor.Views.FormFix
             protected override void SaveAndClose(object afterparam)
             {
                 if (!Data.SaveFormular(TypMessung))
+                {
                     Ctrl.DisplayMessage("Die Messung konnte nicht gespeichert werden", "Fehler", MessageTyp.Error);
+                    return;
+                }
                 act.SetResult(Result.Ok);
                 act.Finish();
             }
