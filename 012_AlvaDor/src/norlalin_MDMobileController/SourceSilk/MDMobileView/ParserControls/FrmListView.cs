@@ -147,7 +147,7 @@ namespace AlvaDor.Views.ParserControls
                     return ExecuteCheckMandatory();
                 }
 
-                return items?.Src == null || items.Src.Count == 0;
+                return items?.Src != null && items.Src.Count > 0;
             }
         }
 
