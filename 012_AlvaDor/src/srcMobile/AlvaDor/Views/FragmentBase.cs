@@ -67,17 +67,17 @@ public class FragmentBase : Fragment, View.IOnTouchListener
             return false;
         }
 
-        if (((Android.App.Activity)Activity).FindViewById(Resource.Id.itemWeiter) is View p && p.Id == item.ItemId)
+        if (item.ItemId == Resource.Id.itemWeiter)
         {
             return DoOnNext(0);
         }
 
-        if (((Android.App.Activity)Activity).FindViewById(Resource.Id.itemUeberpr) is View q && q.Id == item.ItemId)
+        if (item.ItemId == Resource.Id.itemUeberpr)
         {
             return DoOnNext(1);
         }
 
-        if (((Android.App.Activity)Activity).FindViewById(Resource.Id.itemMangel) is View r && r.Id == item.ItemId)
+        if (item.ItemId == Resource.Id.itemMangel)
         {
             return DoOnNext(4);
         }
