@@ -55,7 +55,7 @@ namespace PDF.Engine.DataModuls
       var list = this.GetTable(table);
       parameter.Add(reference + "=" + entry);
 
-      bool found = true;
+      bool found = false;
       foreach (IRecBase rec in list)
       {
         found = true;
