@@ -142,6 +142,7 @@ namespace PDF.Engine.DataModuls
 
         public void AddGlobal(string key, object val)
         {
+            key = key.ToUpper().Trim();
             if (this.Globals.ContainsKey(key))
             {
                 this.Globals.Remove(key);
@@ -595,7 +596,7 @@ namespace PDF.Engine.DataModuls
                 return recordSet.GetDbList;
             }
 
-            if (tableName.EqualsAlpha(this.masterTable.Table.Name))
+            if (this.masterTable?.Table != null && tableName.EqualsAlpha(this.masterTable.Table.Name))
             {
                 // only return matching table
                 RecordList<IRecBase> recList = new RecordList<IRecBase>() { this.masterTable };
@@ -611,7 +612,7 @@ namespace PDF.Engine.DataModuls
         {
             RecordList<IRecBase> newList = new RecordList<IRecBase>();
 
-            if (recList.Count > 0)
+            if (recList != null && recList.Count > 0)
             {
                 foreach (var record in recList)
                 {
