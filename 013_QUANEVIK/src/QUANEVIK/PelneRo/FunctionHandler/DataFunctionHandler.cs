@@ -39,7 +39,7 @@ namespace PDF.Engine.FunctionHandler
                 }
                 else if (temp.StartsWith("This", StringComparison.OrdinalIgnoreCase))
                 {
-                    var prop = caller.GetType().GetProperty(temp.Substring(5), BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance);
+                    var prop = temp.Length > 4 ? caller.GetType().GetProperty(temp.Substring(5), BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance) : null;
                     if (prop == null)
                         return false;
                     result = prop.GetValue(caller);
