@@ -56,6 +56,10 @@ namespace PDF.Engine
           this.currentDoctype = Doctype.PDF;
           this.dataParser = this.ChangeDataParser(fi);
         }
+        else
+        {
+          this.dataParser = null;
+        }
       }
       this.currentFormular = fi;
 
@@ -120,6 +124,8 @@ namespace PDF.Engine
     public List<string> GetMasterParams(FileInfo fi)
     {
       this.GetParserModul(fi);
+      if (this.dataParser == null)
+        return null;
       var res = this.dataParser.GetMasterParams(fi);
       if (res == null)
         return null;
