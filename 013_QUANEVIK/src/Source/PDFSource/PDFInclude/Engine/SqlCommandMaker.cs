@@ -27,7 +27,7 @@ namespace PDF.Engine
 
     private static bool MakeParameter(SqlCommand sqlCommand, int position, List<TemplateField> entries)
     {
-      int stopPos = sqlCommand.Sql.IndexOf(' ', position);
+      int stopPos = sqlCommand.Sql.IndexOfAny(new[] { ' ', ',', '(', ')', '\r', '\n', '\t' }, position);
       string fieldName = stopPos < 0 ? sqlCommand.Sql.Substring(position + 1) : sqlCommand.Sql.Substring(position + 1, stopPos - position - 1);
       var tf = entries.FirstOrDefault(p=>p.TemplateName.Equals(fieldName));
       if (tf == null)
