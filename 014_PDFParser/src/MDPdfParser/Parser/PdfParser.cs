@@ -70,7 +70,7 @@ namespace PDF.Parser.Parser {
         }
 
         protected override void CopyPages(int pages) {
-            var fr = new FileStream(Pdf.TemplateFilename, FileMode.Open);
+            using (var fr = new FileStream(Pdf.TemplateFilename, FileMode.Open)) {
             while (pages > Pdf.Document.Pages.Count) {
                 var pdfFile = new PdfFile(fr);
                 var page = pdfFile.ExtractPage(0);
@@ -93,6 +93,7 @@ namespace PDF.Parser.Parser {
                     SingletonProvider<BellaNex>.Instance.Add(ex);
                     break;
                 }
+            }
             }
 
             Data.AddGlobal("INITMAXPAGE", Pdf.Document.Pages.Count);
