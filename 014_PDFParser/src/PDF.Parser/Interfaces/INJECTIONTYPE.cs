@@ -41,7 +41,7 @@ namespace PDF.Parser.Interfaces
 
         #region Felder
         /// <summary>Feld wird geladen</summary>
-        ON_LOAD,
+        ON_LOAD = OnChange + 1,
         /// <summary>Feld bekommt den Fokus</summary>
         ON_ENTER,
         /// <summary>Feld verliert den Fokus</summary>
