@@ -84,7 +84,7 @@ namespace PDF.Records.EntityEnhanced
                 return new RecordList<PTerminErledigt>();
             }
             TableDescription tde = Table.GetDetailTable("TERMINERLEDIGT");
-            RecordList<PTerminErledigt> res = new RecordList<PTerminErledigt>(RecordList.DbConn, tde);
+            RecordList<PTerminErledigt> res = new RecordList<PTerminErledigt>(RecordList != null ? RecordList.DbConn : null, tde);
             res.OnBeforeLoad += new BeforeLoadEventHandler((sender, args) =>
             {
                 if (RecordList != null)
