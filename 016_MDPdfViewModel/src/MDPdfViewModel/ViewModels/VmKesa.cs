@@ -222,6 +222,7 @@ namespace PDF.ViewModel {
                 recFang = kesaReceiver as ERauchfang;
                 return true;
             } else if (kesaReceiver is EFeuerstaette) {
+                recFang = null;
                 recFeuer = kesaReceiver as EFeuerstaette;
             }
             return false;
