@@ -81,7 +81,7 @@ namespace JALVORO.Config.PC
                     // Doppelte ID => Neue anfordern
                     ReloadNextId(trans);
                     dsChange.Id = GetNextId(trans);
-                    trans.PostUpdates(dsChange.Table, dsChange);
+                    return trans.PostUpdates(dsChange.Table, dsChange);
                 }
                 return false;
             }
