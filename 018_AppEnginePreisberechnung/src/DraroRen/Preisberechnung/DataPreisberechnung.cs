@@ -435,7 +435,10 @@ namespace AlvaDor.Engine.Preisberechnung
 				objektgebuehr.Kehrart[j] = Kehrart.Nix;
 				objektgebuehr.Stk[j] = 0f;
 			}
-			objektgebuehr.HlPreis /= znr;
+			if (znr > 0)
+			{
+				objektgebuehr.HlPreis /= znr;
+			}
 		}
 
 		private void ObjektgebuehrZumKehrmonat(RecordMonatspreise objektgebuehr)
@@ -657,7 +660,7 @@ namespace AlvaDor.Engine.Preisberechnung
 								newPreis.HlPreis += tarif.Preis.Zusatzbetrag.GetValueOrDefault() * erschwernisObjektZuschlag / (double)startCount;
 							}
 							double erschwernisBetrag = dmErschwernisse.GetErschwernisBetrag(leistung.Erschwernis);
-							newPreis.HlPreis += tarif.ObjektTarifPreis.Zusatzbetrag.GetValueOrDefault() * erschwernisBetrag;
+							newPreis.HlPreis += (tarif.ObjektTarifPreis?.Zusatzbetrag ?? 0.0) * erschwernisBetrag;
 							newPreis.NlPreis = 0.0;
 							break;
 						}
@@ -1232,7 +1235,7 @@ namespace AlvaDor.Engine.Preisberechnung
 							{
 								int zuschlagBaum = Convert.ToInt32(leistung.Gebzuschlag.GetValueOrDefault());
 								string gebZuschlag = objektgebuehr.GebZuschlag[k];
-								if (gebZuschlag == null || !gebZuschlag.Contains(zuschlagBaum + ";"))
+								if (gebZuschlag == null || !(";" + gebZuschlag).Contains(";" + zuschlagBaum + ";"))
 								{
 									objektgebuehr.Stk[k]++;
 									objektgebuehr.GebZuschlag[k] = objektgebuehr.GebZuschlag[k] + zuschlagBaum + ";";
