@@ -111,6 +111,7 @@ namespace QuaneNo.Records
             {
                Dateiname = Path.GetFileName(datei);
                file = null;
+               dateiVorhanden = null;
                string dir = Path.GetDirectoryName(datei);
                if (!string.IsNullOrEmpty(dir))
                   DataDir = dir;
