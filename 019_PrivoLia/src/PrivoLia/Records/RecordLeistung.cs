@@ -658,6 +658,7 @@ namespace QuaneNo
                     { // erledigte kehrung, das nächste kehrmonat in der zukunft ausfindig machen
                         if (MobilePflicht == 'J' || MobilePflicht == 'G')
                         {
+                            faelligkeit = null;
                             bool out_of_year = true;
                             for (short i = 0; i < 12; i++)
                             {
@@ -865,7 +866,7 @@ namespace QuaneNo
                         while (mon_index >= 0)
                         {
                             if (this.Kehrung[mon_index] != 'F')
-                                mon_index = mon_fs.IndexOf('T', mon_index + 1);
+                                mon_index = mon_fs.IndexOfAny(new char[] { 'T', '2', 'G', 'O' }, mon_index + 1);
                             else
                                 return mon_index;
                         }
