@@ -417,7 +417,7 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
                 Frei14 = @Frei14,
                 Frei15 = @Frei15,
                 Anlnr = @Anlnr
-                Where Objekt=@Objekt And Bezeichnung=@Bezeichnung",
+                Where ID=@Id",
 
                     SqlDelete = "DELETE FROM FEUERSTAETTE WHERE OBJEKT=@Objekt AND BEZEICHNUNG=@Bezeichnung",
                 };
