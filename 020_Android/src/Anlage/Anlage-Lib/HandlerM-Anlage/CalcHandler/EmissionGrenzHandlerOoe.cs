@@ -41,7 +41,7 @@ namespace QuaneNo.Records.Anlage.CalcHandler
                         return 3500;
                     if (Feuer.Nennleistung_max < 400 && Feuer.Beschickungsart != "A")
                         return 800;
-                    if (Feuer.Nennleistung_max < 400 && Feuer.Beschickungsart != "A")
+                    if (Feuer.Beschickungsart != "A")
                         return 250;
                     if (Feuer.Nennleistung_max < 50)
                         return 1500;
