@@ -113,7 +113,7 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
             else if ((givenEinheit == 2) && (Em_o2 != 21))
             {
                 double? fak = (21.0 / (21.0 - Em_o2));
-                Em_nounverd = (float?)(value / 1.25 / fak);
+                Em_nounverd = (float?)(value / 2.054 / fak);
             }
             else if((givenEinheit == -1) && (Em_co == null))
             {
@@ -132,7 +132,7 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
             {
                 if (Em_o2 == null) Em_nox = null;
                 double? fak = (21.0 / (21.0 - Em_o2));
-                Em_nox = (float?)(value / 1.25 / fak);
+                Em_nox = (float?)(value / 2.054 / fak);
             }
 
         }
@@ -145,10 +145,10 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
             else if ((givenEinheit == 2) && (Em_o2 != 21)) {
                 if (Em_o2 == null) Em_nox = null;
                 double? fak = (21.0 / (21.0 - Em_o2));
-                Em_nox = (float?)(value / 1.25 / fak);
+                Em_nox = (float?)(value / 2.054 / fak);
         
             }
-            else if ((givenEinheit == -1) && (Em_co == null)) {
+            else if ((givenEinheit == -1) && (Em_nox == null)) {
                 SetNox(value, 0);
             }
         }
