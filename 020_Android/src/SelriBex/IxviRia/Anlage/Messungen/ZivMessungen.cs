@@ -236,7 +236,7 @@ namespace QuaneNo.Records.Anlage.MessungHandler
                     {
                         Messung.Russ3 = short.Parse(messdatum.Value);
                     }
-                    else if (messdatum.Name.Equals("SootAvg"))
+                    else if (messdatum.Name.Equals("Soot_Avg"))
                     {
                         Messung.Em_russzahl = short.Parse(messdatum.Value);
                     }
