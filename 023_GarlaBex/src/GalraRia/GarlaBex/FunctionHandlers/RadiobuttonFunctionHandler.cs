@@ -39,7 +39,7 @@ namespace ScriptEngine.FunctionHandlers
                 buildScript += "IF(EQUALS( \"" + parameter[0]?.ToString() + "\", \"" + parameter[i]?.ToString() + "\") ) { Fill = \"FALSE\"; } ELSE() { ";
             }
             buildScript += "Fill = \"TRUE\"; ";
-            for (int j = 1; j <= i; j++)
+            for (int j = 1; j < i; j++)
             {
                 buildScript += "} ";
             }
