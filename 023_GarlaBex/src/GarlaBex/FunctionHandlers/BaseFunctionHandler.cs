@@ -86,7 +86,7 @@ namespace ScriptEngine.FunctionHandlers
             var myparameters = parameters.ToList().GetRange(2, parameters.Length - 2)
                 .ToArray();
             var types = new List<Type>();
-            parameters.ToList().GetRange(2, parameters.Length - 2).ForEach(x => types.Add(x.GetType()));
+            parameters.ToList().GetRange(2, parameters.Length - 2).ForEach(x => types.Add(x?.GetType() ?? typeof(object)));
 
             var func = callingObject.GetType().GetMethod(function,
                 BindingFlags.Instance | BindingFlags.Public,
