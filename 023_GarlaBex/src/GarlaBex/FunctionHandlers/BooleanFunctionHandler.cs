@@ -102,12 +102,12 @@ namespace ScriptEngine.FunctionHandlers
 
                 case "LIKE":
                     if (parameter.Length < 2 || parameter[1] == null) return false;
-                    result = parameter[0].ToString().Like(parameter[1].ToString());
+                    result = (parameter[0]?.ToString() ?? "").Like(parameter[1].ToString());
                     return true;
 
                 case "STARTSWITH":
                     if (parameter.Length < 2 || parameter[1] == null) return false;
-                    result = parameter[0].ToString().StartsWith(parameter[1].ToString());
+                    result = (parameter[0]?.ToString() ?? "").StartsWith(parameter[1].ToString());
                     return true;
 
 
@@ -143,7 +143,7 @@ namespace ScriptEngine.FunctionHandlers
                         return true;
                     }
 
-                    result = parameter[0]?.ToString().Contains(parameter[1]?.ToString());
+                    result = parameter[1] == null ? (object)false : parameter[0]?.ToString().Contains(parameter[1].ToString());
                     return true;
 
                 case "IF":
