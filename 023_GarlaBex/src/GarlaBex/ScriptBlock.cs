@@ -99,7 +99,7 @@ namespace ScriptEngine
             var script = scr.Trim();
             ScriptCondition cond = null;
 
-            int pos = script.LastIndexOf("IF", StringComparison.InvariantCultureIgnoreCase);
+            int pos = LastIndexOfWord(script, "IF");
             if (pos >= 0)
             {
                 cond = new ScriptCondition(ConditionType.If, script.Substring(pos, script.Length - pos));
@@ -131,6 +131,21 @@ namespace ScriptEngine
             }
 
             return cond;
+        }
+
+        private static int LastIndexOfWord(string text, string word)
+        {
+            int pos = text.LastIndexOf(word, StringComparison.InvariantCultureIgnoreCase);
+            while (pos >= 0)
+            {
+                int end = pos + word.Length;
+                bool startOk = pos == 0 || !(char.IsLetterOrDigit(text[pos - 1]) || text[pos - 1] == '_');
+                bool endOk = end >= text.Length || !(char.IsLetterOrDigit(text[end]) || text[end] == '_');
+                if (startOk && endOk) return pos;
+                if (pos == 0) break;
+                pos = text.LastIndexOf(word, pos + word.Length - 2, StringComparison.InvariantCultureIgnoreCase);
+            }
+            return -1;
         }
     }
 }
