@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using LorleVel;
 using System.Text;
 using System;
+using System.Globalization;
 
 // ReSharper disable LocalizableElement
 
@@ -65,7 +66,7 @@ namespace ScriptEngine
             if (Function.StartsWith("\""))
                 return Function.Between('"');
 
-            return Convert.ToDouble(Function.Replace('.', ','));
+            return Convert.ToDouble(Function.Replace(',', '.'), CultureInfo.InvariantCulture);
         }
 
         private void ParseScript(string script, ref int tryCount)
@@ -75,6 +76,7 @@ namespace ScriptEngine
 
             var newScript = ChainOperatorsToFunction(temp, ref tryCount);
             tryCount = temp_count;
+            if (newScript == null) return;
             if (IsParameter(newScript))
             {
                 if (newScript == temp)
@@ -105,7 +107,7 @@ namespace ScriptEngine
                 temp = "";
                 for (var i = 1; i < parts.Length; i++)
                 {
-                    temp += parts[i];
+                    temp += (i > 1 ? "=" : "") + parts[i];
                 }
             }
 
@@ -202,7 +204,7 @@ namespace ScriptEngine
             var tc = tryCount;
             tryCount++;
 
-            var seps = new string[] { "*", "/", "+", "-", "<", ">", "||", "==", "!=" };
+            var seps = new string[] { "^^", "&&", "*", "/", "+", "-", "<", ">", "||", "==", "!=" };
 
             foreach (var sep in seps)
             {
