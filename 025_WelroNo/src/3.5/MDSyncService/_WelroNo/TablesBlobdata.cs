@@ -40,6 +40,18 @@ namespace JALVORO.Engine
             table.SqlInsert = @"INSERT INTO EPEN (ID, DATEN_EPEN_PDF_ID, PAGE_ID, OBJEKT_NR, SEITE_DATUM, SEITE_NR, MERGE_HASH, XML, PNG, OBJEKT, TERMINID, DATUM, STATUS)
                                 VALUES (@Id, @DatenEpenPdfId, @PageId, @ObjektNr, @SeiteDatum, @SeiteNr, @MergeHash, @XmlData, @Png, @Objekt, @TerminId, @Datum, @Status)";
             table.Parameters.Add(new SqlParameterData("@Id", DbType.Int32));
+            table.Parameters.Add(new SqlParameterData("@DatenEpenPdfId", DbType.Int32));
+            table.Parameters.Add(new SqlParameterData("@PageId", DbType.String));
+            table.Parameters.Add(new SqlParameterData("@ObjektNr", DbType.String));
+            table.Parameters.Add(new SqlParameterData("@SeiteDatum", DbType.DateTime));
+            table.Parameters.Add(new SqlParameterData("@SeiteNr", DbType.Int32));
+            table.Parameters.Add(new SqlParameterData("@MergeHash", DbType.String));
+            table.Parameters.Add(new SqlParameterData("@XmlData", DbType.String));
+            table.Parameters.Add(new SqlParameterData("@Png", DbType.Binary));
+            table.Parameters.Add(new SqlParameterData("@Objekt", DbType.String));
+            table.Parameters.Add(new SqlParameterData("@TerminId", DbType.Int32));
+            table.Parameters.Add(new SqlParameterData("@Datum", DbType.DateTime));
+            table.Parameters.Add(new SqlParameterData("@Status", DbType.Int32));
 
             table = AddNewItem("BEFUND_ARCHIVID");
             table.SqlSelect = "SELECT ARCHIVID FROM BEFUND";
