@@ -790,6 +790,8 @@ namespace JALVORO.Engine.SyncHandler
 				tmp.SaveToFile(Path.Combine(DevInfo.Config.DataPath, "Wait.txt"));
 
 				Directory.Delete(DevInfo.Config.DataPath, true);
+				Directory.CreateDirectory(DevInfo.Config.DataPath);
+				tmp.SaveToFile(Path.Combine(DevInfo.Config.DataPath, "Wait.txt"));
 
 				Sh.InvokeStatusChanged(this,
 					new StatusChangedEventArgs(StdMessages.EXIT_PHASE1_DONE, "Geräte erkannt und Daten gelöscht"));
