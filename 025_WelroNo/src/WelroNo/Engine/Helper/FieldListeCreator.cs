@@ -32,7 +32,7 @@ namespace JALVORO.Engine.Helper
                 var fieldname = recordFields.Fields[1].Value.ToString().Trim();
                 if (fieldname == "LASTCHANGEID") continue;
                 var fieldtype = recordFields.Fields[2].Value.ToString().Trim();
-                var dbType = FieldTypeToDbField(fieldtype);
+                var dbType = FieldTypeToDbField(fieldtype.Split('(')[0].Trim());
                 var len = 0;
                 try
                 {
@@ -94,7 +94,7 @@ namespace JALVORO.Engine.Helper
                 case "DATE":
                     return DbType.Date;
                 case "DATETIME":
-                    return DbType.Date;
+                    return DbType.DateTime;
                 case "TIME":
                     return DbType.Time;
                 case "TIMESTAMP":
@@ -104,7 +104,7 @@ namespace JALVORO.Engine.Helper
                 case "FLOAT":
                     return DbType.Double;
                 case "NUMERIC":
-                    return DbType.Single;
+                    return DbType.Double;
                 case "DECIMAL":
                     return DbType.Double;
                 case "BLOB":
