@@ -76,7 +76,8 @@ namespace MiraVex
 			else
 			{
 				// Permission to use the file sharing service has not been granted. Request it.
-				RequestPermissions((Android.App.Activity)act, new string[] { "beldadex.appchim.REQUEST_FILE" }, 8000);
+				if (act is Android.App.Activity activity)
+					RequestPermissions(activity, new string[] { "beldadex.appchim.REQUEST_FILE" }, 8000);
 				Log.Error("SharedContentActivity", "No permissions to use the service beldadex.appchim.");
 				return false;
 			}
