@@ -173,7 +173,7 @@ namespace beldadex.appchim
             try
             {
                 string filepath = Path.Combine(Service.FilesDir.AbsolutePath, "AppChim");
-                if (new FileInfo(Path.Combine(filepath,file)).Exists)
+                if (IsInsideFolder(filepath, file) && new FileInfo(Path.Combine(filepath,file)).Exists)
                 {
                     string actual = "";
                     Java.Lang.StringBuilder stringBuilderStart = new Java.Lang.StringBuilder();
@@ -284,11 +284,22 @@ namespace beldadex.appchim
             }
         }
 
+        private static bool IsInsideFolder(string root, string relative)
+        {
+            string rootFull = Path.GetFullPath(root).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(Path.Combine(root, relative)).StartsWith(rootFull, StringComparison.Ordinal);
+        }
+
         Android.OS.Message BuildResponse(string filename, string caller)
         {
             try
             {
                 string filepath = Path.Combine(Service.FilesDir.AbsolutePath, "AppChim");
+
+                if (!IsInsideFolder(filepath, filename))
+                {
+                    return null;
+                }
 
                 Log.Debug(TAG + "0", "test0");
                 Bundle bundle = new Bundle();
