@@ -249,7 +249,7 @@ namespace BriteDor
                 selectedPosition = position;
             }
 
-            if (position >= Items.Count)
+            if (position >= Count)
                 selectedPosition = -1;
 
             InvokeSelectionChanged();
@@ -264,7 +264,7 @@ namespace BriteDor
         public object GetSelectedItem()
         {
             if (selectedPosition != -1)
-                return GetItemForNr(selectedPosition);
+                return GetItemForNr(EnableEmptyItem ? selectedPosition - 1 : selectedPosition);
 
             return null;
         }
