@@ -89,5 +89,20 @@ namespace AlvaDor.Tests
             Assert.Equal("Fang Küche 57.20, Objektgebühr 5.00, Rabatt -3.87", Arbeiten());
             Assert.Equal((70.0, "3 70.0"), (preise.Brutto, Sql("SELECT ISBRUTTO || ' ' || BEZAHLT FROM AUFTRAG")));
         }
+
+        [Fact]
+        public void ServicesWithBuildingSurcharges2And12EachCountTheObjectFee()
+        {
+            var ctrl = new ControllerMobile(adapter, null);
+            var preise = (DataPreisberechnung)ctrl.DataProvider.GetDataModul("DataPreisberechnung");
+            var leistungen = new[] { 12f, 2f }.Select(geb => new RecordLeistung(3) { Tarif = "K1", Stk = 1, Gm = 2, Gebzuschlag = geb, Bezeichnung = "Fang " + geb }).ToArray();
+            foreach (var leistung in leistungen)
+                leistung.ChangeKehrString("FFTFFFFFFFFF");
+            preise.Calculate(new RecordObjekt { Objekt = "1001", Kunde = "K7", Jahr = 2025, Preisklasse = 1, Firma = 1 }, leistungen, 3, false);
+            Assert.True(Schreibe(ctrl, preise, null, 0));
+
+            // the object fee of 5.00 once for each building surcharge in March
+            Assert.EndsWith("Objektgebühr 10.00", Arbeiten());
+        }
     }
 }
