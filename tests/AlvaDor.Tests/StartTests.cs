@@ -52,5 +52,16 @@ namespace AlvaDor.Tests
             Assert.StartsWith("== ActArbeitsliste", screen);
             Assert.Contains("\n  >1: ", screen);
         }
+
+        [Fact]
+        public void TheFirstStartWithoutASavedListSelectionShowsTodaysWork()
+        {
+            TestDevice.CreateFromReadme(dir);
+            File.Delete(Path.Combine(TestDevice.AppDir(dir), "Listenauswahl.xml"));
+
+            var screen = new Host().Start(dir);
+            Assert.StartsWith("== ActArbeitsliste", screen);
+            Assert.Matches(@"\n  >0: [^\n]*08:00 \| 1001 \| Anna Huber", screen);
+        }
     }
 }
