@@ -50,6 +50,17 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
+        public void BackInTheFireplacesTabsGoesToTheTabBeforeAndFromTheFirstLeaves()
+        {
+            var host = Open("btnOaFeuer");
+            Assert.StartsWith("== ActTabViewFeuer \"Allgemeine Details\"", host.Execute("menu Bearbeiten"));
+            Assert.StartsWith("== ActTabViewFeuer \"Brenner Details\"", host.Execute("pick tabRecyclerView 2"));
+            Assert.StartsWith("== ActTabViewFeuer \"Heizkessel Details\"", host.Execute("back"));
+            Assert.StartsWith("== ActTabViewFeuer \"Allgemeine Details\"", host.Execute("back"));
+            Assert.StartsWith("== ActFeuer", host.Execute("back"));
+        }
+
+        [Fact]
         public void AMeasurementWithTheDevicesValuesComputesTheLossAndCoReferredBesideTheLimits()
         {
             // what the Wöhler's QR code holds: text lines (a measuring cycle 20G16, then type number, G and value, or M, unit
