@@ -48,16 +48,19 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
-        public void TheAppointmentChoiceStepsFromWeekZeroToTheWeeksBeforeWeekOne()
+        public void TheAppointmentChoiceOpensOnThisWeekAndStepsBackToTheWeeksBeforeWeekOne()
         {
             var host = new Host();
             host.Start(dir);
             host.Execute("back");
             host.Execute("menu Hinzufügen");
-            Assert.Contains("btnKw Button \"KW 0\"", host.Execute("pick listView 1"));
+            int week = ISOWeek.GetWeekOfYear(DateTime.Today);
+            Assert.Contains($"btnKw Button \"KW {week}\"", host.Execute("pick listView 1"));
             // week -1 is the second week before the Monday of this year's ISO week 1
             var week1 = ISOWeek.ToDateTime(DateTime.Today.Year, 1, DayOfWeek.Monday);
-            var screen = host.Execute("tap btnMoveLeft");
+            string screen = null;
+            for (int i = 0; i <= week; i++)
+                screen = host.Execute("tap btnMoveLeft");
             Assert.Contains("btnKw Button \"KW -1\"", screen);
             Assert.Contains($"tvVonDatum TextView \"{week1.AddDays(-14):dddd, dd.MMMM yyyy}\"", screen);
             Assert.Contains($"tvBisDatum TextView \"{week1.AddDays(-8):dddd, dd.MMMM yyyy}\"", screen);
