@@ -54,6 +54,21 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
+        public void AnAppointmentOpenedForEditingKeepsItsTitle()
+        {
+            // its own title, not its type's default, is shown and stored again
+            TestDevice.Execute(dir, "UPDATE TERMIN SET BEZEICHNUNG = 'Gastherme prüfen' WHERE ID = 3");
+            TestDevice.Take(host, 1);
+            host.Execute("tap btnOaTermine");
+            host.Execute("tap rbTermine");
+            host.Execute("pick listView 1");
+            var screen = host.Execute("menu Bearbeiten");
+            Assert.Contains("tvBezeichnung EditText \"Gastherme prüfen\"", screen);
+            host.Execute("tap btnSave");
+            Assert.Equal("Gastherme prüfen", TestDevice.Query(dir, "SELECT BEZEICHNUNG FROM TERMIN WHERE ID = 3")[0]);
+        }
+
+        [Fact]
         public void TheBuildingsTextsAreStored()
         {
             TestDevice.Take(host, 1); // the Kehrung of object 1002
