@@ -143,5 +143,18 @@ namespace AlvaDor.Tests
             Assert.DoesNotContain("Leiter mitnehmen", screen);
             Assert.Contains("| Hintertür benutzen", screen);
         }
+
+        [Fact]
+        public void ANoteOfAPersonNotOnTheDeviceIsStoredWithItsPerson()
+        {
+            // the office's note for a person in charge whom the device's list lacks
+            TestDevice.Execute(dir, "UPDATE NOTIZ SET ZUSTAENDIG = 'GES9' WHERE ID = 1");
+            TestDevice.Take(host, 0);
+            host.Execute("pick listView 0");
+            host.Execute("menu Bearbeiten");
+            host.Execute("type edInhalt Hund im Hof, bitte klopfen");
+            host.Execute("tap btnSave");
+            Assert.Equal("GES9 Hund im Hof, bitte klopfen", TestDevice.Query(dir, "SELECT ZUSTAENDIG || ' ' || INHALT FROM NOTIZ WHERE ID = 1")[0]);
+        }
     }
 }
