@@ -64,6 +64,21 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
+        public void APriceOfAThousandOrMoreTypedWithItsThousandsSeparatorIsTaken()
+        {
+            var host = Kehrung();
+            host.Execute("tap btnOaTermine");
+            host.Execute("pick listView 2");
+            host.Execute("menu Weiter");
+            host.Execute("menu Hinzufügen");
+            host.Execute("tap btnTarif");
+            host.Execute("pick listView 0");
+            host.Execute("pick listView 0");
+            Assert.Contains("tvSumme TextView \"€ 1.250,50\"", host.Execute("type tvPreis 1.250,50"));
+            Assert.Contains("1: 1 | Fang kehren | € 1.250,50", host.Execute("menu Weiter"));
+        }
+
+        [Fact]
         public void ClosingAKehrungWithADrawnSignatureWritesTheDoneAppointmentWithThePictureTheWorkStatusAndTheOrder()
         {
             var host = Kehrung();
