@@ -61,6 +61,16 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
+        public void AFireplaceRenamedIsStoredUnderItsNewDesignation()
+        {
+            var host = Open("btnOaFeuer");
+            host.Execute("menu Bearbeiten");
+            host.Execute("type feuerstelle_feuernr_edittext F2");
+            host.Execute("pick tabRecyclerView 6");
+            Assert.Equal("F2|R1", TestDevice.Query(dir, "SELECT BEZEICHNUNG || '|' || RAUCHFANG FROM FEUERSTAETTE WHERE ID = 30")[0]);
+        }
+
+        [Fact]
         public void AMeasurementWithTheDevicesValuesComputesTheLossAndCoReferredBesideTheLimits()
         {
             // what the Wöhler's QR code holds: text lines (a measuring cycle 20G16, then type number, G and value, or M, unit
