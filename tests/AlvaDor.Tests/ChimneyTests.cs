@@ -41,6 +41,27 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
+        public void AFireplaceFromTheKesaCatalogueAfterANewChimneyTakesTheCataloguesBoiler()
+        {
+            var host = Open("btnOaFang");
+            host.Execute("menu Hinzufügen");
+            host.Execute("type txKesaHersteller Sch");
+            host.Execute("pick txKesaHersteller 0");
+            host.Execute("type txKesaType Ab");
+            host.Execute("pick txKesaType 0");
+            host.Execute("menu Weiter");
+            host.Execute("back");
+            host.Execute("tap btnOaFeuer");
+            Assert.StartsWith("== ActNeuesFeuer", host.Execute("menu Hinzufügen"));
+            host.Execute("type kesa_hersteller_actv Vai");
+            host.Execute("pick kesa_hersteller_actv 0");
+            host.Execute("type kesa_kesseltyp_actv eco");
+            host.Execute("pick kesa_kesseltyp_actv 1");
+            Assert.StartsWith("== ActTabViewFeuer", host.Execute("menu Weiter"));
+            Assert.Equal("VAI|ecoTEC pro", TestDevice.Query(dir, "SELECT KESSELHERSTELLER || '|' || W_TYPE FROM FEUERSTAETTE WHERE BEZEICHNUNG = 'F2'")[0]);
+        }
+
+        [Fact]
         public void AFireplaceEditedKeepsItsChimneyAndFuelCode()
         {
             var host = Open("btnOaFeuer");
