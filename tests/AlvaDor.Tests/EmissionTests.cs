@@ -152,6 +152,7 @@ namespace AlvaDor.Tests
         [InlineData(2, "F", "A", 200, 2010, "KK", "N", "J", "N", 800f, 19f)]
         [InlineData(2, "F", "H", 500, 2010, "KK", "N", "J", "N", 250f, 19f)]
         [InlineData(2, "F", "A", 100, 2010, "PL", "N", "J", "N", 1000f, 19f)]
+        [InlineData(2, "F", "H", 500, 2010, "PL", "N", "J", "N", 250f, 19f)]
         [InlineData(2, "G", null, 1200, 2010, "EG", "N", "J", "N", 80f, 10f)]
         [InlineData(2, "Ö", null, 20, 2010, "EG", "J", "N", "N", 200f, 10f)]
         // Burgenland
