@@ -45,6 +45,14 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
+        public void AConditionOnAFieldWithIfInItsNameTakesTheWholeCondition()
+        {
+            var r = Run("IF(EQUALS('Unterschrift', 'Unterschrift')) { U = 'ja'; } ELSE() { U = 'nein'; }");
+
+            Assert.Equal("ja", r["U"]);
+        }
+
+        [Fact]
         public void StringFunctions()
         {
             var r = Run("S = CONCATINATE('Kamin', ' ', TRIM('  3a  ')); V = 'Fang ' || 'West'; Z = STRINGTOSIZE('ABCDEF', 4); P = STRINGTOSIZE('AB', 4); C = COUNT('a', 'b', 'c');");
