@@ -85,6 +85,14 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
+        public void LogicalOperatorsAndAnAssignedComparison()
+        {
+            var r = Run("A = 1 < 2 && 3 > 2; O = 1 > 2 ^^ 2 > 1; G = 'Gas' == 'Gas'; U = 'Gas' != 'Öl';");
+
+            Assert.Equal((true, true, true, true), (r["A"], r["O"], r["G"], r["U"]));
+        }
+
+        [Fact]
         public void ComboboxFillsItemsFromTheLookupTable()
         {
             var r = Run("ITEMS = LOOKUPVALUE('[LOOKUP.NAME]', '[LOOKUP.EINHEIT]'); I = SELECT('2', '[ID]'); K = TABLEWITHCONDITION('BRENNSTOFF', 'ID>1');");
