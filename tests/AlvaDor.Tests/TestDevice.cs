@@ -13,7 +13,7 @@ namespace AlvaDor.Tests
         internal static void DeviceCulture() =>
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("de-AT");
 
-        public static string Schema => Path.Combine(Root(), "001_AlvaDor", "src", "Assets", "PChim.sql");
+        public static string Schema => Path.Combine(Root(), "Assets", "PChim.sql");
 
         public static string AppDir(string dir) => Path.Combine(dir, "files", "AppChim");
 
