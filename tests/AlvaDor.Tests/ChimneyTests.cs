@@ -5,7 +5,7 @@ using Xunit;
 
 namespace AlvaDor.Tests
 {
-    // Chimneys (job 6), fireplaces (job 7), measurements (job 10) and inspections (job 11) on the README's data folder,
+    // Chimneys, fireplaces, measurements and inspections on the README's data folder,
     // object 1002 with its chimney R1 and gas fireplace F1 (fuel EG, coefficients for Siegert).
     [Collection("Android data folder")]
     public class ChimneyTests : IDisposable

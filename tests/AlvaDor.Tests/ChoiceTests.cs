@@ -6,7 +6,7 @@ using Xunit;
 
 namespace AlvaDor.Tests
 {
-    // Choosing the work (job 2), the day statistics (17), the SQL screen (18), the settings and the device (19) on the
+    // Choosing the work, the day statistics, the SQL screen, the settings and the device on the
     // README's data folder, through the host.
     [Collection("Android data folder")]
     public class ChoiceTests : IDisposable

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace AlvaDor.Tests
 {
-    // Defects (job 8) on the README's data folder: a defect taken from the catalogue is stored with its booleans as the
+    // Defects on the README's data folder: a defect taken from the catalogue is stored with its booleans as the
     // code reads them (J/N) and is listed again after the app starts anew.
     [Collection("Android data folder")]
     public class DefectTests : IDisposable

@@ -12,8 +12,8 @@ using Xunit;
 
 namespace AlvaDor.Tests
 {
-    // Findings on the README's data folder: a PDF finding (job 12) filled from the database and from a form's typed
-    // values, and its preview; a photo from the gallery stored as a finding (job 13).
+    // Findings on the README's data folder: a PDF finding filled from the database and from a form's typed
+    // values, and its preview; a photo from the gallery stored as a finding.
     [Collection("Android data folder")]
     public class FindingTests : IDisposable
     {

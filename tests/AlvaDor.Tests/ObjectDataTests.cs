@@ -5,8 +5,8 @@ using Xunit;
 
 namespace AlvaDor.Tests
 {
-    // What a user enters for an object on the README's data folder: appointments (job 3), the building's texts (job 4),
-    // parties, phone and SMS (job 5) and notes (job 14); each is stored and shown again.
+    // What a user enters for an object on the README's data folder: appointments, the building's texts,
+    // parties, phone and SMS and notes; each is stored and shown again.
     [Collection("Android data folder")]
     public class ObjectDataTests : IDisposable
     {

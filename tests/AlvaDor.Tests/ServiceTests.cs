@@ -8,7 +8,7 @@ using Xunit;
 
 namespace AlvaDor.Tests
 {
-    // Services, the order's prices (job 9), the signature and closing a visit (job 15), the SEPA mandate (job 16) on the
+    // Services, the order's prices, the signature and closing a visit, the SEPA mandate on the
     // README's data folder: each from the Kehrung of object 1002 (the work list's second row).
     [Collection("Android data folder")]
     public class ServiceTests : IDisposable
