@@ -140,7 +140,7 @@ namespace MDPlattformAdapter
             }
             catch (Exception x)
             {
-                SingletonProvider<BellaNex>.Instance.Add(x);
+                SingletonProvider<ErrorCollector>.Instance.Add(x);
             }
         }
 
@@ -188,7 +188,7 @@ namespace MDPlattformAdapter
                 }
                 catch (Exception x)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(x);
+                    SingletonProvider<ErrorCollector>.Instance.Add(x);
                     File.Delete(filename);
                     settings = new RecordSettings();
                 }

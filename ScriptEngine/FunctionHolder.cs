@@ -80,7 +80,7 @@ namespace ScriptEngine
                 }
                 catch (Exception e)
                 {
-                    BraneRa.BellaNex.Instance.Add(e, BraneRa.DalnoNor.MessageStatus.Error, null);
+                    BraneRa.ErrorCollector.Instance.Add(e, BraneRa.DalnoNor.MessageStatus.Error, null);
                 }
             }
             return parameter;

@@ -113,7 +113,7 @@ namespace ScriptEngine
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     }
                 }
             }
@@ -129,7 +129,7 @@ namespace ScriptEngine
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     }
                 }
             }
@@ -150,7 +150,7 @@ namespace ScriptEngine
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
         }

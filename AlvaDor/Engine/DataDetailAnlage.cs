@@ -311,7 +311,7 @@ namespace AlvaDor.Engine
             }
             catch (Exception e)
             {
-                BellaNex eLog = SingletonProvider<BellaNex>.Instance;
+                ErrorCollector eLog = SingletonProvider<ErrorCollector>.Instance;
                 eLog.Add(e, DalnoNor.MessageStatus.Windows, null);
                 return null;
             }

@@ -106,7 +106,7 @@ namespace AlvaDor.Engine
 
                 catch (Exception error)
                 {
-                    BellaNex.Instance.Add(error);
+                    ErrorCollector.Instance.Add(error);
                 }
             }
             else

@@ -172,7 +172,7 @@ namespace AlvaDor.Engine
             }
             catch (Exception ex)
             {
-                BellaNex logger = SingletonProvider<BellaNex>.Instance;
+                ErrorCollector logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(ex, DalnoNor.MessageStatus.Important);
             }
         }

@@ -326,7 +326,7 @@ namespace AlvaDor.Engine
             }
             catch (Exception ex)
             {
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(ex, DalnoNor.MessageStatus.Fatal, null);
             }
             SelectedVl = null;

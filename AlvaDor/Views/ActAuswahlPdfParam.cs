@@ -253,7 +253,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
             }
         }
 

@@ -171,7 +171,7 @@ namespace AlvaDor.Views
 			}
 			catch (Exception ex)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+				SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
 				return false;
 			}
 		}
@@ -236,7 +236,7 @@ namespace AlvaDor.Views
 			}
 			catch (Exception ex)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+				SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
 			}
 		}
 

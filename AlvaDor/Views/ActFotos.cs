@@ -84,7 +84,7 @@ public class ActFotos : ActivityDetailBase, IInputDialogListener
     }
     catch (Exception ex)
     {
-      SingletonProvider<BellaNex>.Instance.Add(ex);
+      SingletonProvider<ErrorCollector>.Instance.Add(ex);
     }
   }
 
@@ -150,7 +150,7 @@ public class ActFotos : ActivityDetailBase, IInputDialogListener
     }
     catch (System.Exception e)
     {
-      SingletonProvider<BellaNex>.Instance.Add(e);
+      SingletonProvider<ErrorCollector>.Instance.Add(e);
     }
   }
 
@@ -366,7 +366,7 @@ public class ActFotos : ActivityDetailBase, IInputDialogListener
     }
     catch (System.Exception e)
     {
-      SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Warning);
+      SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Warning);
       Android.Widget.Toast.MakeText(this, $"Fehler beim Schreiben in die Gallerie: {e.Message}",
                                     Android.Widget.ToastLength.Long)
            ?.Show();
@@ -431,7 +431,7 @@ public class ActFotos : ActivityDetailBase, IInputDialogListener
     }
     catch (System.Exception e)
     {
-      SingletonProvider<BellaNex>.Instance.Add(e);
+      SingletonProvider<ErrorCollector>.Instance.Add(e);
     }
   }
 

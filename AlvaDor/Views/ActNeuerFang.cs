@@ -115,7 +115,7 @@ public class ActNeuerFang : StandardActivity
     }
     catch (Exception e)
     {
-      SingletonProvider<BellaNex>.Instance.Add(e);
+      SingletonProvider<ErrorCollector>.Instance.Add(e);
     }
   }
 

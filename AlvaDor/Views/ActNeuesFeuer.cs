@@ -126,7 +126,7 @@ namespace AlvaDor.Views
            }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
 

@@ -399,7 +399,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             }
         }
 
@@ -437,7 +437,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             }
         }
         private void SpMitarbeiterItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)

@@ -48,7 +48,7 @@ namespace AlvaDor.Views
             }
             catch (System.Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
             }
         }
         protected override void DoOnNext()

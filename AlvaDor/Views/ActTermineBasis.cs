@@ -145,7 +145,7 @@ namespace AlvaDor.Views
 
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
             }
 
             Ctrl.DoNext(GetViewId(), 0, false);

@@ -60,7 +60,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Fatal);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Fatal);
             }
         }
 
@@ -83,7 +83,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Fatal);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Fatal);
             }
 
             base.OnDestroy();

@@ -54,7 +54,7 @@ namespace AlvaDor.Views
 			}
 			catch (Exception e)
 			{
-				SingletonProvider<BellaNex>.Instance.Add(e);
+				SingletonProvider<ErrorCollector>.Instance.Add(e);
 			}
 		}
 
@@ -78,7 +78,7 @@ namespace AlvaDor.Views
 				}
 				catch (Exception e)
 				{
-					SingletonProvider<BellaNex>.Instance.Add(e);
+					SingletonProvider<ErrorCollector>.Instance.Add(e);
 				}
 			}
 		}
@@ -110,7 +110,7 @@ namespace AlvaDor.Views
 				}
 				catch (Exception e)
 				{
-					SingletonProvider<BellaNex>.Instance.Add(e);
+					SingletonProvider<ErrorCollector>.Instance.Add(e);
 				}
 			}
 

@@ -131,7 +131,7 @@ namespace AlvaDor.Views {
 
 						farbig.Visibility = ViewStates.Visible;
 					} catch(System.Exception ex) {
-						BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex);
+						BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex);
 					}
 				} else {
 					farbig.Visibility = ViewStates.Invisible;

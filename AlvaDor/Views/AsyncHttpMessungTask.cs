@@ -46,7 +46,7 @@ namespace AlvaDor.Views
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     NotifyCompletedTask(false);
                 }
             });

@@ -38,7 +38,7 @@ namespace AlvaDor.Views
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Warn, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Warn, null);
                 return false;
             }
         }

@@ -77,7 +77,7 @@ namespace AlvaDor.Views
                 {
                     setter(null);
                 }
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
         public static void DateCatch(object view, string text, Action<DateTime?> setter, DateTime? value)
@@ -101,7 +101,7 @@ namespace AlvaDor.Views
                 {
                     setter(null);
                 }
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
 
@@ -128,7 +128,7 @@ namespace AlvaDor.Views
                 {
                     setter(null);
                 }
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
 
@@ -542,7 +542,7 @@ namespace AlvaDor.Views
             }
             catch(System.Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
 
@@ -591,7 +591,7 @@ namespace AlvaDor.Views
                 }
                 catch (System.FormatException fex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(fex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(fex);
                     return;
                 }
             };

@@ -73,7 +73,7 @@ namespace AlvaDor.Views
 			}
 			catch (Exception e)
 			{
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace AlvaDor.Views
 			}
 			catch (Exception e)
 			{
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
 			}
 		}
 

@@ -168,7 +168,7 @@ namespace AlvaDor.Views
                                 }
                                 catch (Exception e)
                                 {
-                                    SingletonProvider<BellaNex>.Instance.Add(e);
+                                    SingletonProvider<ErrorCollector>.Instance.Add(e);
                                 }
 							};
 						}
@@ -189,7 +189,7 @@ namespace AlvaDor.Views
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
 
             return null;

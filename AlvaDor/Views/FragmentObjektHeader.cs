@@ -122,7 +122,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
             }
 
             return view;

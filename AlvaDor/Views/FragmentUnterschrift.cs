@@ -129,7 +129,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 
@@ -285,7 +285,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 
@@ -385,7 +385,7 @@ namespace AlvaDor.Views
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
 
             if (signData.TerminErledigt == null && !Ctrl.HandleAction(201, signData))

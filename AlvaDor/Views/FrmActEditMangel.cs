@@ -166,7 +166,7 @@ namespace AlvaDor.Views
             }
             catch (System.Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
 
@@ -235,7 +235,7 @@ namespace AlvaDor.Views
             }
             catch (System.Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
 
@@ -256,7 +256,7 @@ namespace AlvaDor.Views
             }
             catch (System.Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

@@ -90,7 +90,7 @@ public class FrmActKesa : ActivityBase
 		}
 		catch (Exception ex)
 		{
-			SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+			SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
 		}
 	}
 
@@ -109,7 +109,7 @@ public class FrmActKesa : ActivityBase
 		}
 		catch (Exception ex)
 		{
-			SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+			SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
 		}
 	}
 
@@ -141,7 +141,7 @@ public class FrmActKesa : ActivityBase
 		}
 		catch (Exception ex)
 		{
-			SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+			SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
 		}
 	}
 
@@ -162,7 +162,7 @@ public class FrmActKesa : ActivityBase
 		}
 		catch (Exception ex)
 		{
-			SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+			SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
 		}
 	}
 
@@ -177,7 +177,7 @@ public class FrmActKesa : ActivityBase
 		}
 		catch (Exception ex)
 		{
-			SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+			SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
 		}
 
 		Finish();

@@ -71,7 +71,7 @@ namespace AlvaDor.Views
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
     }

@@ -78,7 +78,7 @@ namespace AlvaDor.Views
                         }
                         catch (Exception ex)
                         {
-                            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
+                            SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
 
                             var builder = new AlertDialog.Builder(Act);
                             builder.SetTitle("Warnung");
@@ -151,7 +151,7 @@ namespace AlvaDor.Views
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
 
                         var builder = new AlertDialog.Builder(Act);
                         builder.SetTitle("Warnung");
@@ -218,7 +218,7 @@ namespace AlvaDor.Views
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
 
                     var builder = new AlertDialog.Builder(Act);
                     builder.SetTitle("Warnung");
@@ -277,11 +277,11 @@ xmlns=""urn:ZIV-schema"">
                                                             throw new InvalidOperationException());
                         var textResponse = stream.ReadToEnd();
 
-                        SingletonProvider<BellaNex>.Instance.Add(new Exception(textResponse), DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(new Exception(textResponse), DalnoNor.MessageStatus.Warn, null);
                     }
                     catch (Exception e2)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(e2, DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(e2, DalnoNor.MessageStatus.Warn, null);
                     }
                 }
             }
@@ -304,7 +304,7 @@ xmlns=""urn:ZIV-schema"">
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
                     }
                 }
             }
@@ -318,11 +318,11 @@ xmlns=""urn:ZIV-schema"">
                                                             throw new InvalidOperationException());
                         var textResponse = stream.ReadToEnd();
 
-                        SingletonProvider<BellaNex>.Instance.Add(new Exception(textResponse), DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(new Exception(textResponse), DalnoNor.MessageStatus.Warn, null);
                     }
                     catch (Exception e2)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(e2, DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(e2, DalnoNor.MessageStatus.Warn, null);
                     }
                 }
             }
@@ -355,7 +355,7 @@ xmlns=""urn:ZIV-schema"">
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
                     }
                 }
             }
@@ -369,11 +369,11 @@ xmlns=""urn:ZIV-schema"">
                                                             throw new InvalidOperationException());
                         var textResponse = stream.ReadToEnd();
 
-                        SingletonProvider<BellaNex>.Instance.Add(new Exception(textResponse), DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(new Exception(textResponse), DalnoNor.MessageStatus.Warn, null);
                     }
                     catch (Exception e2)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(e2, DalnoNor.MessageStatus.Warn, null);
+                        SingletonProvider<ErrorCollector>.Instance.Add(e2, DalnoNor.MessageStatus.Warn, null);
                     }
                 }
             }
@@ -492,7 +492,7 @@ xmlns=""urn:ZIV-schema"">
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Warn, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Warn, null);
                 return false;
             }
         }
@@ -510,7 +510,7 @@ xmlns=""urn:ZIV-schema"">
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Warn, null);
                 return null;
             }
         }
@@ -542,7 +542,7 @@ xmlns=""urn:ZIV-schema"">
                 }
                 catch (JSONException e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Warn, null);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Warn, null);
                     return null;
                 }
             }

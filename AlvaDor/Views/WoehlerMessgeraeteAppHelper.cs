@@ -49,7 +49,7 @@ namespace AlvaDor.Views
             }
             catch (System.Exception eEx)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(eEx, BraneRa.DalnoNor.MessageStatus.Error);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(eEx, BraneRa.DalnoNor.MessageStatus.Error);
             }
             Act.Ctrl.StartExternalActivity(Act, Starttyp, null, uri);
             // und dann lokale requests

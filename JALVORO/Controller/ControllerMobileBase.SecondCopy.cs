@@ -14,7 +14,7 @@ namespace JALVORO.Controller
 
         protected override bool InternalHandleException(Exception exception)
         {
-            BellaNex logger = SingletonProvider<BellaNex>.Instance;
+            ErrorCollector logger = SingletonProvider<ErrorCollector>.Instance;
             logger.Add(exception, DalnoNor.MessageStatus.Error, null);
             return false;
         }

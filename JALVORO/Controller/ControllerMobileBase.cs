@@ -16,7 +16,7 @@ namespace JALVORO.Controller
 
         protected override bool InternalHandleException(Exception exception)
         {
-            BellaNex ML = SingletonProvider<BellaNex>.Instance;
+            ErrorCollector ML = SingletonProvider<ErrorCollector>.Instance;
             ML.Add(exception, DalnoNor.MessageStatus.SERVER_ERROR, (Dictionary<string, string>)null);
 
             return false;

@@ -97,7 +97,7 @@ namespace JALVORO.Controller
             }
             catch (Exception exception)
             {
-                BellaNex logger = SingletonProvider<BellaNex>.Instance;
+                ErrorCollector logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(exception, DalnoNor.MessageStatus.Fatal, null);
             }
             

@@ -60,7 +60,7 @@ namespace JALVORO.Engine
             }
             catch (System.Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
             }
         }
 
@@ -73,7 +73,7 @@ namespace JALVORO.Engine
             }
             catch (System.Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
             }
         }
 

@@ -68,7 +68,7 @@ namespace JALVORO.Engine
                 Sh?.InvokeStatusChanged(this,
                     new StatusChangedEventArgs(-3,
                         "Interner Fehler: FTP-Service kann nicht erzeugt werden!"));
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
             }
         }
 
@@ -139,7 +139,7 @@ namespace JALVORO.Engine
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
                 return false;
             }
 
@@ -208,7 +208,7 @@ namespace JALVORO.Engine
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
             }
 
             return false;
@@ -248,7 +248,7 @@ namespace JALVORO.Engine
                     }
                     catch (Exception ex)
                     {
-                        BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                        BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
                     }
 
                     var files = (from record in fi where !IsBlocked(record) select record).ToArray();
@@ -304,7 +304,7 @@ namespace JALVORO.Engine
             catch (Exception ex)
             {
                 Sh?.SendErrorMsg(this, new StatusChangedEventArgs(-7, "FTP: Fehler beim Sendern der Dateien"));
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
             }
 
             return 0;
@@ -409,7 +409,7 @@ namespace JALVORO.Engine
             catch (Exception ex)
             {
                 Sh?.SendErrorMsg(this, new StatusChangedEventArgs(-8, "FTP: Fehler beim Empfangen der Dateien"));
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
             }
 
             return null;
@@ -437,7 +437,7 @@ namespace JALVORO.Engine
             catch (Exception ex)
             {
                 Sh?.InvokeStatusChanged(this, new StatusChangedEventArgs(-8, "FTP: Fehler beim Empfangen der Dateien"));
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
             }
 
             return null;

@@ -190,7 +190,7 @@ namespace JALVORO.Engine
             }
             catch (Exception e)
             {
-                BellaNex errLog = SingletonProvider<BellaNex>.Instance;
+                ErrorCollector errLog = SingletonProvider<ErrorCollector>.Instance;
                 errLog.Add(e, DalnoNor.MessageStatus.Information);
             }
         }

@@ -128,7 +128,7 @@ namespace MeldaVex.DBConnection
             }
             catch (Exception ex)
             {
-                BraneRa.BellaNex errLog = BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance;
+                BraneRa.ErrorCollector errLog = BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance;
                 errLog.Add(ex);
             }
         }

@@ -274,7 +274,7 @@ namespace MeldaVex.DBConnection
 			}
 			catch (Exception ex)
 			{
-				BellaNex slog = SingletonProvider<BellaNex>.Instance;
+				ErrorCollector slog = SingletonProvider<ErrorCollector>.Instance;
 				slog.Add(ex, DalnoNor.MessageStatus.smsError);
 				return null;
 			}

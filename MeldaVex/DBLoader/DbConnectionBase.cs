@@ -131,7 +131,7 @@ public class DbConnectionBase : CtrlBaseModul
 		}
 		catch (Exception ex)
 		{
-			BellaNex instance = SingletonProvider<BellaNex>.Instance;
+			ErrorCollector instance = SingletonProvider<ErrorCollector>.Instance;
 			instance.Add(ex, DalnoNor.MessageStatus.Failed, null);
 			return null;
 		}

@@ -48,7 +48,7 @@ public static class HlpBefundListe
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Failed, null);
+            SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Failed, null);
         }
     }
 
@@ -70,7 +70,7 @@ public static class HlpBefundListe
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Failed, null);
+            SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Failed, null);
         }
 
         return null;
@@ -98,7 +98,7 @@ public static class HlpBefundListe
         }
         catch (Exception ex)
         {
-            SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Failed, null);
+            SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Failed, null);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace MeldaVex.FtpService
                 // eine abgewiesene Anmeldung lässt die Steuerverbindung offen: beim nächsten Mal neu anmelden
                 client?.Dispose();
                 client = null;
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
                 return false;
             }
         }
@@ -150,7 +150,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
                 return null;
             }
         }
@@ -208,7 +208,7 @@ namespace MeldaVex.FtpService
                 }
                 catch (Exception ex)
                 {
-                    BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                    BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
                 }
             }
 
@@ -248,7 +248,7 @@ namespace MeldaVex.FtpService
                 }
                 catch (Exception ex)
                 {
-                    BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                    BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
                 }
             }
 
@@ -267,7 +267,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
                 return false;
             }
         }
@@ -302,7 +302,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
             }
         }
 
@@ -321,7 +321,7 @@ namespace MeldaVex.FtpService
                 }
                 catch (Exception ex)
                 {
-                    BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                    BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
                     ok = false;
                 }
             }
@@ -338,7 +338,7 @@ namespace MeldaVex.FtpService
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
+                BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Warning, null);
                 return false;
             }
         }

@@ -37,7 +37,7 @@ namespace MeldaVex.GZip
             }
             catch (Exception error)
             {
-                BellaNex logger = SingletonProvider<BellaNex>.Instance;
+                ErrorCollector logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(error, DalnoNor.MessageStatus.Error);
 
                 return false;
@@ -70,7 +70,7 @@ namespace MeldaVex.GZip
             }
             catch (Exception error)
             {
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(error, DalnoNor.MessageStatus.Error);
 
                 return false;
@@ -100,7 +100,7 @@ namespace MeldaVex.GZip
             }
             catch (Exception error)
             {
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(error, DalnoNor.MessageStatus.Error);
 
                 return false;
@@ -142,7 +142,7 @@ namespace MeldaVex.GZip
                         }
                         catch (Exception e)
                         {
-                            var logger = SingletonProvider<BellaNex>.Instance;
+                            var logger = SingletonProvider<ErrorCollector>.Instance;
                             logger.Add(e, DalnoNor.MessageStatus.Error);
                         }
                     }
@@ -154,7 +154,7 @@ namespace MeldaVex.GZip
             }
             catch (Exception error)
             {
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(error, DalnoNor.MessageStatus.Error);
 
                 return null;
@@ -194,7 +194,7 @@ namespace MeldaVex.GZip
                         }
                         catch (Exception e)
                         {
-                            var logger = SingletonProvider<BellaNex>.Instance;
+                            var logger = SingletonProvider<ErrorCollector>.Instance;
                             logger.Add(e, DalnoNor.MessageStatus.Error);
                         }
                     }
@@ -205,7 +205,7 @@ namespace MeldaVex.GZip
             }
             catch (Exception error)
             {
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(error, DalnoNor.MessageStatus.Error);
 
                 return false;

@@ -152,7 +152,7 @@ public static class BlobFileFinder
         }
         catch (Exception ex)
         {
-	        var log = SingletonProvider<BellaNex>.Instance;
+	        var log = SingletonProvider<ErrorCollector>.Instance;
 	        log.Add(ex, DalnoNor.MessageStatus.FATAL);
         }
 

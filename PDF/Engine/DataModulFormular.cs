@@ -37,7 +37,7 @@ namespace PDF.Engine {
                             }
                             titles.Add(item);
                         } catch (Exception ex) {
-                            BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
+                            BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Error, null);
                         }
                     }
                     titles.Add(new FrmTitle("Speichern", 0));

@@ -42,7 +42,7 @@ namespace PDF.Parser
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Warning);
                 }
             }
 

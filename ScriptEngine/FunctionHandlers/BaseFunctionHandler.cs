@@ -45,7 +45,7 @@ namespace ScriptEngine.FunctionHandlers
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
 
             return null;

@@ -144,7 +144,7 @@ namespace ScriptEngine.FunctionHandlers
                 }
                 catch (Exception e)
                 {
-                    BellaNex.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                    ErrorCollector.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 }
             }
             return result;
@@ -185,7 +185,7 @@ namespace ScriptEngine.FunctionHandlers
                 }
                 catch (Exception e)
                 {
-                    BellaNex.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                    ErrorCollector.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 }
             }
             return result;

@@ -67,7 +67,7 @@ namespace ScriptEngine.FunctionHandlers
             }
             catch (Exception e)
             {
-                BellaNex.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
+                ErrorCollector.Instance.Add(e, DalnoNor.MessageStatus.Error, null);
                 return null;
             }
         }

@@ -50,7 +50,7 @@ namespace beldadex.appchim
                 }
                 catch (System.Exception dex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
                     return false;
                 }
             }
@@ -186,7 +186,7 @@ namespace beldadex.appchim
             }
             catch (System.Exception dex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
                 return null;
             }
         }
@@ -202,7 +202,7 @@ namespace beldadex.appchim
             }
             catch (System.Exception dex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
             }
 
             return null;
@@ -219,7 +219,7 @@ namespace beldadex.appchim
             }
             catch (System.Exception dex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
             }
 
             return null;
@@ -238,7 +238,7 @@ namespace beldadex.appchim
             }
             catch (System.Exception dex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
             }
 
             return null;
@@ -283,7 +283,7 @@ namespace beldadex.appchim
             }
             catch (System.Exception dex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
                 return null;
             }
         }
@@ -338,7 +338,7 @@ namespace beldadex.appchim
             }
             catch (System.Exception dex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
                 return 0;
             }
         }
@@ -376,7 +376,7 @@ namespace beldadex.appchim
             }
             catch (System.Exception dex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
             }
             return null;
         }
@@ -426,7 +426,7 @@ namespace beldadex.appchim
             }
             catch (System.Exception dex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
                 return 0;
             }
         }

@@ -336,7 +336,7 @@ namespace beldadex.appchim
                 catch (System.Exception dex)
                 {
                     Log.Debug(TAG + "2", "Permissions Grant Error");
-                    SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
                 }
 
 
@@ -353,7 +353,7 @@ namespace beldadex.appchim
                 }
                 catch (System.Exception dex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorCollector>.Instance.Add(dex, DalnoNor.MessageStatus.Error, null);
                     Log.Debug(TAG + "7", "Intent Error");
 
                 }

@@ -429,7 +429,7 @@ namespace AlvaDor.Views.Adapter
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
             return view;
         }
@@ -478,7 +478,7 @@ namespace AlvaDor.Views.Adapter
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
             return view;
         }

@@ -97,7 +97,7 @@ namespace AlvaDor.Views.Adapter
                     }
                     catch (Exception err)
                     {
-                      BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(err);
+                      BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(err);
                     }
                  
                     return returnObj;

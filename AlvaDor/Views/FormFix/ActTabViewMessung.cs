@@ -77,7 +77,7 @@ namespace AlvaDor.Views.FormFix
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

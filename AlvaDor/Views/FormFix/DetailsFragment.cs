@@ -89,7 +89,7 @@ namespace AlvaDor.Views.FormFix
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
             return null;
         }
@@ -517,7 +517,7 @@ namespace AlvaDor.Views.FormFix
             }
             catch (Exception ex)
             {
-                BraneRa.SingletonProvider<BellaNex>.Instance.Add(ex);
+                BraneRa.SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

@@ -79,7 +79,7 @@ namespace AlvaDor.Views.FormFix
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 return view;
             }
 
@@ -150,7 +150,7 @@ namespace AlvaDor.Views.FormFix
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

@@ -100,7 +100,7 @@ namespace AlvaDor.Views.FormFix
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
             return null;
         }
@@ -320,7 +320,7 @@ namespace AlvaDor.Views.FormFix
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e);
                 }
             }
 
@@ -474,7 +474,7 @@ namespace AlvaDor.Views.FormFix
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e);
                 }
             };
         }

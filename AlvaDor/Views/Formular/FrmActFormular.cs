@@ -66,7 +66,7 @@ namespace AlvaDor.Views.Formular
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

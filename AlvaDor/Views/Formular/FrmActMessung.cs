@@ -69,7 +69,7 @@ namespace AlvaDor.Views.Formular
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 
@@ -174,7 +174,7 @@ namespace AlvaDor.Views.Formular
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 Finish();
             }
         }

@@ -248,7 +248,7 @@ namespace AlvaDor.Views.Formular
             }
             catch (System.Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
 
             return ctrl;

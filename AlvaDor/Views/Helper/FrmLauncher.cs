@@ -96,7 +96,7 @@ namespace AlvaDor.Views.Helper
             }
             catch (System.Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }            
         }
                
@@ -269,7 +269,7 @@ namespace AlvaDor.Views.Helper
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 
@@ -292,7 +292,7 @@ namespace AlvaDor.Views.Helper
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 
@@ -314,7 +314,7 @@ namespace AlvaDor.Views.Helper
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

@@ -35,7 +35,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(new Exception("Feld " + control.Name + " (" + itype + "): " + ex.Message, ex),
+                SingletonProvider<ErrorCollector>.Instance.Add(new Exception("Feld " + control.Name + " (" + itype + "): " + ex.Message, ex),
                     DalnoNor.MessageStatus.Exception);
                 return false;
             }

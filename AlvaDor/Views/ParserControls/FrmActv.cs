@@ -138,7 +138,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e);
                 }
             }
         }
@@ -163,7 +163,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception l)
             {
-                SingletonProvider<BellaNex>.Instance.Add(l);
+                SingletonProvider<ErrorCollector>.Instance.Add(l);
             }
         }
     }

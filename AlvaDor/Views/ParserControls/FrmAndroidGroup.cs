@@ -176,7 +176,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Exception, null);
+                    BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.Add(ex, BraneRa.DalnoNor.MessageStatus.Exception, null);
                 }
 
             };

@@ -284,7 +284,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
+                SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
             }
             return et;
         }
@@ -420,7 +420,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
+                SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
             }
         }
 
@@ -468,7 +468,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
+                SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
             }
         }
 

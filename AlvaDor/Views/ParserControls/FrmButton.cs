@@ -66,7 +66,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
                 }
             };
         }

@@ -81,7 +81,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e, DalnoNor.MessageStatus.Exception);
                 }
                 return null;
             }
@@ -107,7 +107,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Exception);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Exception);
                 }
             }
         }

@@ -73,7 +73,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
 
                 return null;
@@ -100,7 +100,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
         }
@@ -117,7 +117,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
 
                 return -1;
@@ -140,7 +140,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
         }
@@ -197,7 +197,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             };
         }

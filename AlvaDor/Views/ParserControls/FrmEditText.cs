@@ -114,7 +114,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
 
                 return null;
@@ -141,7 +141,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
         }
@@ -193,7 +193,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e);
                 }
                 finally
                 {
@@ -214,7 +214,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

@@ -71,7 +71,7 @@ namespace AlvaDor.Views.ParserControls
                         }
                         catch (Exception ex)
                         {
-                            SingletonProvider<BellaNex>.Instance.Add(ex);
+                            SingletonProvider<ErrorCollector>.Instance.Add(ex);
                         }
                     });
             };
@@ -98,7 +98,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     return null;
                 }
             }
@@ -117,7 +117,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
         }
@@ -166,7 +166,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

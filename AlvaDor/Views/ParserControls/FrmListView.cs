@@ -163,7 +163,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception exception)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(exception);
+                    SingletonProvider<ErrorCollector>.Instance.Add(exception);
                 }
             }
         }
@@ -322,13 +322,13 @@ namespace AlvaDor.Views.ParserControls
                                       }
                                       catch (Exception e)
                                       {
-                                          SingletonProvider<BellaNex>.Instance.Add(e);
+                                          SingletonProvider<ErrorCollector>.Instance.Add(e);
                                       }
                                   });
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
             finally
             {
@@ -371,7 +371,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
             finally
             {
@@ -431,7 +431,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception e)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(e);
+                    SingletonProvider<ErrorCollector>.Instance.Add(e);
                 }
             }
             finally
@@ -467,7 +467,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e);
+                SingletonProvider<ErrorCollector>.Instance.Add(e);
             }
         }
 
@@ -875,13 +875,13 @@ namespace AlvaDor.Views.ParserControls
                                       }
                                       catch (Exception exception)
                                       {
-                                          SingletonProvider<BellaNex>.Instance.Add(exception);
+                                          SingletonProvider<ErrorCollector>.Instance.Add(exception);
                                       }
                                   });
             }
             catch (Exception exception)
             {
-                SingletonProvider<BellaNex>.Instance.Add(exception);
+                SingletonProvider<ErrorCollector>.Instance.Add(exception);
             }
         }
 

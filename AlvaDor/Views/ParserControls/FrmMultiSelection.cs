@@ -41,7 +41,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
             return true;
         }
@@ -102,7 +102,7 @@ namespace AlvaDor.Views.ParserControls
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     }
                 };
                 cb.CheckedChange += SetMandatory;
@@ -143,7 +143,7 @@ namespace AlvaDor.Views.ParserControls
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     }
                 };
                 cbSonstige.CheckedChange += SetMandatory;
@@ -187,7 +187,7 @@ namespace AlvaDor.Views.ParserControls
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex);
                         return null;
                     }
 
@@ -199,7 +199,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
 
                 return null;
@@ -263,7 +263,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
         }
@@ -292,7 +292,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
 
@@ -320,7 +320,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
 
                 return null;
@@ -368,7 +368,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

@@ -67,7 +67,7 @@ namespace AlvaDor.Views.ParserControls
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     }
                 };
                 rb.CheckedChange += SetMandatory;
@@ -102,7 +102,7 @@ namespace AlvaDor.Views.ParserControls
                     }
                     catch (Exception ex)
                     {
-                        SingletonProvider<BellaNex>.Instance.Add(ex);
+                        SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     }
                 };
                 rbSonstige.CheckedChange += SetMandatory;
@@ -152,7 +152,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
 
                 return null;
@@ -185,7 +185,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
         }
@@ -215,7 +215,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
             }
 
@@ -243,7 +243,7 @@ namespace AlvaDor.Views.ParserControls
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
 
                 return null;
@@ -287,7 +287,7 @@ namespace AlvaDor.Views.ParserControls
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
 

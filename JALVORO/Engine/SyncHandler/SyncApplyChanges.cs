@@ -54,7 +54,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception exception)
             {
-                BellaNex.Instance.Add(exception, DalnoNor.MessageStatus.Error, null);
+                ErrorCollector.Instance.Add(exception, DalnoNor.MessageStatus.Error, null);
                 this.SyncState.Error = true;
             }
             return true;
@@ -194,7 +194,7 @@ namespace JALVORO.Engine.SyncHandler
             catch (Exception ex)
             {
                 this.Sh.SendErrorMsg(this, new StatusChangedEventArgs(-40, "Änderungen konnten nicht eingetragen werden!-4", anwender.Name, ex));
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 return false;
             }
         }

@@ -61,7 +61,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 return false;
             }
         }

@@ -87,7 +87,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
             }
         }
 
@@ -116,7 +116,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
             }
         }
 

@@ -165,7 +165,7 @@ namespace JALVORO.Engine.SyncHandler
       }
       catch (Exception ex)
       {
-        SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
+        SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error);
         return false;
       }
     }

@@ -201,7 +201,7 @@ namespace JALVORO.Engine.SyncHandler
 				}
 				catch (Exception ex)
 				{
-					var tmp = SingletonProvider<BellaNex>.Instance;
+					var tmp = SingletonProvider<ErrorCollector>.Instance;
 					tmp.Add(ex, DalnoNor.MessageStatus.Error);
 					this.Sh.InvokeStatusChanged(this,
 						new StatusChangedEventArgs(-15, "Logfiles in Tabelle CHANGES importieren - FEHLER", clName));
@@ -239,7 +239,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Error);
 				Sh.InvokeStatusChanged(this,
 					new StatusChangedEventArgs(StdMessages.ERROR_READ_FILE_IMPORT,
@@ -268,7 +268,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Error);
 				Sh.InvokeStatusChanged(this,
 					new StatusChangedEventArgs(StdMessages.ERROR_READ_FILE_IMPORT,
@@ -293,7 +293,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Error);
 				Sh.InvokeStatusChanged(this,
 					new StatusChangedEventArgs(StdMessages.ERROR_READ_FILE_IMPORT,
@@ -357,7 +357,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
                 tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 			finally
@@ -389,7 +389,7 @@ namespace JALVORO.Engine.SyncHandler
 						{
 						}
 
-						var tmp = SingletonProvider<BellaNex>.Instance;
+						var tmp = SingletonProvider<ErrorCollector>.Instance;
 						tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 					}
 
@@ -431,7 +431,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
                 tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 		}
@@ -449,7 +449,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
                 tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 			finally
@@ -500,7 +500,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
                 tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 			
@@ -526,7 +526,7 @@ namespace JALVORO.Engine.SyncHandler
 					}
 					catch (Exception ex)
 					{
-						var tmp = SingletonProvider<BellaNex>.Instance;
+						var tmp = SingletonProvider<ErrorCollector>.Instance;
 						Sh.InvokeStatusChanged(this,
 							new StatusChangedEventArgs(StdMessages.ERROR_READ_STATUSINFO,
 								"Statusfile " + fileInfo.FullName.ToUpper() + " konnte nicht verarbeitet werden", DataExchange.GetClientName(fileInfo.Name), ex));
@@ -543,7 +543,7 @@ namespace JALVORO.Engine.SyncHandler
 					new StatusChangedEventArgs(StdMessages.ERROR_READ_STATUSINFO,
 						"Statusfile " + fileInfo.FullName.ToUpper() + " konnte nicht verarbeitet werden", DataExchange.GetClientName(fileInfo.Name), ex));
 
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 		}
@@ -699,7 +699,7 @@ namespace JALVORO.Engine.SyncHandler
 						catch (Exception ex)
 						{
 							ready = false;
-							var tmp = SingletonProvider<BellaNex>.Instance;
+							var tmp = SingletonProvider<ErrorCollector>.Instance;
 							tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 						}
 					}
@@ -731,7 +731,7 @@ namespace JALVORO.Engine.SyncHandler
 				Sh.InvokeStatusChanged(this,
 					new StatusChangedEventArgs(StdMessages.ERROR_READ_FILE_ACCEPTCHANGES, "Fehler beim Auswerten des Files: " + fileInfo.FullName.ToUpper(), DataExchange.GetClientName(fileInfo.Name), ex));
 
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 		}
@@ -839,7 +839,7 @@ namespace JALVORO.Engine.SyncHandler
 				Sh.InvokeStatusChanged(this,
 					new StatusChangedEventArgs(StdMessages.ERROR_READ_FILE_ACCEPTCHANGES, "Fehler beim Erstellen des Registry-Zipfiles", DevInfo.DbLoader.DieserAnwender.Name, ex));
 
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 		}
@@ -869,7 +869,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 		}
@@ -890,7 +890,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 			}
 		}
@@ -903,7 +903,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Warning);
 				return false;
 			}
@@ -971,7 +971,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Error);
 			}
 		}
@@ -1078,7 +1078,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ex)
 			{
-				var tmp = SingletonProvider<BellaNex>.Instance;
+				var tmp = SingletonProvider<ErrorCollector>.Instance;
 				tmp.Add(ex, DalnoNor.MessageStatus.Error);
 			}
 		}

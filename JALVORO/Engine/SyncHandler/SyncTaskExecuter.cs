@@ -135,7 +135,7 @@ namespace JALVORO.Engine.SyncHandler
 			}
 			catch (Exception ob)
 			{
-				var mlog = SingletonProvider<BellaNex>.Instance;
+				var mlog = SingletonProvider<ErrorCollector>.Instance;
 				mlog.Add(ob, DalnoNor.MessageStatus.Error);
 			}
 		}

@@ -84,7 +84,7 @@ namespace JALVORO.Engine.SyncWorker
                 }
                 catch (System.Exception ex)
                 {
-                    BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                    ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 }
                 finally
                 {
@@ -166,7 +166,7 @@ namespace JALVORO.Engine.SyncWorker
                                 }
                                 catch (System.Exception ex)
                                 {
-                                    BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Middle, null);
+                                    ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Middle, null);
                                 }
                             }
                         }
@@ -179,7 +179,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch (System.Exception ex)
             {
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Middle, null);
+                ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Middle, null);
             }
 
             return gotNewData;
@@ -295,7 +295,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch (System.Exception ex)
             {
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Middle, null);
+                ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Middle, null);
                 return true;
             }
         }
@@ -349,7 +349,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch (System.Exception ex)
             {
-                BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Middle, null);
+                ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Middle, null);
             }
 
             return true;

@@ -74,7 +74,7 @@ namespace JALVORO.Engine.SyncWorker
                     catch (Exception x)
                     {
                         Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-20, "Fehler beim Erstellen des Blobfiles", null, x));
-                        SingletonProvider<BellaNex>.Instance.Add(x, DalnoNor.MessageStatus.Fehler);
+                        SingletonProvider<ErrorCollector>.Instance.Add(x, DalnoNor.MessageStatus.Fehler);
                     }
                 }
             }
@@ -123,7 +123,7 @@ namespace JALVORO.Engine.SyncWorker
                             }
                             catch (Exception x)
                             {
-                                SingletonProvider<BellaNex>.Instance.Add(x, DalnoNor.MessageStatus.Fehler);
+                                SingletonProvider<ErrorCollector>.Instance.Add(x, DalnoNor.MessageStatus.Fehler);
                                 trans.Rollback();
                                 return false;
                             }
@@ -136,7 +136,7 @@ namespace JALVORO.Engine.SyncWorker
             catch (Exception x)
             {
                 Sh.InvokeStatusChanged(this, new StatusChangedEventArgs(-20, "Fehler beim Schreiben des Logfiles", null, x));
-                SingletonProvider<BellaNex>.Instance.Add(x, DalnoNor.MessageStatus.Fehler);
+                SingletonProvider<ErrorCollector>.Instance.Add(x, DalnoNor.MessageStatus.Fehler);
                 return false;
             }
         }

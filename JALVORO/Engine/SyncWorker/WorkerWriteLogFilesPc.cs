@@ -195,7 +195,7 @@ namespace JALVORO.Engine.SyncWorker
                     }
                     catch (Exception ex)
                     {
-                        BellaNex mel = SingletonProvider<BellaNex>.Instance;
+                        ErrorCollector mel = SingletonProvider<ErrorCollector>.Instance;
                         mel.Add(ex, DalnoNor.MessageStatus.ERROR_FATAL);
                         trans.Rollback();
                         return false;
@@ -379,7 +379,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch (Exception ex)
             {
-                BellaNex mel = SingletonProvider<BellaNex>.Instance;
+                ErrorCollector mel = SingletonProvider<ErrorCollector>.Instance;
                 mel.Add(ex, DalnoNor.MessageStatus.ERROR);
                 return ApplyMode.Error;
             }

@@ -103,7 +103,7 @@ namespace PDF.Engine.DataModuls
                     }
                     catch (Exception ex)
                     {
-                        var logger = SingletonProvider<BellaNex>.Instance;
+                        var logger = SingletonProvider<ErrorCollector>.Instance;
                         logger.Add(ex);
                     }
                     break;
@@ -339,7 +339,7 @@ namespace PDF.Engine.DataModuls
             {
                 destInfo.Success = ParserSucess.Error;
                 destInfo.ErrorInfo = ex.Message;
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(ex);
                 return false;
             }
@@ -392,7 +392,7 @@ namespace PDF.Engine.DataModuls
             {
                 destInfo.Success = ParserSucess.Error;
                 destInfo.ErrorInfo = ex.Message;
-                var logger = SingletonProvider<BellaNex>.Instance;
+                var logger = SingletonProvider<ErrorCollector>.Instance;
                 logger.Add(ex);
                 return false;
             }

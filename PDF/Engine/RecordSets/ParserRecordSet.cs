@@ -198,7 +198,7 @@ namespace PDF.Engine.RecordSets
         }
         catch (Exception e)
         {
-          SingletonProvider<BellaNex>.Instance.Add(new Exception("Error while updating data", e), DalnoNor.MessageStatus.Fehler);
+          SingletonProvider<ErrorCollector>.Instance.Add(new Exception("Error while updating data", e), DalnoNor.MessageStatus.Fehler);
         }
       }
 
@@ -214,7 +214,7 @@ namespace PDF.Engine.RecordSets
         }
         catch (Exception e)
         {
-          SingletonProvider<BellaNex>.Instance.Add(new Exception("Error while copying new values After Post", e), DalnoNor.MessageStatus.Fehler);
+          SingletonProvider<ErrorCollector>.Instance.Add(new Exception("Error while copying new values After Post", e), DalnoNor.MessageStatus.Fehler);
         }
       }
 
@@ -368,7 +368,7 @@ namespace PDF.Engine.RecordSets
       }
       catch (Exception e)
       {
-        SingletonProvider<BellaNex>.Instance.Add(new Exception("Error while copying new values into the database records", e), DalnoNor.MessageStatus.Fehler);
+        SingletonProvider<ErrorCollector>.Instance.Add(new Exception("Error while copying new values into the database records", e), DalnoNor.MessageStatus.Fehler);
       }
       return null;
     }
@@ -453,7 +453,7 @@ namespace PDF.Engine.RecordSets
         }
         catch (Exception e)
         {
-          SingletonProvider<BellaNex>.Instance.Add(new Exception("Error trying using a default table value", e), DalnoNor.MessageStatus.Fehler);
+          SingletonProvider<ErrorCollector>.Instance.Add(new Exception("Error trying using a default table value", e), DalnoNor.MessageStatus.Fehler);
         }
       }
     }

@@ -22,7 +22,7 @@ namespace PDF.Parser.FunctionHandler
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 }
             }
         }
@@ -41,7 +41,7 @@ namespace PDF.Parser.FunctionHandler
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 }
             }
         }
@@ -62,7 +62,7 @@ namespace PDF.Parser.FunctionHandler
                 }
                 catch (Exception ex)
                 {
-                    SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 }
             }
             var lastindex = docScript.LastIndexOf('$');

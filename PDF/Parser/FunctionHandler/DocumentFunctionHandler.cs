@@ -282,7 +282,7 @@ namespace PDF.Parser.FunctionHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
             }
             return result;
         }
@@ -377,7 +377,7 @@ namespace PDF.Parser.FunctionHandler
                             }
                             catch (Exception ex)
                             {
-                                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                             }
                         }
                     }
@@ -385,7 +385,7 @@ namespace PDF.Parser.FunctionHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
             }
         }
 
@@ -409,7 +409,7 @@ namespace PDF.Parser.FunctionHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 return(null);
             }
         }
@@ -423,7 +423,7 @@ namespace PDF.Parser.FunctionHandler
             }
             catch(Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex, DalnoNor.MessageStatus.Error, null);
                 return(null);
             }
         }

@@ -61,7 +61,7 @@ namespace PDF.Parser.Parser {
             try {
                 Doc = CreateParserDocument(fileInfo);
             } catch (Exception ex) {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 Doc = null;
             }
             return Doc != null;
@@ -92,7 +92,7 @@ namespace PDF.Parser.Parser {
             } catch (BefundException) {
                 throw;
             } catch (Exception ex) {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 Fail(ParserSucess.Error, ex.Message);
             }
             return DestinationInfo;
@@ -152,7 +152,7 @@ namespace PDF.Parser.Parser {
                 if (Data.PostAll(DestinationInfo, recordsToRefresh))
                     DestinationInfo.Success = ParserSucess.MovedBack;
             } catch (Exception ex) {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 Fail(ParserSucess.Error, ex.Message);
             }
             return DestinationInfo;
@@ -191,7 +191,7 @@ namespace PDF.Parser.Parser {
                     return Fail(ParserSucess.NoRecord, "Kein Datensatz zum Dokument " + file.Name);
                 CopyTemplatePages();
             } catch (Exception ex) {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 return Fail(ParserSucess.Error, ex.Message);
             }
             var result = MoveData(progresshandler);

@@ -28,7 +28,7 @@ namespace PDF.Parser.Parser {
                         preservedValues.Add(control.Name, control.Value);
                 }
                 catch (Exception ex) {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
         }
 

@@ -64,7 +64,7 @@ namespace PDF.Parser.Parser {
 
                 return FrmDoc.FormView != null;
             } catch (Exception ex) {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 return false;
             }
         }
@@ -97,7 +97,7 @@ namespace PDF.Parser.Parser {
                     foreach (FormField x in cf.Controls)
                         InternalAddControl(control, x);
             } catch (Exception ex) {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
         }
     }

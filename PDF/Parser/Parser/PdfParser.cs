@@ -63,7 +63,7 @@ namespace PDF.Parser.Parser {
                 fr.Flush();
                 fr.Close();
             } catch (Exception ex) {
-                SingletonProvider<BellaNex>.Instance.Add(ex);
+                SingletonProvider<ErrorCollector>.Instance.Add(ex);
             }
 
             return images;
@@ -90,7 +90,7 @@ namespace PDF.Parser.Parser {
                     Pdf.Document.Pages.Add(page);
                     MainConfig.TemplatePages.Add(cloned);
                 } catch (Exception ex) {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                     break;
                 }
             }
@@ -119,14 +119,14 @@ namespace PDF.Parser.Parser {
                                 {TemplateName = "P" + MainConfig.TemplatePages.Count + ".BeldadexTemplate." + tfeld.TemplateName};
                             cloned.TemplateFields.Add(cloned2);
                         } catch (Exception ex) {
-                            SingletonProvider<BellaNex>.Instance.Add(new Exception("Fehler beim Kopieren der Felder",ex));
+                            SingletonProvider<ErrorCollector>.Instance.Add(new Exception("Fehler beim Kopieren der Felder",ex));
                             break;
                         }
                     }
 
                     MainConfig.TemplatePages.Add(cloned);
                 } catch (Exception ex) {
-                    SingletonProvider<BellaNex>.Instance.Add(new Exception("Fehler beim Kopieren der Seiten", ex));
+                    SingletonProvider<ErrorCollector>.Instance.Add(new Exception("Fehler beim Kopieren der Seiten", ex));
                     break;
                 }
             }
@@ -140,7 +140,7 @@ namespace PDF.Parser.Parser {
                 return true;
             } catch (Exception ex) {
                 DestinationInfo.ErrorInfo = ex.Message;
-                SingletonProvider<BellaNex>.Instance.Add(new Exception("Fehler beim Speichern der PDF",ex));
+                SingletonProvider<ErrorCollector>.Instance.Add(new Exception("Fehler beim Speichern der PDF",ex));
                 return false;
             }
 
@@ -175,11 +175,11 @@ namespace PDF.Parser.Parser {
                             parserControl.SavedTemplateField = templateField;
                             HandleDocFunction(templateField, parserControl);
                         } catch (Exception ex) {
-                            SingletonProvider<BellaNex>.Instance.Add(
+                            SingletonProvider<ErrorCollector>.Instance.Add(
                                 new Exception("Fehler beim Befüllen des PDF-Feldes " + parserControl.Name, ex));
                         }
                 } catch (Exception ex) {
-                    SingletonProvider<BellaNex>.Instance.Add(
+                    SingletonProvider<ErrorCollector>.Instance.Add(
                         new Exception("Error beim PDF-Felder Durchlaufen", ex));
                 }
 
@@ -223,7 +223,7 @@ namespace PDF.Parser.Parser {
                     if (pf.MappingName == "REMOVE")
                         Pdf.DocView.Tabs[i].RemoveField(pf.Name);
                 } catch (Exception ex) {
-                    SingletonProvider<BellaNex>.Instance.Add(new Exception(
+                    SingletonProvider<ErrorCollector>.Instance.Add(new Exception(
                         "Error while removing unnecessary fields", ex));
                 }
         }
@@ -250,7 +250,7 @@ namespace PDF.Parser.Parser {
                     CopyPages(pagecount);
                     return;
                 } catch (Exception ex) {
-                    SingletonProvider<BellaNex>.Instance.Add(ex);
+                    SingletonProvider<ErrorCollector>.Instance.Add(ex);
                 }
         }
 

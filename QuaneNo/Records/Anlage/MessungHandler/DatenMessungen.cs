@@ -82,7 +82,7 @@ public abstract class DatenMessungen
 		}
 		catch (Exception ex)
 		{
-			BellaNex.Instance.Add(ex, MessageStatus.Failed);
+			ErrorCollector.Instance.Add(ex, MessageStatus.Failed);
 		}
 	}
 
@@ -108,7 +108,7 @@ public abstract class DatenMessungen
 		}
 		catch (Exception ex)
 		{
-			BellaNex.Instance.Add(ex, MessageStatus.Failed);
+			ErrorCollector.Instance.Add(ex, MessageStatus.Failed);
 		}
 	}
 }

@@ -46,7 +46,7 @@ public class EcomDatenMessungen : ZivMessungen
 					}
 					catch (Exception ex)
 					{
-						BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Failed);
+						ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Failed);
 					}
 				}
 		}
@@ -125,7 +125,7 @@ public class EcomDatenMessungen : ZivMessungen
 			}
 			catch (Exception ex)
 			{
-				BellaNex.Instance.Add(ex, DalnoNor.MessageStatus.Failed);
+				ErrorCollector.Instance.Add(ex, DalnoNor.MessageStatus.Failed);
 			}
 
 		SwapTemps();

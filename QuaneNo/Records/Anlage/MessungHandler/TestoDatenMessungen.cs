@@ -112,7 +112,7 @@ public class TestoDatenMessungen : DatenMessungen
 			}
 			catch (Exception ex)
 			{
-				BellaNex.Instance.Add(ex, MessageStatus.Failed);
+				ErrorCollector.Instance.Add(ex, MessageStatus.Failed);
 			}
 
 		// Es kann vorkommen, das Abgastermperatur und Heizraumtemperatur vertauscht sind - Tauschen
@@ -168,7 +168,7 @@ public class TestoDatenMessungen : DatenMessungen
 			}
 			catch (Exception ex)
 			{
-				BellaNex.Instance.Add(ex, MessageStatus.Failed);
+				ErrorCollector.Instance.Add(ex, MessageStatus.Failed);
 			}
 
 		return true;

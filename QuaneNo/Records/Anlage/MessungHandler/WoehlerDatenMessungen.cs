@@ -99,14 +99,14 @@ namespace QuaneNo.Records.Anlage.MessungHandler
 							}
 							catch (Exception ex)
 							{
-								BellaNex.Instance.Add(ex, MessageStatus.Failed);
+								ErrorCollector.Instance.Add(ex, MessageStatus.Failed);
 							}
 						}
 					}
 				}
 				catch (Exception ex)
 				{
-					BellaNex.Instance.Add(ex, MessageStatus.Failed);
+					ErrorCollector.Instance.Add(ex, MessageStatus.Failed);
 					return false;
 				}
 

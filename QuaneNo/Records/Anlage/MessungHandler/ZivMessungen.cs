@@ -298,7 +298,7 @@ namespace QuaneNo.Records.Anlage.MessungHandler
                 }
                 catch (Exception e)
                 {
-                    BellaNex errorLogger = SingletonProvider<BellaNex>.Instance;
+                    ErrorCollector errorLogger = SingletonProvider<ErrorCollector>.Instance;
                     errorLogger.Add(e, DalnoNor.MessageStatus.Error);
                 }
             }
@@ -347,7 +347,7 @@ namespace QuaneNo.Records.Anlage.MessungHandler
                         }
                         catch (Exception ex)
                         {
-                            BellaNex errorLogger = SingletonProvider<BellaNex>.Instance;
+                            ErrorCollector errorLogger = SingletonProvider<ErrorCollector>.Instance;
                             errorLogger.Add(ex, DalnoNor.MessageStatus.Error);
                         }
                     }

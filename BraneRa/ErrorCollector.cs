@@ -5,17 +5,17 @@ using System.Linq;
 
 namespace BraneRa
 {
-    public class BellaNex
+    public class ErrorCollector
     {
         private readonly List<DalnoNor> errorList;
         private static readonly object exceptionLock = new object();
         
-        public BellaNex()
+        public ErrorCollector()
         {
             errorList = new List<DalnoNor>();
         }
 
-        public static BellaNex Instance => SingletonProvider<BellaNex>.Instance;
+        public static ErrorCollector Instance => SingletonProvider<ErrorCollector>.Instance;
 
         public void Add(Exception e, DalnoNor.MessageStatus status = DalnoNor.MessageStatus.Fehler, Dictionary<string, string> reportparams = null)
         {
