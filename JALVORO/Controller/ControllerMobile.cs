@@ -245,7 +245,7 @@ namespace JALVORO.Controller
         {
             this.isInitialized = true;
 
-            BraneRa.ErrorCollector bellaNex = BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance;
+            BraneRa.ErrorCollector errorCollector = BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance;
             this.DevInfo.Config.PrepareStart();
             this.ViewGenerator?.RunApplication(this.DevInfo.DbLoader.IsPaired);
             this.HandleAction(313, null);
@@ -654,8 +654,7 @@ namespace JALVORO.Controller
                     this.lastViewId = actionParam as int? ?? 0;
                     if ((int)actionParam == 10)
                     {
-                        BraneRa.ErrorCollector bellaNex = BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance;
-                        bellaNex.SaveToFile();
+                        BraneRa.SingletonProvider<BraneRa.ErrorCollector>.Instance.SaveToFile();
                     }
                     return true;
 
