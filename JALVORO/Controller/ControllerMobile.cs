@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PDF.ViewModel;
+using static LorleVel.UnitTypeDefs;
 
 namespace JALVORO.Controller
 {
@@ -194,7 +195,7 @@ namespace JALVORO.Controller
         /// </summary>
         public void SendTimeChimBroadcast(object act, string objekt, string reason, string description = "",string type = "")
         {
-            LorleVel.IViewBase uri = this.ViewGenerator?.CreateIntent(act, 409, new Dictionary<string, object>() {
+            LorleVel.IViewBase uri = this.ViewGenerator?.CreateIntent(act, START_TIMECHIM_BROADCAST, new Dictionary<string, object>() {
                 { "Objekt", objekt },
                 { "Reason", reason },
                 { "Code", type },
@@ -269,100 +270,100 @@ namespace JALVORO.Controller
         {
             switch (viewId)
             {
-                case 160:
-                    this.SwitchView(10);
+                case VIEW_SHOWDEVICEID:
+                    this.SwitchView(VIEW_MAIN);
                     return true;
 
-                case 159:
-                    this.SwitchView(159);
+                case VIEW_SQL:
+                    this.SwitchView(VIEW_SQL);
                     return true;
 
-                case 11:
+                case VIEW_LISTTYPAUSWAHL:
                     // Switch to ListenAuswahl
                     if (subTypId == 1)
                         Dm.AddListenAuswahl(Dm.GetAusfuehrenderName(), false);
                     else if (subTypId == 2)
-                        this.SwitchView(13);
+                        this.SwitchView(VIEW_LISTENAUSWAHL_TERMIN);
                     else if (subTypId == 3)
-                        this.SwitchView(12);
+                        this.SwitchView(VIEW_LISTENAUSWAHL_ROUTE);
                     else if (subTypId == 4)
-                        this.SwitchView(14);
+                        this.SwitchView(VIEW_LISTENAUSWAHL_OBJEKT);
                     else if (subTypId == 5)
-                        this.SwitchView(15);
+                        this.SwitchView(VIEW_LISTENAUSWAHL_KEHRBUCH);
                     else if (subTypId == 6)
-                        this.SwitchView(16);
+                        this.SwitchView(VIEW_LISTENAUSWAHL_OBJEKTPOOL);
                     else if (subTypId == 7)
                         Dm.AddListenAuswahl(LorleVel.UnitTypeDefs.ListenTyp.MGruppen, null, 2, null, (short)System.DateTime.Now.Month, (short)System.DateTime.Now.Year, true);
                     else if (subTypId == 8)
-                        this.SwitchView(154);
+                        this.SwitchView(VIEW_OBJEKTSUCHE);
                     else if (subTypId == 9)
-                        this.SwitchView(31);
+                        this.SwitchView(VIEW_SUCHE);
                     else if (subTypId == 10)
-                        this.SwitchView(19);
+                        this.SwitchView(VIEW_LISTENAUSWAHL_STRASSE);
                     else if (subTypId == 11)
-                        this.SwitchView(22);
+                        this.SwitchView(VIEW_LISTENAUSWAHL_ERLEDIGT);
                     else if (subTypId == 12)
                         Dm.AddFavouriteList();
                     break;
 
-                case 154:
+                case VIEW_OBJEKTSUCHE:
                     // Switch to ListenAuswahl
                     Dm.AddListenAuswahl(Dm.DmSearch.GetSearchList(), Dm.DmSearch.Suchtext);
                     return true;
 
-                case 152:
-                    if (this.callerId == 111)
-                        this.SwitchView(111);
-                    else if (this.callerId != 111)
-                        this.SwitchView(108);
+                case VIEW_TARIFKATALOG:
+                    if (this.callerId == VIEW_EDITPREIS)
+                        this.SwitchView(VIEW_EDITPREIS);
+                    else if (this.callerId != VIEW_EDITPREIS)
+                        this.SwitchView(VIEW_EDITLEISTUNG);
                     return true;
 
-                case 164:
-                    this.SwitchView(164);
+                case VIEW_BEFUNDAUSWAHL:
+                    this.SwitchView(VIEW_BEFUNDAUSWAHL);
                     return true;
 
-                case 10:
+                case VIEW_MAIN:
                     if (Dm.CheckOptions())
-                        this.SwitchView(30);
+                        this.SwitchView(VIEW_ARBEITSLISTE);
                     else
-                        this.SwitchView(18);
+                        this.SwitchView(VIEW_SETTINGS);
                     return true;
 
-                case 17:
-                    this.SwitchView(30);
+                case VIEW_OPTIONEN:
+                    this.SwitchView(VIEW_ARBEITSLISTE);
                     return true;
 
-                case 213:
-                    this.SwitchView(213);
+                case AID_STATISTIK:
+                    this.SwitchView(AID_STATISTIK);
                     break;
 
-                case 201:
-                    this.SwitchView(30);
+                case AID_POSTUNTERSCHRIFT:
+                    this.SwitchView(VIEW_ARBEITSLISTE);
                     return true;
 
-                case 31:
-                    this.SwitchView(subTypId == 1 ? 30 : 31);
+                case VIEW_SUCHE:
+                    this.SwitchView(subTypId == 1 ? VIEW_ARBEITSLISTE : VIEW_SUCHE);
                     return true;
 
-                case 32:
+                case VIEW_SMS:
                     // SMS an die Kunden der Liste, die die Arbeitsliste zeigt
-                    return this.HandleAction(32, Dm.GetHauptAuswahl());
+                    return this.HandleAction(VIEW_SMS, Dm.GetHauptAuswahl());
 
-                case 163:
+                case AID_GOTOLEISTUNG:
                     Dm.DmObjekt.DtLeistung.SetFilterRecord();
-                    this.SwitchView(62);
+                    this.SwitchView(VIEW_KEHRUNG);
                     this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.KehrungAufDemBuero);
                     return true;
 
-                case 30:
-                case 50:
-                case 80:
-                    if (viewId != 80 && Dm.DmObjekt.DtNotiz.ContainsRelevantRecord())
+                case VIEW_ARBEITSLISTE:
+                case VIEW_OBJEKT:
+                case VIEW_NOTIZ:
+                    if (viewId != VIEW_NOTIZ && Dm.DmObjekt.DtNotiz.ContainsRelevantRecord())
                     {
                         // Die Notizen wurden zuletzt angezeigt und der Kunde hat noch relevante Notizen, 
                         // daher wird wieder die Notizen view angezeigt
                         this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.KundendatenEditierenUnerledigt);
-                        this.SwitchView(80);
+                        this.SwitchView(VIEW_NOTIZ);
                         return true;
                     }
 
@@ -371,92 +372,92 @@ namespace JALVORO.Controller
                     if (viewTyp == 9)
                         viewTyp = 1;
                     if (subTypId == 4)
-                        this.HandleAction(58, null);
+                        this.HandleAction(VIEW_NEUEMANGEL, null);
                     else if (subTypId != 2 && (viewTyp <= 1) ^ subTypId == 1)
                     {
-                        this.SwitchView(62);
+                        this.SwitchView(VIEW_KEHRUNG);
                         this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.KehrungAufDemBuero);
                     }
                     else
                     {
-                        this.SwitchView(68);
+                        this.SwitchView(VIEW_SONDERARBEITEN);
                         this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.UeberpruefungAufDemBuero);
                     }
                     return true;
 
-                case 62:
+                case VIEW_KEHRUNG:
                     if (subTypId == 4)
-                        return this.HandleAction(58, null);
+                        return this.HandleAction(VIEW_NEUEMANGEL, null);
                     SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.KehrungAufDemBuero);
                     var tarif = Dm.DmObjekt.DtKunde.Kunde[0]?.Zahlungsart;
                     if (tarif == 2 && (this.DevInfo.Config.AndroidSettings.ShowPreise || this.DevInfo.Config.AndroidSettings.NurLieferscheine))
-                        this.HandleAction(75, 1);
+                        this.HandleAction(VIEW_PREISE, 1);
                     else
                     {
-                        if (this.ViewIdDetail == 56)
-                            this.SwitchView(62);
+                        if (this.ViewIdDetail == VIEW_UNTERSCHRIFT)
+                            this.SwitchView(VIEW_KEHRUNG);
                         else
                         {
-                            this.StartForResult(this.ExchangeObject, this.ExchangeObject, 56, 706, null);
+                            this.StartForResult(this.ExchangeObject, this.ExchangeObject, VIEW_UNTERSCHRIFT, ACTFORRESULT_UNTERSCHRIFT, null);
                             this.ExchangeObject = null;
                         }
                     }
                    
                     return true;
 
-                case 75:
-                    this.SwitchView(56);
+                case VIEW_PREISE:
+                    this.SwitchView(VIEW_UNTERSCHRIFT);
                     return true;
 
-                case 64:
-                    this.SwitchView(65);
+                case VIEW_ERLEDIGT:
+                    this.SwitchView(VIEW_ABSCHLUSS);
                     return true;
 
-                case 52:
+                case VIEW_FEUER:
                     if (this.SelectedDetailRecord == null)
                         return false;
                     this.Dm.DmObjekt.DtAnlage.SetEditRecord(this.SelectedDetailRecord as QuaneNo.Records.Anlage.EntityEnhanced.RecordKessel);
                     Dm.DmObjekt.DtAnlage.CreateEmission();
-                    this.SwitchView(702);
+                    this.SwitchView(AID_MESSUNG);
                     return true;
 
-                case 51:
-                    this.SwitchView(52);
+                case VIEW_FANG:
+                    this.SwitchView(VIEW_FEUER);
                     return true;
 
-                case 53:
-                    this.SwitchView(52);
+                case VIEW_PARTEI:
+                    this.SwitchView(VIEW_FEUER);
                     return true;
 
-                case 57:
-                    this.SwitchView(56);
+                case VIEW_MANGEL:
+                    this.SwitchView(VIEW_UNTERSCHRIFT);
                     return true;
 
-                case 59:
+                case VIEW_UEBERPRUEFUNG:
                     SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.UeberpruefungAufDemBuero);
-                    this.SwitchView(57);
+                    this.SwitchView(VIEW_MANGEL);
                     return true;
 
-                case 69:
+                case VIEW_MESSUNG:
                     SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.MessungAufDemBuero);
-                    this.SwitchView(702);
+                    this.SwitchView(AID_MESSUNG);
                     return true;
-                case 70:
+                case VIEW_MESSWERTE:
                     SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.MessungAufDemBuero);
-                    this.SwitchView(56);
+                    this.SwitchView(VIEW_UNTERSCHRIFT);
                     return true;
-                case 71:
+                case VIEW_FOTOS:
                     SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.Gasinspektion);
-                    this.SwitchView(166);
+                    this.SwitchView(VIEW_FOTODETAILS);
                     return true;
-                case 72:
+                case VIEW_BEFUND:
                     SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.MGruppen);
-                    this.SwitchView(73);
+                    this.SwitchView(VIEW_BEFUNDDETAIL);
                     return true;
 
-                case 54:
-                case 63:
-                case 68:
+                case VIEW_TERMIN:
+                case VIEW_AUFGABEN:
+                case VIEW_SONDERARBEITEN:
                     {
                         if (this.currentTermin == null)
                         {
@@ -466,14 +467,14 @@ namespace JALVORO.Controller
 
                         if (this.Bearbeitungsart == LorleVel.UnitTypeDefs.Bearbeitungsart.Ueberpruefung2Buero)
                         {
-                            this.HandleAction(75, 0);
-                            this.SwitchView(75);
+                            this.HandleAction(VIEW_PREISE, 0);
+                            this.SwitchView(VIEW_PREISE);
                             return true;
                         }
 
                         if (this.currentTermin is MeldaVex.DBConnection.IRecTerminErledigt)
                         {
-                            this.SwitchView(65);
+                            this.SwitchView(VIEW_ABSCHLUSS);
                             return true;
                         }
 
@@ -481,21 +482,21 @@ namespace JALVORO.Controller
                         {
                             case 1: // Termin = Kehrtermin
                                 this.Dm.DmObjekt.DtLeistung.SetFilterRecord(this.currentTermin);
-                                this.SwitchView(62);
+                                this.SwitchView(VIEW_KEHRUNG);
 
                                 break;
                             case 2: // Kontrolltermin
                             case 4: // Pflichtkontrolletermin
-                                this.SwitchView(59);
+                                this.SwitchView(VIEW_UEBERPRUEFUNG);
                                 break;
                             case 3: // Geräteüberprüfung
                                 this.Dm.DmObjekt.DtAnlage.SetFilterRecord(this.currentTermin);
-                                this.SwitchView(52);
+                                this.SwitchView(VIEW_FEUER);
                                 break;
                             default:
                                 {
-                                    this.HandleAction(75, 0);
-                                    this.SwitchView(75);
+                                    this.HandleAction(VIEW_PREISE, 0);
+                                    this.SwitchView(VIEW_PREISE);
                                 }
                                 break;
                         }
@@ -503,20 +504,20 @@ namespace JALVORO.Controller
                         return true;
                     }
 
-                case 56:
+                case VIEW_UNTERSCHRIFT:
                     if (subTypId == 2)
-                        this.SwitchView(200);
+                        this.SwitchView(VIEW_NACHKEHRTERMIN);
                     if (subTypId == 164)
-                        this.SwitchView(164);
+                        this.SwitchView(VIEW_BEFUNDAUSWAHL);
 
                     return true;
 
-                case 60:
+                case VIEW_BANKEINZUG:
                     this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.AuftragFotos);
-                    this.SwitchView(56);
+                    this.SwitchView(VIEW_UNTERSCHRIFT);
                     return true;
 
-                case 200:
+                case VIEW_NACHKEHRTERMIN:
                     JALVORO.Engine.UnterschriftData uData = new JALVORO.Engine.UnterschriftData
                     {
                         Datum = DateTime.Now,
@@ -528,13 +529,13 @@ namespace JALVORO.Controller
                     this.Dm.DmObjekt.PostUpdates(this.ViewIdMaster, uData);
                     return true;
 
-                case 702:
+                case AID_MESSUNG:
                     this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.MessungAufDemBuero);
-                    this.SwitchView(56);
+                    this.SwitchView(VIEW_UNTERSCHRIFT);
                     return true;
 
-                case 172:
-                    this.SwitchView(172);
+                case VIEW_BACKUPGENERATOR:
+                    this.SwitchView(VIEW_BACKUPGENERATOR);
                     return true;
 
                 default:
@@ -552,68 +553,68 @@ namespace JALVORO.Controller
         {
             switch (viewId)
             {
-                case 10:
-                    this.SwitchView(11);
+                case VIEW_MAIN:
+                    this.SwitchView(VIEW_LISTTYPAUSWAHL);
                     break;
 
-                case 62:
+                case VIEW_KEHRUNG:
                     Dm.DmObjekt.DtLeistung.SetEditRecord();
-                    this.HandleAction(152, viewId);
+                    this.HandleAction(VIEW_TARIFKATALOG, viewId);
                     break;
 
-                case 72:
+                case VIEW_BEFUND:
                     this.Dm.DmObjekt.DtBefund.SetEditRecord();
-                    this.SwitchView(164);
+                    this.SwitchView(VIEW_BEFUNDAUSWAHL);
                     break;
 
-                case 80:
+                case VIEW_NOTIZ:
                     this.Dm.DmObjekt.DtNotiz.SetEditRecord();
-                    this.SwitchView(114);
+                    this.SwitchView(VIEW_EDITNOTIZ);
                     break;
 
-                case 51:
+                case VIEW_FANG:
                     this.Dm.DmObjekt.DtFaenge.SetEditRecord();
-                    this.SwitchView(81);
+                    this.SwitchView(VIEW_NEUER_FANG);
                     break;
 
-                case 52:
+                case VIEW_FEUER:
                     this.Dm.DmObjekt.DtAnlage.SetEditRecord();
-                    this.SwitchView(78);
+                    this.SwitchView(VIEW_NEUES_FEUER);
                     break;
 
-                case 53:
+                case VIEW_PARTEI:
                     this.Dm.DmObjekt.DtPartei.SetEditRecord();
-                    this.SwitchView(109);
+                    this.SwitchView(VIEW_EDITPARTEI);
                     break;
 
-                case 55:
-                    this.SwitchView(107);
+                case VIEW_INFO:
+                    this.SwitchView(VIEW_EDITINFO);
                     break;
 
-                case 54:
+                case VIEW_TERMIN:
                     this.Dm.DmObjekt.DtEvidenz.CreateNewRecord();
-                    this.SwitchView(101);
+                    this.SwitchView(VIEW_EDITTERMIN);
                     break;
 
-                case 57:
+                case VIEW_MANGEL:
                     Dm.DmObjekt.DtMangel.SetEditRecord();
-                    this.SwitchView(150);
+                    this.SwitchView(VIEW_MANGELKATALOG);
                     break;
 
-                case 75:
+                case VIEW_PREISE:
                     Dm.DmObjekt.DtLeistung.Tarif = null;
                     Dm.DmObjekt.DtPreise?.SetEditRecord();
-                    this.SwitchView(111);
+                    this.SwitchView(VIEW_EDITPREIS);
                     break;
 
-                case 68:
+                case VIEW_SONDERARBEITEN:
                     this.Dm.DmObjekt.DtEvidenz.CreateNewRecord();
-                    this.SwitchView(101);
+                    this.SwitchView(VIEW_EDITTERMIN);
                     break;
 
-                case 59:
+                case VIEW_UEBERPRUEFUNG:
                     Dm.DmObjekt.DtMangel.SetEditRecord();
-                    this.SwitchView(150);
+                    this.SwitchView(VIEW_MANGELKATALOG);
                     break;
             }
             return true;
@@ -626,19 +627,19 @@ namespace JALVORO.Controller
 
         public bool DoOptions(int viewId, int subTypId)
         {
-            if (viewId == 30)
+            if (viewId == VIEW_ARBEITSLISTE)
             {
-                this.SwitchView(17);
+                this.SwitchView(VIEW_OPTIONEN);
                 return true;
             }
-            else if (viewId == 33)
+            else if (viewId == VIEW_STATISTIK)
             {
-                this.SwitchView(17);
+                this.SwitchView(VIEW_OPTIONEN);
                 return true;
             }
-            else if (viewId == 10)
+            else if (viewId == VIEW_MAIN)
             {
-                this.SwitchView(18);
+                this.SwitchView(VIEW_SETTINGS);
                 return true;
             }
 
@@ -650,9 +651,9 @@ namespace JALVORO.Controller
             MeldaVex.DBConnection.GlobalContentHolder contentHolder = BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance;
             switch (actionId)
             {
-                case 157:
+                case AID_ONPAUSE:
                     this.lastViewId = actionParam as int? ?? 0;
-                    if ((int)actionParam == 10)
+                    if ((int)actionParam == VIEW_MAIN)
                     {
                         BraneRa.BellaNex bellaNex = BraneRa.SingletonProvider<BraneRa.BellaNex>.Instance;
                         bellaNex.SaveToFile();
@@ -663,31 +664,31 @@ namespace JALVORO.Controller
                     this.InvokeNotifyChange(actionId, null);
                     return true;
 
-                case 20:
-                    using (var view = this.ViewGenerator?.CreateView(this, 20))
+                case VIEW_AUSWAHL_ROUTE:
+                    using (var view = this.ViewGenerator?.CreateView(this, VIEW_AUSWAHL_ROUTE))
                     {
                         bool diagRet = (view != null) ? view.ShowDlg() : false;
                         return diagRet;
                     }
 
-                case 202:
-                    using (var view = this.ViewGenerator?.CreateView(this, 153))
+                case AID_STOREOBJEKTPOOL:
+                    using (var view = this.ViewGenerator?.CreateView(this, VIEW_STOREPOOL))
                     {
                         return view.ShowDlg();
                     }
 
-                case 204:
+                case AID_TERMINDLG:
                     return false;
 
-                case 154:
-                    var searchView = this.ViewGenerator?.CreateView(this, 154);
+                case VIEW_OBJEKTSUCHE:
+                    var searchView = this.ViewGenerator?.CreateView(this, VIEW_OBJEKTSUCHE);
                     return searchView.ShowDlg();
 
-                case 205:
+                case AID_MASTERVIEW_CHANGED:
                     if (!this.isInitialized)
                     {
                         this.isInitialized = true;
-                        var mainView = this.ViewGenerator?.CreateView(this, 10);
+                        var mainView = this.ViewGenerator?.CreateView(this, VIEW_MAIN);
                         return mainView.ShowDlg();
                     }
                     else
@@ -698,17 +699,17 @@ namespace JALVORO.Controller
                     }
                     break;
 
-                case 206:
+                case AID_DETAILVIEW_CHANGED:
                     this.viewIdDetail = actionParam is int ? (int)actionParam : 0;
                     if (this.ViewIdDetail == 0)
                         this.focusOnDetail = false;
                     break;
 
-                case 207:
+                case AID_FOCUSCHANGED:
                     this.focusOnDetail = (bool)actionParam;
                     break;
 
-                case 214:
+                case AID_SWITCHTERMINTYP:
                     // Der Termin bei der Bearbeitung (Messung / Durchführung / Überprüfung)
                     this.currentTermin = actionParam as QuaneNo.Records.IRecTermin;
                     if (this.currentTermin == null)
@@ -735,11 +736,11 @@ namespace JALVORO.Controller
                     }
                     break;
 
-                case 217:
+                case AID_LOAD_CURRENT_RECORD:
                     this.currentRecord = actionParam as QuaneNo.Records.RecordListe;
                     break;
 
-                case 215:
+                case AID_SETFORMULARTERMIN:
                     // Der Termin bei der Erledigung (Incass)
                     if (!(actionParam is MeldaVex.DBConnection.IRecTe terminIncass))
                         return false;
@@ -747,33 +748,33 @@ namespace JALVORO.Controller
                     this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.Ueberpruefung2Buero);
                     break;
 
-                case 201:
+                case AID_POSTUNTERSCHRIFT:
                     {
                         int groundView;
                         switch (this.Bearbeitungsart)
                         {
                             case LorleVel.UnitTypeDefs.Bearbeitungsart.AuftragFotos:
-                                groundView = 60;
+                                groundView = VIEW_BANKEINZUG;
                                 break;
 
                             case LorleVel.UnitTypeDefs.Bearbeitungsart.KehrungAufDemBuero:
-                                groundView = 62;
+                                groundView = VIEW_KEHRUNG;
                                 break;
 
                             case LorleVel.UnitTypeDefs.Bearbeitungsart.KaminueberpruefungAufDemBuero:
-                                groundView = 57;
+                                groundView = VIEW_MANGEL;
                                 break;
 
                             case LorleVel.UnitTypeDefs.Bearbeitungsart.UeberpruefungAufDemBuero:
-                                groundView = 59;
+                                groundView = VIEW_UEBERPRUEFUNG;
                                 break;
 
                             case LorleVel.UnitTypeDefs.Bearbeitungsart.MessungAufDemBuero:
-                                groundView = 69;
+                                groundView = VIEW_MESSUNG;
                                 break;
 
                             case LorleVel.UnitTypeDefs.Bearbeitungsart.Messung2Buero:
-                                groundView = 75;
+                                groundView = VIEW_PREISE;
                                 break;
 
                             case LorleVel.UnitTypeDefs.Bearbeitungsart.Ueberpruefung2Buero:
@@ -787,30 +788,30 @@ namespace JALVORO.Controller
                         return this.Dm.DmObjekt.PostUpdates(groundView, actionParam as JALVORO.Engine.UnterschriftData);
                     }
 
-                case 50:
-                case 51:
-                case 52:
-                case 53:
-                case 54:
-                case 55:
-                case 57:
-                case 59:
-                case 60:
-                case 61:
-                case 62:
-                case 71:
-                case 72:
-                case 80:
+                case VIEW_OBJEKT:
+                case VIEW_FANG:
+                case VIEW_FEUER:
+                case VIEW_PARTEI:
+                case VIEW_TERMIN:
+                case VIEW_INFO:
+                case VIEW_MANGEL:
+                case VIEW_UEBERPRUEFUNG:
+                case VIEW_BANKEINZUG:
+                case VIEW_OBJEKTCLOSE:
+                case VIEW_KEHRUNG:
+                case VIEW_FOTOS:
+                case VIEW_BEFUND:
+                case VIEW_NOTIZ:
                     {
                         // Anzeige der Detaildaten
-                        if (actionId == 60)
+                        if (actionId == VIEW_BANKEINZUG)
                             this.bearbeitungsart = LorleVel.UnitTypeDefs.Bearbeitungsart.AuftragFotos;
-                        if (actionId == 57)
+                        if (actionId == VIEW_MANGEL)
                             this.bearbeitungsart = LorleVel.UnitTypeDefs.Bearbeitungsart.KaminueberpruefungAufDemBuero;
-                        if (actionId == 52)
+                        if (actionId == VIEW_FEUER)
                             this.Dm.DmObjekt.DtAnlage.SetFilterRecord();
 
-                        if (actionId == 71)
+                        if (actionId == VIEW_FOTOS)
                         {
                             this.ExchangeObject = actionParam;
                             this.ExchangeState = 1;
@@ -822,12 +823,12 @@ namespace JALVORO.Controller
                     }
                     break;
 
-                case 166:
+                case VIEW_FOTODETAILS:
                     this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.Gasinspektion);
-                    this.SwitchView(166);
+                    this.SwitchView(VIEW_FOTODETAILS);
                     break;
 
-                case 907:
+                case IMPORT_MESSGERAETEDATA:
                     if (string.IsNullOrEmpty((string)actionParam))
                         this.DisplayMessage("Kein gültiges Messgerät ausgewählt!", "Fehler", LorleVel.UnitTypeDefs.MessageTyp.Medium);
 
@@ -836,28 +837,28 @@ namespace JALVORO.Controller
                     this.StartForResult(contentHolder.CallingView, contentHolder.CallingView, actionId, actionId, new Dictionary<string, object>());
                     break;
 
-                case 58:
+                case VIEW_NEUEMANGEL:
                     this.Dm.DmObjekt.DtEvidenz.TeAuswahl = AlvaDor.Engine.DataDetailEvidenz.TypAuswahl.Default;
                     this.Dm.DmObjekt.DtEvidenz.CreateNewRecord((short)101);
                     QuaneNo.Records.RecordTerminErledigt termin = this.Dm.DmObjekt.DtEvidenz.GetDurchfuehrung(this.Dm.DmObjekt.DtEvidenz.GetEditRecord(), null);
                     this.Dm.DmObjekt.DtMangel.MangelerfassungAnlegen(termin);
                     this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.UeberpruefungAufDemBuero);
-                    this.SwitchView(57);
+                    this.SwitchView(VIEW_MANGEL);
                     break;
 
-                case 521:
+                case DCID_REQUESTBEFUND:
                     QuaneNo.Records.RecordBefund befund = actionParam as QuaneNo.Records.RecordBefund;
                     if (befund != null)
                         this.StartChimService(actionId, befund.Id);
                     break;
 
-                case 522:
+                case DCID_OPENBEFUND:
                     QuaneNo.Records.RecordBefund record = actionParam as QuaneNo.Records.RecordBefund;
                     if (record != null && record.DateiVorhanden)
                     {
                         if (record.Art != null && record.Art.ToUpper().Equals("FOTO"))
                         {
-                            this.SwitchView(71);
+                            this.SwitchView(VIEW_FOTOS);
                             break;
                         }
 
@@ -867,7 +868,7 @@ namespace JALVORO.Controller
                     }
                     break;
 
-                case 110:
+                case VIEW_EDITPERSON:
                     var user = this.DevInfo.Config.GetUserProperty("MOBILE_ADR");
                     if (user != null && user.ToString().Equals("N"))
                     {
@@ -876,11 +877,11 @@ namespace JALVORO.Controller
                     }
 
                     this.ExchangeObject = actionParam;
-                    this.SwitchView(110);
+                    this.SwitchView(VIEW_EDITPERSON);
                     break;
 
-                case 103:
-                    using (AlvaDor.Engine.IViewEditUhrzeit view = (AlvaDor.Engine.IViewEditUhrzeit) this.ViewGenerator?.CreateView(this, 103))
+                case VIEW_EDITWUNSCHZEIT:
+                    using (AlvaDor.Engine.IViewEditUhrzeit view = (AlvaDor.Engine.IViewEditUhrzeit) this.ViewGenerator?.CreateView(this, VIEW_EDITWUNSCHZEIT))
                     {
                         view.PrepareRecord(this.Dm.DmObjekt.DtObjekt.Objekt[0]);
                         if (view.ShowDlg())
@@ -893,35 +894,35 @@ namespace JALVORO.Controller
                     }
                     break;
 
-                case 104:
+                case VIEW_EDITTELEFON:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     break;
 
-                case 150:
-                    using (LorleVel.IViewBase view = this.ViewGenerator?.CreateView(this, 150))
+                case VIEW_MANGELKATALOG:
+                    using (LorleVel.IViewBase view = this.ViewGenerator?.CreateView(this, VIEW_MANGELKATALOG))
                     {
                         return view.ShowDlg();
                     }
 
-                case 152:
+                case VIEW_TARIFKATALOG:
                     this.callerId = actionParam as int?;
-                    this.SwitchView(152);
+                    this.SwitchView(VIEW_TARIFKATALOG);
                     break;
 
-                case 102:
+                case VIEW_EDITMANGEL:
                     this.SwitchView(actionId);
                     break;
 
-                case 107:
+                case VIEW_EDITINFO:
                     this.SwitchView(actionId);
                     break;
 
-                case 156:
-                    this.SwitchView(156);
+                case VIEW_UNTERSCHRIFTNOTIZ:
+                    this.SwitchView(VIEW_UNTERSCHRIFTNOTIZ);
                     break;
 
-                case 75:
+                case VIEW_PREISE:
                     if (Bearbeitungsart == LorleVel.UnitTypeDefs.Bearbeitungsart.KehrungAufDemBuero)
                     {
                         this.Dm.DmObjekt.CalculateKehrPreise(2.Equals(actionParam) || 1.Equals(actionParam));
@@ -944,105 +945,105 @@ namespace JALVORO.Controller
                     }
 
                     if (1.Equals(actionParam))
-                        this.SwitchView(75);
+                        this.SwitchView(VIEW_PREISE);
                     break;
 
-                case 155:
+                case VIEW_TELEFON:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     break;
 
-                case 74:
-                    this.SwitchView(50);
+                case VIEW_OBJEKTDETAILS:
+                    this.SwitchView(VIEW_OBJEKT);
                     break;
 
-                case 312:
-                case 360:
+                case SRV_SYNC:
+                case SRV_MESSAGETOSYNC:
                     this.StartChimService(actionId, actionParam);
                     break;
 
-                case 32:
+                case VIEW_SMS:
                     this.Dm.DmArbeitsliste.DataSms.PrepareSmsListe(actionParam as AlvaDor.Engine.ListenParameter, this.Dm.DmArbeitsliste.Listentyp);
-                    this.SwitchView(32);
+                    this.SwitchView(VIEW_SMS);
                     return true;
 
-                case 76:
-                    this.ViewGenerator?.StartService(76, null);
+                case VIEW_KASSANDRO:
+                    this.ViewGenerator?.StartService(VIEW_KASSANDRO, null);
                     return true;
 
-                case 209:
+                case AID_INVOKESMS:
                     this.ViewGenerator?.StartService(actionId, actionParam);
                     break;
 
-                case 210:
+                case AID_INVOKETELEFON:
                     this.ViewGenerator?.StartService(actionId, actionParam);
                     break;
 
-                case 112:
+                case VIEW_GOOGLEMAPS:
                     this.ViewGenerator?.StartService(actionId, actionParam);
                     break;
 
-                case 211:
+                case AID_MOVE_ALLEFT:
                     this.Dm.MoveListLeft();
                     break;
 
-                case 212:
+                case AID_MOVE_ALRIGHT:
                     this.Dm.MoveListRight();
                     break;
 
-                case 702:
+                case AID_MESSUNG:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     return true;
 
-                case 908:
+                case FRMMESSUNG:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     return true;
 
-                case 703:
+                case AID_FEUERUNGSANLAGEDETAILS:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     return true;
 
-                case 800:
+                case AID_FRMDETAILS:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     return true;
 
-                case 165:
+                case VIEW_PDFMASTERAUSWAHL:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     return true;
 
-                case 164:
+                case VIEW_BEFUNDAUSWAHL:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     return true;
 
-                case 30:
+                case VIEW_ARBEITSLISTE:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     return true;
 
-                case 900:
+                case EMPTY_FRM:
                     this.ExchangeObject = this.ViewGenerator?.CreateView(this, actionId);
                     return true;
 
-                case 901:
+                case SHOW_FRM:
                     this.ExchangeObject = actionParam;
                     this.SwitchView(actionId);
                     return true;
 
-                case 3:
+                case AID_SHOWMESSAGE:
                     this.ViewGenerator?.ShowMessage(actionParam != null ? actionParam.ToString() : null, "Nachricht", LorleVel.UnitTypeDefs.MessageTyp.Exclamation);
                     return true;
 
-                case 903:
-                case 904:
+                case FRMADDMANGEL:
+                case FRMEDITMANGEL:
                     this.ExchangeObject = actionParam;
                     contentHolder.MangelInhalt = actionParam;
-                    int groundId = CheckCurrentMangel() ? 904 : actionId;
+                    int groundId = CheckCurrentMangel() ? FRMEDITMANGEL : actionId;
                     this.StartForResult(contentHolder.CallingView, contentHolder.CallingView,
                                         groundId, actionId, new Dictionary<string, object>());
                     return true;
@@ -1051,20 +1052,20 @@ namespace JALVORO.Controller
                     (actionParam as MeldaVex.DBConnection.EditList)?.Post();
                     return true;
 
-                case 909:
-                case 910:
-                case 911:
-                case 912:
-                case 913:
+                case FRM_ADRESSBUCH:
+                case FRM_PARTEI:
+                case FRM_COMBOSUCHE:
+                case FRM_KESA:
+                case FRM_PERSON:
                     this.ExchangeObject = actionParam;
                     this.ViewGenerator?.CreateView(this, actionId).Show();
                     return true;
 
-                case 4:
-                    this.InvokeNotifyChange(4, actionParam);
+                case AID_STATUSMESSAGE:
+                    this.InvokeNotifyChange(AID_STATUSMESSAGE, actionParam);
                     return true;
 
-                case 167:
+                case AID_PARTEIENZUOBJEKT:
                     // Objekt ist aus der Tourliste
                     this.Dm.DmArbeitsliste.LoadParteienToObjekt(actionParam as QuaneNo.Records.RecordArbeitsliste);
                     return true;
@@ -1106,67 +1107,67 @@ namespace JALVORO.Controller
             LorleVel.IViewBase intentView = null;
             switch (viewId)
             {
-                case 57:
+                case VIEW_MANGEL:
                     this.bearbeitungsart = LorleVel.UnitTypeDefs.Bearbeitungsart.UeberpruefungAufDemBuero;
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 56:
+                case VIEW_UNTERSCHRIFT:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 76:
+                case VIEW_KASSANDRO:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 401:
+                case START_MRU4U:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 405:
+                case START_FOTO:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 165:
+                case VIEW_PDFMASTERAUSWAHL:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 903:
+                case FRMADDMANGEL:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 904:
+                case FRMEDITMANGEL:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 907:
+                case IMPORT_MESSGERAETEDATA:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 909:
-                case 910:
-                case 911:
-                case 912:
-                case 913:
+                case FRM_ADRESSBUCH:
+                case FRM_PARTEI:
+                case FRM_COMBOSUCHE:
+                case FRM_KESA:
+                case FRM_PERSON:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 901:
+                case SHOW_FRM:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
 
-                case 406:
+                case SEARCH_IMAGE:
                     intentView = this.ViewGenerator?.CreateIntent(currentcontext, viewId, intentParams, uri);
                     intentView?.ShowForResult(returnTo, request);
                     return true;
@@ -1192,7 +1193,7 @@ namespace JALVORO.Controller
             try
             {
                 int recid = (actionParam as int?) ?? 0;
-                this.InvokeNotifyChange(365, new Tuple<int, int>(actionId, recid));
+                this.InvokeNotifyChange(CTRL_MESSAGE_TO_SYNC, new Tuple<int, int>(actionId, recid));
             }
             catch
             {
