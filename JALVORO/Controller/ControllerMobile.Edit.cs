@@ -1,5 +1,6 @@
 using QuaneNo.Records;
 using QuaneNo.Records.Anlage.EntityEnhanced;
+using static LorleVel.UnitTypeDefs;
 
 namespace JALVORO.Controller
 {
@@ -11,58 +12,58 @@ namespace JALVORO.Controller
         /// </summary>
         public bool DoEdit(int viewId, int subTypId = 0)
         {
-            if (viewId == 55)
+            if (viewId == VIEW_INFO)
                 return DoAdd(viewId, subTypId);
             if (this.SelectedDetailRecord == null)
                 return false;
 
             switch (viewId)
             {
-                case 62:
+                case VIEW_KEHRUNG:
                     Dm.DmObjekt.DtLeistung.SetEditRecord(this.SelectedDetailRecord as RecordLeistung);
-                    this.SwitchView(108);
+                    this.SwitchView(VIEW_EDITLEISTUNG);
                     return true;
 
-                case 72:
+                case VIEW_BEFUND:
                     this.Dm.DmObjekt.DtBefund.SetEditRecord(this.SelectedDetailRecord as RecordBefund);
-                    this.SwitchView(164);
+                    this.SwitchView(VIEW_BEFUNDAUSWAHL);
                     return true;
 
-                case 80:
+                case VIEW_NOTIZ:
                     this.Dm.DmObjekt.DtNotiz.SetEditRecord(this.SelectedDetailRecord as RecordNotiz);
-                    this.SwitchView(114);
+                    this.SwitchView(VIEW_EDITNOTIZ);
                     return true;
 
-                case 51:
+                case VIEW_FANG:
                     this.Dm.DmObjekt.DtFaenge.SetEditRecord(this.SelectedDetailRecord as RecordFang);
-                    this.SwitchView(106);
+                    this.SwitchView(VIEW_EDITFANG);
                     return true;
 
-                case 52:
+                case VIEW_FEUER:
                     this.Dm.DmObjekt.DtAnlage.SetEditRecord(this.SelectedDetailRecord as RecordKessel);
-                    this.SwitchView(105);
+                    this.SwitchView(VIEW_EDITFEUER);
                     return true;
 
-                case 53:
+                case VIEW_PARTEI:
                     this.Dm.DmObjekt.DtPartei.SetEditRecord(this.SelectedDetailRecord as RecordPartei);
-                    this.SwitchView(109);
+                    this.SwitchView(VIEW_EDITPARTEI);
                     return true;
 
-                case 54:
-                case 68:
+                case VIEW_TERMIN:
+                case VIEW_SONDERARBEITEN:
                     this.Dm.DmObjekt.DtEvidenz.SetEditRecord(this.SelectedDetailRecord as IRecTermin);
-                    this.SwitchView(101);
+                    this.SwitchView(VIEW_EDITTERMIN);
                     return true;
 
-                case 57:
-                case 59:
+                case VIEW_MANGEL:
+                case VIEW_UEBERPRUEFUNG:
                     Dm.DmObjekt.DtMangel.SetEditRecord(this.SelectedDetailRecord as RecordMangel);
-                    this.SwitchView(102);
+                    this.SwitchView(VIEW_EDITMANGEL);
                     return true;
 
-                case 75:
+                case VIEW_PREISE:
                     Dm.DmObjekt.DtPreise?.SetEditRecord(this.SelectedDetailRecord as RecordArbeit);
-                    this.SwitchView(111);
+                    this.SwitchView(VIEW_EDITPREIS);
                     return true;
             }
 
