@@ -57,27 +57,27 @@ namespace JALVORO.Controller
             {
                 switch (actionId)
                 {
-                    case 311:
+                    case UnitTypeDefs.SRV_RESENDCHANGES:
                         SyncService.AddSyncTask(new SyncTask(51));
                         return true;
-                    case 521:
+                    case UnitTypeDefs.DCID_REQUESTBEFUND:
                         SyncService.AddSyncTask(new SyncTask(62, actionParam as int?));
                         return true;
-                    case 316:
+                    case UnitTypeDefs.SRV_SQLCOMMAND:
                         SyncService.AddSyncTask(new SyncTask(54, actionParam as string));
                         return true;
-                    case 312:
-                    case 360:
-                    case 365:
+                    case UnitTypeDefs.SRV_SYNC:
+                    case UnitTypeDefs.SRV_MESSAGETOSYNC:
+                    case UnitTypeDefs.CTRL_MESSAGE_TO_SYNC:
                         if (actionParam != null)
                         {
-                            if ((int) actionParam == 315)
+                            if ((int) actionParam == UnitTypeDefs.SRV_CANCEL)
                             {
                                 SyncService.Stop();
                                 return true;
                             }
 
-                            if ((int) actionParam == 318)
+                            if ((int) actionParam == UnitTypeDefs.SRV_REQUESTDB)
                             {
                                 if (!IsInDemo)
                                 {
@@ -85,7 +85,7 @@ namespace JALVORO.Controller
                                 }
                             }
 
-                            SyncService.Start((int) actionParam == 314);
+                            SyncService.Start((int) actionParam == UnitTypeDefs.SRV_SYNC_MANUELL);
                         }
                         else
                         {
