@@ -18,7 +18,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
 		{
-			return 12;
+			return UnitTypeDefs.VIEW_LISTENAUSWAHL_ROUTE;
 		}
 
 		protected override void LoadContentView()

@@ -19,7 +19,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 19;
+            return UnitTypeDefs.VIEW_LISTENAUSWAHL_STRASSE;
         }
 
         protected override void LoadContentView()

@@ -17,7 +17,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 72;
+            return UnitTypeDefs.VIEW_BEFUND;
         }
 
         protected override void LoadContentView()

@@ -28,7 +28,7 @@ namespace AlvaDor.Views
 
 		public override int GetViewId()
 		{
-			return 160;
+			return UnitTypeDefs.VIEW_SHOWDEVICEID;
 		}
 
 		protected override void LoadContentView()

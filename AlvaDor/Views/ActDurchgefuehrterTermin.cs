@@ -10,7 +10,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 65;
+            return LorleVel.UnitTypeDefs.VIEW_ABSCHLUSS;
         }
 
         protected override void LoadContentView()

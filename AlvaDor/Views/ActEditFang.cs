@@ -33,7 +33,7 @@ namespace AlvaDor.Views
         private string baustoff;
         public override int GetViewId()
         {
-            return 106;
+            return UnitTypeDefs.VIEW_EDITFANG;
         }
         protected override void LoadContentView()
         {

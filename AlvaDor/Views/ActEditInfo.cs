@@ -22,7 +22,7 @@ namespace AlvaDor.Views
 
     public override Int32 GetViewId()
     {
-      return 107;
+      return UnitTypeDefs.VIEW_EDITINFO;
     }
     // -------------------------------------------------------------------
     protected override void LoadContentView()

@@ -41,7 +41,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 108;
+            return UnitTypeDefs.VIEW_EDITLEISTUNG;
         }
 
         protected override void LoadContentView()

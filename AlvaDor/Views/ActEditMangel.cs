@@ -26,7 +26,7 @@ namespace AlvaDor.Views
 		#region Init
 
 		public override int GetViewId() {
-			return 102;
+			return UnitTypeDefs.VIEW_EDITMANGEL;
 		}
 
 		private AlvaDor.Engine.DataModulObjekt dm;

@@ -16,7 +16,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 109;
+            return UnitTypeDefs.VIEW_EDITPARTEI;
         }
 
         protected override void LoadContentView()

@@ -48,7 +48,7 @@ namespace AlvaDor.Views
 		}
 		public override int GetViewId()
 		{
-			return 101;
+			return UnitTypeDefs.VIEW_EDITTERMIN;
 		}
 
 		protected override void LoadContentView()

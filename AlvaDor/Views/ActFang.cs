@@ -24,7 +24,7 @@ namespace AlvaDor.Views
 		#region Init
 		public override int GetViewId()
 		{
-			return 51;
+			return UnitTypeDefs.VIEW_FANG;
 		}
 
 		

@@ -23,7 +23,7 @@ namespace AlvaDor.Views
 		#region Init
 		public override int GetViewId()
 		{
-			return 52;
+			return UnitTypeDefs.VIEW_FEUER;
 		}
 
 		protected override void LoadContentView()

@@ -9,7 +9,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 166;
+            return LorleVel.UnitTypeDefs.VIEW_FOTODETAILS;
         }
         protected override void OnCreate(Bundle bundle)
         {

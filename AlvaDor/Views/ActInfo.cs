@@ -17,7 +17,7 @@ namespace AlvaDor.Views
 		#region Init
 		public override int GetViewId()
 		{
-			return 55;
+			return UnitTypeDefs.VIEW_INFO;
 		}
 
 		protected override void OnCreate(Bundle bundle)

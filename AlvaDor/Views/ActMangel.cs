@@ -20,7 +20,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 57;
+            return LorleVel.UnitTypeDefs.VIEW_MANGEL;
         }
 
         protected override void LoadContentView()

@@ -17,7 +17,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 150;
+            return LorleVel.UnitTypeDefs.VIEW_MANGELKATALOG;
         }
 
         protected override void LoadContentView()

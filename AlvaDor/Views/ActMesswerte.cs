@@ -8,7 +8,7 @@ namespace AlvaDor.Views
 	{
 		public override int GetViewId()
 		{
-			return 70;
+			return UnitTypeDefs.VIEW_MESSWERTE;
 		}
 		protected override void LoadContentView()
 		{

@@ -38,7 +38,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 78;
+            return UnitTypeDefs.VIEW_NEUES_FEUER;
         }
 
         protected override void LoadContentView()

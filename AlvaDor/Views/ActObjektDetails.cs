@@ -14,7 +14,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 50;
+            return LorleVel.UnitTypeDefs.VIEW_OBJEKT;
         }
 
         protected override void LoadContentView()

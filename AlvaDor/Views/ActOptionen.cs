@@ -23,7 +23,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 17;
+            return UnitTypeDefs.VIEW_OPTIONEN;
         }
 
         protected override void LoadContentView()

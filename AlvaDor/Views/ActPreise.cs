@@ -10,7 +10,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 75;
+            return UnitTypeDefs.VIEW_PREISE;
         }
 
         protected override void LoadContentView()

@@ -17,7 +17,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
 		{
-			return 154;
+			return UnitTypeDefs.VIEW_OBJEKTSUCHE;
 		}
 
 		protected override void LoadContentView()

@@ -12,7 +12,7 @@ namespace AlvaDor.Views
 	{
 		public override int GetViewId()
 		{
-			return 32;
+			return UnitTypeDefs.VIEW_SMS;
 		}
 
 		protected override void LoadContentView()

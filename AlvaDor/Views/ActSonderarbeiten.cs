@@ -15,7 +15,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 68;
+            return LorleVel.UnitTypeDefs.VIEW_SONDERARBEITEN;
         }
 
         protected override void LoadContentView()

@@ -20,7 +20,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 159;
+            return UnitTypeDefs.VIEW_SQL;
         }
 
 

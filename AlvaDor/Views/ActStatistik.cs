@@ -12,7 +12,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 33;
+            return UnitTypeDefs.VIEW_STATISTIK;
         }
         protected override void LoadContentView()
         {

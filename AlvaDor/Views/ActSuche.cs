@@ -17,7 +17,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
 		{
-			return 31;
+			return UnitTypeDefs.VIEW_SUCHE;
 		}
 
 		protected override void LoadContentView()

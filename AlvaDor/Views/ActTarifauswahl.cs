@@ -12,7 +12,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 152;
+            return LorleVel.UnitTypeDefs.VIEW_TARIFKATALOG;
         }
 
         protected override void LoadContentView()

@@ -18,7 +18,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 155;
+            return UnitTypeDefs.VIEW_TELEFON;
         }
         protected override void LoadContentView()
         {

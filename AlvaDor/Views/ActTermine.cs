@@ -26,7 +26,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 54;
+            return UnitTypeDefs.VIEW_TERMIN;
         }
 
         protected override void LoadContentView()

@@ -25,7 +25,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 54;
+            return UnitTypeDefs.VIEW_TERMIN;
         }
         protected override void Ctrl_OnNotifyChange(object sender, NotifyChangeEventArgs e)
         {

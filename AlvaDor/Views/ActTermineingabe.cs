@@ -21,7 +21,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 200;
+            return UnitTypeDefs.VIEW_NACHKEHRTERMIN;
         }
 
         protected override void LoadContentView()

@@ -13,7 +13,7 @@ namespace AlvaDor.Views
 		#region Init
 		public override int GetViewId()
 		{
-			return 56;
+			return LorleVel.UnitTypeDefs.VIEW_UNTERSCHRIFT;
 		}
 
 		protected override void LoadContentView()

@@ -18,7 +18,7 @@ public class FragmentAuftrag : FragmentBase
 
 	protected override int GetViewId()
 	{
-		return 75;
+		return UnitTypeDefs.VIEW_PREISE;
 	}
 
 	public static FragmentAuftrag NewInstance()

@@ -23,7 +23,7 @@ public class FragmentDurchgefuehrterTermin : FragmentBase
 
 	protected override int GetViewId()
 	{
-		return 65;
+		return LorleVel.UnitTypeDefs.VIEW_ABSCHLUSS;
 	}
 
 	public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -8,7 +8,7 @@ public class FragmentEmpty : FragmentBase
 {
 	protected override int GetViewId()
 	{
-		return 77;
+		return LorleVel.UnitTypeDefs.VIEW_EMPTY;
 	}
 
 	public static FragmentEmpty NewInstance()

@@ -43,7 +43,7 @@ namespace AlvaDor.Views
 
         protected override int GetViewId()
         {
-            return 56;
+            return UnitTypeDefs.VIEW_UNTERSCHRIFT;
         }
 
         public static FragmentUnterschrift NewInstance()

@@ -47,7 +47,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 904; // ActMangelEdit => 904
+            return UnitTypeDefs.FRMEDITMANGEL; // ActMangelEdit => 904
         }
 
         protected override void LoadContentView()

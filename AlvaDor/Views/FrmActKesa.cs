@@ -31,7 +31,7 @@ public class FrmActKesa : ActivityBase
 
 	public override int GetViewId()
 	{
-		return 912;
+		return UnitTypeDefs.FRM_KESA;
 	}
 
 	protected override void LoadContentView()

@@ -25,7 +25,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 903;
+            return UnitTypeDefs.FRMADDMANGEL;
         }
 
         protected override void LoadContentView()

@@ -11,7 +11,7 @@ namespace AlvaDor.Views.CustomerOrientatedViews
     {
         public override int GetViewId()
         {
-            return 22;
+            return LorleVel.UnitTypeDefs.VIEW_LISTENAUSWAHL_ERLEDIGT;
         }
 
         protected override void OnCreate(Bundle bundle)

@@ -46,7 +46,7 @@ namespace AlvaDor.Views.CustomerOrientatedViews
 
         public override int GetViewId()
         {
-            return 13;
+            return UnitTypeDefs.VIEW_LISTENAUSWAHL_TERMIN;
         }
         protected override void LoadContentView()
         {
