@@ -64,7 +64,7 @@ namespace AlvaDor.Views
         {
             base.DoOnEdit();
             var fr = SupportFragmentManager.FindFragmentById(Resource.Id.befund_fragment) as ListeBefund;
-            Ctrl.HandleAction(522, fr?.GetSelection());
+            Ctrl.HandleAction(UnitTypeDefs.DCID_OPENBEFUND, fr?.GetSelection());
             return true;
         }
 

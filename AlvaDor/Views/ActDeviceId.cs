@@ -78,7 +78,7 @@ namespace AlvaDor.Views
 		private void StartSync()
 		{
 			FindViewById<TextView>(Resource.Id.tvStart).Text = "Übertragung gestartet";
-			Ctrl.HandleAction(312, 314);
+			Ctrl.HandleAction(UnitTypeDefs.SRV_SYNC, UnitTypeDefs.SRV_SYNC_MANUELL);
 		}
 
 		private void Ctrl_OnNotifyChange(ControllerBase.NotifyChangeEventArgs e)
@@ -120,7 +120,7 @@ namespace AlvaDor.Views
 				FindViewById<TextView>(Resource.Id.tvInfo).Text = infoTxt;
 				tvHelp.Text = TX_HELP4;
 			}
-			else if (e.ChangeId == 1042)
+			else if (e.ChangeId == JALVORO.Controller.ChangeEnum.DatabasePerformRequest)
 			{
 				FindViewById<LinearLayout>(Resource.Id.linStatus3).Visibility = ViewStates.Visible;
 				FindViewById<ImageView>(Resource.Id.imgStatus3).SetImageResource(Resource.Drawable.Wait);
@@ -144,14 +144,14 @@ namespace AlvaDor.Views
 
 		protected override void DoOnNext()
 		{
-			Ctrl.HandleAction(360, 315);
+			Ctrl.HandleAction(UnitTypeDefs.SRV_MESSAGETOSYNC, UnitTypeDefs.SRV_CANCEL);
 			base.DoOnNext();
 		}
 
 		protected override void OnResume()
 		{
 			base.OnResume();
-			Ctrl.HandleAction(312, 314);
+			Ctrl.HandleAction(UnitTypeDefs.SRV_SYNC, UnitTypeDefs.SRV_SYNC_MANUELL);
 		}
 
 		public override bool OnCreateOptionsMenu(IMenu menu)

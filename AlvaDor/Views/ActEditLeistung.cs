@@ -332,7 +332,7 @@ namespace AlvaDor.Views
 
         private void BtnTarifClick(object sender, EventArgs e)
         {
-            Ctrl.HandleAction(152, GetViewId());
+            Ctrl.HandleAction(UnitTypeDefs.VIEW_TARIFKATALOG, GetViewId());
             Finish();
         }
 

@@ -75,7 +75,7 @@ namespace AlvaDor.Views
 				
 			}
 			else
-				Ctrl.HandleAction(703, param);
+				Ctrl.HandleAction(UnitTypeDefs.AID_FEUERUNGSANLAGEDETAILS, param);
 
 			return true;
 		}

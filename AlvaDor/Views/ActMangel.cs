@@ -70,7 +70,7 @@ namespace AlvaDor.Views
 
                 else
                 {
-                    Ctrl.StartForResult(this, this, 56, 706, null, null);
+                    Ctrl.StartForResult(this, this, LorleVel.UnitTypeDefs.VIEW_UNTERSCHRIFT, LorleVel.UnitTypeDefs.ACTFORRESULT_UNTERSCHRIFT, null, null);
                 }
             }
 

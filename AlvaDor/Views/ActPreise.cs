@@ -19,7 +19,7 @@ namespace AlvaDor.Views
         }
         protected override void Ctrl_OnNotifyChange(object sender, NotifyChangeEventArgs e)
         {
-            if (e.ChangeId == 526)
+            if (e.ChangeId == UnitTypeDefs.DCID_PREISCHANGED)
             {
                 RefreshSummen();
                 return;

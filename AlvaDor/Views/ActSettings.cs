@@ -273,7 +273,7 @@ namespace AlvaDor.Views
 
                 FindViewById<Button>(Resource.Id.btnSync).Click += (a, c) =>
                 {
-                    Ctrl.HandleAction(312, 314);
+                    Ctrl.HandleAction(UnitTypeDefs.SRV_SYNC, UnitTypeDefs.SRV_SYNC_MANUELL);
                 };
 
                 FindViewById<Button>(Resource.Id.btnSql).Click += (a, c) =>
@@ -284,7 +284,7 @@ namespace AlvaDor.Views
                 FindViewById<Button>(Resource.Id.btnDb).Click += (a, c) =>
                 {
                     FindViewById<Button>(Resource.Id.btnSync).Visibility = ViewStates.Visible;
-                    Ctrl.HandleAction(312, 318);
+                    Ctrl.HandleAction(UnitTypeDefs.SRV_SYNC, UnitTypeDefs.SRV_REQUESTDB);
                     Toast.MakeText(this, "Datenbank wurde angefordert", ToastLength.Short).Show();
                 };
 

@@ -39,7 +39,7 @@ namespace AlvaDor.Views
                 {
                     Ctrl.ExchangeObject = Ctrl.Dm.AddListenAuswahl(item2);
                 }
-				Ctrl.DoNext(31, 1, false);
+				Ctrl.DoNext(UnitTypeDefs.VIEW_SUCHE, 1, false);
 				return true;
 			}
 			return base.OnOptionsItemSelected(item);

@@ -60,13 +60,13 @@ namespace AlvaDor.Views
                         SwitchDetailsFragment(Resource.Id.details, frgDetail);
                     }
 
-                    Ctrl.HandleAction(214, termin);
+                    Ctrl.HandleAction(UnitTypeDefs.AID_SWITCHTERMINTYP, termin);
                 }
 
                 else if (liste != null)
                 {
                     Ctrl.Dm.DmObjekt.DtEvidenz.SetEditRecord(liste);
-                    Ctrl.HandleAction(214, liste);
+                    Ctrl.HandleAction(UnitTypeDefs.AID_SWITCHTERMINTYP, liste);
 
                     switch (liste.Termintyp)
                     {
@@ -135,7 +135,7 @@ namespace AlvaDor.Views
                 {
                     FrmLauncher frmLauncher = new FrmLauncher(Ctrl, this, false, new List<IRecBase>() { termin, Ctrl.Dm.DmObjekt.MasterRecord });
 
-                    Ctrl.HandleAction(215, termin);
+                    Ctrl.HandleAction(UnitTypeDefs.AID_SETFORMULARTERMIN, termin);
                     frmLauncher.StartFormular(termin.Formular, new PDF.Engine.BefundParams(Ctrl, termin));
 
                     termin.AuxilaryData = true;

@@ -48,7 +48,7 @@ namespace AlvaDor.Views
                     }
 
                     InternalSaveTime(data.Nachtermin);
-                    ctrl.InvokeNotifyChange(156, data);
+                    ctrl.InvokeNotifyChange((int)EDiaTypeID.dlgEditBemerkung, data);
                 }
 
                 return true;

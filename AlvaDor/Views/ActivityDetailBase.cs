@@ -50,7 +50,7 @@ namespace AlvaDor.Views
 				if (isDualPane)
 					ShowDetails(false, null);
 				else
-					Ctrl.HandleAction(206, 0);
+					Ctrl.HandleAction(UnitTypeDefs.AID_DETAILVIEW_CHANGED, 0);
 			}
 			catch (Exception e)
 			{

@@ -42,7 +42,7 @@ namespace AlvaDor.Views
 
 		private void ctrl_OnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e)
 		{
-			if (e.ChangeId == 511)
+			if (e.ChangeId == UnitTypeDefs.DCID_PERSONCHANGED)
 			{
 				var id = e.Parameter as RecordId;
 				if (id == null)
@@ -66,7 +66,7 @@ namespace AlvaDor.Views
 					tel.Visibility = !btnVisibility ? ViewStates.Invisible : ViewStates.Visible;
 					tel.Click += delegate
 					{
-						Ctrl.HandleAction(155, isRechAdr ? (object)dm.DtKunde.Kunde[0] : dm.DtObjekt.Objekt[0]);
+						Ctrl.HandleAction(UnitTypeDefs.VIEW_TELEFON, isRechAdr ? (object)dm.DtKunde.Kunde[0] : dm.DtObjekt.Objekt[0]);
 					};
 				}
 			}

@@ -87,7 +87,7 @@ namespace AlvaDor.Views
 			if (arblItem != null && arblItem.IstSubTermin && newItem)
 			{
 				ctrl.Dm.DmObjekt.GetObjekt(arblItem);
-				ctrl.DoNext(30, arblItem.Termintyp == null || arblItem.Termintyp == 1 ? 0 : 2, false);
+				ctrl.DoNext(UnitTypeDefs.VIEW_ARBEITSLISTE, arblItem.Termintyp == null || arblItem.Termintyp == 1 ? 0 : 2, false);
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace AlvaDor.Views
 			{
 				var arblItem = e.Item as RecordArbeitsliste;
 				ctrl.Dm.DmObjekt.GetObjekt(arblItem);
-				ctrl.DoNext(30, arblItem?.Termintyp == 1 ? 0 : 2, false);
+				ctrl.DoNext(UnitTypeDefs.VIEW_ARBEITSLISTE, arblItem?.Termintyp == 1 ? 0 : 2, false);
 				SendTimeChimMessage();
 			}
 		}
@@ -105,31 +105,31 @@ namespace AlvaDor.Views
 		void OnClickRowItem(object sender, GetRowItemEventArgs e)
 		{
 			var arblItem = e.Item as RecordArbeitsliste;
-			if (e.Id == 167)
+			if (e.Id == (int)AndroidClickMode.ONPARTNERCLICK)
 			{
 				dm.LoadParteienToObjekt(arblItem);
 				adapter.ReloadDataSet(dm.GetArbeitsliste().ToList());
 			}
 
-			if (e.Id == 169)
+			if (e.Id == (int)AndroidClickMode.ONRUECKSTANDCLICK)
 			{
 				ctrl.Dm.DmObjekt.ObjektZuResteliste(arblItem);
 			}
 
-			if (e.Id == 170)
+			if (e.Id == (int)AndroidClickMode.ONRUECKSTANDREMOVE)
 			{
 				ctrl.Dm.DmObjekt.ObjektAusRestelisteEntfernen(arblItem);
 			}
 
-			if (e.Id == 171)
+			if (e.Id == (int)AndroidClickMode.ONARCHIVCLICK)
 			{
 				ctrl.Dm.DmObjekt.ObjektAusListeEntfernen(arblItem);
 			}
 
-			if (e.Id == 168 && !isDualPane)
+			if (e.Id == (int)AndroidClickMode.NEXT && !isDualPane)
 			{
 				ctrl.Dm.DmObjekt.GetObjekt(arblItem);
-				ctrl.DoNext(30, arblItem?.Termintyp == 1 ? 0 : 2, false);
+				ctrl.DoNext(UnitTypeDefs.VIEW_ARBEITSLISTE, arblItem?.Termintyp == 1 ? 0 : 2, false);
 				SendTimeChimMessage();
 			}
 		}
@@ -176,7 +176,7 @@ namespace AlvaDor.Views
 			var obj = position < adapter.Count ? adapter[position] : null;
 			if (obj == null)
 				return null;
-			ctrl.HandleAction(217, obj);
+			ctrl.HandleAction(UnitTypeDefs.AID_LOAD_CURRENT_RECORD, obj);
 			string hash = obj.Hash;
 			currentObjektNr = hash;
 			if (isDualPane)
@@ -203,17 +203,17 @@ namespace AlvaDor.Views
 			View view = Activity.FindViewById(Resource.Id.itemOptions);
 			if (view != null && view.Id == item.ItemId)
 			{
-				ctrl.DoOptions(30, 0);
+				ctrl.DoOptions(UnitTypeDefs.VIEW_ARBEITSLISTE, 0);
 				return true;
 			}
 			if ("Suchen".Equals(item.TitleFormatted?.ToString()))
 			{
-				ctrl.DoNext(31, 0, false);
+				ctrl.DoNext(UnitTypeDefs.VIEW_SUCHE, 0, false);
 				return true;
 			}
 			if ("SMS".Equals(item.TitleFormatted?.ToString()))
 			{
-				ctrl.DoNext(32, 0, false);
+				ctrl.DoNext(UnitTypeDefs.VIEW_SMS, 0, false);
 				return true;
 			}
 			return base.OnContextItemSelected(item);
@@ -221,7 +221,7 @@ namespace AlvaDor.Views
 
 		private void dm_OnDataChange(object sender, DataChangeEventArgs e)
 		{
-			if (e.ChangeId == 1)
+			if (e.ChangeId == UnitTypeDefs.AID_NOTIFYARBEITSLISTECHANGED)
 				Activity.RunOnUiThread(() => adapter.NotifyDataSetChanged());
 			var rec = e.Parameter as RecordArbeitsliste;
 			if (rec != null)

@@ -74,7 +74,7 @@ public class FragmentAuftrag : FragmentBase
 
 	protected override bool DoOnNext(int subTyp)
 	{
-		Ctrl.HandleAction(75, 1);
+		Ctrl.HandleAction(UnitTypeDefs.VIEW_PREISE, 1);
 		return true;
 	}
 }

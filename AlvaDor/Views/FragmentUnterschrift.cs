@@ -102,7 +102,7 @@ namespace AlvaDor.Views
                 Ctrl.OnNotifyChange += ctrl_OnNotifyChange;
                 if (!((IAndroidConfiguration) Ctrl.DevInfo.Config).KassandroDetected.HasValue)
                     ((IAndroidConfiguration) Ctrl.DevInfo.Config).KassandroDetected =
-                        Ctrl.CheckIntent(this, 76);
+                        Ctrl.CheckIntent(this, UnitTypeDefs.VIEW_KASSANDRO);
                 
                 var flag = Resources.Configuration.Orientation != Orientation.Portrait || ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.UnterschriftQuer;
                 if (Activity is ActivityBase activityBase &&
@@ -166,7 +166,7 @@ namespace AlvaDor.Views
                        Ctrl.Bearbeitungsart == Bearbeitungsart.PreiseLaden ||
                        Ctrl.Bearbeitungsart == Bearbeitungsart.Erledigen || Ctrl.Bearbeitungsart == Bearbeitungsart.Bestellung;
             bar = bar && (((IAndroidConfiguration) Ctrl.DevInfo.Config).AndroidSettings.ShowPreise || ((IAndroidConfiguration) Ctrl.DevInfo.Config).AndroidSettings.NurLieferscheine);
-            btnBar.Visibility = bar && Ctrl.Dm.DmObjekt.DtPreise != null && Ctrl.LastViewId != 75
+            btnBar.Visibility = bar && Ctrl.Dm.DmObjekt.DtPreise != null && Ctrl.LastViewId != UnitTypeDefs.VIEW_PREISE
                 ? ViewStates.Visible
                 : ViewStates.Invisible;
 
@@ -230,7 +230,7 @@ namespace AlvaDor.Views
 
         void ClickBar(object sender, EventArgs e)
         {
-            Ctrl.HandleAction(75, 1);
+            Ctrl.HandleAction(UnitTypeDefs.VIEW_PREISE, 1);
         }
 
         void SpItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
@@ -241,7 +241,7 @@ namespace AlvaDor.Views
             {
                 unterschrift = GetUnterschriftData();
                 Ctrl.ExchangeObject = unterschrift;
-                Ctrl.DoNext(56, 2, false);
+                Ctrl.DoNext(UnitTypeDefs.VIEW_UNTERSCHRIFT, 2, false);
             }
         }
 
@@ -250,19 +250,19 @@ namespace AlvaDor.Views
             unterschrift = GetUnterschriftData();
             unterschrift.Mitarbeiternotiz = Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Mitarbeiternotiz;
             Ctrl.ExchangeObject = unterschrift;
-            Ctrl.HandleAction(156, 0);
+            Ctrl.HandleAction(UnitTypeDefs.VIEW_UNTERSCHRIFTNOTIZ, 0);
         }
 
         void ClickNotiz(object sender, EventArgs e)
         {
-            Ctrl.HandleAction(80, 0);
+            Ctrl.HandleAction(UnitTypeDefs.VIEW_NOTIZ, 0);
         }
 
         void ctrl_OnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e)
         {
-            if (e.ChangeId == 156)
+            if (e.ChangeId == (int)EDiaTypeID.dlgEditBemerkung)
                 RefreshNotiz();
-            if (befundErstellung && e.ChangeId == 216)
+            if (befundErstellung && e.ChangeId == UnitTypeDefs.AID_FINISHFORMULAR)
                 CloseObjekt();
         }
 
@@ -371,8 +371,8 @@ namespace AlvaDor.Views
 
         void OkClicked(object sender, DialogClickEventArgs dialogClickEventArgs)
         {
-            if (Ctrl.LastViewId != 75)
-                Ctrl.HandleAction(75, 0);
+            if (Ctrl.LastViewId != UnitTypeDefs.VIEW_PREISE)
+                Ctrl.HandleAction(UnitTypeDefs.VIEW_PREISE, 0);
             Abschliessen(GetUnterschriftData());
         }
 
@@ -388,7 +388,7 @@ namespace AlvaDor.Views
                 SingletonProvider<BellaNex>.Instance.Add(ex);
             }
 
-            if (signData.TerminErledigt == null && !Ctrl.HandleAction(201, signData))
+            if (signData.TerminErledigt == null && !Ctrl.HandleAction(UnitTypeDefs.AID_POSTUNTERSCHRIFT, signData))
                 return;
             if (befundErstellung)
             {
@@ -414,7 +414,7 @@ namespace AlvaDor.Views
 
         public void CloseObjekt()
         {
-            Ctrl.DoNext(201, 0, false);
+            Ctrl.DoNext(UnitTypeDefs.AID_POSTUNTERSCHRIFT, 0, false);
             var intent = new Intent();
             intent.PutExtra("Result", "Close");
             ((Activity) Activity).SetResult(Result.Ok, intent);
@@ -425,8 +425,8 @@ namespace AlvaDor.Views
         {
             if (Ctrl.Dm.DmObjekt.DtPreise == null)
                 return;
-            if (Ctrl.LastViewId != 75)
-                Ctrl.HandleAction(75, 2);
+            if (Ctrl.LastViewId != UnitTypeDefs.VIEW_PREISE)
+                Ctrl.HandleAction(UnitTypeDefs.VIEW_PREISE, 2);
             var kassandroData = Ctrl?.Dm.DmObjekt.DtPreise.PrepareBarzahlung();
             if (((IAndroidConfiguration) Ctrl.DevInfo.Config).KassandroDetected.GetValueOrDefault() != 1)
             {
@@ -461,7 +461,7 @@ namespace AlvaDor.Views
                     {
                         {"android.intent.extra.TEXT", kassandroData.Json}
                     };
-                    Ctrl.StartForResult(Activity, this, 76,
+                    Ctrl.StartForResult(Activity, this, UnitTypeDefs.VIEW_KASSANDRO,
                         706, options);
                 }
                 catch (Exception)

@@ -412,12 +412,12 @@ xmlns=""urn:ZIV-schema"">
         public override void SwitchTo()
         {
             messAct.Dmm.DatenMessungen = new MruDatenMessungen(messAct.Dmm.Messung!);
-            Act.Ctrl.StartForResult(Act, Act, 401, 707, null, uri);
+            Act.Ctrl.StartForResult(Act, Act, UnitTypeDefs.START_MRU4U, UnitTypeDefs.ACTFORRESULT_MRUAPP, null, uri);
         }
 
         public override bool CheckApp()
         {
-            AppProvided = Act.Ctrl.CheckIntent(Act, 401, uri) == 1;
+            AppProvided = Act.Ctrl.CheckIntent(Act, UnitTypeDefs.START_MRU4U, uri) == 1;
 
             return AppProvided;
         }
@@ -571,12 +571,12 @@ xmlns=""urn:ZIV-schema"">
         {
             messAct.Dmm.DatenMessungen = new TestoDatenMessungen(messAct.Dmm.Messung!);
             messAct.AwaitsResult = true;
-            Act.Ctrl.StartExternalActivity(Act, 402, null, uri);
+            Act.Ctrl.StartExternalActivity(Act, UnitTypeDefs.START_TESTO, null, uri);
         }
 
         public override bool CheckApp()
         {
-            AppProvided = Act.Ctrl.CheckIntent(Act, 402, uri) == 1;
+            AppProvided = Act.Ctrl.CheckIntent(Act, UnitTypeDefs.START_TESTO, uri) == 1;
             return AppProvided;
         }
     }
@@ -593,12 +593,12 @@ xmlns=""urn:ZIV-schema"">
             messAct.Dmm.DatenMessungen = new TestoZivDatenMessungen(messAct.Dmm.Messung!);
 
             messAct.AwaitsResult = true;
-            Act.Ctrl.StartExternalActivity(Act, 402, null, uri);
+            Act.Ctrl.StartExternalActivity(Act, UnitTypeDefs.START_TESTO, null, uri);
         }
 
         public override bool CheckApp()
         {
-            AppProvided = Act.Ctrl.CheckIntent(Act, 402, uri) == 1;
+            AppProvided = Act.Ctrl.CheckIntent(Act, UnitTypeDefs.START_TESTO, uri) == 1;
             return AppProvided;
         }
     }

@@ -41,7 +41,7 @@ public class ListeBase<T> : FragmentBase where T : ISelectable
         ListView p = view.FindViewById<ListView>(Resource.Id.listView);
         Adapter.OnSelectionChanged += delegate(object o, SelectedChangedEventArgs args)
         {
-            Ctrl.HandleAction(Adapter.HostInfo.AdapterId, 207, Adapter.HostInfo.IsDetail);
+            Ctrl.HandleAction(Adapter.HostInfo.AdapterId, UnitTypeDefs.AID_FOCUSCHANGED, Adapter.HostInfo.IsDetail);
             if (Activity is ActivityDetailBase activityDetailBase && !Adapter.HostInfo.IsDetail)
             {
                 activityDetailBase.SwitchDetailSelected(args.SelectedIndex >= 0, args.Item);

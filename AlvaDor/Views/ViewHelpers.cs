@@ -192,7 +192,7 @@ namespace AlvaDor.Views
             btnMitarbeiternotiz.Visibility = containsMitarbeiterotiz ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
 
             ImageButton btnLeistung = view.FindViewById<ImageButton>(Resource.Id.btnOdLeistung);
-            btnLeistung.Visibility = (ctrl.ViewIdMaster == 68) ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
+            btnLeistung.Visibility = (ctrl.ViewIdMaster == UnitTypeDefs.VIEW_SONDERARBEITEN) ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
 
             ImageButton btnNotiz = view.FindViewById<ImageButton>(Resource.Id.btnOdNotiz);
             btnNotiz.Visibility = containsNotiz ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
@@ -267,7 +267,7 @@ namespace AlvaDor.Views
 
             btnLeistung.Click += (a, c) =>
             {
-                ctrl.DoNext(163, 0, false);
+                ctrl.DoNext(UnitTypeDefs.AID_GOTOLEISTUNG, 0, false);
             };
         }
 

@@ -186,7 +186,7 @@ namespace AlvaDor.Views.Helper
         private void CloseForm(ParserFileInfo pf, IProgressHandler ph)
         {
             ph.Finish();
-            ctrl.InvokeNotifyChange(216, pf);            
+            ctrl.InvokeNotifyChange(UnitTypeDefs.AID_FINISHFORMULAR, pf);            
 
             if (closeCurrent) callingActivity.Finish();
             DoAfterFinish?.Invoke(DoAfterFinishParam);
@@ -195,7 +195,7 @@ namespace AlvaDor.Views.Helper
 
         private void OpenFormularAuswahl(IProgressHandler ph, IBefundParams befundParams)
         {
-            ctrl.HandleAction(0, 164, befundParams);
+            ctrl.HandleAction(0, UnitTypeDefs.VIEW_BEFUNDAUSWAHL, befundParams);
             ph.Finish();
 
             if (closeCurrent) callingActivity.Finish();
@@ -234,7 +234,7 @@ namespace AlvaDor.Views.Helper
                 }
                 else // Normales PDF
                 {
-                    ctrl.InvokeNotifyChange(216, pf);
+                    ctrl.InvokeNotifyChange(UnitTypeDefs.AID_FINISHFORMULAR, pf);
                     if (dataLauncher.DataVorlagen.SelectedVl.OnlyPrint && dataLauncher.DataVorlagen.SelectedVl.Printer.Equals("STAR"))//Bondrucker
                     {
                         ph.CheckProgress("Drucke Bon");
@@ -265,7 +265,7 @@ namespace AlvaDor.Views.Helper
                     { "selection", 0},
                     { "title", dataLauncher.DataVorlagen.Title}
                 };
-                ctrl.StartForResult(callingActivity, callingActivity, 901, 705, toolsParam, null);
+                ctrl.StartForResult(callingActivity, callingActivity, UnitTypeDefs.SHOW_FRM, 705, toolsParam, null);
             }
             catch (Exception ex)
             {
@@ -287,7 +287,7 @@ namespace AlvaDor.Views.Helper
                 dataLauncher.DataVorlagen.BefundParams = null;
                 if (vl.Preview)
                 {
-                    ctrl.HandleAction(0, 522, befund);
+                    ctrl.HandleAction(0, UnitTypeDefs.DCID_OPENBEFUND, befund);
                 }
             }
             catch (Exception ex)
@@ -326,7 +326,7 @@ namespace AlvaDor.Views.Helper
             ph.CheckProgress("Kein Datensatz ausgewählt");
             var dict = dataLauncher.Ddp?.GetMasterParams(((RecordBefund)dataLauncher.DataVorlagen.SelectedVl).File);
             ctrl.ExchangeObject = dict;
-            ctrl.StartForResult(callingActivity, callingActivity, 165, 705, null, null);
+            ctrl.StartForResult(callingActivity, callingActivity, UnitTypeDefs.VIEW_PDFMASTERAUSWAHL, UnitTypeDefs.ACTFORRESULT_PDFPARAM, null, null);
         }       
     }
 }
