@@ -305,7 +305,7 @@ namespace AlvaDor.Engine
                     }
                 }
 
-                InvokeDataChange(508, rec);   // Benachrichtigung einer Änderung 
+                InvokeDataChange(UnitTypeDefs.DCID_FEUERCHANGED, rec);   // Benachrichtigung einer Änderung 
 
                 return ok ? editRecord.Id : -1;   // bei Erfolg wird die aktuelle ID zurückgeliefert
             }
@@ -352,7 +352,7 @@ namespace AlvaDor.Engine
                 Post(null);
             }
 
-            InvokeDataChange(508, rec);   // Benachrichtigung einer Änderung 
+            InvokeDataChange(UnitTypeDefs.DCID_FEUERCHANGED, rec);   // Benachrichtigung einer Änderung 
 
             return PostLog;
         }

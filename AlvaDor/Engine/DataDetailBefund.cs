@@ -296,7 +296,7 @@ namespace AlvaDor.Engine
 			    this.Post();
 		    }
 
-            this.InvokeDataChange(520, rec);
+            this.InvokeDataChange(UnitTypeDefs.DCID_BEFUNDCHANGED, rec);
             return this.editRecord?.Id;
         }
 
@@ -312,7 +312,7 @@ namespace AlvaDor.Engine
                 this.Post();
             }
 
-		    this.InvokeDataChange(520, rec);
+		    this.InvokeDataChange(UnitTypeDefs.DCID_BEFUNDCHANGED, rec);
             return this.PostLog;
         }
 

@@ -159,7 +159,7 @@ namespace AlvaDor.Engine
             set
             {
                 teAuswahl = value;
-                InvokeDataChange(516, teAuswahl);
+                InvokeDataChange(UnitTypeDefs.DCID_TERMINAUSWAHL_CHANGED, teAuswahl);
             }
         }
 
@@ -681,9 +681,9 @@ namespace AlvaDor.Engine
             }
 
             FillSonderarbeiten();
-            InvokeDataChange(509, editRecord);
+            InvokeDataChange(UnitTypeDefs.DCID_EVIDENZCHANGED, editRecord);
             if (aufgabe != null)
-                InvokeDataChange(509, aufgabe);
+                InvokeDataChange(UnitTypeDefs.DCID_EVIDENZCHANGED, aufgabe);
             return editRecord.Id;
         }
 
@@ -704,7 +704,7 @@ namespace AlvaDor.Engine
             SetEditRecord(null);
 
             FillSonderarbeiten();
-            InvokeDataChange(509, rec);
+            InvokeDataChange(UnitTypeDefs.DCID_EVIDENZCHANGED, rec);
             return PostLog;
         }
 

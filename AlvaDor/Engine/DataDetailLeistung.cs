@@ -173,7 +173,7 @@ namespace AlvaDor.Engine
 
         private void Leistungen_OnRecordChanged(object sender, ChangedEventArgs<IRecBase> e)
         {
-            Controller.InvokeNotifyChange(527, e.Record);
+            Controller.InvokeNotifyChange(UnitTypeDefs.DCID_CLEARPREISE, e.Record);
         }
 
         protected override void SystemTableChanged(short? tableId)
@@ -523,7 +523,7 @@ namespace AlvaDor.Engine
                     rec.NameKehrbuch = Tarif.Namekehrbuch;
                     rec.Jahresmodus = Tarif.Jahresmodus;
                     rec.Formular = Tarif.Formular;
-                    Controller.InvokeNotifyChange(512, rec);
+                    Controller.InvokeNotifyChange(UnitTypeDefs.DCID_TARIFCHANGED, rec);
                 }
             }
         }
@@ -653,7 +653,7 @@ namespace AlvaDor.Engine
             {
                 Post();
             }
-            InvokeDataChange(507, rec);
+            InvokeDataChange(UnitTypeDefs.DCID_LEISTUNGCHANGED, rec);
             return editRecord.Id;
         }
 
@@ -665,7 +665,7 @@ namespace AlvaDor.Engine
             {
                 Post();
             }
-            InvokeDataChange(507, rec);
+            InvokeDataChange(UnitTypeDefs.DCID_LEISTUNGCHANGED, rec);
             return PostLog;
         }
 

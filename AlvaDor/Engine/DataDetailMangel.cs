@@ -326,7 +326,7 @@ namespace AlvaDor.Engine
 				}
 			}
 
-			this.InvokeDataChange(503, rec);
+			this.InvokeDataChange(UnitTypeDefs.DCID_MANGELCHANGED, rec);
 			return editRecord.Id;
 
 		}
@@ -341,7 +341,7 @@ namespace AlvaDor.Engine
 				this.Post();
 			}
 
-			this.InvokeDataChange(503, rec);
+			this.InvokeDataChange(UnitTypeDefs.DCID_MANGELCHANGED, rec);
 			return this.PostLog;
 		}
 
@@ -384,7 +384,7 @@ namespace AlvaDor.Engine
 				durchfuerung.Parteiid = partei.Id;
 
 
-			this.Controller.InvokeNotifyChange(527, null);
+			this.Controller.InvokeNotifyChange(UnitTypeDefs.DCID_CLEARPREISE, null);
 		}
 
 		public PostLog UeberpruefungAbschliessen(IDataTransaction trans, UnterschriftData unterschriftData)

@@ -182,7 +182,7 @@ namespace AlvaDor.Engine
             {
                 Post(null);
             }
-            InvokeDataChange(505, rec);
+            InvokeDataChange(UnitTypeDefs.DCID_FANGCHANGED, rec);
             return editRecord.Id;
         }
 
@@ -196,7 +196,7 @@ namespace AlvaDor.Engine
             {
                 Post(null);
             }
-            InvokeDataChange(505, rec);
+            InvokeDataChange(UnitTypeDefs.DCID_FANGCHANGED, rec);
             return PostLog;
         }
 

@@ -85,7 +85,7 @@ namespace AlvaDor.Engine
             {
                 record.SendSms = isChecked && !record.Angekuendigt && !string.IsNullOrEmpty(record.Mobile) && (record.GetTemplateIndex(listenTyp) == 4 || record.GetTemplateIndex(listenTyp) == 1 || record.GetTemplateIndex(listenTyp) == 5);
             }
-            InvokeDataChange(524, null);
+            InvokeDataChange(UnitTypeDefs.DCID_SMSCHANGED, null);
         }
 
         public Sms GetSms()
@@ -103,7 +103,7 @@ namespace AlvaDor.Engine
                 sb.Append(record.Mobile + ";");
                 record.Angekuendigt = true;
             }
-            InvokeDataChange(524, null);
+            InvokeDataChange(UnitTypeDefs.DCID_SMSCHANGED, null);
 
             var smsDateString = filterPos <= 2 || filterPos >= datumAuswahl.Count ? "" : datumAuswahl[filterPos];
 
@@ -125,14 +125,14 @@ namespace AlvaDor.Engine
         public void SetDatumFilter(int position)
         {
             filterPos = position;
-            InvokeDataChange(524, null);
+            InvokeDataChange(UnitTypeDefs.DCID_SMSCHANGED, null);
         }
 
         public void MakeCall(RecordSms item)
         {
             item.Angekuendigt = true;
-            Controller.HandleAction(210, item.Telefon);
-            InvokeDataChange(524, null);
+            Controller.HandleAction(UnitTypeDefs.AID_INVOKETELEFON, item.Telefon);
+            InvokeDataChange(UnitTypeDefs.DCID_SMSCHANGED, null);
         }
 
         public void PrepareSmsListe(ListenParameter listParam, int listentyp)

@@ -356,7 +356,7 @@ namespace AlvaDor.Engine
                     arbeitsliste.InsertRange(pos, parteien);
                 }
             }
-            InvokeDataChange(1, item);
+            InvokeDataChange(AID_NOTIFYARBEITSLISTECHANGED, item);
         }
 
         /// <summary>

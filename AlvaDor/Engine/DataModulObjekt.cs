@@ -345,8 +345,8 @@ namespace AlvaDor.Engine
 					DtBefund?.PrepareKey(rec);
 					DtPreise?.PrepareKey(rec);
 
-					controller?.HandleAction(214, null);
-					controller?.HandleAction(217, rec);
+					controller?.HandleAction(AID_SWITCHTERMINTYP, null);
+					controller?.HandleAction(AID_LOAD_CURRENT_RECORD, rec);
 				}
 				recordObjekt = DtObjekt.Objekt[0];
 				RecordObjekt.Jahr = MasterRecord.Jahr;
@@ -366,51 +366,51 @@ namespace AlvaDor.Engine
 		{
 			PostLog ret;
 
-			if (currentViewId == 62)
+			if (currentViewId == VIEW_KEHRUNG)
 			{
 				ret = DtLeistung.DeleteRecord(record as RecordLeistung);	
 			}
-			else if (currentViewId == 57)
+			else if (currentViewId == VIEW_MANGEL)
 			{
 				ret = DtMangel.DeleteRecord(record as RecordMangel);
 			}
-			else if (currentViewId == 80)
+			else if (currentViewId == VIEW_NOTIZ)
 			{
 				ret = DtNotiz.DeleteRecord(record as RecordNotiz);
 			}
-			else if (currentViewId == 54)
+			else if (currentViewId == VIEW_TERMIN)
 			{
 				ret = DtEvidenz.DeleteRecord(record as IRecTermin);
 			}
-			else if (currentViewId == 68)
+			else if (currentViewId == VIEW_SONDERARBEITEN)
 			{
 				ret = DtEvidenz.DeleteRecord(record as IRecTermin);
 			}
-			else if (currentViewId == 51)
+			else if (currentViewId == VIEW_FANG)
 			{
 				ret = DtFaenge.DeleteRecord(record as RecordFang);
 			}
-			else if (currentViewId == 52)
+			else if (currentViewId == VIEW_FEUER)
 			{
 				ret = DtAnlage.DeleteRecord(record as RecordKessel);
 			}
-			else if (currentViewId == 53)
+			else if (currentViewId == VIEW_PARTEI)
 			{
 				ret = DtPartei.DeleteRecord(record as RecordPartei);
 			}
-			else if (currentViewId == 71)
+			else if (currentViewId == VIEW_FOTOS)
 			{
 				ret = DtBefund.DeleteRecord(record as RecordBefund);
 			}
-			else if (currentViewId == 72)
+			else if (currentViewId == VIEW_BEFUND)
 			{
 				ret = DtBefund.DeleteRecord(record as RecordBefund);
 			}
-			else if (currentViewId == 75)
+			else if (currentViewId == VIEW_PREISE)
 			{
 				ret = DtPreise?.DeleteRecord(record as RecordArbeit);
 			}
-			else if(currentViewId == 60)
+			else if(currentViewId == VIEW_BANKEINZUG)
 			{
 				ret = DtKunde.LastschriftLoeschen();
 			}
@@ -455,22 +455,22 @@ namespace AlvaDor.Engine
 							DtObjekt.Post(trans);
 						}
 
-						if (currentVisible == 62)
+						if (currentVisible == VIEW_KEHRUNG)
 						{
 							postLog = ArbeitEintragen(trans, unterschrift);
 							reportLog = true;
 						}
-						else if (currentVisible == 59 || currentVisible == 75)
+						else if (currentVisible == VIEW_UEBERPRUEFUNG || currentVisible == VIEW_PREISE)
 						{
 							postLog = UeberpruefungEintragen(trans, unterschrift);
 							reportLog = true;
 						}
-						else if (currentVisible == 69)
+						else if (currentVisible == VIEW_MESSUNG)
 						{
 							postLog = MessungEintragen(trans, unterschrift);
 							reportLog = true;
 						}
-						else if (currentVisible == 60)
+						else if (currentVisible == VIEW_BANKEINZUG)
 						{
 							ControllerBase.DataRequestEventArgs LSiD = new ControllerBase.DataRequestEventArgs(60);
 
@@ -483,7 +483,7 @@ namespace AlvaDor.Engine
 							postLog = DtKunde.LastschriftErstellen(trans,unterschrift);
 							reportLog = true;
 						}
-						else if (currentVisible == 57)
+						else if (currentVisible == VIEW_MANGEL)
 						{
 							unterschrift.Notiz = "Mängel bearbeitet bzw. behoben.";
 							if (unterschrift.StatusId == 0)
@@ -496,35 +496,35 @@ namespace AlvaDor.Engine
 							
 							postLog = DtMangel.Post(trans);
 						}
-						else if (currentVisible == 80)
+						else if (currentVisible == VIEW_NOTIZ)
 						{
 							postLog = DtNotiz.Post(trans);
 						}
-						else if (currentVisible == 54)
+						else if (currentVisible == VIEW_TERMIN)
 						{
 							postLog = DtEvidenz.Post(trans);
 						}
-						else if (currentVisible == 51)
+						else if (currentVisible == VIEW_FANG)
 						{
 							postLog = DtFaenge.Post(trans);
 						}
-						else if (currentVisible == 52)
+						else if (currentVisible == VIEW_FEUER)
 						{
 							postLog = DtAnlage.Post(trans);
 						}
-						else if (currentVisible == 53)
+						else if (currentVisible == VIEW_PARTEI)
 						{
 							postLog = DtPartei.Post(trans);
 						}
-						else if (currentVisible == 50)
+						else if (currentVisible == VIEW_OBJEKT)
 						{
 							postLog = DtObjekt.Post(trans);
 						}
-						else if (currentVisible == 55)
+						else if (currentVisible == VIEW_INFO)
 						{
 							postLog = DtObjekt.Post(trans);
 						}
-						else if (currentVisible == 71)
+						else if (currentVisible == VIEW_FOTOS)
 						{
 							postLog = DtBefund.Post(trans);
 						}
@@ -576,8 +576,8 @@ namespace AlvaDor.Engine
 				}
 			}
 
-			controller.InvokeNotifyChange(527, null);
-			controller.HandleAction(312, null);
+			controller.InvokeNotifyChange(DCID_CLEARPREISE, null);
+			controller.HandleAction(SRV_SYNC, null);
 
 			return true;
 			#endregion
@@ -653,8 +653,8 @@ namespace AlvaDor.Engine
 				}
 			}
 
-			controller.InvokeNotifyChange(527, null);
-			controller.HandleAction(312, null);
+			controller.InvokeNotifyChange(DCID_CLEARPREISE, null);
+			controller.HandleAction(SRV_SYNC, null);
 
 			return !p.Error;
 		}
@@ -1106,7 +1106,7 @@ namespace AlvaDor.Engine
 			}
 
 			RecalcErledigt();
-			InvokeDataChange(502, RecordObjekt);
+			InvokeDataChange(DCID_FINISHOBJEKT, RecordObjekt);
 
 			return postLog;
 		}

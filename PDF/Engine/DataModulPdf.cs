@@ -70,8 +70,8 @@ namespace PDF.Engine {
             var globalContentHolder = BraneRa.SingletonProvider<MeldaVex.DBConnection.GlobalContentHolder>.Instance;
             var result = Parser.MoveData((IProgressHandler)progresshandler, globalContentHolder.RecordsToRefresh); 
             if (result.Success == ParserSucess.MovedBack) {
-                Controller.HandleAction(4, "PDF erstellt: " + result.FormularName);
-                Controller.HandleAction(312, null);
+                Controller.HandleAction(UnitTypeDefs.AID_STATUSMESSAGE, "PDF erstellt: " + result.FormularName);
+                Controller.HandleAction(UnitTypeDefs.SRV_SYNC, null);
             }
             DoAfterMove?.Invoke(DoAfterMoveParam, result);
             return result;

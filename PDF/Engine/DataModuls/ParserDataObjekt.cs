@@ -142,7 +142,7 @@ namespace PDF.Engine.DataModuls
       if (this.preise == null)
         return null;
 
-      this.Controller.HandleAction(75, 0);
+      this.Controller.HandleAction(LorleVel.UnitTypeDefs.VIEW_PREISE, 0);
 
       this.AddGlobal("TOTALBRUTTO", this.preise.Brutto);
 
