@@ -8,15 +8,15 @@ namespace AlvaDor.Views
 		/// <summary>
 		/// Termin bearbeiten (ActEditTermin; aus ActTermine 54 und ActSonderarbeiten 68)
 		/// </summary>
-		dlgTermin = 101,
+		dlgTermin = LorleVel.UnitTypeDefs.VIEW_EDITTERMIN,
 		/// <summary>
 		/// SEPA-Lastschrift (ActBankeinzug; DataModulObjekt.PostUpdates fragt für 60 die Bankdaten ab)
 		/// </summary>
-		dlgBankeinzug = 60,
+		dlgBankeinzug = LorleVel.UnitTypeDefs.VIEW_BANKEINZUG,
 		/// <summary>
 		/// Bemerkung zur Unterschrift bearbeiten (ActEditBemerkung; FragmentUnterschrift ruft 156 auf)
 		/// </summary>
-		dlgEditBemerkung = 156,
+		dlgEditBemerkung = LorleVel.UnitTypeDefs.VIEW_UNTERSCHRIFTNOTIZ,
 		/// <summary>
 		/// die Vollmacht ist eingetragen: DataModulObjekt.PostUpdates meldet 527, wenn die Arbeit (für 60 die Lastschrift) gebucht ist
 		/// </summary>

@@ -20,7 +20,7 @@ namespace WRM.MDView
         FrmListeTarife = UnitTypeDefs.VIEW_TARIFKATALOG,
         FrmBefundvorlage = UnitTypeDefs.VIEW_BEFUNDAUSWAHL,
         // Mängelkatalog der Formulare (FrmActMangelauswahl) und der Mangel, den er anlegt (FrmActEditMangel)
-        FrmMaengelauswahl = 903,
-        FrmEigenerMangel = 904
+        FrmMaengelauswahl = UnitTypeDefs.FRMADDMANGEL,
+        FrmEigenerMangel = UnitTypeDefs.FRMEDITMANGEL
     }
 }

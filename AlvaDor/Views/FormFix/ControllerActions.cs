@@ -9,6 +9,6 @@ namespace AlvaDor.Views.FormFix
         /// Messung der Feuerstätte bearbeiten: der Controller merkt sich die Parameter (tablet, Neu) und öffnet
         /// die Maske der Messung (ActTabViewMessung)
         /// </summary>
-        FeuerEditMessung = 702
+        FeuerEditMessung = LorleVel.UnitTypeDefs.AID_MESSUNG
     }
 }
