@@ -385,7 +385,7 @@ namespace JALVORO.Engine
                                 MessId = 1042, Message = "Aktuelle Datenbank von FTP downloaden",
                                 ClientName = DevInfo.Config.DeviceName
                             });
-                        Ctrl.InvokeNotifyChange(1042);
+                        Ctrl.InvokeNotifyChange(JALVORO.Controller.ChangeEnum.DatabasePerformRequest);
                     }
 
                     Sh?.SendProgressMsg(this, new StatusChangedEventArgs(1043, retLi.Count + " Dateien von FTP downloaden"));
