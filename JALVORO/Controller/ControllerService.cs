@@ -58,13 +58,13 @@ namespace JALVORO.Controller
                 switch (actionId)
                 {
                     case UnitTypeDefs.SRV_RESENDCHANGES:
-                        SyncService.AddSyncTask(new SyncTask(51));
+                        SyncService.AddSyncTask(new SyncTask(SyncTask.ST_RESEND_PENDING_CHANGES));
                         return true;
                     case UnitTypeDefs.DCID_REQUESTBEFUND:
-                        SyncService.AddSyncTask(new SyncTask(62, actionParam as int?));
+                        SyncService.AddSyncTask(new SyncTask(SyncTask.ST_REQUEST_BEFUND, actionParam as int?));
                         return true;
                     case UnitTypeDefs.SRV_SQLCOMMAND:
-                        SyncService.AddSyncTask(new SyncTask(54, actionParam as string));
+                        SyncService.AddSyncTask(new SyncTask(SyncTask.ST_EXECUTESQL, actionParam as string));
                         return true;
                     case UnitTypeDefs.SRV_SYNC:
                     case UnitTypeDefs.SRV_MESSAGETOSYNC:
@@ -81,7 +81,7 @@ namespace JALVORO.Controller
                             {
                                 if (!IsInDemo)
                                 {
-                                    SyncService.AddSyncTask(new SyncTask(50));
+                                    SyncService.AddSyncTask(new SyncTask(SyncTask.ST_REQUESTDATABASE));
                                 }
                             }
 

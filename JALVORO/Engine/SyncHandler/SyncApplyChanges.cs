@@ -32,7 +32,7 @@ namespace JALVORO.Engine.SyncHandler
 
         protected override bool InternalExecute(SyncTaskExecuter taskExecuter, SyncTask syncTask)
         {
-            if (syncTask.TaskId != 19) return false;
+            if (syncTask.TaskId != SyncTask.ST_APPLYCHANGES) return false;
 
             bool workDone = false;
             try

@@ -42,11 +42,11 @@ namespace JALVORO.Engine.SyncHandler
 
 		protected override bool InternalExecute(SyncTaskExecuter taskExecuter, SyncTask syncTask)
 		{
-			if (syncTask.TaskId == 22 && DevInfo.IsServer)
+			if (syncTask.TaskId == SyncTask.ST_CHECKPDF && DevInfo.IsServer)
 			{
 				return ReadPcPdfFiles();
 			}
-			if (syncTask.TaskId == 23 && !DevInfo.Config.IsPc)
+			if (syncTask.TaskId == SyncTask.ST_CHECK_ANDROID_PDF && !DevInfo.Config.IsPc)
 			{
 				return ResendChangedPdfFiles(taskExecuter);
 			}
@@ -112,7 +112,7 @@ namespace JALVORO.Engine.SyncHandler
 
 				if (anySend)
 				{
-					syncTaskExecuter.AddSyncTask(new SyncTask(17));
+					syncTaskExecuter.AddSyncTask(new SyncTask(SyncTask.ST_TRANSFER_LOG_FILES));
 				}
 			}
 			finally

@@ -30,7 +30,7 @@ namespace JALVORO.Engine.SyncHandler
 
         protected override bool InternalExecute(SyncTaskExecuter taskExecuter, SyncTask syncTask)
 		{
-			if (syncTask.TaskId != 15) return false;
+			if (syncTask.TaskId != SyncTask.ST_WRITELOGFILES) return false;
 					if (DevInfo.Config.IsPc)
 					{
 					if (!DevInfo.IsServer)
