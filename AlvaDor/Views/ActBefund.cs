@@ -17,7 +17,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 72;
+            return UnitTypeDefs.VIEW_BEFUND;
         }
 
         protected override void LoadContentView()
@@ -64,7 +64,7 @@ namespace AlvaDor.Views
         {
             base.DoOnEdit();
             var fr = SupportFragmentManager.FindFragmentById(Resource.Id.befund_fragment) as ListeBefund;
-            Ctrl.HandleAction(522, fr?.GetSelection());
+            Ctrl.HandleAction(UnitTypeDefs.DCID_OPENBEFUND, fr?.GetSelection());
             return true;
         }
 

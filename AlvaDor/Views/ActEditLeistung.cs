@@ -41,7 +41,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
         {
-            return 108;
+            return UnitTypeDefs.VIEW_EDITLEISTUNG;
         }
 
         protected override void LoadContentView()
@@ -332,7 +332,7 @@ namespace AlvaDor.Views
 
         private void BtnTarifClick(object sender, EventArgs e)
         {
-            Ctrl.HandleAction(152, GetViewId());
+            Ctrl.HandleAction(UnitTypeDefs.VIEW_TARIFKATALOG, GetViewId());
             Finish();
         }
 

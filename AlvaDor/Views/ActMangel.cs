@@ -20,7 +20,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 57;
+            return LorleVel.UnitTypeDefs.VIEW_MANGEL;
         }
 
         protected override void LoadContentView()
@@ -70,7 +70,7 @@ namespace AlvaDor.Views
 
                 else
                 {
-                    Ctrl.StartForResult(this, this, 56, 706, null, null);
+                    Ctrl.StartForResult(this, this, LorleVel.UnitTypeDefs.VIEW_UNTERSCHRIFT, LorleVel.UnitTypeDefs.ACTFORRESULT_UNTERSCHRIFT, null, null);
                 }
             }
 

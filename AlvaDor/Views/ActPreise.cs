@@ -10,7 +10,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 75;
+            return UnitTypeDefs.VIEW_PREISE;
         }
 
         protected override void LoadContentView()
@@ -19,7 +19,7 @@ namespace AlvaDor.Views
         }
         protected override void Ctrl_OnNotifyChange(object sender, NotifyChangeEventArgs e)
         {
-            if (e.ChangeId == 526)
+            if (e.ChangeId == UnitTypeDefs.DCID_PREISCHANGED)
             {
                 RefreshSummen();
                 return;

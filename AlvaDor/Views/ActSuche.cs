@@ -17,7 +17,7 @@ namespace AlvaDor.Views
 
         public override int GetViewId()
 		{
-			return 31;
+			return UnitTypeDefs.VIEW_SUCHE;
 		}
 
 		protected override void LoadContentView()
@@ -39,7 +39,7 @@ namespace AlvaDor.Views
                 {
                     Ctrl.ExchangeObject = Ctrl.Dm.AddListenAuswahl(item2);
                 }
-				Ctrl.DoNext(31, 1, false);
+				Ctrl.DoNext(UnitTypeDefs.VIEW_SUCHE, 1, false);
 				return true;
 			}
 			return base.OnOptionsItemSelected(item);

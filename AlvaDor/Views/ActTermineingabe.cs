@@ -21,7 +21,7 @@ namespace AlvaDor.Views
     {
         public override int GetViewId()
         {
-            return 200;
+            return UnitTypeDefs.VIEW_NACHKEHRTERMIN;
         }
 
         protected override void LoadContentView()
@@ -48,7 +48,7 @@ namespace AlvaDor.Views
                     }
 
                     InternalSaveTime(data.Nachtermin);
-                    ctrl.InvokeNotifyChange(156, data);
+                    ctrl.InvokeNotifyChange((int)EDiaTypeID.dlgEditBemerkung, data);
                 }
 
                 return true;

@@ -18,7 +18,7 @@ public class FragmentAuftrag : FragmentBase
 
 	protected override int GetViewId()
 	{
-		return 75;
+		return UnitTypeDefs.VIEW_PREISE;
 	}
 
 	public static FragmentAuftrag NewInstance()
@@ -74,7 +74,7 @@ public class FragmentAuftrag : FragmentBase
 
 	protected override bool DoOnNext(int subTyp)
 	{
-		Ctrl.HandleAction(75, 1);
+		Ctrl.HandleAction(UnitTypeDefs.VIEW_PREISE, 1);
 		return true;
 	}
 }

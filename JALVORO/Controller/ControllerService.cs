@@ -57,35 +57,35 @@ namespace JALVORO.Controller
             {
                 switch (actionId)
                 {
-                    case 311:
-                        SyncService.AddSyncTask(new SyncTask(51));
+                    case UnitTypeDefs.SRV_RESENDCHANGES:
+                        SyncService.AddSyncTask(new SyncTask(SyncTask.ST_RESEND_PENDING_CHANGES));
                         return true;
-                    case 521:
-                        SyncService.AddSyncTask(new SyncTask(62, actionParam as int?));
+                    case UnitTypeDefs.DCID_REQUESTBEFUND:
+                        SyncService.AddSyncTask(new SyncTask(SyncTask.ST_REQUEST_BEFUND, actionParam as int?));
                         return true;
-                    case 316:
-                        SyncService.AddSyncTask(new SyncTask(54, actionParam as string));
+                    case UnitTypeDefs.SRV_SQLCOMMAND:
+                        SyncService.AddSyncTask(new SyncTask(SyncTask.ST_EXECUTESQL, actionParam as string));
                         return true;
-                    case 312:
-                    case 360:
-                    case 365:
+                    case UnitTypeDefs.SRV_SYNC:
+                    case UnitTypeDefs.SRV_MESSAGETOSYNC:
+                    case UnitTypeDefs.CTRL_MESSAGE_TO_SYNC:
                         if (actionParam != null)
                         {
-                            if ((int) actionParam == 315)
+                            if ((int) actionParam == UnitTypeDefs.SRV_CANCEL)
                             {
                                 SyncService.Stop();
                                 return true;
                             }
 
-                            if ((int) actionParam == 318)
+                            if ((int) actionParam == UnitTypeDefs.SRV_REQUESTDB)
                             {
                                 if (!IsInDemo)
                                 {
-                                    SyncService.AddSyncTask(new SyncTask(50));
+                                    SyncService.AddSyncTask(new SyncTask(SyncTask.ST_REQUESTDATABASE));
                                 }
                             }
 
-                            SyncService.Start((int) actionParam == 314);
+                            SyncService.Start((int) actionParam == UnitTypeDefs.SRV_SYNC_MANUELL);
                         }
                         else
                         {
