@@ -94,7 +94,7 @@ namespace LorleVel
 		// Text mit Dezimalpunkt oder -komma als Zahl, leerer Text als null
 		public static double? ToDouble(this string value)
 		{
-			return string.IsNullOrWhiteSpace(value) ? (double?)null : ConvertObjectToDouble(value);
+			return string.IsNullOrWhiteSpace(value) ? null : ConvertObjectToDouble(value);
 		}
 
 		public static float ToFloat(this string value)
@@ -120,7 +120,7 @@ namespace LorleVel
 		public static int? ParseLeadingInt(this string value)
 		{
 			var digits = new string((value ?? "").TrimStart().TakeWhile(char.IsDigit).ToArray());
-			return int.TryParse(digits, out var result) ? result : (int?)null;
+			return int.TryParse(digits, out var result) ? result : null;
 		}
 
 		// Teilstück eines Feldes ab index mit length Einträgen

@@ -17,22 +17,22 @@ namespace LorleVel
 
 		public static int? ReadIntValue(this IDataReader reader, int index)
 		{
-			return reader.IsDBNull(index) ? (int?)null : reader.GetValue(index).ConvertObjectToInt();
+			return reader.IsDBNull(index) ? null : reader.GetValue(index).ConvertObjectToInt();
 		}
 
 		public static short? ReadShortValue(this IDataReader reader, int index)
 		{
-			return reader.IsDBNull(index) ? (short?)null : reader.GetValue(index).ConvertObjectToShort();
+			return reader.IsDBNull(index) ? null : reader.GetValue(index).ConvertObjectToShort();
 		}
 
 		public static float? ReadFloatValue(this IDataReader reader, int index)
 		{
-			return reader.IsDBNull(index) ? (float?)null : reader.GetValue(index).ConvertObjectToFloat();
+			return reader.IsDBNull(index) ? null : reader.GetValue(index).ConvertObjectToFloat();
 		}
 
 		public static double? ReadDoubleValue(this IDataReader reader, int index)
 		{
-			return reader.IsDBNull(index) ? (double?)null : reader.GetValue(index).ConvertObjectToDouble();
+			return reader.IsDBNull(index) ? null : reader.GetValue(index).ConvertObjectToDouble();
 		}
 
 		// mit Vorgabe für ein leeres Feld

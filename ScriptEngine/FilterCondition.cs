@@ -68,7 +68,7 @@ namespace ScriptEngine
         // Komma oder Punkt als Dezimaltrennzeichen; null, wenn der Text keine Zahl ist
         private static double? AlsZahl(string text)
         {
-            return double.TryParse(text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out var zahl) ? zahl : (double?)null;
+            return double.TryParse(text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out var zahl) ? zahl : null;
         }
 
         #endregion Private Methods

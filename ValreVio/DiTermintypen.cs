@@ -50,8 +50,8 @@ namespace ValreVio
         {
 			Ditem.Kategorie = null;
 			Ditem.Dosync = false;
-			Ditem.Sortnr =  (short)0;
-			Ditem.Defaultperiode = (short)0;
+			Ditem.Sortnr = 0;
+			Ditem.Defaultperiode = 0;
 			Ditem.Schmutzarbeit = false;
 			Ditem.Anzeige = false;
         }

@@ -93,13 +93,13 @@ namespace ValreVio
             switch (CheckPrefix(propName))
             {
                 case "BEZEICHNUNG":
-                    Ditem.Bezeichnung = (string) reader.ReadStringValue(index);
+                    Ditem.Bezeichnung = reader.ReadStringValue(index);
                     break;
                 case "PERSON":
                     Ditem.Person = reader.ReadIntValue(index);
                     break;
                 case "EINTRAGSTYP":
-                    Ditem.Eintragstyp = (string) reader.ReadStringValue(index);
+                    Ditem.Eintragstyp = reader.ReadStringValue(index);
                     break;
                 case "LASTCHANGEID":
                     Ditem.Lastchangeid = reader.ReadIntValue(index);
@@ -111,7 +111,7 @@ namespace ValreVio
                     Ditem.Verwendung = reader.ReadIntValue(index);
                     break;
                 case "AKTIVIERT":
-                    Ditem.Aktiviert = (bool) reader.ReadBoolValue(index);
+                    Ditem.Aktiviert = reader.ReadBoolValue(index);
                     break;
                 default:
                     return base.LoadProperty(reader, propName, index);

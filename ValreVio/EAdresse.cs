@@ -12,12 +12,12 @@ namespace ValreVio
     {
       get
       {
-        return ditem ?? (ditem = (DiBase)this.CreateDataItem() as DiAdresse);
+        return ditem ?? (ditem = this.CreateDataItem() as DiAdresse);
       }
     }
     protected override DiBase CreateDataItem()
     {
-      return (DiBase) new DiAdresse();
+      return new DiAdresse();
     }
 
     protected override int? IdGetter()
@@ -32,7 +32,7 @@ namespace ValreVio
 
     public EAdresse()
     {
-      this.Ditem.Strasse = (string) null;
+      this.Ditem.Strasse = null;
       this.Ditem.Ort = new int?(0);
     }
     public string Strasse

@@ -12,12 +12,12 @@ namespace ValreVio
     {
       get
       {
-        return ditem ?? (ditem = (DiBase)this.CreateDataItem() as DiAnwender);
+        return ditem ?? (ditem = this.CreateDataItem() as DiAnwender);
       }
     }
     protected override DiBase CreateDataItem()
     {
-      return (DiBase) new DiAnwender();
+      return new DiAnwender();
     }
 
     protected override int? IdGetter()
@@ -32,9 +32,9 @@ namespace ValreVio
 
     public EAnwender()
     {
-      this.Ditem.Name = (string) null;
+      this.Ditem.Name = null;
       this.Ditem.Aktiv = false;
-      this.Ditem.Idrange = new short?((short) 0);
+      this.Ditem.Idrange = new short?(0);
       this.Ditem.Akt_b = new int?(0);
       this.Ditem.Akt_change = new int?(0);
       this.Ditem.Akt_e = new int?(0);
@@ -45,10 +45,10 @@ namespace ValreVio
       this.Ditem.Akt_sys = new int?(0);
       this.Ditem.Akt_u = new int?(0);
       this.Ditem.Akt_upd = new int?(0);
-      this.Ditem.Typ = (string) null;
-      this.Ditem.Jahr = new short?((short) 0);
+      this.Ditem.Typ = null;
+      this.Ditem.Jahr = new short?(0);
       this.Ditem.Auftraglfdnr = new int?(0);
-      this.Ditem.Nr = new short?((short) 0);
+      this.Ditem.Nr = new short?(0);
     }
     public string Name
     {
@@ -494,12 +494,12 @@ namespace ValreVio
               return true;
             return false;
           case "JAHR":
-            int num = (int) Convert.ToInt16(value);
+            int num = Convert.ToInt16(value);
             if (num >= 1800 && num <= 2200)
               return true;
             return false;
           case "CHANGED":
-            if (object.Equals(value, (object) "J") || object.Equals(value, (object) "N") || object.Equals(value, (object) "X"))
+            if (object.Equals(value, "J") || object.Equals(value, "N") || object.Equals(value, "X"))
               return true;
             return false;
           default:

@@ -31,11 +31,11 @@ namespace ValreVio
     public EAuftrag() : base()
     {
       Ditem.Objekt = null;
-      Ditem.Jahr = (short?)0;
-      Ditem.Firma = (short?)0;
+      Ditem.Jahr = 0;
+      Ditem.Firma = 0;
       Ditem.Kunde = null;
-      Ditem.Termintyp = (short?)0;
-      Ditem.Isbrutto = (short?)0;
+      Ditem.Termintyp = 0;
+      Ditem.Isbrutto = 0;
     }
     public string Objekt
     {

@@ -29,7 +29,7 @@ namespace ValreVio
 
     public EEingabe() : base()
     {
-      Ditem.Typ = (short?)0;
+      Ditem.Typ = 0;
     }
 
     public string Wert

@@ -1088,7 +1088,7 @@ namespace ValreVio
       {
         case "148": return "Keine Objektadresse angegeben " + Nummer;
         case "149": return ((Kunde != null)
-          ? "Kundennummer nicht vorhanden: " + (string)Kunde
+          ? "Kundennummer nicht vorhanden: " + Kunde
           : "Keine Kundennummer!") + " bei Objekt " + Nummer;
         default: return base.HandleEntityError(constraint, exception);
       }

@@ -21,8 +21,8 @@ namespace ValreVio
         {
             Ditem.Objekt = null;
             Ditem.Datum = null;
-            Ditem.Jahr = (short)0;
-            Ditem.Termintyp = (short)0;
+            Ditem.Jahr = 0;
+            Ditem.Termintyp = 0;
         }
 
 		public string Objekt { 

@@ -374,7 +374,7 @@ namespace ValreVio
 												Ditem.Staat = reader.ReadStringValue(index);
 												 return true;
 										case "VERTRAG":
-												Ditem.Vertrag = (byte[]) reader.ReadBlobValue(index);
+												Ditem.Vertrag = reader.ReadBlobValue(index);
 												 return true;
 										case "EINZUGID":
 												 Ditem.Einzugid =  reader.ReadIntValue(index);

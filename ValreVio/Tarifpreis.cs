@@ -36,19 +36,19 @@ namespace ValreVio
         public ETarifpreis()
         {
             Ditem.Tarif = null;
-            Ditem.Preisklasse = (short?)0;
+            Ditem.Preisklasse = 0;
             Ditem.Datum = null;
-            Ditem.Hauptbetrag = (double?)0;
-            Ditem.Nebenbetrag = (double?)0;
-            Ditem.Mindestbetrag = (double?)0;
-            Ditem.Zusatzbetrag = (double?)0;
-            Ditem.Objektbetrag = (double?)0;
-            Ditem.Preis1 = (double?)0;
-            Ditem.Preis2 = (double?)0;
-            Ditem.Preis3 = (double?)0;
-            Ditem.Einzelzuschlag = (float?)0;
-            Ditem.Sortnr = (short?)0;
-            Ditem.Preis4 = (double?)0;
+            Ditem.Hauptbetrag = 0;
+            Ditem.Nebenbetrag = 0;
+            Ditem.Mindestbetrag = 0;
+            Ditem.Zusatzbetrag = 0;
+            Ditem.Objektbetrag = 0;
+            Ditem.Preis1 = 0;
+            Ditem.Preis2 = 0;
+            Ditem.Preis3 = 0;
+            Ditem.Einzelzuschlag = 0;
+            Ditem.Sortnr = 0;
+            Ditem.Preis4 = 0;
 		}
 
         #endregion

@@ -135,9 +135,9 @@ namespace ValreVio
         {
             Ditem.Datum = null;
             Ditem.Hk = false;
-            Ditem.Termintyp = (short?)0;
-            Ditem.Periode = (short?)0;
-            Ditem.Jahr = (short?)0;
+            Ditem.Termintyp = 0;
+            Ditem.Periode = 0;
+            Ditem.Jahr = 0;
         }
 
         #endregion

@@ -126,10 +126,10 @@ namespace ValreVio
                     Ditem.Objektnr = reader.ReadStringValue(index);
                      return true;
                 case "GRUNDRISS":
-                    Ditem.Grundriss = (byte[])reader.ReadBlobValue(index);
+                    Ditem.Grundriss = reader.ReadBlobValue(index);
                      return true;
                 case "AUFRISS":
-                    Ditem.Aufriss = (byte[])reader.ReadBlobValue(index);
+                    Ditem.Aufriss = reader.ReadBlobValue(index);
                      return true;
                 case "NOTIZ":
                     Ditem.Notiz = reader.ReadStringValue(index);

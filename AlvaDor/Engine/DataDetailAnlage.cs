@@ -38,7 +38,7 @@ namespace AlvaDor.Engine
 
             kessel = new RecordList<RecordKessel>(
                     DbConn, 
-                    TableFactoryAnlage.GetTableFeuerstaette(((IDbLoader)DevInfo.DbLoader).DbVersion)
+                    TableFactoryAnlage.GetTableFeuerstaette(DevInfo.DbLoader.DbVersion)
             );
 
 
@@ -94,14 +94,14 @@ namespace AlvaDor.Engine
                 {
                     var rf = filterRec as RecordFang;
 
-                    return kessel.Where(p => !string.IsNullOrEmpty(((EFeuerstaette)p).Rauchfang) && ((EFeuerstaette)p).Rauchfang.Equals(rf.Bezeichnung)).ToList();   // lese nach Rauchfang aus
+                    return kessel.Where(p => !string.IsNullOrEmpty(p.Rauchfang) && p.Rauchfang.Equals(rf.Bezeichnung)).ToList();   // lese nach Rauchfang aus
                 }
 
                 if (filterRec is RecordPartei)  // Sonderfeuerstätten bei Partei als Filter
                 {
                     var rp = filterRec as RecordPartei;
 
-                    return kessel.Where(p => ((EFeuerstaette)p).Parteiid == rp.Id).ToList();
+                    return kessel.Where(p => p.Parteiid == rp.Id).ToList();
                 }
 
                 if (filterRec is IRecTermin)    // Wenn Termin als Filter genutzt wird
@@ -219,7 +219,7 @@ namespace AlvaDor.Engine
         /// <returns>Bezeichnungen aller Feuerstätten</returns>
         public IList<RecordKessel> GetDetailList()
         {
-            if (((IAndroidConfiguration)DevInfo.Config).AndroidSettings.AltanlagenAnzeigen)
+            if (DevInfo.Config.AndroidSettings.AltanlagenAnzeigen)
                 return Feuer;
             else
                 return Feuer.Where(p => p.Altanlage == false).ToList();
@@ -234,7 +234,7 @@ namespace AlvaDor.Engine
             if (rec != null && (editRecord != null && !Feuer.Contains(rec)))    // Abbruch, wenn der Datensatz nicht im Filterkriterium enthalten ist
                 return;
             editRecord = rec;
-            dmEvidenz.SetChainedRecord(rec, (short)3);
+            dmEvidenz.SetChainedRecord(rec, 3);
             
             isNew = (editRecord == null || editRecord.UpdateState == RecordBase.UpdateStates.Inserted);
         }
@@ -474,7 +474,7 @@ namespace AlvaDor.Engine
             e.Item.Id = GetNextId(null);
 
             e.Item.Pruefpflicht = (e.Item.Intervall)>0;
-            e.Item.Table = TableFactoryAnlage.GetTableFeuerstaette(((IDbLoader)DevInfo.DbLoader).DbVersion);
+            e.Item.Table = TableFactoryAnlage.GetTableFeuerstaette(DevInfo.DbLoader.DbVersion);
         }
         
         /// <summary>
@@ -485,7 +485,7 @@ namespace AlvaDor.Engine
         /// <returns>true wenn alle Felder belegt</returns>
         private bool CheckMandatoryFields(IRecBase record, List<string> fields)
         {
-            if (((IAndroidConfiguration)DevInfo.Config).AndroidSettings.VerhaltenPflichtfelder == 0)   // ohne Prüfung, dann Erlaubt!
+            if (DevInfo.Config.AndroidSettings.VerhaltenPflichtfelder == 0)   // ohne Prüfung, dann Erlaubt!
                 return true;
 
             if (record == null)
@@ -604,7 +604,7 @@ namespace AlvaDor.Engine
             if (MasterRecord == null)
                 return;
 
-            TableDescription table = TableFactoryAnlage.GetTableFeuerstaette(((IDbLoader)DevInfo.DbLoader).DbVersion);
+            TableDescription table = TableFactoryAnlage.GetTableFeuerstaette(DevInfo.DbLoader.DbVersion);
 
             table.GetParameterByName("@Objekt").Value = MasterRecord.Objekt;        // setzt Parameter der TabellenKlasse mit Query für Objekt
 
@@ -668,7 +668,7 @@ namespace AlvaDor.Engine
 
             var fg = filterRec as RecordFang;
             if (fg != null)
-                editRecord.Rauchfang = (fg as ERauchfang).Bezeichnung;
+                editRecord.Rauchfang = fg.Bezeichnung;
 
             var rp = filterRec as RecordPartei;
             if (rp != null)
@@ -819,7 +819,7 @@ namespace AlvaDor.Engine
         }
         private RecordList<EBrennstoff> LoadBrennstoffe()
         {
-            brennstoffe = new RecordList<EBrennstoff>(DbConn, TableFactoryAnlage.GetTableBrennstoffe(((IDbLoader)DevInfo.DbLoader).DbVersion));
+            brennstoffe = new RecordList<EBrennstoff>(DbConn, TableFactoryAnlage.GetTableBrennstoffe(DevInfo.DbLoader.DbVersion));
             brennstoffe.Load();
             koeffizienten = new BrennstoffKoeffizientenLoader(brennstoffe); //!< Enthält die Koeffizienten der gelesenen Brennstoffe
 
@@ -835,7 +835,7 @@ namespace AlvaDor.Engine
         }
         private RecordList<RecordKessel> LoadVorlagen()
         {
-            vorlagen = new RecordList<RecordKessel>(DbConn, TableFactoryAnlage.GetTableVorlagen(((IDbLoader)DevInfo.DbLoader).DbVersion));
+            vorlagen = new RecordList<RecordKessel>(DbConn, TableFactoryAnlage.GetTableVorlagen(DevInfo.DbLoader.DbVersion));
             vorlagen.Load();
             return vorlagen;
         }
@@ -849,7 +849,7 @@ namespace AlvaDor.Engine
         }
         private RecordList<RecordMessgeraet> LoadMessgeraete()
         {
-            messgeraete = new RecordList<RecordMessgeraet>(DbConn, TableFactoryAnlage.GetTableMessgeraete(((IDbLoader)DevInfo.DbLoader).DbVersion));
+            messgeraete = new RecordList<RecordMessgeraet>(DbConn, TableFactoryAnlage.GetTableMessgeraete(DevInfo.DbLoader.DbVersion));
             messgeraete.Load();
 
             return messgeraete;
@@ -866,7 +866,7 @@ namespace AlvaDor.Engine
         }	        
         private RecordList<RecordEingabe> LoadEingabe()
         {
-            eingabe = new RecordList<RecordEingabe>(DbConn, TableFactoryAnlage.GetTableEingabe(((IDbLoader)DevInfo.DbLoader).DbVersion));
+            eingabe = new RecordList<RecordEingabe>(DbConn, TableFactoryAnlage.GetTableEingabe(DevInfo.DbLoader.DbVersion));
             eingabe.Load();
             return eingabe;
         }
@@ -883,7 +883,7 @@ namespace AlvaDor.Engine
         }
         private RecordList<EVwAdrbuch> LoadAdressbuch()
         {
-            adressbuch = new RecordList<EVwAdrbuch>(DbConn, TableFactoryAnlage.GetTableAdressbuch(((IDbLoader)DevInfo.DbLoader).DbVersion));
+            adressbuch = new RecordList<EVwAdrbuch>(DbConn, TableFactoryAnlage.GetTableAdressbuch(DevInfo.DbLoader.DbVersion));
             adressbuch.Load();
             return adressbuch;
         }
@@ -902,7 +902,7 @@ namespace AlvaDor.Engine
         /// <returns>Ref auf Liste</returns>
         public RecordList<RecordKennung> LoadRfg(string objekt)
         {
-            TableDescription tab = TableFactoryAnlage.GetTableRFGNR(((IDbLoader)DevInfo.DbLoader).DbVersion);
+            TableDescription tab = TableFactoryAnlage.GetTableRFGNR(DevInfo.DbLoader.DbVersion);
             tab.GetParameterByName("@Objekt").Value = objekt;
             rfg = new RecordList<RecordKennung>(DbConn, tab);
             rfg.Load();

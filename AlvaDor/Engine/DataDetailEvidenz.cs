@@ -142,11 +142,11 @@ namespace AlvaDor.Engine
         {
             get
             {
-                var typS = ((IAndroidConfiguration)DevInfo.Config).AndroidSettings.FaelligkeitstypSonderarbeiten;
+                var typS = DevInfo.Config.AndroidSettings.FaelligkeitstypSonderarbeiten;
 
                 var q = Termine.Where(record =>
                 {
-                    return ((short?)record.Termintyp != 1) && IsInSpecifiedTimeSpan(typS, record.Datum);
+                    return (record.Termintyp != 1) && IsInSpecifiedTimeSpan(typS, record.Datum);
                 });
 
                 return q.ToList();
@@ -232,7 +232,7 @@ namespace AlvaDor.Engine
                 item.Formular = typ.Formular;
                 if (string.IsNullOrEmpty(item.Bezeichnung))
                     item.Bezeichnung = typ.Kategorie;
-                if ((short?)item.Termintyp == 1 && item.Bezeichnung == typ.Kategorie)
+                if (item.Termintyp == 1 && item.Bezeichnung == typ.Kategorie)
                     item.Bezeichnung = null;
             }
         }
@@ -246,7 +246,7 @@ namespace AlvaDor.Engine
         {
             try
             {
-                var typS = ((IAndroidConfiguration)DevInfo.Config).AndroidSettings.FaelligkeitstypSonderarbeiten;
+                var typS = DevInfo.Config.AndroidSettings.FaelligkeitstypSonderarbeiten;
 
                 if (MessTermintypen.Count == 0)
                 {
@@ -295,7 +295,7 @@ namespace AlvaDor.Engine
 
         public short? GetEvidenzStatus()
         {
-            var typS = ((IAndroidConfiguration)DevInfo.Config).AndroidSettings.FaelligkeitstypSonderarbeiten;
+            var typS = DevInfo.Config.AndroidSettings.FaelligkeitstypSonderarbeiten;
 
             var record = Aufgaben.FirstOrDefault(p => ((p.Termintyp != 1) && (IsInSpecifiedTimeSpan(typS, p.Faelligbis) && p.Termintyp != 3)));
             if (record != null)
@@ -411,7 +411,7 @@ namespace AlvaDor.Engine
             {
                 if (evidenz.Durchgefuehrt)
                     continue;
-                if ((short?)evidenz.Termintyp == 1)
+                if (evidenz.Termintyp == 1)
                     continue;
                 sonderarbeiten.Add(evidenz);
             }
@@ -769,7 +769,7 @@ namespace AlvaDor.Engine
                 if (Durchfuehrung.StartZeit != TimeSpan.Zero && Durchfuehrung.Datum != null)
                     Durchfuehrung.Zeit = (short?)(Durchfuehrung.Datum.Value.Subtract(Durchfuehrung.StartZeit).TimeOfDay.TotalMinutes);
                 Durchfuehrung.Jahr = MasterRecord.Jahr ?? (short)unterschriftData.Datum.Date.Year;
-                Durchfuehrung.Statusid = (int)unterschriftData.StatusId;
+                Durchfuehrung.Statusid = unterschriftData.StatusId;
                 Durchfuehrung.Monat = (short?)unterschriftData.Datum.Date.Month;
                 Durchfuehrung.Unterschrift = unterschrift;
                 Durchfuehrung.Unterschrift2 = unterschrift2;
@@ -848,7 +848,7 @@ namespace AlvaDor.Engine
                 return true;
 
             var hauptfaelligkeit =
-                (short?)Aufgaben.FirstOrDefault(p => p.Id == termin.Aufgabenid)?.Periode ??
+                Aufgaben.FirstOrDefault(p => p.Id == termin.Aufgabenid)?.Periode ??
                 0;
 
             var tarif = termin.Tarif;

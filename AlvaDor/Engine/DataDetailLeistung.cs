@@ -45,7 +45,7 @@ namespace AlvaDor.Engine
             brennstoff = new RecordList<RecordKennung>();
             tarife = new RecordList<RecordTarif>();
             leistungen = new RecordList<RecordLeistung>();
-            tableDefinition = new TablesLeistung(((IDbLoader) DevInfo.DbLoader).DbVersion);
+            tableDefinition = new TablesLeistung(DevInfo.DbLoader.DbVersion);
             ReloadTables();
             tableKehrLeistung = tableDefinition.GetTableDescription("KEHRLEISTUNG");
             leistungen.ItemAdded += DoOnLeistungAdded;
@@ -130,11 +130,11 @@ namespace AlvaDor.Engine
                     TableDescription tabTarife = tableDefinition.GetTableDescription("TARIF");
 
                     if (!string.IsNullOrEmpty(
-                        (DevInfo.Config as IAndroidConfiguration).AndroidSettings.FilterNrTarife))
+                        DevInfo.Config.AndroidSettings.FilterNrTarife))
                     {
                         tabTarife.SqlCondition =
                             "WHERE FilterNr IN (" +
-                            (DevInfo.Config as IAndroidConfiguration).AndroidSettings.FilterNrTarife + ")";
+                            DevInfo.Config.AndroidSettings.FilterNrTarife + ")";
                         DbConn.QuickFill(tabTarife, tarife);
                         if (tarife.Count == 0)
                         {
@@ -158,7 +158,7 @@ namespace AlvaDor.Engine
 
         public IList<RecordLeistung> GetDetailList()
         {
-            if (!(Controller.DevInfo.Config as IAndroidConfiguration).AndroidSettings.NichtFaelligeLeistungenAusblenden)
+            if (!Controller.DevInfo.Config.AndroidSettings.NichtFaelligeLeistungenAusblenden)
                 return Leistungen;
 
             IList<RecordLeistung> items = Leistungen.Where(p => p.Kehren).ToList();
@@ -272,10 +272,10 @@ namespace AlvaDor.Engine
                 });
                 foreach (RecordLeistung item in items)
                 {
-                    item.Statusid = (int) unterschrift.StatusId;
+                    item.Statusid = unterschrift.StatusId;
                     item.Datum = unterschrift.Datum;
-                    item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, (int) item.Monat));
-                    item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, (int) item.Kehrmonat));
+                    item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, item.Monat));
+                    item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, item.Kehrmonat));
                     item.Mitarbeiter = DevInfo.Config.GetUserProperty("Ausfuehrender").ToString();
                     if ((unterschrift.StatusId != 103) && (unterschrift.StatusId != 100))
                         anzahl += item.Id;
@@ -294,8 +294,8 @@ namespace AlvaDor.Engine
                         item.Plantag = MhFunctions.SetIndexString(item.Plantag, nachtermin, monat);
                     item.Statusid = 100;
                     item.Datum = unterschrift.Datum;
-                    item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, (int)item.Monat));
-                    item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, (int)item.Kehrmonat));
+                    item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, item.Monat));
+                    item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, item.Kehrmonat));
                     item.Mitarbeiter = DevInfo.Config.GetUserProperty("Ausfuehrender").ToString();
                     item.KehrungEntfaellt = true;
                     HandleMobileChanges(trans, item, logging);
@@ -311,10 +311,10 @@ namespace AlvaDor.Engine
                 {
                     if (!string.IsNullOrEmpty(nachtermin))
                         item.Plantag = MhFunctions.SetIndexString(item.Plantag, nachtermin, monat);
-                    item.Statusid = (int) unterschrift.StatusId;
+                    item.Statusid = unterschrift.StatusId;
                     item.Datum = unterschrift.Datum;
-                    item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, (int)item.Monat));
-                    item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, (int)item.Kehrmonat));
+                    item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, item.Monat));
+                    item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, item.Kehrmonat));
                     item.Mitarbeiter = DevInfo.Config.GetUserProperty("Ausfuehrender").ToString();
                 }
             }
@@ -331,8 +331,8 @@ namespace AlvaDor.Engine
                 item.Kehrungplan = "FFFFFFFFFFFF";
                 item.Kehrung = "FFFFFFFFFFFF";
                 item.Datum = unterschrift.Datum;
-                item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, (int)item.Monat));
-                item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, (int)item.Kehrmonat));
+                item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, item.Monat));
+                item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, item.Kehrmonat));
                 item.Jahresmodus = 0;
                 item.Lfdnr = 100;
                 item.Gemacht = true;
@@ -354,8 +354,8 @@ namespace AlvaDor.Engine
                 item.Kehrungplan = "FFFFFFFFFFFF";
                 item.Kehrung = "FFFFFFFFFFFF";
                 item.Datum = unterschrift.Datum;
-                item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, (int)item.Monat));
-                item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, (int)item.Kehrmonat));
+                item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, item.Monat));
+                item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, item.Kehrmonat));
                 item.Jahresmodus = 0;
                 item.Lfdnr = 100;
                 item.Gemacht = true;
@@ -428,7 +428,7 @@ namespace AlvaDor.Engine
                     Id = GetNextId(trans),
                     Table = tableDefinition.GetTableDescription("KEHRLEISTUNG")
                 };
-                item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, (int)item.Monat));
+                item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, item.Monat));
                 leistungen.Add(item);
                 item.Objekt = termin.Objekt;
                 item.Parteiid = termin.Parteiid;
@@ -545,17 +545,17 @@ namespace AlvaDor.Engine
 
             if (DevInfo.Config is IAndroidConfiguration)
             {
-                if ((DevInfo.Config as IAndroidConfiguration).AndroidSettings.ZusatzLeistung1 == EnumZusatzLeistung.Fangleistung ||
-                    (DevInfo.Config as IAndroidConfiguration).AndroidSettings.ZusatzLeistung2 == EnumZusatzLeistung.Fangleistung ||
-                    (DevInfo.Config as IAndroidConfiguration).AndroidSettings.ZusatzLeistung1 == EnumZusatzLeistung.RauchfangGruppe ||
-                    (DevInfo.Config as IAndroidConfiguration).AndroidSettings.ZusatzLeistung2 == EnumZusatzLeistung.RauchfangGruppe ||
-                    (DevInfo.Config as IAndroidConfiguration).AndroidSettings.ZusatzLeistung1 == EnumZusatzLeistung.Kehrgrenze ||
-                    (DevInfo.Config as IAndroidConfiguration).AndroidSettings.ZusatzLeistung2 == EnumZusatzLeistung.Kehrgrenze)
+                if (DevInfo.Config.AndroidSettings.ZusatzLeistung1 == EnumZusatzLeistung.Fangleistung ||
+                    DevInfo.Config.AndroidSettings.ZusatzLeistung2 == EnumZusatzLeistung.Fangleistung ||
+                    DevInfo.Config.AndroidSettings.ZusatzLeistung1 == EnumZusatzLeistung.RauchfangGruppe ||
+                    DevInfo.Config.AndroidSettings.ZusatzLeistung2 == EnumZusatzLeistung.RauchfangGruppe ||
+                    DevInfo.Config.AndroidSettings.ZusatzLeistung1 == EnumZusatzLeistung.Kehrgrenze ||
+                    DevInfo.Config.AndroidSettings.ZusatzLeistung2 == EnumZusatzLeistung.Kehrgrenze)
                 {
                     tableLeistung.SqlSelect = tableDefinition.GetSelectSql("FANGLEISTUNG");
                 }
 
-                switch ((DevInfo.Config as IAndroidConfiguration).AndroidSettings.SortierungLeistung)
+                switch (DevInfo.Config.AndroidSettings.SortierungLeistung)
                 {
                     case EnumSortLeistung.KbLfd:
                         tableLeistung.SqlOrder = "ORDER BY L.LfdNr, L.KBID";

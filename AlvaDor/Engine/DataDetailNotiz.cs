@@ -133,7 +133,7 @@ namespace AlvaDor.Engine
             }
 
             TableDescription td = this.tableDefinition.GetTableDescription("NOTIZEN");
-            if (!((IAndroidConfiguration)this.DevInfo.Config).AndroidSettings.QuittierteNotizen)
+            if (!DevInfo.Config.AndroidSettings.QuittierteNotizen)
             {
                 td.SqlCondition += " AND Quittiert<>'J'";
             }

@@ -118,7 +118,7 @@ namespace AlvaDor.Engine
 
             this.Objekt[0].Vonzeit = rec.Vonzeit;
             this.Objekt[0].Biszeit = rec.Biszeit;
-            this.Objekt[0].Aufnahme = (rec as RecordObjektBase).Aufnahme;
+            this.Objekt[0].Aufnahme = rec.Aufnahme;
             this.Objekt[0].Wunschtag = rec.Wunschtag;
 
             this.Post(null);

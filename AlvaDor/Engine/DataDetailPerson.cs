@@ -63,7 +63,7 @@ namespace AlvaDor.Engine
             isNew = !persons.Any();
 
             if (!isNew)
-                editRecord = persons[0] as RecPerson;
+                editRecord = persons[0];
 
             var pers = GetEditRecord();
 

@@ -212,7 +212,7 @@ namespace AlvaDor.Engine
                 auftr.Belegnr = unterschrift.BelegNr;
                 auftr.Bezahlt = unterschrift.Barbetrag;
                 if (unterschrift.Barbetrag.HasValue)
-                    auftr.Isbrutto = (short) 3;
+                    auftr.Isbrutto = 3;
                 auftr.Kassakonto = DevInfo.DbLoader.DieserAnwender.Kassakonto;
 
                 if (auftr.Bezahlt.HasValue)

@@ -129,7 +129,7 @@ namespace AlvaDor.Engine
             {
                 throw new Exception("Keine Fangbezeichnung angegeben!");
             }
-            if (rec.UpdateState == RecordBase.UpdateStates.New && faenge.FirstOrDefault(p => ((ERauchfang)p).Bezeichnung.Equals(rec.Bezeichnung)) != null)
+            if (rec.UpdateState == RecordBase.UpdateStates.New && faenge.FirstOrDefault(p => p.Bezeichnung.Equals(rec.Bezeichnung)) != null)
             {
                 throw new Exception("Fangbezeichnung ist bereits vorhanden!");
             }

@@ -107,7 +107,7 @@ namespace AlvaDor.Engine
 
             var smsDateString = filterPos <= 2 || filterPos >= datumAuswahl.Count ? "" : datumAuswahl[filterPos];
 
-            var msg = ((IAndroidConfiguration)Controller.DevInfo.Config).AndroidSettings.SmsText;
+            var msg = Controller.DevInfo.Config.AndroidSettings.SmsText;
             if (!string.IsNullOrEmpty(msg))
             {
                 msg = msg.Replace("[heute]", DateTime.Today.ToString("dddd, dd.MM"));
@@ -151,7 +151,7 @@ namespace AlvaDor.Engine
                 {
                     using (IDataTransaction trans = conn.GetDataTransaction(false))
                     {
-                        DataModulArbeitsliste.FillTerminList(((IAndroidConfiguration)DevInfo.Config).AndroidSettings, tableDefinition, trans, smsListe, listParam);
+                        DataModulArbeitsliste.FillTerminList(DevInfo.Config.AndroidSettings, tableDefinition, trans, smsListe, listParam);
                     }
                 }
                 foreach (var record in smsListe)

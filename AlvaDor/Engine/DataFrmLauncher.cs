@@ -47,7 +47,7 @@ namespace AlvaDor.Engine
 				formular = null;
 			else if (temp.Count == 1)
 			{
-				formular = ((EBefund)temp[0]).Dateiname;
+				formular = temp[0].Dateiname;
 				return true;
 			}
 

@@ -11,7 +11,7 @@ namespace AlvaDor.Engine
         public DataModulErschwernis(DbController cont)
             : base(cont)
         {
-            Erschwernisse = new RecordList<EErschwernis>(DbConn, TableFactory.GetTableErschwernis(((IDbLoader)cont.DevInfo.DbLoader).DbVersion));
+            Erschwernisse = new RecordList<EErschwernis>(DbConn, TableFactory.GetTableErschwernis(cont.DevInfo.DbLoader.DbVersion));
             Erschwernisse.Load();
         }
 

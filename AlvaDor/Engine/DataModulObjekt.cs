@@ -170,7 +170,7 @@ namespace AlvaDor.Engine
 		#region public DataModulObjekt(DbController contr)
 		public DataModulObjekt(DbController contr) : base(contr)
 		{
-			tableDefinition = new JALVORO.Engine.TablesObjekt((((IDbLoader)DevInfo.DbLoader).DbVersion));
+			tableDefinition = new JALVORO.Engine.TablesObjekt(DevInfo.DbLoader.DbVersion);
 
 			logging = new ModulStatusLog(contr);
 			postLog = new PostLog();
@@ -676,7 +676,7 @@ namespace AlvaDor.Engine
 				Mitarbeiter = ((DevInfo.Config as IConfiguration)?.GetUserProperty("Ausfuehrender")).ToString(),
 				Zeit = null,
 				Termintyp = 0,
-				Statusid = (int)unterschrift.StatusId,
+				Statusid = unterschrift.StatusId,
 				Monat = kehrmonat,
 				UpdateState = RecordBase.UpdateStates.Insert,
 				Unterschrift = sig,
@@ -701,7 +701,7 @@ namespace AlvaDor.Engine
 			}
 
 			unterschrift.TerminErledigt = rTermin;
-			((RecordObjektBase)RecordObjekt).Arbeitsstatus = DtLeistung.CalculateArbeitsStatus();
+			RecordObjekt.Arbeitsstatus = DtLeistung.CalculateArbeitsStatus();
 
 			return trans.PostUpdates(rTermin);
 		}
@@ -746,7 +746,7 @@ namespace AlvaDor.Engine
 
 						if (!p.Error)
 						{
-							p.Error = !DtEvidenz.TerminstatusSetzen(trans,RecordObjekt,(short)3,
+							p.Error = !DtEvidenz.TerminstatusSetzen(trans,RecordObjekt, 3,
 								DtEvidenz.GetEditRecord().Letztedurchfuehrung,101);
 						}
 
@@ -789,7 +789,7 @@ namespace AlvaDor.Engine
 
 						if (!p.Error)
 						{
-							UpdateMasterRecord((short)3,
+							UpdateMasterRecord(3,
 								DtEvidenz.GetEditRecord().Letztedurchfuehrung, 101);
 						}
 					}
@@ -958,7 +958,7 @@ namespace AlvaDor.Engine
 					break;
 			}
 
-			string arbeitsstatus = ((RecordObjektBase)RecordObjekt).Arbeitsstatus;
+			string arbeitsstatus = RecordObjekt.Arbeitsstatus;
 
 			try
 			{
@@ -978,7 +978,7 @@ namespace AlvaDor.Engine
 					Mitarbeiter = ((DevInfo.Config as IConfiguration)?.GetUserProperty("Ausfuehrender")).ToString(),
 					Zeit = null,
 					Termintyp = 1,
-					Statusid = (int)unterschriftData.StatusId,
+					Statusid = unterschriftData.StatusId,
 					Monat = RecordObjekt.Monat,
 					UpdateState = RecordBase.UpdateStates.Insert,
 					Unterschrift = sig,
@@ -1060,7 +1060,7 @@ namespace AlvaDor.Engine
 
 				if (ok)
 					ok = DtEvidenz.TerminstatusSetzen(trans, RecordObjekt,
-						(short)1, unterschriftData.Datum, (int)unterschriftData.StatusId);
+						1, unterschriftData.Datum, unterschriftData.StatusId);
 
 				if (ok)
 				{
@@ -1076,9 +1076,9 @@ namespace AlvaDor.Engine
 				{
 					unterschriftData.TerminErledigt = rTermin;
 					trans.Commit();
-					UpdateMasterRecord((short)1, unterschriftData.Datum, (int)unterschriftData.StatusId);
+					UpdateMasterRecord(1, unterschriftData.Datum, unterschriftData.StatusId);
 
-					RecordObjekt.Statusid = (int)unterschriftData.StatusId;
+					RecordObjekt.Statusid = unterschriftData.StatusId;
 					MasterRecord.SetManuellFaellig(null);
 					updatesPending = false;
 				}
@@ -1116,7 +1116,7 @@ namespace AlvaDor.Engine
 		{
 			if (MasterRecord != null)
 			{
-				if ((int?)termintyp <= 1)
+				if (termintyp <= 1)
 				{
 					MasterRecord.Letztekehrung = letzteDurchfuehrung;
 					MasterRecord.Statusid = statusId;
@@ -1174,17 +1174,17 @@ namespace AlvaDor.Engine
 
 			else if (e.Name.Equals("Settings") && DevInfo.Config is IAndroidConfiguration)
 			{
-				e.Value = (DevInfo.Config as IAndroidConfiguration).AndroidSettings;
+				e.Value = DevInfo.Config.AndroidSettings;
 			}
 
 			else if (e.Name.Equals("UserKehrstring"))
 			{
-				e.Value = (DevInfo.Config as IConfiguration).GetUserProperty("UserKehrstring");
+				e.Value = DevInfo.Config.GetUserProperty("UserKehrstring");
 			}
 
 			else if (e.Name.Equals("VerwendeKehrkennung"))
 			{
-				e.Value = (DevInfo.Config as IConfiguration).GetUserProperty("VerwendeKehrkennung");
+				e.Value = DevInfo.Config.GetUserProperty("VerwendeKehrkennung");
 			}
 
 			else if (e.Name.Equals("Jahr"))
@@ -1246,7 +1246,7 @@ namespace AlvaDor.Engine
 
 			TableDescription tablDef = tableDefinition.GetTableDescription("ROUTENTERMINE");
 			tablDef.GetParameterByName("@Route").Value = route;
-			tablDef.GetParameterByName("@Mitarbeiter").Value = (DevInfo.Config as IConfiguration).GetUserProperty("Mitarbeiter");
+			tablDef.GetParameterByName("@Mitarbeiter").Value = DevInfo.Config.GetUserProperty("Mitarbeiter");
 
 			RecordList<RecordFields> lList = new RecordList<RecordFields>();
 

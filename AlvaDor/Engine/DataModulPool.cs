@@ -45,7 +45,7 @@ namespace AlvaDor.Engine
                 try
                 {
                     var dummy = DmArbeitsliste.GetArbeitsliste().Where(
-                            record => records.Any(p => (p as EPoolobjekt).Objekt.Equals(record.Objekt)) == false)
+                            record => records.Any(p => p.Objekt.Equals(record.Objekt)) == false)
                         .ToList();
                     foreach (var item in dummy)
                     {

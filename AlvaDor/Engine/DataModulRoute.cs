@@ -56,7 +56,7 @@ namespace AlvaDor.Engine
 			RecordList<RecordFields> addList = new RecordList<RecordFields>();
 			var recDef = tableDefinition.GetTableDescription("ROUTENTERMINE");
 			recDef.GetParameterByName("@Id").Value = id;
-			recDef.GetParameterByName("@Mitarbeiter").Value = ((IAndroidConfiguration)DevInfo.Config).AndroidSettings.Ausfuehrender;
+			recDef.GetParameterByName("@Mitarbeiter").Value = DevInfo.Config.AndroidSettings.Ausfuehrender;
 			DbConn.QuickFill(recDef, addList);
 			if (addList.Count > 0)
 			{

@@ -133,7 +133,7 @@ namespace AlvaDor.Engine
                 }
                 wz += (wz1 * rl.Count);
                 double tempZeit = ((double)az) + wz;
-                prozentErreicht = zeitGrenz2 > 0 ? Convert.ToInt32(Math.Truncate((100 * tempZeit) / (double)zeitGrenz2)) : 0;
+                prozentErreicht = zeitGrenz2 > 0 ? Convert.ToInt32(Math.Truncate((100 * tempZeit) / zeitGrenz2)) : 0;
                 if (ProzentErreicht > 100)//maximal 100
                 {
                     prozentErreicht = 100;

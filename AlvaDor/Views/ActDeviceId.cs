@@ -61,7 +61,7 @@ namespace AlvaDor.Views
 					RunOnUiThread(() => Ctrl_OnNotifyChange(e));
 				};
 
-				var dbPath = ((DbController) Ctrl).DevInfo.Config.DataPath;
+				var dbPath = Ctrl.DevInfo.Config.DataPath;
 
 				string logFile = Path.Combine(Path.Combine(dbPath, "LOG"), "3_" + id + ".inf");
 				using (var sw = new StreamWriter(logFile, false, Encoding.ASCII))

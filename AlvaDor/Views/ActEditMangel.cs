@@ -165,7 +165,7 @@ namespace AlvaDor.Views
 			statusSpinner.SetSelection(initPos);
 			statusSpinner.ItemSelected += delegate (object sender, AdapterView.ItemSelectedEventArgs args)
 			{
-				status = (short?)adpStatus.GetItemAtPosition(args.Position)?.Id ?? (short)1;
+				status = (short?)adpStatus.GetItemAtPosition(args.Position)?.Id ?? 1;
 			};
 
 			DisplayFotos();

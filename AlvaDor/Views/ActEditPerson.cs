@@ -126,7 +126,7 @@ namespace AlvaDor.Views
       if (e.HasFocus)
         return;
 
-      if (sender == tvPlz && !tvPlz.Text.Equals(((IRecAnschrift)RecPerson).Plz))
+      if (sender == tvPlz && !tvPlz.Text.Equals(RecPerson.Plz))
       {
         var ortListe = dmPerson.OrteZurPlz(tvPlz.Text);
         var adp = new AdpActv(this, ortListe.ToArray());
@@ -208,7 +208,7 @@ namespace AlvaDor.Views
         flags |= 0b0_1000_0001;
       else
         flags &= 0b1_0111_1110;
-      RecPerson.Emailpermission = flags == 0 ? (Int16?)null : (Int16)flags;
+      RecPerson.Emailpermission = flags == 0 ? null : flags;
     }
   }
 }

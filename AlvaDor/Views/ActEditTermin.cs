@@ -229,7 +229,7 @@ namespace AlvaDor.Views
 				tvText.Text = termin.Text;
 
 				var spTermin = FindViewById<Spinner>(Resource.Id.spTermintyp);
-				spTermin.SetSelection(adpTermintyp.GetPosForId((int?)termin.Termintyp));
+				spTermin.SetSelection(adpTermintyp.GetPosForId(termin.Termintyp));
 				this.termintyp = termin.Termintyp;
 
 				this.Mitarbeiter = termin.Mitarbeiter;
@@ -272,7 +272,7 @@ namespace AlvaDor.Views
 			var strperiode = FindViewById<EditText>(Resource.Id.tvPeriode).Text;
 			this.termin.Periode = !string.IsNullOrEmpty(strperiode)
 				? short.Parse(strperiode)
-				: (short?)null;
+				: null;
 		}
 
 	}

@@ -63,7 +63,7 @@ namespace AlvaDor.Views
 		
 		protected override Boolean DoOnEdit()
 		{
-			var reportPath = ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.MaskeRauchfang;
+			var reportPath = Ctrl.DevInfo.Config.AndroidSettings.MaskeRauchfang;
 			if (!string.IsNullOrEmpty(reportPath))
 			{
 				//senden: Anlage und Fang

@@ -61,7 +61,7 @@ namespace AlvaDor.Views
 		protected override Boolean DoOnEdit()
 		{
 			Dictionary<String, int> param = new Dictionary<string, int>() { { "tablet", Resources.GetBoolean(Resource.Boolean.isTablet) ? 1 : 0 }, { "selection", 0 } };
-			var reportPath = ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.MaskeFeuerstaette;
+			var reportPath = Ctrl.DevInfo.Config.AndroidSettings.MaskeFeuerstaette;
 			if (!string.IsNullOrEmpty(reportPath))
 			{
 				//senden: Anlage und Fang
@@ -71,7 +71,7 @@ namespace AlvaDor.Views
 						Ctrl.Dm.DmObjekt.MasterRecord
 					});
 				launcher.StartFormular(reportPath
-					, new PDF.Engine.BefundParams(Ctrl, (MeldaVex.DBConnection.IRecObjekt)Ctrl.Dm.DmObjekt.DtAnlage.GetEditRecord()));
+					, new PDF.Engine.BefundParams(Ctrl, Ctrl.Dm.DmObjekt.DtAnlage.GetEditRecord()));
 				
 			}
 			else
@@ -95,7 +95,7 @@ namespace AlvaDor.Views
 		{
 			Ctrl.SelectedDetailRecord = Ctrl.Dm.DmObjekt.DtAnlage.GetEditRecord();
 					
-			var messungPath = ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.MaskeMessung;																	   
+			var messungPath = Ctrl.DevInfo.Config.AndroidSettings.MaskeMessung;																	   
 			if (!string.IsNullOrEmpty(messungPath))
 			{
 				//senden: Anlage und Fang
@@ -105,7 +105,7 @@ namespace AlvaDor.Views
 						Ctrl.Dm.DmObjekt.MasterRecord
 					});
 				launcher.StartFormular(messungPath
-					, new PDF.Engine.BefundParams(Ctrl, (MeldaVex.DBConnection.IRecObjekt)Ctrl.Dm.DmObjekt.DtAnlage.GetEditRecord()));
+					, new PDF.Engine.BefundParams(Ctrl, Ctrl.Dm.DmObjekt.DtAnlage.GetEditRecord()));
 			}
 			else
 				StartStandardMessung();								

@@ -107,7 +107,7 @@ namespace AlvaDor.Views
 
                 // Standardmaske Feuer aus zugehöriger Settings Klasse verfügbar		
 
-                string standardMaskeFeuer = ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.MaskeFeuerstaette;
+                string standardMaskeFeuer = Ctrl.DevInfo.Config.AndroidSettings.MaskeFeuerstaette;
                 if (!string.IsNullOrEmpty(standardMaskeFeuer))
                 {
                     var params1 = new BefundParams(Ctrl, feuer);

@@ -187,7 +187,7 @@ namespace AlvaDor.Views
                 }
             }
 
-            (Ctrl as IMobileController).DevInfo.Config.AndroidSettings.Listentyp = (int)FindViewById<Spinner>(Resource.Id.spListentyp).SelectedItemPosition;
+            (Ctrl as IMobileController).DevInfo.Config.AndroidSettings.Listentyp = FindViewById<Spinner>(Resource.Id.spListentyp).SelectedItemPosition;
             dm.Listentyp = (Ctrl as IMobileController).DevInfo.Config.AndroidSettings.Listentyp;
 
             int selItemPos = FindViewById<Spinner>(Resource.Id.spKategorie).SelectedItemPosition;

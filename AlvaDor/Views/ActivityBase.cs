@@ -29,7 +29,7 @@ namespace AlvaDor.Views
         private TabWrapperBase tabWrapper;
         private DataParserVorlagen dataVorlagen;
 
-        public ControllerMobile Ctrl => ctrl ?? (ctrl = ((IChimApplication)Application).GetController() as ControllerMobile);
+        public ControllerMobile Ctrl => ctrl ?? (ctrl = ((IChimApplication)Application).GetController());
 
         public virtual int GetViewId()
         {

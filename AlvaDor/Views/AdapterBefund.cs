@@ -94,7 +94,7 @@ namespace AlvaDor.Views
                 ImageButton btnPrint = view.FindViewById<ImageButton>(Resource.Id.btnPrint);
                 if (btnPrint != null)
                 {
-                    btnPrint.Visibility = befund.DateiVorhanden && ((IAndroidConfiguration)Ctrl.DevInfo.Config).StarPrinterDetected ? ViewStates.Visible : ViewStates.Gone;
+                    btnPrint.Visibility = befund.DateiVorhanden && Ctrl.DevInfo.Config.StarPrinterDetected ? ViewStates.Visible : ViewStates.Gone;
                     btnPrint.Tag = befund.ToJavaObject();
                     btnPrint.SetOnClickListener(this);
                 }

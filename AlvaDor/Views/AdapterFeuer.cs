@@ -28,7 +28,7 @@ namespace AlvaDor.Views {
         /// <param name="datamodul"></param>
         /// <param name="enableEmptyItem"></param>
         public AdapterFeuer(AdapterHostInfo hostInfo, IDetail<RecordKessel> datamodul, bool enableEmptyItem = false) : base(hostInfo, datamodul, enableEmptyItem) {
-            showFaelligeMessung = ((IAndroidConfiguration)((DbController)Ctrl).DevInfo.Config).AndroidSettings.AuswahlMessdatum == 1;
+            showFaelligeMessung = Ctrl.DevInfo.Config.AndroidSettings.AuswahlMessdatum == 1;
         }
 
         /// <inheritdoc/>

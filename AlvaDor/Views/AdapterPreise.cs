@@ -45,7 +45,7 @@ namespace AlvaDor.Views {
             convView.FindViewById<TextView>(Resource.Id.txStk).Text = item.Stk.ToString();
             convView.FindViewById<TextView>(Resource.Id.txBezeichnung).Text = item.Bezeichnung;
             convView.FindViewById<TextView>(Resource.Id.txProz).Text = item.Zuschlag != 0 ? $"{item.Zuschlag / 100:0%}" : "";
-            if (((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.NurLieferscheine && !((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.ShowPreise) {
+            if (Ctrl.DevInfo.Config.AndroidSettings.NurLieferscheine && !Ctrl.DevInfo.Config.AndroidSettings.ShowPreise) {
                 convView.FindViewById<TextView>(Resource.Id.txSumme).Text = "";
                 var x = convView.FindViewById<TextView>(Resource.Id.txHlPreis);
                 if (x != null) x.Text = "";

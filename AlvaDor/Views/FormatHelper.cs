@@ -303,27 +303,27 @@ namespace AlvaDor.Views
                 {
                     float? val = value as float?;
                     if (val != null)
-                        ((TextView)et).Text = ((float)val).ToString("0.00", CultureInfo.InvariantCulture);
-                    ((TextView)et).InputType = global::Android.Text.InputTypes.ClassNumber | global::Android.Text.InputTypes.NumberFlagDecimal | global::Android.Text.InputTypes.NumberFlagSigned;
+                        et.Text = ((float)val).ToString("0.00", CultureInfo.InvariantCulture);
+                    et.InputType = global::Android.Text.InputTypes.ClassNumber | global::Android.Text.InputTypes.NumberFlagDecimal | global::Android.Text.InputTypes.NumberFlagSigned;
                 }
                 else if (typeof(T) == typeof(short?))
                 {
                     short? val = value as short?;
                     if (val != null)
-                        ((TextView)et).Text = val.Value.ToString();
-                    ((TextView)et).InputType = global::Android.Text.InputTypes.ClassNumber;
+                        et.Text = val.Value.ToString();
+                    et.InputType = global::Android.Text.InputTypes.ClassNumber;
                 }
                 else if (typeof(T) == typeof(int?))
                 {
                     int? val = value as int?;
                     if (val != null)
-                        ((TextView)et).Text = val.Value.ToString();
-                    ((TextView)et).InputType = global::Android.Text.InputTypes.ClassNumber;
+                        et.Text = val.Value.ToString();
+                    et.InputType = global::Android.Text.InputTypes.ClassNumber;
                 }
                 else
                 {
                     if (value != null)
-                        ((TextView)et).Text = value.ToString();
+                        et.Text = value.ToString();
                 }
                 //Werte Wiederherstellen
 
@@ -343,7 +343,7 @@ namespace AlvaDor.Views
                 }
                 //Editieren des Feuerstaettenrecord über Textchanged oder Valuechanged
                 //edit Equipment Model
-                ((TextView)et).TextChanged += (sender, e) =>
+                et.TextChanged += (sender, e) =>
                 {
                     if (typeof(T) == typeof(float?))
                     {
@@ -696,9 +696,9 @@ namespace AlvaDor.Views
             switch (a)
             {
                 case 0:
-                    return ((EFeuerstaette)act.Dm.GetEditRecord()).Frei1;
+                    return act.Dm.GetEditRecord().Frei1;
                 default:
-                    return ((EFeuerstaette)act.Dm.GetEditRecord()).Frei2;
+                    return act.Dm.GetEditRecord().Frei2;
             }
         }
         public static void BrennstoffCbSetter(CheckBox cb, Action<string> setter, string symbol, int where, StandardActivity act)

@@ -66,7 +66,7 @@ namespace AlvaDor.Views
 					tel.Visibility = !btnVisibility ? ViewStates.Invisible : ViewStates.Visible;
 					tel.Click += delegate
 					{
-						Ctrl.HandleAction(UnitTypeDefs.VIEW_TELEFON, isRechAdr ? (object)dm.DtKunde.Kunde[0] : dm.DtObjekt.Objekt[0]);
+						Ctrl.HandleAction(UnitTypeDefs.VIEW_TELEFON, isRechAdr ? dm.DtKunde.Kunde[0] : dm.DtObjekt.Objekt[0]);
 					};
 				}
 			}

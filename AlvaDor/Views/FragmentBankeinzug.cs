@@ -36,7 +36,7 @@ namespace AlvaDor.Views
 		{
 			if (e.ChangeId != (int)EDiaTypeID.dlgBankeinzug) return;
 
-			var iban = ((TextView)vw.FindViewById<EditText>(Resource.Id.tvIban)).Text.ToUpper();
+			var iban = vw.FindViewById<EditText>(Resource.Id.tvIban).Text.ToUpper();
 			e.Ok = IbanChecker.CheckIban(iban);
 			if (!e.Ok)
 			{
@@ -44,7 +44,7 @@ namespace AlvaDor.Views
 				return;
 			}
 
-			var bic = ((TextView)vw.FindViewById<EditText>(Resource.Id.tvBic)).Text.ToUpper();
+			var bic = vw.FindViewById<EditText>(Resource.Id.tvBic).Text.ToUpper();
 			e.Ok = IbanChecker.CheckBic(bic);
 			if (!e.Ok)
 			{
@@ -52,7 +52,7 @@ namespace AlvaDor.Views
 				return;
 			}
 
-			var email = ((TextView)vw.FindViewById<EditText>(Resource.Id.tvEmail)).Text;
+			var email = vw.FindViewById<EditText>(Resource.Id.tvEmail).Text;
 			e.Ok = IbanChecker.CheckEmail(email);
 			if (!e.Ok)
 			{
@@ -64,8 +64,8 @@ namespace AlvaDor.Views
 			dm.DtKunde.Kunde[0].Bic = bic;
 			this.dm.DtKunde.Kunde[0].Email = email;
 			
-			int temp = (int)(dm.DtKunde.Kunde[0].Emailpermission ?? 0);
-			if (((CheckBox)vw.FindViewById<CheckBox>(Resource.Id.cbEmailrechnung)).Checked)
+			int temp = dm.DtKunde.Kunde[0].Emailpermission ?? 0;
+			if (vw.FindViewById<CheckBox>(Resource.Id.cbEmailrechnung).Checked)
 				temp |= 129;
 			else
 				temp &= ~129;
@@ -84,10 +84,10 @@ namespace AlvaDor.Views
 			this.vw.FindViewById<TextView>(Resource.Id.tvFirmaAdresse).Text = $"{this.dm.DtKunde.Firma.StrAdresse}, {this.dm.DtKunde.Firma.Plz} {this.dm.DtKunde.Firma.Ort}";
 			this.vw.FindViewById<TextView>(Resource.Id.tvCreditorId).Text = this.dm.DtKunde.Firma.CreditorId;
 			this.vw.FindViewById<TextView>(Resource.Id.tvMandatId).Text = this.dm.DtKunde.Kunde[0].Kunde;
-			((TextView)vw.FindViewById<EditText>(Resource.Id.tvIban)).Text = this.dm.DtKunde.Kunde[0].Iban;
-			((TextView)vw.FindViewById<EditText>(Resource.Id.tvBic)).Text = this.dm.DtKunde.Kunde[0].Bic;
-			((TextView)vw.FindViewById<EditText>(Resource.Id.tvEmail)).Text = this.dm.DtKunde.Kunde[0].Email;
-			((CheckBox) vw.FindViewById<CheckBox>(Resource.Id.cbEmailrechnung)).Checked = this.dm.DtKunde.Kunde[0].Emailpermission.HasValue
+			vw.FindViewById<EditText>(Resource.Id.tvIban).Text = this.dm.DtKunde.Kunde[0].Iban;
+			vw.FindViewById<EditText>(Resource.Id.tvBic).Text = this.dm.DtKunde.Kunde[0].Bic;
+			vw.FindViewById<EditText>(Resource.Id.tvEmail).Text = this.dm.DtKunde.Kunde[0].Email;
+			vw.FindViewById<CheckBox>(Resource.Id.cbEmailrechnung).Checked = this.dm.DtKunde.Kunde[0].Emailpermission.HasValue
 			                                                                              && (this.dm.DtKunde.Kunde[0].Emailpermission.Value & 129) > 0;
 			return vw;
 		}

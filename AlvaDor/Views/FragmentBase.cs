@@ -34,7 +34,7 @@ public class FragmentBase : Fragment, View.IOnTouchListener
 
     public bool IsDetailFragment { get; set; }
 
-    public ControllerMobile Ctrl => ctrl ?? (ctrl = ((IChimApplication)((Android.App.Activity)Activity).Application).GetController());
+    public ControllerMobile Ctrl => ctrl ?? (ctrl = ((IChimApplication)Activity.Application).GetController());
 
     protected virtual int GetViewId()
     {

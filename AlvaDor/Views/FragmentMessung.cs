@@ -51,7 +51,7 @@ namespace AlvaDor.Views
             base.OnCreateView(inflater, container, savedInstanceState);
             View view = inflater.Inflate(Resource.Layout.ActMessung, container, false);
 
-            RelativeLayout rlAnkunft = (RelativeLayout)view.FindViewById<RelativeLayout>(Resource.Id.loBackground);
+            RelativeLayout rlAnkunft = view.FindViewById<RelativeLayout>(Resource.Id.loBackground);
             rlAnkunft.SetOnTouchListener(this);
 
             datum = DateTime.Now.Date;
@@ -145,7 +145,7 @@ namespace AlvaDor.Views
 
        protected override bool DoOnNext(int subTyp)
         {
-            string messmaske = ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.MaskeMessung;
+            string messmaske = Ctrl.DevInfo.Config.AndroidSettings.MaskeMessung;
 
             if (!string.IsNullOrEmpty(messmaske))
             {

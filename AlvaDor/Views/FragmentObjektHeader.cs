@@ -51,7 +51,7 @@ namespace AlvaDor.Views
                         if (dm.DtObjekt.Objekt.Any() && dm.DtObjekt.Objekt[0] != null)
                         {
                             RecordObjekt objektRec = dm.DtObjekt.Objekt[0];
-                            bool swapKbNr = ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.SwapKbNr;
+                            bool swapKbNr = Ctrl.DevInfo.Config.AndroidSettings.SwapKbNr;
                             view.FindViewById<TextView>(Resource.Id.txOdKehrbuch).SetTextOrVanish(swapKbNr ? objektRec.Objekt: objektRec.Kehrbuch);
                             view.FindViewById<TextView>(Resource.Id.txOdName).Text = objektRec.Titelname;
                             view.FindViewById<TextView>(Resource.Id.txOdName2).SetTextOrVanish(objektRec.Name2);

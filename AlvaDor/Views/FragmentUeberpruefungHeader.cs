@@ -130,7 +130,7 @@ namespace AlvaDor.Views
         {
             IRecTermin record = Ctrl.Dm.DmObjekt.DtEvidenz.GetEditRecord();
 
-            if (!string.IsNullOrEmpty(record?.Formular) && ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.FormulareAutomatischOeffnen && record.AuxilaryData == null)
+            if (!string.IsNullOrEmpty(record?.Formular) && Ctrl.DevInfo.Config.AndroidSettings.FormulareAutomatischOeffnen && record.AuxilaryData == null)
             {
                 if (File.Exists(Path.Combine(Ctrl.DevInfo.Config.DataPath, "FRM", record.Formular)))
                 {

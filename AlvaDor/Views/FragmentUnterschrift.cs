@@ -57,7 +57,7 @@ namespace AlvaDor.Views
             base.OnCreateOptionsMenu(menu, inflater);
             if (Ctrl.Bearbeitungsart == Bearbeitungsart.Erledigen || Ctrl.Bearbeitungsart == Bearbeitungsart.Bestellung)
             {
-                if (((IAndroidConfiguration) Ctrl.DevInfo.Config).AndroidSettings.DreiUnterschriften &&
+                if (Ctrl.DevInfo.Config.AndroidSettings.DreiUnterschriften &&
                     menu.FindItem(Resource.Id.itemMore) == null)
                     inflater.Inflate(Resource.Layout.MenuMore, menu);
             }
@@ -67,7 +67,7 @@ namespace AlvaDor.Views
         {
             if (GetViewId() == 0)
                 return false;
-            var view = ((Activity)Activity).FindViewById(Resource.Id.itemMore);
+            var view = Activity.FindViewById(Resource.Id.itemMore);
             if (view != null && view.Id == item.ItemId)
             {
                 OpenNextSignature();
@@ -97,17 +97,17 @@ namespace AlvaDor.Views
             base.OnCreate(savedInstanceState);
             try
             {
-                showScreenButtons = ((IAndroidConfiguration) Ctrl.DevInfo.Config).AndroidSettings.UnterschriftEingrenzen;
+                showScreenButtons = Ctrl.DevInfo.Config.AndroidSettings.UnterschriftEingrenzen;
                 HasOptionsMenu = true;
                 Ctrl.OnNotifyChange += ctrl_OnNotifyChange;
-                if (!((IAndroidConfiguration) Ctrl.DevInfo.Config).KassandroDetected.HasValue)
-                    ((IAndroidConfiguration) Ctrl.DevInfo.Config).KassandroDetected =
+                if (!Ctrl.DevInfo.Config.KassandroDetected.HasValue)
+                    Ctrl.DevInfo.Config.KassandroDetected =
                         Ctrl.CheckIntent(this, UnitTypeDefs.VIEW_KASSANDRO);
                 
-                var flag = Resources.Configuration.Orientation != Orientation.Portrait || ((IAndroidConfiguration)Ctrl.DevInfo.Config).AndroidSettings.UnterschriftQuer;
+                var flag = Resources.Configuration.Orientation != Orientation.Portrait || Ctrl.DevInfo.Config.AndroidSettings.UnterschriftQuer;
                 if (Activity is ActivityBase activityBase &&
                     Resources.Configuration.Orientation == Orientation.Portrait &&
-                    activityBase.GetViewId() == 62 && ((IAndroidConfiguration) Ctrl.DevInfo.Config)
+                    activityBase.GetViewId() == 62 && Ctrl.DevInfo.Config
                         .AndroidSettings.UnterschriftUnterLeistungen)
                 {
                     flag = false;
@@ -115,7 +115,7 @@ namespace AlvaDor.Views
                 }
                 if (flag)
                     showScreenButtons = false;
-                if (!showScreenButtons && ((IAndroidConfiguration) Ctrl.DevInfo.Config).AndroidSettings
+                if (!showScreenButtons && Ctrl.DevInfo.Config.AndroidSettings
                     .UnterschriftEingrenzen)
                 {
                     var displayMetrics = Resources.DisplayMetrics;
@@ -124,7 +124,7 @@ namespace AlvaDor.Views
                     if (flag && widthInDp > 500 && heightInDp > 500)
                         showScreenButtons = true;
                 }
-                ((Activity)Activity).RequestedOrientation =
+                Activity.RequestedOrientation =
                     flag ? ScreenOrientation.Landscape : ScreenOrientation.Portrait;
             }
             catch (Exception ex)
@@ -165,7 +165,7 @@ namespace AlvaDor.Views
             var bar = Ctrl.Bearbeitungsart == Bearbeitungsart.Neu ||
                        Ctrl.Bearbeitungsart == Bearbeitungsart.PreiseLaden ||
                        Ctrl.Bearbeitungsart == Bearbeitungsart.Erledigen || Ctrl.Bearbeitungsart == Bearbeitungsart.Bestellung;
-            bar = bar && (((IAndroidConfiguration) Ctrl.DevInfo.Config).AndroidSettings.ShowPreise || ((IAndroidConfiguration) Ctrl.DevInfo.Config).AndroidSettings.NurLieferscheine);
+            bar = bar && (Ctrl.DevInfo.Config.AndroidSettings.ShowPreise || Ctrl.DevInfo.Config.AndroidSettings.NurLieferscheine);
             btnBar.Visibility = bar && Ctrl.Dm.DmObjekt.DtPreise != null && Ctrl.LastViewId != UnitTypeDefs.VIEW_PREISE
                 ? ViewStates.Visible
                 : ViewStates.Invisible;
@@ -210,7 +210,7 @@ namespace AlvaDor.Views
 
         void FullScreen()
         {
-            var relativeLayout = ((Activity)Activity).FindViewById<RelativeLayout>(Resource.Id.linSpace);
+            var relativeLayout = Activity.FindViewById<RelativeLayout>(Resource.Id.linSpace);
             if (relativeLayout != null)
                 relativeLayout.Visibility = ViewStates.Gone;
         }
@@ -219,12 +219,12 @@ namespace AlvaDor.Views
         {
             if (Resources.Configuration.Orientation == Orientation.Portrait)
             {
-                ((Activity) Activity).RequestedOrientation = ScreenOrientation.Landscape;
+                Activity.RequestedOrientation = ScreenOrientation.Landscape;
                 FullScreen();
             }
             else
             {
-                ((Activity) Activity).RequestedOrientation = ScreenOrientation.Portrait;
+                Activity.RequestedOrientation = ScreenOrientation.Portrait;
             }
         }
 
@@ -344,8 +344,8 @@ namespace AlvaDor.Views
                  Ctrl.Bearbeitungsart == Bearbeitungsart.PreiseLaden ||
                  Ctrl.Bearbeitungsart == Bearbeitungsart.Erledigen || Ctrl.Bearbeitungsart == Bearbeitungsart.Bestellung || Ctrl.Bearbeitungsart == Bearbeitungsart.PdfNachbearbeiten) &&
                 Ctrl.Dm.DmObjekt.DtPreise != null &&
-                ((IAndroidConfiguration) Ctrl.DevInfo.Config).KassandroDetected.GetValueOrDefault() == 1 ||
-                ((IAndroidConfiguration) Ctrl.DevInfo.Config).AndroidSettings.Barinkasso)
+                Ctrl.DevInfo.Config.KassandroDetected.GetValueOrDefault() == 1 ||
+                Ctrl.DevInfo.Config.AndroidSettings.Barinkasso)
             {
                 var erledigungsStatus = GetArbeitsstatus();
                 if (erledigungsStatus == ErledigungsStatus.teilweise_erledigt ||
@@ -380,7 +380,7 @@ namespace AlvaDor.Views
         {
             try
             {
-                if (((IAndroidConfiguration) Ctrl.DevInfo.Config).TimeChimDetected.GetValueOrDefault() == 1)
+                if (Ctrl.DevInfo.Config.TimeChimDetected.GetValueOrDefault() == 1)
                     Ctrl.SendTimeChimBroadcast(Activity, Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Objekt, "Stop");
             }
             catch (Exception ex)
@@ -417,8 +417,8 @@ namespace AlvaDor.Views
             Ctrl.DoNext(UnitTypeDefs.AID_POSTUNTERSCHRIFT, 0, false);
             var intent = new Intent();
             intent.PutExtra("Result", "Close");
-            ((Activity) Activity).SetResult(Result.Ok, intent);
-            ((Activity) Activity).Finish();
+            Activity.SetResult(Result.Ok, intent);
+            Activity.Finish();
         }
 
         void BarClicked(object sender, DialogClickEventArgs e)
@@ -428,7 +428,7 @@ namespace AlvaDor.Views
             if (Ctrl.LastViewId != UnitTypeDefs.VIEW_PREISE)
                 Ctrl.HandleAction(UnitTypeDefs.VIEW_PREISE, 2);
             var kassandroData = Ctrl?.Dm.DmObjekt.DtPreise.PrepareBarzahlung();
-            if (((IAndroidConfiguration) Ctrl.DevInfo.Config).KassandroDetected.GetValueOrDefault() != 1)
+            if (Ctrl.DevInfo.Config.KassandroDetected.GetValueOrDefault() != 1)
             {
                 var signData = GetUnterschriftData();
                 try
@@ -440,7 +440,7 @@ namespace AlvaDor.Views
                     if (jahrMonat > letzterJahrMonat)
                         beleg = 0;
                     var naechsterBeleg = beleg + 1;
-                    signData.BelegNr = ((EAnwender) Ctrl.DevInfo.DbLoader.DieserAnwender).Idrange + "/" + jahrMonat +
+                    signData.BelegNr = Ctrl.DevInfo.DbLoader.DieserAnwender.Idrange + "/" + jahrMonat +
                                        "/" + naechsterBeleg;
                     signData.Barbetrag = kassandroData.Barbetrag;
                     Abschliessen(signData);

@@ -153,13 +153,13 @@ namespace AlvaDor.Views
 
                 adpStatus = new AdpKennung(new AdapterHostInfo(this, GetViewId(), false), statusList);
 
-                search = statusList.FirstOrDefault(x => x.Id == (int?)mangel.Status);
+                search = statusList.FirstOrDefault(x => x.Id == mangel.Status);
                 pos = search != null ? adpStatus.GetItemPos(search) : 1;
                 statusSpinner.Adapter = adpStatus;
                 statusSpinner.SetSelection(pos);
                 statusSpinner.ItemSelected += (object o, AdapterView.ItemSelectedEventArgs args) =>
                 {
-                    status = (short?)adpStatus.GetItemAtPosition(args.Position)?.Id ?? (short)1;
+                    status = (short?)adpStatus.GetItemAtPosition(args.Position)?.Id ?? 1;
                 };
 
                 DisplayFotos();                

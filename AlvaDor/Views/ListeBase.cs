@@ -48,7 +48,7 @@ public class ListeBase<T> : FragmentBase where T : ISelectable
             }
         };
         Adapter.OnClickRowItem += OnClickRowItem;
-        if (SelectFirstRec() && ((IAdapter)Adapter).Count > 0 && !IsDetailFragment)
+        if (SelectFirstRec() && Adapter.Count > 0 && !IsDetailFragment)
         {
             Adapter.SetSelectedPosition(0, false);
         }

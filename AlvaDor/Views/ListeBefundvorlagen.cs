@@ -74,7 +74,7 @@ namespace AlvaDor.Views
 		{
 			FrmLauncher fr = new FrmLauncher(Ctrl, Activity, true, null);
 			DataVorlagen.SelectedVl = vorlage;
-			fr.StartFormular(vorlage.Dateiname, null as IBefundParams);
+			fr.StartFormular(vorlage.Dateiname, null);
 		}
 
 	}

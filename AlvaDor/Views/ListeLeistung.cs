@@ -29,7 +29,7 @@ namespace AlvaDor.Views
 		protected override IAdapterBase<RecordLeistung> GetAdapter()
 		{
 			return new AdapterLeistungen(GetHostInfo(), Ctrl.Dm.DmObjekt.DtLeistung, false,
-			(Ctrl.DevInfo.Config as IAndroidConfiguration).AndroidSettings.LeistungenZweizeilig
+			Ctrl.DevInfo.Config.AndroidSettings.LeistungenZweizeilig
 				);
 		}
 

@@ -28,7 +28,7 @@ namespace AlvaDor.Views
 
 		protected override IAdapterBase<RecordArbeit> GetAdapter()
 		{
-			return new AdapterPreise(GetHostInfo(), Ctrl.Dm.DmObjekt.DtPreise, (Ctrl.DevInfo.Config as IAndroidConfiguration).AndroidSettings.PreiseBrutto);
+			return new AdapterPreise(GetHostInfo(), Ctrl.Dm.DmObjekt.DtPreise, Ctrl.DevInfo.Config.AndroidSettings.PreiseBrutto);
 		}
 	}
 }

@@ -48,12 +48,12 @@ namespace AlvaDor.Views
                     parms.Preferred = new Dictionary<string, string>
                                             {
                                                 { "TABLE", "TERMIN" },
-                                                { "TERMINTYP", ((IRecTe)termin).Termintyp.ToString() }
+                                                { "TERMINTYP", termin.Termintyp.ToString() }
                                             };
                     Ctrl.HandleAction((int)EreignisId.EvdTerminDrucken, termin);
                     FrmLauncher launcher = new FrmLauncher(Ctrl, Activity, false, new List<IRecBase> { termin, Ctrl.Dm.DmObjekt.MasterRecord });
                     launcher.StartFormular(termin.Formular, parms);
-                    ((IRecBase)termin).AuxilaryData = true;
+                    termin.AuxilaryData = true;
                 }
             }
         }
@@ -434,7 +434,7 @@ namespace AlvaDor.Views
         {
             try
             {
-                if (((IAndroidConfiguration)Ctrl.DevInfo.Config).TimeChimDetected == 1)
+                if (Ctrl.DevInfo.Config.TimeChimDetected == 1)
                 {
                     Ctrl.SendTimeChimBroadcast(this,
                         Ctrl.Dm.DmObjekt.DtObjekt.Objekt[0].Objekt,

@@ -29,14 +29,14 @@ namespace AlvaDor.Views
 
         public WoehlerMessgeraeteAppHelper(ActivityBase act) : base(act)
         {
-            MobileBarcodeScanner.Initialize(((Activity)act).Application);
-            uri = new Java.IO.File(((IConfiguration)((DbController)act.Ctrl).DevInfo.Config).DataPath, Filetyp);
+            MobileBarcodeScanner.Initialize(act.Application);
+            uri = new Java.IO.File(act.Ctrl.DevInfo.Config.DataPath, Filetyp);
             ProvidesQRCode = true;
         }
 
         public override void SwitchTo()
         {
-            messAct.Dmm.DatenMessungen = (DatenMessungen) new WoehlerDatenMessungen(messAct.Dmm.Messung);
+            messAct.Dmm.DatenMessungen = new WoehlerDatenMessungen(messAct.Dmm.Messung);
             messAct.AwaitsResult = true;
             //zuerst Datei erzeugen
             try
@@ -67,7 +67,7 @@ namespace AlvaDor.Views
 
         public override async Task SwitchToAsync()
         {
-            messAct.Dmm.DatenMessungen = (DatenMessungen)new WoehlerDatenMessungen(messAct.Dmm.Messung);
+            messAct.Dmm.DatenMessungen = new WoehlerDatenMessungen(messAct.Dmm.Messung);
             messAct.AwaitsResult = true;
             var scanner = new MobileBarcodeScanner();
             var options = new MobileBarcodeScanningOptions

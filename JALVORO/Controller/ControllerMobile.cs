@@ -817,7 +817,7 @@ namespace JALVORO.Controller
                         }
 
                         this.viewIdMaster = actionId;
-                        this.Dm.DmObjekt.GetObjekt((QuaneNo.Records.IRecMaster)this.CurrentRecord);
+                        this.Dm.DmObjekt.GetObjekt(CurrentRecord);
                         this.SwitchView(actionId);
                     }
                     break;
@@ -838,7 +838,7 @@ namespace JALVORO.Controller
 
                 case VIEW_NEUEMANGEL:
                     this.Dm.DmObjekt.DtEvidenz.TeAuswahl = AlvaDor.Engine.DataDetailEvidenz.TypAuswahl.Default;
-                    this.Dm.DmObjekt.DtEvidenz.CreateNewRecord((short)101);
+                    this.Dm.DmObjekt.DtEvidenz.CreateNewRecord(101);
                     QuaneNo.Records.RecordTerminErledigt termin = this.Dm.DmObjekt.DtEvidenz.GetDurchfuehrung(this.Dm.DmObjekt.DtEvidenz.GetEditRecord(), null);
                     this.Dm.DmObjekt.DtMangel.MangelerfassungAnlegen(termin);
                     this.SetBearbeitungsArt(LorleVel.UnitTypeDefs.Bearbeitungsart.UeberpruefungAufDemBuero);

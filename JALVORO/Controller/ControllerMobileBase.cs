@@ -17,7 +17,7 @@ namespace JALVORO.Controller
         protected override bool InternalHandleException(Exception exception)
         {
             ErrorCollector ML = SingletonProvider<ErrorCollector>.Instance;
-            ML.Add(exception, DalnoNor.MessageStatus.SERVER_ERROR, (Dictionary<string, string>)null);
+            ML.Add(exception, DalnoNor.MessageStatus.SERVER_ERROR, null);
 
             return false;
         }

@@ -567,7 +567,7 @@ namespace MeldaVex.DBConnection
 
 		protected Object GetExternalObject(string name)
 		{
-			GetObjectEventArgs e = new GetObjectEventArgs(name, (int?)null);
+			GetObjectEventArgs e = new GetObjectEventArgs(name, null);
 			if (OnGetExternalObject != null)
 			{
 				OnGetExternalObject(this, e);

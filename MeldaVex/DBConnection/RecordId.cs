@@ -60,7 +60,7 @@ namespace MeldaVex.DBConnection
 			string s = CheckPrefix(propName);
 			if (!s.Equals("ID"))
 				return base.LoadProperty(reader, s, index);
-			IdSetter(reader.IsDBNull(index) ? (int?)null : reader.GetInt32(index));
+			IdSetter(reader.IsDBNull(index) ? null : reader.GetInt32(index));
 			return true;
 		}
 

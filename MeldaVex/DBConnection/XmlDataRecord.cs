@@ -79,7 +79,7 @@ namespace MeldaVex.DBConnection
 
         private static short? ParseShort(string value)
         {
-            return short.TryParse(value, out var result) ? result : (short?)null;
+            return short.TryParse(value, out var result) ? result : null;
         }
 
         public string ToXmlString()

@@ -29,7 +29,7 @@ public class DeviceInformation
 		DeviceId = devInfo.Config.DeviceId;
 		DeviceName = devInfo.Config.DeviceName;
 		ProgrammVersion = "3.5.10";
-		DbVersion = ((object)devInfo.DbLoader.DbVersion).ToString();
+		DbVersion = devInfo.DbLoader.DbVersion.ToString();
 	}
 }
 

@@ -219,7 +219,7 @@ namespace PDF.Engine {
                         Replace("@Id", rauchfangId.ToString()).
                         Replace("@Objekt", GetObjNr));
                 }
-                return result == null ? (int?)null : Convert.ToInt32(result);
+                return result == null ? null : Convert.ToInt32(result);
             } catch {
                 return null;
             }
@@ -246,7 +246,7 @@ namespace PDF.Engine {
                 } else {
                     return referenzId ?? Id;
                 }
-                return result == null ? (int?)null : Convert.ToInt32(result);
+                return result == null ? null : Convert.ToInt32(result);
             } catch {
                 return null;
             }
@@ -273,7 +273,7 @@ namespace PDF.Engine {
                 } else {
                     return referenzId ?? Id;
                 }
-                return result == null ? (int?)null : Convert.ToInt32(result);
+                return result == null ? null : Convert.ToInt32(result);
             } catch {
                 return null;
             }

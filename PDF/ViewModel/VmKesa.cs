@@ -396,7 +396,7 @@ namespace PDF.ViewModel {
                 break;
             }
 
-            if ((int?)kesaFeuer.Kategorieid > 0) {
+            if (kesaFeuer.Kategorieid > 0) {
                 var tabKate = new RecordList<EKesakategorie>(DbConn, QuaneNo.Base.TableFactory.GetTableKesakategorie());
                 tabKate.Table.SqlCondition = "WHERE Id=@Id";
                 tabKate.Table.GetParameterByName("@Id").Value = kesaFeuer.Kategorieid;

@@ -60,7 +60,7 @@ namespace QuaneNo.Base
 		}
 
 		public static TableDescription GetTableKesafangtypen() {
-			return new TableDescription("Kesafangtypen") { SqlGenerator = (ISqlGenerator)GetDsTableKesafangtypen(), AutoGenerateChangeSql = true };
+			return new TableDescription("Kesafangtypen") { SqlGenerator = GetDsTableKesafangtypen(), AutoGenerateChangeSql = true };
 		}
 
 		public static TableDescription GetTableKesafangtypenFix(DbInfo dbVersion) {
@@ -150,7 +150,7 @@ namespace QuaneNo.Base
 		}
 
 		public static TableDescription GetTableKesakategorie() {
-			return new TableDescription("Kesakategorie") { SqlGenerator = (ISqlGenerator)GetDsTableKesakategorie(), AutoGenerateChangeSql = true };
+			return new TableDescription("Kesakategorie") { SqlGenerator = GetDsTableKesakategorie(), AutoGenerateChangeSql = true };
 		}
 
 		public static TableDescription GetTableKesakategorieFix(DbInfo dbVersion) {
@@ -202,7 +202,7 @@ namespace QuaneNo.Base
 		}
 
 		public static TableDescription GetTableKesakesselhersteller() {
-			return new TableDescription("Kesakesselhersteller") { SqlGenerator = (ISqlGenerator)GetDsTableKesakesselhersteller(), AutoGenerateChangeSql = true };
+			return new TableDescription("Kesakesselhersteller") { SqlGenerator = GetDsTableKesakesselhersteller(), AutoGenerateChangeSql = true };
 		}
 
 		public static TableDescription GetTableKesakesselherstellerFix(DbInfo dbVersion) {
@@ -262,7 +262,7 @@ namespace QuaneNo.Base
 		}
 
 		public static TableDescription GetTableKesakesseltypen() {
-			return new TableDescription("Kesakesseltypen") { SqlGenerator = (ISqlGenerator)GetDsTableKesakesseltypen(), AutoGenerateChangeSql = true };
+			return new TableDescription("Kesakesseltypen") { SqlGenerator = GetDsTableKesakesseltypen(), AutoGenerateChangeSql = true };
 		}
 
 		public static TableDescription GetTableKesakesseltypenFix(DbInfo dbVersion) {

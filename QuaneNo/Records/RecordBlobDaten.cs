@@ -34,7 +34,7 @@ namespace QuaneNo.Records
 					Objekt = reader.IsDBNull(index) ? null : reader.GetString(index);
 					return true;
 				case "DATUM":
-					Datum = reader.IsDBNull(index) ? (DateTime?)null : reader.GetDateTime(index);
+					Datum = reader.IsDBNull(index) ? null : reader.GetDateTime(index);
 					return true;
 				case "NAME":
 					Name = reader.IsDBNull(index) ? null : reader.GetString(index);

@@ -63,7 +63,7 @@ namespace QuaneNo.Records {
 							return (short)(i - this.Monat + 1);
 						}
 					}
-					return (short)20;
+					return 20;
 				}
 				return null;
 			}

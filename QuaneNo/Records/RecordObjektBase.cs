@@ -291,9 +291,9 @@ namespace QuaneNo.Records {
 				case "OBJSTATUSID":
 					short? objstatus = reader.ReadShortValue(index);
 					if (this.statusid == null && this.letztekehrung != null) {
-						this.statusid = (int?)objstatus;
+						this.statusid = objstatus;
 					}
-					if ((int?)objstatus == 103 && this.Letztekehrung != null && this.Letztekehrung.Value.AddDays(10) > DateTime.Today) {
+					if (objstatus == 103 && this.Letztekehrung != null && this.Letztekehrung.Value.AddDays(10) > DateTime.Today) {
 						this.kehrversuch = true;
 					}
 					break;

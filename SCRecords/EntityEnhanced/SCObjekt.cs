@@ -143,7 +143,7 @@ namespace SCRecords.EntityEnhanced
                     titelname = reader.ReadStringValue(index);
                     return true;
                 case ("HNR"):
-                    hnr = reader.IsDBNull(index) ? (int?)null : reader.GetInt16(index);
+                    hnr = reader.IsDBNull(index) ? null : reader.GetInt16(index);
                     return true;
                 case ("ADRESSE"):
                     adresse = reader.ReadStringValue(index);

@@ -74,7 +74,7 @@ namespace ScriptEngine.FunctionHandlers
             {
                 sql = sql.Replace("@" + i.ToString() + "@", "'" + parameter[i]?.ToString().Replace("'", "''") + "'");
             }
-            return (IList)Data.GetSqlTable("DROPDOWN", sql);
+            return Data.GetSqlTable("DROPDOWN", sql);
         }
 
         private IList LoadTable(object[] parameter)

@@ -90,10 +90,10 @@ namespace AlvaDor.Engine.Preisberechnung
 		{
 			Summen = new RecordList<RecordSumme>();
 			Monatspreise = new RecordList<RecordMonatspreise>();
-			preise = new RecordList<RecordTarifPreis>(base.DbConn, TableFactoryPreisberechnung.GetTablePreise(((IDbLoader)base.DevInfo.DbLoader).DbVersion));
-			Arbeiten = new RecordList<RecordArbeit>(base.DbConn, TableFactoryPreisberechnung.GetTableArbeit(((IDbLoader)base.DevInfo.DbLoader).DbVersion));
+			preise = new RecordList<RecordTarifPreis>(base.DbConn, TableFactoryPreisberechnung.GetTablePreise(base.DevInfo.DbLoader.DbVersion));
+			Arbeiten = new RecordList<RecordArbeit>(base.DbConn, TableFactoryPreisberechnung.GetTableArbeit(base.DevInfo.DbLoader.DbVersion));
             Arbeiten.OnPostChanges += ArbeitenPostChanges;
-            Auftrag = new RecordList<RecAuftrag>(base.DbConn, TableFactoryPreisberechnung.GetTableAuftrag(((IDbLoader)base.DevInfo.DbLoader).DbVersion));
+            Auftrag = new RecordList<RecAuftrag>(base.DbConn, TableFactoryPreisberechnung.GetTableAuftrag(base.DevInfo.DbLoader.DbVersion));
 			dmErschwernisse = (IDataErschwernisse)base.Controller.DataProvider.GetDataModul("Erschwernisse");
 			LoadOptions();
 		}
@@ -152,7 +152,7 @@ namespace AlvaDor.Engine.Preisberechnung
 					}
 					success = Arbeiten.Post(trans);
 				}
-				TableDescription table = QuaneNo.Base.TableFactory.GetTableAnwender(((IDbLoader)base.DevInfo.DbLoader).DbVersion);
+				TableDescription table = QuaneNo.Base.TableFactory.GetTableAnwender(base.DevInfo.DbLoader.DbVersion);
 				if (success)
 				{
 					success = trans.PostUpdates(table, base.DevInfo.DbLoader.DieserAnwender);
@@ -212,7 +212,7 @@ namespace AlvaDor.Engine.Preisberechnung
 			{
 				var changes = new EMobilechanges
 				{
-					Table = TableFactory.GetTableMobilechanges(((IDbLoader)base.DevInfo.DbLoader).DbVersion)
+					Table = TableFactory.GetTableMobilechanges(base.DevInfo.DbLoader.DbVersion)
 				};
 				changes.Id = base.GetNextId(trans);
 				changes.Datum = DateTime.Now;
@@ -503,7 +503,7 @@ namespace AlvaDor.Engine.Preisberechnung
 					case 1:
 					case 8:
 						verbundpreis = CreateMonatspreis(objekt, leistung, tarif, istVerbundtarif);
-						verbundpreis.HlPreis = ((leistung.AnzahlGesamt != 0) ? (tarif.Preis.Hauptbetrag.GetValueOrDefault() / (double)leistung.AnzahlGesamt) : 0.0);
+						verbundpreis.HlPreis = ((leistung.AnzahlGesamt != 0) ? (tarif.Preis.Hauptbetrag.GetValueOrDefault() / leistung.AnzahlGesamt) : 0.0);
 						verbundpreis.Zuschlag = leistung.Gebzuschlag.GetValueOrDefault() + objekt.ObjGeb + objekt.Rabatt;
 						verbundpreis.Bezeichnung = "Jahresgrundgebühr " + newPreis.Bezeichnung;
 						newPreis.NlPreis = tarif.Preis.Nebenbetrag.GetValueOrDefault();
@@ -538,7 +538,7 @@ namespace AlvaDor.Engine.Preisberechnung
 						break;
 					case 14:
 					case 18:
-						newPreis.HlPreis = ((leistung.AnzahlGesamt != 0) ? (tarif.Preis.Hauptbetrag.GetValueOrDefault() / (double)leistung.AnzahlGesamt) : 0.0);
+						newPreis.HlPreis = ((leistung.AnzahlGesamt != 0) ? (tarif.Preis.Hauptbetrag.GetValueOrDefault() / leistung.AnzahlGesamt) : 0.0);
 						newPreis.HlPreis *= 1f + ((leistung.Gebzuschlag ?? 0f) + objekt.ObjGeb) / 100f;
 						newPreis.NlPreis = tarif.Preis.Nebenbetrag.GetValueOrDefault();
 						newPreis.Gm += dmErschwernisse.GetErschwernisZuschlag(leistung.Erschwernis);
@@ -657,7 +657,7 @@ namespace AlvaDor.Engine.Preisberechnung
 							double erschwernisObjektZuschlag = dmErschwernisse.GetErschwernisZuschlag(leistung.Erschwernis);
 							if (startCount > 0)
 							{
-								newPreis.HlPreis += tarif.Preis.Zusatzbetrag.GetValueOrDefault() * erschwernisObjektZuschlag / (double)startCount;
+								newPreis.HlPreis += tarif.Preis.Zusatzbetrag.GetValueOrDefault() * erschwernisObjektZuschlag / startCount;
 							}
 							double erschwernisBetrag = dmErschwernisse.GetErschwernisBetrag(leistung.Erschwernis);
 							newPreis.HlPreis += (tarif.ObjektTarifPreis?.Zusatzbetrag ?? 0.0) * erschwernisBetrag;
@@ -716,7 +716,7 @@ namespace AlvaDor.Engine.Preisberechnung
 
 		private RecordMonatspreise CreateMonatspreis(IRecObjektPreis objekt, RecordLeistung leistung, RecordTarifPreis tarif, bool istVerbundtarif)
 		{
-			float gmDelta = (float)((leistung.Gm.GetValueOrDefault() > (tarif.Preis.Grundgeschosse ?? ((short)0))) ? (leistung.Gm - tarif.Preis.Grundgeschosse ?? 0) : 0);
+			float gmDelta = (float)((leistung.Gm.GetValueOrDefault() > (tarif.Preis.Grundgeschosse ?? 0)) ? (leistung.Gm - tarif.Preis.Grundgeschosse ?? 0) : 0);
 			RecordMonatspreise newPreis = new RecordMonatspreise
 			{
 				Bezeichnung = GetLeistungBezeichnung(leistung, tarif, istVerbundtarif),
@@ -726,7 +726,7 @@ namespace AlvaDor.Engine.Preisberechnung
 			newPreis.AbrMonat = objekt.AbrMonat;
 			newPreis.Tarif = leistung.Tarif;
 			newPreis.TarifId = tarif.Tarif.Id;
-			newPreis.Tariftyp = tarif.Preis.Tariftyp ?? ((short)0);
+			newPreis.Tariftyp = tarif.Preis.Tariftyp ?? 0;
 			newPreis.Kontoname = tarif.Tarif?.Kontoname ?? 150;
 			newPreis.Zuschlag = leistung.Zuschlag.GetValueOrDefault() + objekt.Rabatt;
 			newPreis.Ustproz = tarif.Kontoname.Ust_proz;
@@ -790,7 +790,7 @@ namespace AlvaDor.Engine.Preisberechnung
 		{
 			RecordMonatspreise newPreis = CreateMonatspreis(objekt, leistung, tarif, istVerbundtarif: false);
 			newPreis.Bezeichnung = tarif.Tarif.Name2;
-			switch (tarif.Preis.Tariftyp ?? ((short)0))
+			switch (tarif.Preis.Tariftyp ?? 0)
 			{
 				case 11:
 				case 26:

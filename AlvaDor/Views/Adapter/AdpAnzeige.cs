@@ -51,13 +51,13 @@ namespace AlvaDor.Views.Adapter
                 view.Tag = viewType;
             }
 
-            View v = (View)view.FindViewById<RelativeLayout>(Resource.Id.loBackground);
+            View v = view.FindViewById<RelativeLayout>(Resource.Id.loBackground);
             v.Tag = ObjectExtension.ToJavaObject<int>(position);
             v.SetOnClickListener(this);
             TextView text = view.FindViewById<TextView>(Resource.Id.txKennung);
             if (text != null)
             {
-                text.Text = ((IRecAnzeige)item).Anzeige;
+                text.Text = item.Anzeige;
             }
             return view;
         }

@@ -132,7 +132,7 @@ namespace AlvaDor.Views.FormFix
             FormatHelper.AdapterSetter(spinFang, adpFang, (o) => { feuer.Rauchfang = o; }, feuer.Rauchfang, true);
 
             // FeuerFormat
-            anlnr.Enabled = ((DbController)detailsActivity.Ctrl).DevInfo.DbLoader.DbVersion.Land != 7 ? true : false;
+            anlnr.Enabled = detailsActivity.Ctrl.DevInfo.DbLoader.DbVersion.Land != 7 ? true : false;
             if (anlnr.Enabled)
                 FormatHelper.EditTextSetter(anlnr, (o) => { feuer.Anlagennummer = o; }, feuer.Anlagennummer, detailsActivity, nameof(feuer.Anlagennummer), detailsActivity.Dm.MandatoryFeuerFields);
             else
@@ -198,7 +198,7 @@ namespace AlvaDor.Views.FormFix
                 hersteller.Text = feuer.Kesselhersteller;
             if (feuer.W_type != null)
                 typ.Text = feuer.W_type;
-            var spinnerInputEingabe = detailsActivity.Dm.EingabeNachTyp((short)9);
+            var spinnerInputEingabe = detailsActivity.Dm.EingabeNachTyp(9);
             AdpSpinnerEingabe adpKessel = new AdpSpinnerEingabe(new AdapterHostInfo(detailsActivity), spinnerInputEingabe, true);
             kesselArt.Adapter = adpKessel;
             FormatHelper.AdapterSetter(kesselArt, adpKessel, (o) => { feuer.Kesselart = o; }, feuer.Kesselart, false);
@@ -247,7 +247,7 @@ namespace AlvaDor.Views.FormFix
 
             FormatHelper.EditTextSetter(hersteller, (o) => { feuer.Brennerhersteller = o; }, feuer.Brennerhersteller, detailsActivity, nameof(feuer.Brennerhersteller), detailsActivity.Dm.MandatoryFeuerFields, 34);
             // Brennerinrichtung
-            var widgetBrennerinrichtung = detailsActivity.Dm.EingabeNachTyp((short)10);
+            var widgetBrennerinrichtung = detailsActivity.Dm.EingabeNachTyp(10);
             AdpSpinnerEingabe adpBrennerart = new AdpSpinnerEingabe(new AdapterHostInfo(detailsActivity), widgetBrennerinrichtung, true);
             brennerArt.Adapter = adpBrennerart;
             FormatHelper.AdapterSetter(brennerArt, adpBrennerart, (o) => { feuer.Brennerart = o; }, feuer.Brennerart, false);

@@ -40,7 +40,7 @@ namespace AlvaDor.Views.FormFix
                     return view;
                 }
 
-                feuer = (RecordFeuer)detailsActivity.Dm.GetEditRecord();
+                feuer = detailsActivity.Dm.GetEditRecord();
 
                 string brennstoff = "";
                 if (detailsActivity.SelectedTabIndex == 1)
@@ -50,7 +50,7 @@ namespace AlvaDor.Views.FormFix
                 Dialog?.SetTitle("Brennstoffauswahl:");
 
                 var txtSonst = view.FindViewById<EditText>(Resource.Id.edSonst);
-                CheckBox cbSonst = (CheckBox)view.FindViewById<CheckBox>(Resource.Id.sonstiger_brennstoff_checkbox);
+                CheckBox cbSonst = view.FindViewById<CheckBox>(Resource.Id.sonstiger_brennstoff_checkbox);
                 cbSonst.Click += (o, e) =>
                 {
                     txtSonst.Enabled = ((CheckBox)o).Checked;

@@ -365,9 +365,9 @@ namespace AlvaDor.Views.FormFix
         }
         private void LoadBerechnetFields(View view)
         {
-            if (Messung.Einheit == (short)1)
+            if (Messung.Einheit == 1)
                 einheit = "mg/m³";
-            else if (Messung.Einheit == (short)2)
+            else if (Messung.Einheit == 2)
                 einheit = "mg/kWh";
             else
                 einheit = "ppm";

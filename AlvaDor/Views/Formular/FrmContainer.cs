@@ -259,14 +259,14 @@ namespace AlvaDor.Views.Formular
         private IParserRadioButtonControl AddRadioBox(RadioFormField field, IParserContainerControl container)
         {
             return field.MultiSelection
-                ? (IParserRadioButtonControl)new FrmMultiSelection(field, container, Context)
+                ? new FrmMultiSelection(field, container, Context)
                 : new FrmRadioGroup(field, container, Context);
         }
 
         private IParserImageControl AddImage(PictureFormField field, IParserContainerControl container)
         {
             return field.Signature
-                ? (IParserImageControl)new FrmSignature(field, container, act)
+                ? new FrmSignature(field, container, act)
                 : new FrmImage(field, container, act);
         }
 
@@ -278,7 +278,7 @@ namespace AlvaDor.Views.Formular
         private IParserComboBoxControl AddComboBox(ComboBoxFormField field, IParserContainerControl container)
         {
             return !field.Editable
-                ? (IParserComboBoxControl)new FrmCombobox(field, container, act)
+                ? new FrmCombobox(field, container, act)
                 : new FrmActv(field, container, act);
         }
 

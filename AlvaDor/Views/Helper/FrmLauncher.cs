@@ -324,7 +324,7 @@ namespace AlvaDor.Views.Helper
         private void OpenMdAufnehmen(IProgressHandler ph)
         {
             ph.CheckProgress("Kein Datensatz ausgewählt");
-            var dict = dataLauncher.Ddp?.GetMasterParams(((RecordBefund)dataLauncher.DataVorlagen.SelectedVl).File);
+            var dict = dataLauncher.Ddp?.GetMasterParams(dataLauncher.DataVorlagen.SelectedVl.File);
             ctrl.ExchangeObject = dict;
             ctrl.StartForResult(callingActivity, callingActivity, UnitTypeDefs.VIEW_PDFMASTERAUSWAHL, UnitTypeDefs.ACTFORRESULT_PDFPARAM, null, null);
         }       

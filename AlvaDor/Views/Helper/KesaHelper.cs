@@ -74,7 +74,7 @@ namespace AlvaDor.Views.Helper
                     hersteller.Add(new RecKesa { Bezeichnung = p.Wert });
                 }
             }
-            adapter = new AdpRecTextAdapter(myActivity, (IList<IKesaHersteller>)hersteller);
+            adapter = new AdpRecTextAdapter(myActivity, hersteller);
             actvKesakesselhersteller.Adapter = adapter;
             var akdapter = new AdpActv(myActivity, new List<string>().Distinct().ToArray());
             actvKesakesseltyp.Adapter = akdapter;

@@ -66,7 +66,7 @@ namespace AlvaDor.Views.Helper
         "Es wurden nicht alle nötigen Informationen(rot hinterlegt) in diesem Formular eingetragen. " +
         "Wollen Sie trotzdem speichern?");
       
-      if (((IAndroidConfiguration)this.Ctrl.DevInfo.Config).AndroidSettings!.VerhaltenPflichtfelder == 1)
+      if (Ctrl.DevInfo.Config.AndroidSettings!.VerhaltenPflichtfelder == 1)
         builder.SetPositiveButton("Ja", (_, _) => doAfter(param)); 
       
       builder.SetNegativeButton("Zurück", (_, _) => { });

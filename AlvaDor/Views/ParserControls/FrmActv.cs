@@ -113,7 +113,7 @@ namespace AlvaDor.Views.ParserControls
             }
         }
 
-        public IRec SelectedRecord => SelectedIndex >= 0 && SelectedIndex < dataItems.Count ? dataItems[SelectedIndex].Rec : null as IRec;
+        public IRec SelectedRecord => SelectedIndex >= 0 && SelectedIndex < dataItems.Count ? dataItems[SelectedIndex].Rec : null;
 
         public virtual int SelectedIndex
         {

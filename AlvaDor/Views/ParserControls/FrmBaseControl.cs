@@ -408,8 +408,8 @@ namespace AlvaDor.Views.ParserControls
                     }
                     else if (mc.MandatoryListener != null)
                     {
-                        List<IParserField> l = ((IParserFieldCollection)mc.MandatoryListener).GetNextLevelFields();
-                        index = l.IndexOf((IParserField)mc);
+                        List<IParserField> l = mc.MandatoryListener.GetNextLevelFields();
+                        index = l.IndexOf(mc);
                         if (l.Count > index + 1 && l[index + 1] is IParserGroupControl)
                         {
                             ((IParserGroupControl)l[index + 1]).Collapsed = false;

@@ -36,7 +36,7 @@ namespace AlvaDor.Views.ParserControls
             Editable = field.Editable;
             items = new List<DataItem>();
             spAdapter = new AdpSpinner(new AdapterHostInfo(act, 0, false), items, true);
-            combobox = !field.Searchable ? new FrmSpinner(Act) : (IFrmSpinner)new SpinnerWithButton(Act);
+            combobox = !field.Searchable ? new FrmSpinner(Act) : new SpinnerWithButton(Act);
             combobox.Spinner.Adapter = spAdapter;
             combobox.Spinner.ItemSelected += ComboboxItemSelected;
             combobox.Spinner.ItemSelected += SetMandatory;
@@ -49,7 +49,7 @@ namespace AlvaDor.Views.ParserControls
             {
                 foreach (PropertyItem lookupItem in field.Values.Items)
                 {
-                    AddItem(new DataItem(lookupItem.Key, (object)(!string.IsNullOrEmpty(lookupItem.Value) ? lookupItem.Value : lookupItem.Key), null));
+                    AddItem(new DataItem(lookupItem.Key, !string.IsNullOrEmpty(lookupItem.Value) ? lookupItem.Value : lookupItem.Key, null));
                 }
             }
         }

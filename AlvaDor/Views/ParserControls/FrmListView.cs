@@ -749,7 +749,7 @@ namespace AlvaDor.Views.ParserControls
                 foreach (var item in Items)
                 {
                     CurrentScriptData.ExchangeObject = item;
-                    var resultSet = (Dictionary<string, object>)CurrentScriptExecuter.Execute(checkMandatoryFunction, item as IRecBase);
+                    var resultSet = CurrentScriptExecuter.Execute(checkMandatoryFunction, item as IRecBase);
                     if (resultSet.TryGetValue("RESULT", out var resultObject) && resultObject is bool result &&
                         !result)
                     {

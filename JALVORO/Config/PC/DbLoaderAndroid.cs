@@ -167,7 +167,7 @@ namespace JALVORO.Config.PC
 
         private void StoreId(IDataTransaction trans)
         {
-            var idrange = (short?)DieserAnwender.Idrange;
+            var idrange = DieserAnwender.Idrange;
             if (idrange == null)
                 idrange = -1;
 

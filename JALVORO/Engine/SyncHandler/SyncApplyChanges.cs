@@ -23,7 +23,7 @@ namespace JALVORO.Engine.SyncHandler
 
         public SyncApplyChanges(ControllerBase cont) : base(cont)
         {
-            this.tableDefinition = new TablesChanges(((IConfiguration)this.DevInfo.Config).IsPc);
+            this.tableDefinition = new TablesChanges(DevInfo.Config.IsPc);
             this.wkApplyRecord = new WorkerApplyRecord(cont);
             this.changes = new RecordList<RecordChange>();
         }
@@ -108,7 +108,7 @@ namespace JALVORO.Engine.SyncHandler
                             {
                                 using (var trans = dataConnection.GetDataTransaction(false))
                                 {
-                                    if (((IConfiguration) this.DevInfo.Config).IsPc)
+                                    if (DevInfo.Config.IsPc)
                                         this.GetTransactionIds(trans, anwender.Idrange ?? 0, out idVon, out idTrans);
 
                                     foreach (RecordChange record in transGroup)
@@ -166,7 +166,7 @@ namespace JALVORO.Engine.SyncHandler
                                                       ? "0_" + anwender.Name + "_" + DateTime.Now.ToString("yyyyMMddHHmmss")
                                                       : "1_" + anwender.Name + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
 
-                                using (var sw = new StreamWriter(Path.Combine(Path.Combine(((IConfiguration)this.DevInfo.Config).DataPath, "LOG"), filename + ".acc"), false, Encoding.ASCII))
+                                using (var sw = new StreamWriter(Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), filename + ".acc"), false, Encoding.ASCII))
                                 {
                                     foreach (var change in changedList)
                                         sw.WriteLine("Change:" + this.DevInfo.DbLoader.DieserAnwender.Idrange + ";" + change.Id + ";" + change.LogStatus.ToString());

@@ -53,7 +53,7 @@ namespace JALVORO.Engine.SyncHandler
         case 20:
           if (DevInfo.IsServer)
           {
-            if (((IEnumerable<RecordAnwender>) DevInfo.DbLoader.Anwender).Any<RecordAnwender>((Func<RecordAnwender, bool>) (p => p.UpdateState == RecordBase.UpdateStates.New)))
+            if (DevInfo.DbLoader.Anwender.Any<RecordAnwender>(p => p.UpdateState == RecordBase.UpdateStates.New))
               this.SyncState.WorkDone = this.DbConn.ExecuteDbTransaction(new DbWorkDelegate(this.PostAnwenderTables));
             return true;
           }
@@ -143,7 +143,7 @@ namespace JALVORO.Engine.SyncHandler
           return;
         foreach (RecordAnwender client in anwender)
         {
-          RecordAnwender recordAnwender = ((IEnumerable<RecordAnwender>) DevInfo.DbLoader.Anwender).FirstOrDefault<RecordAnwender>((Func<RecordAnwender, bool>) (p => p.Equals((object) client)));
+          RecordAnwender recordAnwender = DevInfo.DbLoader.Anwender.FirstOrDefault<RecordAnwender>(p => p.Equals(client));
           if (recordAnwender != null)
           {
             using (IDataTransaction dataTransaction = dataConnection.GetDataTransaction(false))
@@ -180,7 +180,7 @@ namespace JALVORO.Engine.SyncHandler
         if (eScript.Typ.Value < 60)
         {
           int idrange = eScript.Typ.Value % 20;
-          foreach (RecordAnwender recordAnwender in ((IEnumerable<RecordAnwender>) DevInfo.DbLoader.Anwender).Where<RecordAnwender>((Func<RecordAnwender, bool>) (p => p.IsActivClient && (p.Idrange.GetValueOrDefault() == idrange || idrange == 0))))
+          foreach (RecordAnwender recordAnwender in DevInfo.DbLoader.Anwender.Where<RecordAnwender>(p => p.IsActivClient && (p.Idrange.GetValueOrDefault() == idrange || idrange == 0)))
           {
             string fileName = Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), DataExchange.CreateLogfileName(DevInfo.IsServer, recordAnwender.Name)) + ".acc";
             MhFunctions.SaveToFile(eScript.Data, fileName);
@@ -208,10 +208,10 @@ namespace JALVORO.Engine.SyncHandler
 
     private bool RewriteArbeitsStatus()
     {
-      foreach (RecordAnwender recordAnwender in ((IEnumerable<RecordAnwender>) DevInfo.DbLoader.Anwender).Where<RecordAnwender>((Func<RecordAnwender, bool>) (p => p.IsMobile)))
+      foreach (RecordAnwender recordAnwender in DevInfo.DbLoader.Anwender.Where<RecordAnwender>(p => p.IsMobile))
       {
         RecordList<RecordChange> recordList1 = new RecordList<RecordChange>();
-        this.Sh.SendProgressMsg((object) this, new StatusChangedEventArgs()
+        this.Sh.SendProgressMsg(this, new StatusChangedEventArgs()
         {
           ClientName = recordAnwender.Name,
           WorkFlowKey = this.SyncState.TaskId.ToString(),
@@ -220,28 +220,28 @@ namespace JALVORO.Engine.SyncHandler
         RecordList<RecordObjektStatus> recordList2 = new RecordList<RecordObjektStatus>();
         TablesChanges tablesChanges = new TablesChanges(DevInfo.Config.IsPc);
         TableDescription tableDescription = tablesChanges.GetTableDescription("REWRITESTATUS");
-        tableDescription.GetParameterByName("@Jahr").Value = (object) (short) DateTime.Today.Year;
+        tableDescription.GetParameterByName("@Jahr").Value = (short)DateTime.Today.Year;
         this.DbConn.QuickFill<RecordObjektStatus>(tableDescription, recordList2);
         if (recordList2.Count == 0)
           return false;
         foreach (RecordObjektStatus recordObjektStatus in recordList2)
         {
           RecordChange recordChange1 = new RecordChange();
-          ((RecordId) recordChange1).Id = ((RecordId) recordObjektStatus).Id;
-          recordChange1.Tabid = (short) 50;
+          recordChange1.Id = recordObjektStatus.Id;
+          recordChange1.Tabid = 50;
           recordChange1.Transid = 1;
-          recordChange1.State = (short) 12;
-          recordChange1.Referenzid = ((RecordId) recordObjektStatus).Id;
+          recordChange1.State = 12;
+          recordChange1.Referenzid = recordObjektStatus.Id;
           RecordChange recordChange2 = recordChange1;
           XmlDataRecord xmlDataRecord = new XmlDataRecord(new short?((short) DateTime.Today.Year));
           xmlDataRecord.TableName = "OBJEKT_JAHR";
-          xmlDataRecord.Valuelist.Add(new SqlParameterData("OBJEKTID", (object) ((RecordId) recordObjektStatus).Id));
-          xmlDataRecord.Valuelist.Add(new SqlParameterData("ARBEITSSTATUS", (object) recordObjektStatus.ArbeitsStatus));
-          xmlDataRecord.Valuelist.Add(new SqlParameterData("TERMINSTATUS", (object) recordObjektStatus.TerminStatus));
+          xmlDataRecord.Valuelist.Add(new SqlParameterData("OBJEKTID", recordObjektStatus.Id));
+          xmlDataRecord.Valuelist.Add(new SqlParameterData("ARBEITSSTATUS", recordObjektStatus.ArbeitsStatus));
+          xmlDataRecord.Valuelist.Add(new SqlParameterData("TERMINSTATUS", recordObjektStatus.TerminStatus));
           recordChange2.Data = xmlDataRecord.ToXmlString();
           recordList1.Add(recordChange2);
         }
-        this.Sh.SendProgressMsg((object) this, new StatusChangedEventArgs()
+        this.Sh.SendProgressMsg(this, new StatusChangedEventArgs()
         {
           ClientName = recordAnwender.Name,
           WorkFlowKey = this.SyncState.TaskId.ToString(),
@@ -249,10 +249,10 @@ namespace JALVORO.Engine.SyncHandler
         });
         if (recordList1.Count > 0)
         {
-          XmlSerializer xmlSerializer = new XmlSerializer(((object) recordList1).GetType());
+          XmlSerializer xmlSerializer = new XmlSerializer(recordList1.GetType());
           string str = DevInfo.Config.DataPath + "LOG\\" + DataExchange.CreateLogfileName(DevInfo.IsServer, recordAnwender.Name) + ".xml";
           using (StreamWriter textWriter = new StreamWriter(str))
-            xmlSerializer.Serialize((TextWriter) textWriter, (object) recordList1);
+            xmlSerializer.Serialize(textWriter, recordList1);
         }
       }
       return true;
@@ -260,10 +260,10 @@ namespace JALVORO.Engine.SyncHandler
 
     private void RewriteVorjahresTermine()
     {
-      foreach (RecordAnwender recordAnwender in ((IEnumerable<RecordAnwender>) DevInfo.DbLoader.Anwender).Where<RecordAnwender>((Func<RecordAnwender, bool>) (p => p.IsMobile)))
+      foreach (RecordAnwender recordAnwender in DevInfo.DbLoader.Anwender.Where<RecordAnwender>(p => p.IsMobile))
       {
         RecordList<RecordChange> recordList = new RecordList<RecordChange>();
-        this.Sh.SendProgressMsg((object) this, new StatusChangedEventArgs()
+        this.Sh.SendProgressMsg(this, new StatusChangedEventArgs()
         {
           ClientName = recordAnwender.Name,
           WorkFlowKey = this.SyncState.TaskId.ToString(),
@@ -274,7 +274,7 @@ namespace JALVORO.Engine.SyncHandler
         {
           TablesChanges tablesChanges = new TablesChanges(DevInfo.Config.IsPc);
           TableDescription description = index == 0 ? tablesChanges.GetTableDescription("REWRITEPOOLLEISTUNG") : tablesChanges.GetTableDescription("REWRITETERMINLEISTUNG");
-          description.GetParameterByName("@Jahr").Value = (object) (short) DateTime.Today.Year;
+          description.GetParameterByName("@Jahr").Value = (short)DateTime.Today.Year;
           this.DbConn.QuickFill<RecVwLeistung>(description, list);
           if (list.Count != 0)
           {
@@ -283,57 +283,57 @@ namespace JALVORO.Engine.SyncHandler
               RecVwLeistung recVwLeistung = recVwLeistung1;
               RecordList<RecordChange> recordList1 = recordList;
               RecordChange recordChange1 = new RecordChange();
-              ((RecordId) recordChange1).Id = recVwLeistung.Kbid;
-              recordChange1.Tabid = (short) 202;
+              recordChange1.Id = recVwLeistung.Kbid;
+              recordChange1.Tabid = 202;
               recordChange1.Transid = 1;
-              recordChange1.State = (short) 13;
+              recordChange1.State = 13;
               recordChange1.Referenzid = recVwLeistung.Kbid;
               RecordChange recordChange2 = recordChange1;
               XmlDataRecord xmlDataRecord = new XmlDataRecord(recVwLeistung.Jahr);
               xmlDataRecord.TableName = "LEISTUNG";
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("KBID", (object) recVwLeistung.Kbid));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("OBJEKT", (object) recVwLeistung.Objekt));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("JAHR", (object) recVwLeistung.Jahr));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("TARIF", (object) recVwLeistung.Tarif));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("KEHRUNGPLAN", (object) recVwLeistung.Kehrungplan));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("KEHRUNG", (object) recVwLeistung.Kehrung));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("MITARBEITER", (object) recVwLeistung.Mitarbeiter));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("PLANTAG", (object) recVwLeistung.Plantag));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("KEHRTAG", (object) recVwLeistung.Kehrtag));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("VERSUCHE", (object) recVwLeistung.Versuche));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("ERSCHWERNIS", (object) recVwLeistung.Erschwernis));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("BRENNSTOFF", (object) recVwLeistung.Brennstoff));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("KEHRINFO", (object) recVwLeistung.Kehrinfo));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("STK", (object) recVwLeistung.Stk));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("GM", (object) recVwLeistung.Gm));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("PAUSCHALE", (object) recVwLeistung.Pauschale));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("ZUSCHLAG", (object) recVwLeistung.Zuschlag));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("GEBZUSCHLAG", (object) recVwLeistung.Gebzuschlag));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("PLANLEISTUNG", (object) ((RecordId) recVwLeistung).Id));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("PLANMITARBEITER", (object) recVwLeistung.Planmitarbeiter));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("BEZEICHNUNG", (object) recVwLeistung.Bezeichnung));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("LFDNR", (object) recVwLeistung.Lfdnr));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("TEXT", (object) recVwLeistung.Text));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("RECHNUNGSTEXT", (object) recVwLeistung.Rechnungstext));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("JAHRESMODUS", (object) recVwLeistung.Jahresmodus));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("JAHRNEXT", (object) recVwLeistung.Jahrnext));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("KUNDE", (object) recVwLeistung.Kunde));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("PARTEIID", (object) recVwLeistung.Parteiid));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("RAUCHFANG", (object) recVwLeistung.Rauchfang));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("FEUERSTAETTE", (object) recVwLeistung.Feuerstaette));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("LETZTEKEHRUNG", (object) recVwLeistung.Letztekehrung));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("KURZTEXT", (object) recVwLeistung.Kurztext));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("TEXTFELD1", (object) recVwLeistung.Textfeld1));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("TEXTFELD2", (object) recVwLeistung.Textfeld2));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("TEXTFELD3", (object) recVwLeistung.Textfeld3));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("GRUPPE", (object) recVwLeistung.Gruppe));
-              xmlDataRecord.Valuelist.Add(new SqlParameterData("VERBERGEN", (object) recVwLeistung.Verbergen));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("KBID", recVwLeistung.Kbid));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("OBJEKT", recVwLeistung.Objekt));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("JAHR", recVwLeistung.Jahr));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("TARIF", recVwLeistung.Tarif));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("KEHRUNGPLAN", recVwLeistung.Kehrungplan));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("KEHRUNG", recVwLeistung.Kehrung));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("MITARBEITER", recVwLeistung.Mitarbeiter));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("PLANTAG", recVwLeistung.Plantag));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("KEHRTAG", recVwLeistung.Kehrtag));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("VERSUCHE", recVwLeistung.Versuche));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("ERSCHWERNIS", recVwLeistung.Erschwernis));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("BRENNSTOFF", recVwLeistung.Brennstoff));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("KEHRINFO", recVwLeistung.Kehrinfo));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("STK", recVwLeistung.Stk));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("GM", recVwLeistung.Gm));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("PAUSCHALE", recVwLeistung.Pauschale));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("ZUSCHLAG", recVwLeistung.Zuschlag));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("GEBZUSCHLAG", recVwLeistung.Gebzuschlag));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("PLANLEISTUNG", recVwLeistung.Id));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("PLANMITARBEITER", recVwLeistung.Planmitarbeiter));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("BEZEICHNUNG", recVwLeistung.Bezeichnung));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("LFDNR", recVwLeistung.Lfdnr));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("TEXT", recVwLeistung.Text));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("RECHNUNGSTEXT", recVwLeistung.Rechnungstext));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("JAHRESMODUS", recVwLeistung.Jahresmodus));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("JAHRNEXT", recVwLeistung.Jahrnext));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("KUNDE", recVwLeistung.Kunde));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("PARTEIID", recVwLeistung.Parteiid));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("RAUCHFANG", recVwLeistung.Rauchfang));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("FEUERSTAETTE", recVwLeistung.Feuerstaette));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("LETZTEKEHRUNG", recVwLeistung.Letztekehrung));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("KURZTEXT", recVwLeistung.Kurztext));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("TEXTFELD1", recVwLeistung.Textfeld1));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("TEXTFELD2", recVwLeistung.Textfeld2));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("TEXTFELD3", recVwLeistung.Textfeld3));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("GRUPPE", recVwLeistung.Gruppe));
+              xmlDataRecord.Valuelist.Add(new SqlParameterData("VERBERGEN", recVwLeistung.Verbergen));
               recordChange2.Data = xmlDataRecord.ToXmlString();
               recordList1.Add(recordChange2);
             }
           }
         }
-        this.Sh.SendProgressMsg((object) this, new StatusChangedEventArgs()
+        this.Sh.SendProgressMsg(this, new StatusChangedEventArgs()
         {
           ClientName = recordAnwender.Name,
           WorkFlowKey = this.SyncState.TaskId.ToString(),
@@ -341,10 +341,10 @@ namespace JALVORO.Engine.SyncHandler
         });
         if (recordList.Count > 0)
         {
-          XmlSerializer xmlSerializer = new XmlSerializer(((object) recordList).GetType());
+          XmlSerializer xmlSerializer = new XmlSerializer(recordList.GetType());
           string str = DevInfo.Config.DataPath + "LOG\\" + DataExchange.CreateLogfileName(DevInfo.IsServer, recordAnwender.Name) + ".xml";
           using (StreamWriter textWriter = new StreamWriter(str))
-            xmlSerializer.Serialize((TextWriter) textWriter, (object) recordList);
+            xmlSerializer.Serialize(textWriter, recordList);
         }
       }
     }

@@ -723,7 +723,7 @@ namespace JALVORO.Engine.SyncHandler
 					fileInfo.MoveTo(Path.Combine(Path.Combine(DevInfo.Config.DataPath, "BAK"), fileInfo.Name));
 
 				if (configChanged)
-					((IAndroidConfiguration)DevInfo.Config)?.AndroidSettings?.StoreSettings();
+					DevInfo.Config?.AndroidSettings?.StoreSettings();
 
 			}
 			catch (Exception ex)
@@ -855,16 +855,16 @@ namespace JALVORO.Engine.SyncHandler
 				if (values.Count() == 2)
 				{
 					if ("True".Equals(values[1]))
-						((IAndroidConfiguration)DevInfo.Config).AndroidSettings.SetProperty(values[0], true);
+						DevInfo.Config.AndroidSettings.SetProperty(values[0], true);
 					else if ("False".Equals(values[1]))
-						((IAndroidConfiguration)DevInfo.Config).AndroidSettings.SetProperty(values[0], false);
+						DevInfo.Config.AndroidSettings.SetProperty(values[0], false);
 					else if (values[1].StartsWith("(int)"))
 					{
 						if (int.TryParse(values[1].Substring(5).Trim(), out int tmpInt))
-							((IAndroidConfiguration)DevInfo.Config).AndroidSettings.SetProperty(values[0], tmpInt);
+							DevInfo.Config.AndroidSettings.SetProperty(values[0], tmpInt);
 					}
 					else
-						((IAndroidConfiguration)DevInfo.Config).AndroidSettings.SetProperty(values[0], values[1]);
+						DevInfo.Config.AndroidSettings.SetProperty(values[0], values[1]);
 				}
 			}
 			catch (Exception ex)
@@ -1033,7 +1033,7 @@ namespace JALVORO.Engine.SyncHandler
 						File.Delete(filenameConf);
 					List<string> save = new() { DevInfo.Config.DeviceId, values[1] };
 					save.SaveToFile(filenameConf);
-					((IConfiguration)DevInfo.Config).ReloadConfiguration();
+					DevInfo.Config.ReloadConfiguration();
 				}
 				var filenameFtp = Path.Combine(DevInfo.Config.IniPath, "ftp.xml");
 				if (File.Exists(filenameFtp))

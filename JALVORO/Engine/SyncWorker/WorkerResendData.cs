@@ -120,8 +120,8 @@ namespace JALVORO.Engine.SyncWorker
             var an = DevInfo.DbLoader.DieserAnwender as EAnwender;
             if (an.Idrange != null)
             {
-                var vonID = (int)an.Idrange.Value * 100000000;
-                var bisID = ((int)an.Idrange.Value + 1) * 100000000;
+                var vonID = an.Idrange.Value * 100000000;
+                var bisID = (an.Idrange.Value + 1) * 100000000;
                 table.GetParameterByName("@VonId").Value = vonID;
                 table.GetParameterByName("@BisId").Value = bisID;
             }
@@ -172,7 +172,7 @@ namespace JALVORO.Engine.SyncWorker
         {
             var ete = ke;
             if (ete.Jahr == null)
-                ete.Jahr = (DevInfo.DbLoader.DieserAnwender as EAnwender).Jahr;
+                ete.Jahr = DevInfo.DbLoader.DieserAnwender.Jahr;
         }
 
         private void WriteChanges(IDataTransaction trans, IList<RecordKehrung> kehrungen)

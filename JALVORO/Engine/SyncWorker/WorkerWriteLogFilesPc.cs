@@ -53,7 +53,7 @@ namespace JALVORO.Engine.SyncWorker
             activities.Clear();
 			
 			var p = tableDefinition.GetTableDescription("LOGACTIVITIES");
-			p.GetParameterByName("@Idrange").Value = DevInfo.IsServer ? anwender.Idrange : (short)0;
+			p.GetParameterByName("@Idrange").Value = DevInfo.IsServer ? anwender.Idrange : 0;
 
             var blobList = new List<int>();
             var epenList = new List<int>();
@@ -329,7 +329,7 @@ namespace JALVORO.Engine.SyncWorker
                         p.GetParameterByName("@Id").Value = activity.Id;
                         p.GetParameterByName("@Tabid").Value = activity.Tabid;
 
-                        p.GetParameterByName("@Idrange").Value = DevInfo.IsServer ? anwender.Idrange : (short)0;
+                        p.GetParameterByName("@Idrange").Value = DevInfo.IsServer ? anwender.Idrange : 0;
 						
                         trans.Fill(p, logFields);
 

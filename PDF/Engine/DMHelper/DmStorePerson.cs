@@ -116,7 +116,7 @@ namespace PDF.Engine.DMHelper
             list.Table.GetParameterByName("@Ort").Value = sOrt.Ort;
             list.Table.GetParameterByName("@Plz").Value = sOrt.Plz;
             list.Load(trans);
-            return list.Count == 0 ? (int?) null : list[0].Id;
+            return list.Count == 0 ? null : list[0].Id;
         }
 
         private int? CreateOrt(IDataTransaction trans, EOrt sOrt)
@@ -126,7 +126,7 @@ namespace PDF.Engine.DMHelper
             ort.CopyValues(sOrt);
             ort.UpdateState = RecordBase.UpdateStates.New;
             ort.Id = GetNextId(trans);
-            return trans.PostUpdates(ort) ? ort.Id : (int?) null;
+            return trans.PostUpdates(ort) ? ort.Id : null;
         }
 
         private bool StoreAdresse(IDataTransaction trans, IRecPersonHolder personHolder)
@@ -149,7 +149,7 @@ namespace PDF.Engine.DMHelper
             list.Table.GetParameterByName("@Strasse").Value = sAdresse.Strasse;
             list.Table.GetParameterByName("@Ort").Value = sAdresse.Ort;
             list.Load(trans);
-            return list.Count == 0 ? (int?) null : list[0].Id;
+            return list.Count == 0 ? null : list[0].Id;
         }
 
         private int? CreateStrasse(IDataTransaction trans, EAdresse sAdresse)
@@ -161,7 +161,7 @@ namespace PDF.Engine.DMHelper
             adr.CopyValues(sAdresse);
             adr.UpdateState = RecordBase.UpdateStates.New;
             adr.Id = GetNextId(trans);
-            return trans.PostUpdates(adr) ? adr.Id : (int?) null;
+            return trans.PostUpdates(adr) ? adr.Id : null;
         }
 
         private bool AdressChanged(IRecPersonHolder person)

@@ -25,7 +25,7 @@ namespace PDF.Parser.Interfaces
                 else if (number.Equals("P", StringComparison.OrdinalIgnoreCase))
                     RecordNo = page - 1;
                 else
-                    RecordNo = int.TryParse(number, out var n) ? n - 1 : (int?)null;
+                    RecordNo = int.TryParse(number, out var n) ? n - 1 : null;
             }
             FieldName = Properties[Properties.Count - 1];
         }

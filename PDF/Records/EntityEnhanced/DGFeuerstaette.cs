@@ -126,7 +126,7 @@ namespace PDF.Records.EntityEnhanced
                     kesseltyp = reader.ReadStringValue(index);
                     return true;
                 case "NENNLEISTUNGMAX":
-                    nennleistungmax = (reader.IsDBNull(index)) ? (float?)null : reader.GetFloat(index);
+                    nennleistungmax = (reader.IsDBNull(index)) ? null : reader.GetFloat(index);
                     return true;
             }
             return base.LoadProperty(reader, propName, index);

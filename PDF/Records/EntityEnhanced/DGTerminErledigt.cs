@@ -106,13 +106,13 @@ namespace PDF.Records.EntityEnhanced
                     objekt = reader.ReadStringValue(index);
                     return true;
                 case "DATUM":
-                    datum = (reader.IsDBNull(index)) ? (DateTime?)null : reader.GetDateTime(index);
+                    datum = (reader.IsDBNull(index)) ? null : reader.GetDateTime(index);
                     return true;
                 case "BEZEICHNUNG":
                     bezeichnung = reader.ReadStringValue(index);
                     return true;
                 case "TERMINTYP":
-                    termintyp = (reader.IsDBNull(index)) ? (short?)null : reader.GetInt16(index);
+                    termintyp = (reader.IsDBNull(index)) ? null : reader.GetInt16(index);
                     return true;
 
             }

@@ -37,16 +37,16 @@ namespace QuaneNo.Base.TablesEnhanced
             {
                 case "ORT":
                     table.TableId = 54;
-                    return dbVersion.Mobile ? (ISqlGenerator)ConvertDsTable(dbVersion, table) : table;
+                    return dbVersion.Mobile ? ConvertDsTable(dbVersion, table) : table;
                 case "ADRESSE":
                     table.TableId = 2;
-                    return dbVersion.Mobile ? (ISqlGenerator)ConvertDsTable(dbVersion, table) : table;
+                    return dbVersion.Mobile ? ConvertDsTable(dbVersion, table) : table;
                 case "PARTEI":
                     table.TableId = 56;
-                    return dbVersion.Mobile ? (ISqlGenerator)ConvertDsTable(dbVersion, table) : table;
+                    return dbVersion.Mobile ? ConvertDsTable(dbVersion, table) : table;
                 case "ADRESSBUCH":
                     table.TableId = 1;
-                    return dbVersion.Mobile ? (ISqlGenerator)ConvertDsTable(dbVersion, table) : table;
+                    return dbVersion.Mobile ? ConvertDsTable(dbVersion, table) : table;
                 case "MOBILECHANGES":
                     table.TableId = 80;
                     return ConvertDsTable(dbVersion, table);

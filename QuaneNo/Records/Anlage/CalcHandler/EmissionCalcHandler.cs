@@ -182,7 +182,7 @@ namespace QuaneNo.Records.Anlage.CalcHandler
                     var t1 = (double?)(Messung.Em_abgastemp - Messung.Em_heizraumtemp);
                     double f = Messung.Koeffizienten.F;
                     var co2 = (double?) CO2Gemessen;
-                    var tCo2 = co2 == null? null : (double?)(f / co2);
+                    var tCo2 = co2 == null? null : f / co2;
                     return t1 *tCo2 == null ? null : (float?)(t1 * tCo2);
                 default:
                     //Von CO2 oder O2 gemessen
@@ -190,12 +190,12 @@ namespace QuaneNo.Records.Anlage.CalcHandler
                     {
                         var T1 = (double?)(Messung.Em_abgastemp - Messung.Em_heizraumtemp);
                         double a2 = Messung.Koeffizienten.A2 ;
-                        double? T2 = a2 * (double?)Co2Max;
+                        double? T2 = a2 * Co2Max;
                         double? T3 = 21 * (double?)CO2Gemessen;
 
                         var T4 = T2 / T3;
                         double B = Messung.Koeffizienten.B;
-                        double? T5 = T4 == null? null:(double?)(T4 + B);
+                        double? T5 = T4 == null? null: T4 + B;
 
                         return T1 != null && T5 !=null? (float?)(T1.Value*(T5.Value)) :null;
                     }
@@ -205,11 +205,11 @@ namespace QuaneNo.Records.Anlage.CalcHandler
                         double a2 = Messung.Koeffizienten.A2;
                         double T2 = 21;
                         double? o2 = O2Gemessen;
-                        double? T3 = o2 == null? null:(double?)(T2 - o2);
-                        double? T4 = T3 == null? null:(double?)((a2) /T3);
+                        double? T3 = o2 == null? null: T2 - o2;
+                        double? T4 = T3 == null? null: (a2) / T3;
 
                         double B = Messung.Koeffizienten.B;
-                        double? T5 = T4 == null? null:(double?)(T4.Value + B);
+                        double? T5 = T4 == null? null: T4.Value + B;
 
                         return T1 != null && T5 != null  ? (float?)(T1 * T5):null;
                     }
