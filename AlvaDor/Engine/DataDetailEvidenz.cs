@@ -588,7 +588,7 @@ namespace AlvaDor.Engine
                                 durchfuehrung = GetDurchfuehrung(aufg);
                                 Durchfuehrung.Datum = DateTime.Now;
                                 Durchfuehrung.Jahr = MasterRecord.Jahr ?? (short)DateTime.Today.Year;
-                                Durchfuehrung.Statusid = 101;
+                                Durchfuehrung.Statusid = UnitTypeDefs.BEARBSTATUS_OK;
                                 Durchfuehrung.Aufgabenid = aufg.Id;
                                 var ok = transaction.PostUpdates(Durchfuehrung.Table, Durchfuehrung);
                                 if (!ok)

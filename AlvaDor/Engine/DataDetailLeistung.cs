@@ -264,7 +264,7 @@ namespace AlvaDor.Engine
         {
             int? anzahl = 0;
 
-            if ((unterschrift.StatusId != 103) && (unterschrift.StatusId != 100))
+            if ((unterschrift.StatusId != UnitTypeDefs.BEARBSTATUS_NZ) && (unterschrift.StatusId != UnitTypeDefs.BEARBSTATUS_KK))
             {
                 IEnumerable<RecordLeistung> items = Leistungen.Where(delegate(RecordLeistung record)
                 {
@@ -277,7 +277,7 @@ namespace AlvaDor.Engine
                     item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, item.Monat));
                     item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, item.Kehrmonat));
                     item.Mitarbeiter = DevInfo.Config.GetUserProperty("Ausfuehrender").ToString();
-                    if ((unterschrift.StatusId != 103) && (unterschrift.StatusId != 100))
+                    if ((unterschrift.StatusId != UnitTypeDefs.BEARBSTATUS_NZ) && (unterschrift.StatusId != UnitTypeDefs.BEARBSTATUS_KK))
                         anzahl += item.Id;
                     if (item.Termintyp != null)
                         AufgabeFuerTermintypEintragen(item, trans);
@@ -292,7 +292,7 @@ namespace AlvaDor.Engine
                 {
                     if (!string.IsNullOrEmpty(nachtermin))
                         item.Plantag = MhFunctions.SetIndexString(item.Plantag, nachtermin, monat);
-                    item.Statusid = 100;
+                    item.Statusid = UnitTypeDefs.BEARBSTATUS_KK;
                     item.Datum = unterschrift.Datum;
                     item.ChangedRecords.Add(new SqlParameterData("Monat", DbType.Int16, item.Monat));
                     item.ChangedRecords.Add(new SqlParameterData("Kehrmonat", DbType.Int16, item.Kehrmonat));
@@ -319,7 +319,7 @@ namespace AlvaDor.Engine
                 }
             }
 
-            if ((unterschrift.StatusId == 103) && (unterschrift.ErledigungsStatus != ErledigungsStatus.Vollstaendig))
+            if ((unterschrift.StatusId == UnitTypeDefs.BEARBSTATUS_NZ) && (unterschrift.ErledigungsStatus != ErledigungsStatus.Vollstaendig))
             {
                 var item = new RecordLeistung((short) monat);
                 leistungen.Add(item);
@@ -336,7 +336,7 @@ namespace AlvaDor.Engine
                 item.Jahresmodus = 0;
                 item.Lfdnr = 100;
                 item.Gemacht = true;
-                item.Statusid = 103;
+                item.Statusid = UnitTypeDefs.BEARBSTATUS_NZ;
                 item.MobilePflicht = 'I';
                 item.Mitarbeiter = DevInfo.Config.GetUserProperty("Ausfuehrender").ToString();
                 item.Kehrung = item.Kehrung.ChangeChar('S', monat - 1);
@@ -344,7 +344,7 @@ namespace AlvaDor.Engine
                 anzahl += item.Id;
             }
 
-            if (unterschrift.StatusId == 102)
+            if (unterschrift.StatusId == UnitTypeDefs.BEARBSTATUS_KV)
             {
                 var item = new RecordLeistung((short) monat);
                 leistungen.Add(item);
@@ -359,7 +359,7 @@ namespace AlvaDor.Engine
                 item.Jahresmodus = 0;
                 item.Lfdnr = 100;
                 item.Gemacht = true;
-                item.Statusid = 102;
+                item.Statusid = UnitTypeDefs.BEARBSTATUS_KV;
                 item.MobilePflicht = 'I';
                 item.Mitarbeiter = DevInfo.Config.GetUserProperty("Ausfuehrender").ToString();
                 item.Kehrung = item.Kehrung.ChangeChar('S', monat - 1);
@@ -414,7 +414,7 @@ namespace AlvaDor.Engine
                     Stk = 1,
                     Lfdnr = 100,
                     Gemacht = true,
-                    Statusid = 101,
+                    Statusid = UnitTypeDefs.BEARBSTATUS_OK,
                     Mitarbeiter = DevInfo.Config.GetUserProperty("Ausfuehrender").ToString(),
                     Kehrtag = MhFunctions.SetIndexString("", string.Format("{0:ddMM}", DateTime.Today), monat),
                     Objekt = termin.Objekt,

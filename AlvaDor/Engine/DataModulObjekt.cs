@@ -487,7 +487,7 @@ namespace AlvaDor.Engine
 						{
 							unterschrift.Notiz = "Mängel bearbeitet bzw. behoben.";
 							if (unterschrift.StatusId == 0)
-								unterschrift.StatusId = 100;
+								unterschrift.StatusId = BEARBSTATUS_KK;
 
 							if (!AenderungEintragen(trans,unterschrift))
 							{
@@ -720,12 +720,12 @@ namespace AlvaDor.Engine
 				// Umwandlung UI-Status nach Erledigungsstatus
 				unterschrift.StatusId = unterschrift.ErledigungsStatus.ToStatusId();
 
-				if (unterschrift.StatusId == 100)
-					unterschrift.StatusId = 103;
+				if (unterschrift.StatusId == BEARBSTATUS_KK)
+					unterschrift.StatusId = BEARBSTATUS_NZ;
 
 				UnterschriftKorrigieren(unterschrift, DtAnlage.GetEditRecord().Pruefername);
 
-				if (unterschrift.StatusId == 101)
+				if (unterschrift.StatusId == BEARBSTATUS_OK)
 				{
 					p = DtAnlage.MessungSpeichern(trans);
 				}
@@ -836,10 +836,10 @@ namespace AlvaDor.Engine
 				// Umwandlung UI-Status nach Erledigungsstatus
 				unterschrift.StatusId = unterschrift.ErledigungsStatus.ToStatusId();
 
-				if (unterschrift.StatusId == 100)
-					unterschrift.StatusId = 103;
+				if (unterschrift.StatusId == BEARBSTATUS_KK)
+					unterschrift.StatusId = BEARBSTATUS_NZ;
 
-				if (unterschrift.StatusId == 101)
+				if (unterschrift.StatusId == BEARBSTATUS_OK)
 					unterschrift.StatusId = (short)(DtMangel.Maengel.Count == 0 ? 104 : 106);
 
 				if (DtEvidenz.ErledigungEintragen(trans, unterschrift, null))

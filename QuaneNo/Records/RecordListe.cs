@@ -108,16 +108,16 @@ namespace QuaneNo.Records {
 
 			if (ttyp <= 1) {
 				if (this.Letztekehrung != null && (this.Letztekehrung.Value.AddDays(21) > DateTime.Now)) { // 3 Wochen Zeitraum
-					if (this.Statusid == 103) {
+					if (this.Statusid == LorleVel.UnitTypeDefs.BEARBSTATUS_NZ) {
 						return 5;
 					}
-					if (this.Statusid == 102) {
+					if (this.Statusid == LorleVel.UnitTypeDefs.BEARBSTATUS_KV) {
 						return 8;
 					}
-					if (this.Statusid == 100) {
+					if (this.Statusid == LorleVel.UnitTypeDefs.BEARBSTATUS_KK) {
 						return 8;
 					}
-					if ((this.Statusid == 101) && this.MonatsStatus == '2') {
+					if ((this.Statusid == LorleVel.UnitTypeDefs.BEARBSTATUS_OK) && this.MonatsStatus == '2') {
 						return 6;
 					}
 				}
@@ -142,7 +142,7 @@ namespace QuaneNo.Records {
 						return 9;
 					}
 					if ((this.Faelligkeit > 0) &&
-					    (this.Letztekehrung != null) && (this.Statusid == 101) &&
+					    (this.Letztekehrung != null) && (this.Statusid == LorleVel.UnitTypeDefs.BEARBSTATUS_OK) &&
 					    (this.Letztekehrung.Value.AddDays(7) > DateTime.Now)) {
 						return 9;
 					}
@@ -153,12 +153,12 @@ namespace QuaneNo.Records {
 						return 3;
 					}
 				}
-				if (this.Letztekehrung != null && (this.Statusid == 101) &&
+				if (this.Letztekehrung != null && (this.Statusid == LorleVel.UnitTypeDefs.BEARBSTATUS_OK) &&
 				    (this.Letztekehrung.Value.AddDays(7) > DateTime.Now)) {
 					return 9;
 				}
 				if (mon && this.Faelligkeit < 0) {
-					if ((this.Statusid == 101) && (this.Letztekehrung != null) &&
+					if ((this.Statusid == LorleVel.UnitTypeDefs.BEARBSTATUS_OK) && (this.Letztekehrung != null) &&
 					    (this.Letztekehrung.Value.AddDays(21) > DateTime.Now)) {
 						return 9;
 					}
