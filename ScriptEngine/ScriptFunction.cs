@@ -195,7 +195,7 @@ namespace ScriptEngine
             var index = scr.IndexOf('=');
             if (index > 0 && index < scr.Length - 1)
             {
-                if (scr[index - 1] != '!' && scr[index + 1] != '=')
+                if (scr[index - 1] != '!' && scr[index - 1] != '<' && scr[index - 1] != '>' && scr[index + 1] != '=')
                 {
                     //Es ist eine Zuweisung
                     return scr;
@@ -204,7 +204,7 @@ namespace ScriptEngine
             var tc = tryCount;
             tryCount++;
 
-            var seps = new string[] { "^^", "&&", "*", "/", "+", "-", "<", ">", "||", "==", "!=" };
+            var seps = new string[] { "^^", "&&", "*", "/", "+", "-", "<=", ">=", "<", ">", "||", "==", "!=" };
 
             foreach (var sep in seps)
             {
@@ -229,6 +229,8 @@ namespace ScriptEngine
                         case "/": function = "DIVIDE"; break;
                         case "+": function = "ADD"; break;
                         case "-": function = "SUBTRACT"; break;
+                        case "<=": function = "SMALLEREQUALS"; break;
+                        case ">=": function = "GREATEREQUALS"; break;
                         case "<": function = "SMALLER"; break;
                         case ">": function = "GREATER"; break;
                         case "||": function = "CONCATINATE"; break;

@@ -293,7 +293,7 @@ namespace AlvaDor.Engine
 
 		public RecordMangel GetEditRecord()
 		{
-			isNew = (editRecord == null || editRecord.UpdateState == RecordBase.UpdateStates.Added);
+			isNew = (editRecord == null || editRecord.UpdateState == RecordBase.UpdateStates.Added && !maengel.Contains(editRecord));
 			if (isNew)
 			{
 				editRecord = new RecordMangel();

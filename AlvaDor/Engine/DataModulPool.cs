@@ -74,6 +74,7 @@ namespace AlvaDor.Engine
                             if (toDelete.Contains(records[i]))
                                 records.Delete(records[i]);
                         }
+                        records.Post(transaction, false);
                     }
                     catch (Exception ex)
                     {

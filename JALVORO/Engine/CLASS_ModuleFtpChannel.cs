@@ -6,6 +6,7 @@ using LorleVel;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using MeldaVex.FtpService;
+using MeldaVex.GZip;
 
 
 namespace JALVORO.Engine
@@ -79,7 +80,7 @@ namespace JALVORO.Engine
 
         protected virtual JalvoroFtpService CreateFtpService(IDevInfo deviceInfo)
         {
-            throw new NotSupportedException();
+            return new JalvoroFtpService(Path.Combine(deviceInfo.Config.IniPath, "ftp.xml"), UnitLogin.GetPw(""), deviceInfo.IsServer);
         }
 
         protected virtual bool IsFastWifi()

@@ -24,9 +24,9 @@ namespace JALVORO.Engine
                                     T.MobilePflicht, T.Kategorie, T.NameKehrbuch, T.Termintyp, T.Kehrlistendruck
                              FROM VW_Leistung L
                              JOIN Tarif T ON L.Tarif=T.TarifNr";
+                    td.SqlCondition = "WHERE L.Objekt=@Objekt AND L.Jahr=@Jahr";
+                    td.Filter.Add("AKTIVIERT", "L.Aktiviert='J'");
                 }
-                td.SqlCondition = "WHERE L.Objekt=@Objekt AND L.Jahr=@Jahr";
-                td.Filter.Add("AKTIVIERT", "L.Aktiviert='J'");
             }
         }
     }

@@ -16,7 +16,7 @@ namespace PDF.Engine {
         private const string KO_FANG2 = "SELECT R.ID FROM VW_Leistung L JOIN Rauchfang R ON L.Objekt=R.Objekt AND L.Rauchfang=R.Bezeichnung WHERE L.KBID=@Id AND L.Objekt=@Objekt";
         private const string KO_FANG3 = "SELECT R.ID FROM Aufgaben A JOIN Rauchfang R ON A.Objekt=R.Objekt AND A.ReferenzID=R.ID WHERE A.ID=@Id AND A.Objekt=@Objekt";
         private const string KO_PARTEI1 = "SELECT ParteiId FROM Feuerstaette F WHERE F.ID=@Id AND F.Objekt=@Objekt";
-        private const string KO_PARTEI2 = "SELECT MIN(F.ParteiId) FROM Feuerstaette F JOIN Rauchfang R ON F.Objekt=R.Objekt AND F.Rauchfang=R.Bezeichnung WHERE F.ID=@Id AND F.Objekt=@Objekt";
+        private const string KO_PARTEI2 = "SELECT MIN(F.ParteiId) FROM Feuerstaette F JOIN Rauchfang R ON F.Objekt=R.Objekt AND F.Rauchfang=R.Bezeichnung WHERE R.ID=@Id AND F.Objekt=@Objekt";
         private const string KO_PARTEI3 = "SELECT MIN(ParteiId) FROM VW_Leistung F WHERE F.KBID=@Id AND F.Objekt=@Objekt";
         private const string KO_FEUER1 = "SELECT F.ID FROM VW_Leistung L JOIN Feuerstaette F ON L.Objekt=F.Objekt AND L.Feuerstaette=F.Bezeichnung WHERE L.KBID=@Id AND L.Objekt=@Objekt";
         private const string KO_FEUER2 = "SELECT MIN(F.ID) FROM Rauchfang R JOIN Feuerstaette F ON R.Objekt=F.Objekt AND F.Rauchfang=R.Bezeichnung WHERE R.ID=@Id AND R.Objekt=@Objekt";
@@ -210,12 +210,12 @@ namespace PDF.Engine {
                         Replace("@Objekt", GetObjNr));
                 } else if (KbId.HasValue) {
                     result = ctrl.DbConnection.ExecuteScalar(
-                        KO_PARTEI2.
+                        KO_PARTEI3.
                         Replace("@Id", KbId.ToString()).
                         Replace("@Objekt", GetObjNr));
                 } else if (rauchfangId.HasValue) {
                     result = ctrl.DbConnection.ExecuteScalar(
-                        KO_PARTEI3.
+                        KO_PARTEI2.
                         Replace("@Id", rauchfangId.ToString()).
                         Replace("@Objekt", GetObjNr));
                 }

@@ -75,6 +75,28 @@ namespace ScriptEngine.FunctionHandlers
                     }
                     return true;
 
+                case "SMALLEREQUALS":
+                    try
+                    {
+                        result = Convert.ToDouble(parameter[0]) <= Convert.ToDouble(parameter[1]);
+                    }
+                    catch
+                    {
+                        result = false;
+                    }
+                    return true;
+
+                case "GREATEREQUALS":
+                    try
+                    {
+                        result = Convert.ToDouble(parameter[0]) >= Convert.ToDouble(parameter[1]);
+                    }
+                    catch
+                    {
+                        result = false;
+                    }
+                    return true;
+
                 case "BIGGER":
                 case "GREATER":
                     try

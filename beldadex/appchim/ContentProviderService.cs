@@ -254,7 +254,8 @@ namespace beldadex.appchim
             }
 
 
-            if (string.IsNullOrEmpty(caller) || string.IsNullOrEmpty(file))
+            // the rights go only to a package of the app that sent the request
+            if (string.IsNullOrEmpty(caller) || string.IsNullOrEmpty(file) || Array.IndexOf(Service.PackageManager.GetPackagesForUid(msg.SendingUid) ?? new string[0], caller) < 0)
             {
                 return;
             }

@@ -41,5 +41,29 @@ namespace AlvaDor.Tests
             Assert.StartsWith("== ActKehrung", host.Execute("back"));
             Assert.StartsWith("== ActMangel", host.Execute("menu Mängelerfassung"));
         }
+
+        [Fact]
+        public void ADefectAddedInAnInspectionAndEditedAgainIsListedOnce()
+        {
+            TestDevice.CreateFromReadme(dir);
+            var host = new Host();
+            host.Start(dir);
+            TestDevice.Take(host, 2);
+            host.Execute("pick listView 0");
+            host.Execute("menu Weiter");
+            host.Execute("type tvSachverst Ra");
+            host.Execute("pick tvSachverst 0");
+            host.Execute("pick spUbObjekttyp 1");
+            Assert.StartsWith("== ActMangel", host.Execute("menu Weiter"));
+            host.Execute("menu Hinzufügen");
+            host.Execute("pick listView 0");
+            host.Execute("pick listView 0");
+            host.Execute("menu Weiter");
+            host.Execute("pick listView 0");
+            Assert.StartsWith("== ActEditMangel", host.Execute("menu Bearbeiten"));
+            var screen = host.Execute("menu Weiter");
+            Assert.Contains("0: Der Rauchfang ist versottet. | 1.01 | Rauchfang versottet | Aktiv", screen);
+            Assert.DoesNotContain("1: Der Rauchfang", screen);
+        }
     }
 }

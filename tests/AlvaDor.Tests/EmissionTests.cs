@@ -122,13 +122,15 @@ namespace AlvaDor.Tests
 
             Assert.True(daten.FillData(@"<Measurement><O2 Unit=""UNIT_VOL_PERCENT"">9.0</O2>
                 <CO_Dil Unit=""UNIT_MG_M3"" Error=""ERR_NONE"">6250</CO_Dil><T_Flue Unit=""UNIT_DEG_C"">20.0</T_Flue>
-                <T_Air Unit=""UNIT_DEG_C"">180.0</T_Air><P_Draft Unit=""UNIT_HPA"">0.12</P_Draft><Efficiency>90.5</Efficiency>
+                <T_Air Unit=""UNIT_DEG_C"">180.0</T_Air><P_Draft Unit=""UNIT_HPA"">0.12</P_Draft><Efficiency>90.5</Efficiency><NO_Norm>40</NO_Norm>
                 <TransmissionState>STATE_OK</TransmissionState></Measurement>"));
             daten.ValuesToEmission();
 
             Assert.Equal("O2 9 CO 5000 ppm, Abgas 180 Luft 20, Zug 12 Pa, Verlust 9.5, CO2 11.6", string.Format(CultureInfo.InvariantCulture,
                 "O2 {0:0.##} CO {1:0.##} ppm, Abgas {2:0.##} Luft {3:0.##}, Zug {4:0.##} Pa, Verlust {5:0.##}, CO2 {6:0.##}",
                 messung.Em_o2, messung.Em_co, messung.Em_abgastemp, messung.Em_heizraumtemp, messung.Em_druck, messung.Verlust, messung.Em_co2));
+            // NO without a unit is taken as it is, though CO was measured
+            Assert.Equal(40f, messung.Em_nounverd);
             Assert.False(new MruDatenMessungen(messung).FillData("<Measurement><TransmissionState>STATE_PENDING</TransmissionState></Measurement>"));
         }
 

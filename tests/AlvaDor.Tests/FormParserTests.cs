@@ -109,6 +109,16 @@ namespace AlvaDor.Tests
         }
 
         [Fact]
+        public void TheFindingsPartyIsLoadedFromItsChimneyOrItsService()
+        {
+            TestDevice.Execute(dir, @"INSERT INTO RAUCHFANG (OBJEKT, BEZEICHNUNG, ID) VALUES ('W-1234', 'R1', 41);
+                UPDATE FEUERSTAETTE SET RAUCHFANG = 'R1', PARTEIID = 7 WHERE ID = 40;
+                INSERT INTO VW_LEISTUNG (KBID, OBJEKT, PARTEIID) VALUES (42, 'W-1234', 8);");
+
+            Assert.Equal((7, 8), (new BefundParams(ctrl) { Objekt = "W-1234", RauchfangId = 41 }.ParteiId, new BefundParams(ctrl) { Objekt = "W-1234", KbId = 42 }.ParteiId));
+        }
+
+        [Fact]
         public void FrmIsFilledInItsViewAndStoringWritesTheObjectBack()
         {
             File.WriteAllText(Path.Combine(vorlagen, "befund.frm"), Frm);

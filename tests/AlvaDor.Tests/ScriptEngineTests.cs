@@ -87,9 +87,9 @@ namespace AlvaDor.Tests
         [Fact]
         public void LogicalOperatorsAndAnAssignedComparison()
         {
-            var r = Run("A = 1 < 2 && 3 > 2; O = 1 > 2 ^^ 2 > 1; G = 'Gas' == 'Gas'; U = 'Gas' != 'Öl';");
+            var r = Run("A = 1 < 2 && 3 > 2; O = 1 > 2 ^^ 2 > 1; G = 'Gas' == 'Gas'; U = 'Gas' != 'Öl'; K = 2 <= 2; M = 1 >= 2;");
 
-            Assert.Equal((true, true, true, true), (r["A"], r["O"], r["G"], r["U"]));
+            Assert.Equal((true, true, true, true, true, false), (r["A"], r["O"], r["G"], r["U"], r["K"], r["M"]));
         }
 
         [Fact]

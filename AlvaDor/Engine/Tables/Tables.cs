@@ -159,7 +159,7 @@ namespace AlvaDor.Engine.Tables
                             JOIN Person P ON O.Bewohner=P.ID
                             JOIN Adresse A ON P.Adresse=A.ID
                             JOIN Ort OO ON A.Ort=OO.ID
-                            LEFT JOIN Person PE ON O.Bewohner=PE.ID
+                            LEFT JOIN Person PE ON O.Besitzer=PE.ID
                             LEFT JOIN Adresse AE ON PE.Adresse=AE.ID
                             LEFT JOIN Ort OE ON AE.Ort=OE.ID
                             JOIN Kunde K ON O.Kunde=K.Nummer

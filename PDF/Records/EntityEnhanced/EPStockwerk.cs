@@ -45,5 +45,11 @@ namespace PDF.Records.EntityEnhanced
         {
             return IsNew;
         }
+
+        public override bool Refresh(IDataTransaction trans)
+        {
+            IsNew = false;
+            return base.Refresh(trans);
+        }
     }
 }

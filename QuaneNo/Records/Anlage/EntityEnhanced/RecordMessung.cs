@@ -115,7 +115,7 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
                 double? fak = (21.0 / (21.0 - Em_o2));
                 Em_nounverd = (float?)(value / 2.054 / fak);
             }
-            else if((givenEinheit == -1) && (Em_co == null))
+            else if((givenEinheit == -1) && (Em_nounverd == null))
             {
                 SetNoUnv(value, 0);
             }

@@ -17,6 +17,9 @@ namespace Android.OS
 
         public Messenger ReplyTo { get; set; }
 
+        // the user id of the app that sent the message (set by Messenger.Send), -1 before
+        public int SendingUid { get; internal set; } = -1;
+
         // the handler the message goes to
         internal Handler Target { get; set; }
 

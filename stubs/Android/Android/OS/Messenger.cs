@@ -22,7 +22,12 @@ namespace Android.OS
 
         public IBinder Binder => Peer;
 
-        public void Send(Message message) => Peer.Target.SendMessage(message);
+        // the sender is this process's app: the one app installed here
+        public void Send(Message message)
+        {
+            message.SendingUid = Process.MyUid();
+            Peer.Target.SendMessage(message);
+        }
 
         MessengerBinder Peer => Disposed ? throw new ObjectDisposedException(nameof(Messenger)) : binder;
     }

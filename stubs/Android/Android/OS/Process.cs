@@ -4,5 +4,8 @@ namespace Android.OS
     public static class Process
     {
         public static int MyPid() => System.Environment.ProcessId;
+
+        // the user id the app runs as; the one app installed here has the first id of the apps' range
+        public static int MyUid() => 10000;
     }
 }

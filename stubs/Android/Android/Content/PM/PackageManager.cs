@@ -43,6 +43,9 @@ namespace Android.Content.PM
         internal static Type ServiceType(ComponentName component) =>
             component != null && services.TryGetValue(component.ClassName, out var type) ? type : null;
 
+        // the packages that run as the user id: the one app's for its id, none for another
+        public string[] GetPackagesForUid(int uid) => uid == Android.OS.Process.MyUid() ? new[] { ActivityManager.PackageName } : null;
+
         // the installed services that answer the intent: the one its component names
         public IList<ResolveInfo> QueryIntentServices(Intent intent, PackageInfoFlags flags)
         {
